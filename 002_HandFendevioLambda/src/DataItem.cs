@@ -1,5 +1,4 @@
 using Hand.Fendevio.FendevioCommon2;
-using MyNumberAPI;
 using System;
 using System.Data;
 using System.Drawing;
