@@ -27,18 +27,21 @@ namespace Hand.Fendevio.Lambda {
 			settings.IgnoreWhitespace = true;
 			using (XmlReader reader = XmlReader.Create(filePath_, settings)) {
 				reader.ReadToFollowing(ROOT);
-				while (reader.Read()) {
-					if (reader.NodeType != XmlNodeType.Element) continue;
-					if (reader.LocalName == ITEM) {
+				reader.Read();
+				while (!reader.EOF) {
+					if (reader.NodeType == XmlNodeType.Element && reader.LocalName == ITEM) {
+						// 要素を読み終えると次の節に進んでいる
 						ReadItem(D, reader);
-					} else if (reader.LocalName == DATA) {
-						if (reader.IsEmptyElement) continue;
+						continue;
+					}
+					if (reader.NodeType == XmlNodeType.Element && reader.LocalName == DATA && !reader.IsEmptyElement) {
 						reader.Read();
 						// 表を持つデータセットならその表に読み、空ならファイルのスキーマで作る
 						using (XmlReader sub = reader.ReadSubtree()) {
 							ds.ReadXml(sub, ds.Tables.Count > 0 ? XmlReadMode.IgnoreSchema : XmlReadMode.ReadSchema);
 						}
 					}
+					reader.Read();
 				}
 			}
 			ds.AcceptChanges();
@@ -54,7 +57,7 @@ namespace Hand.Fendevio.Lambda {
 			if (lname != null) item.LName = lname;
 			string litems = reader_.GetAttribute("LItems");
 			if (litems != null) item.LItems = litems;
-			item.ESS = reader_.IsEmptyElement ? string.Empty : reader_.ReadElementContentAsString();
+			item.ESS = reader_.ReadElementContentAsString();
 		}
 
 		/// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using Hand.Fendevio.MahoujinShared;
 
 namespace Hand.Fendevio.Lambda {
 	//========================================

@@ -23,6 +23,13 @@ namespace Hand.Fendevio.Lambda {
 		}
 
 		/// <summary>
+		/// 名前の前後に付けた注意の印（※）を取る
+		/// </summary>
+		public static string RemoveAttentionString(string name_) {
+			return (name_ == null) ? string.Empty : name_.Trim('※');
+		}
+
+		/// <summary>
 		/// 文字列がその文字コードで表せるか（変換して戻して同じか）。表せればそのバイト列を返す
 		/// </summary>
 		public static bool IsConvertEncoding(string text_, string encodingName_, out byte[] bytes_) {
