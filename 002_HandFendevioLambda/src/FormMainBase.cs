@@ -14,11 +14,9 @@ using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinStatusBar;
 using Infragistics.Win.Misc;
 using System.Windows.Forms.VisualStyles;
-using Hand.Fendevio.Athena.MyNumberAPI;
 using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.Lambda.DataIntegration;
-using Hand.Fendevio.Athena.DenshiMaster2;
 
 namespace Hand.Fendevio.Lambda
 {

@@ -1,2 +1,0 @@
-// Stand-in for the Infragistics Windows Forms controls, which no registry serves.
-namespace Infragistics.Win { }
