@@ -26,6 +26,10 @@ namespace Hand.Fendevio.Lambda {
 		/// <summary>バックアップ・リストア先に同じファイルがあるときの扱い</summary>
 		public BackupType ReplaceType { get; set; } = BackupType.毎回確認する;
 		public bool IsDebugMode { get; set; }
+		/// <summary>計算項目の色</summary>
+		public Hand.Fendevio.Lambda.Controls.LaColorIndex ColorIndex { get; set; } = Hand.Fendevio.Lambda.Controls.LaColorIndex.LightGray;
+		/// <summary>プロキシサーバを使う（クラウドとのデータ連動）</summary>
+		public bool IsUseProxyServer { get; set; }
 
 		/// <summary>最近開いたデータ（新しい順）</summary>
 		public List<string> OpenFileLog { get; set; } = new List<string>();

@@ -36,9 +36,26 @@ namespace Hand.Fendevio.MahoujinCommon2 {
 			}
 			string main = Format(setting.MessageMain, Argument_);
 			string detail = Format(setting.MessageDetail, Argument_);
-			using (Form f = MakeForm(setting, main, IsDetailMessageDisp ? detail : string.Empty)) {
+			return Show(setting, main, IsDetailMessageDisp ? detail : string.Empty, owner_);
+		}
+
+		/// <summary>
+		/// 登録の無いメッセージを OK ボタンだけで出す（詳細は常に表示）
+		/// </summary>
+		public static void SimpleMessageShow(string title_, string messageMain_, string messageDetail_ = "", string ID_ = "", MessageIconType iconType_ = MessageIconType.Information) {
+			MessageSetting setting = new MessageSetting();
+			setting.ID = ID_;
+			setting.Title = title_;
+			setting.IconType = iconType_;
+			setting.AcceptButton = "OK";
+			setting.CancelButton = "OK";
+			new MessageManager().Show(setting, messageMain_, messageDetail_, null);
+		}
+
+		private string Show(MessageSetting setting_, string main_, string detail_, IWin32Window owner_) {
+			using (Form f = MakeForm(setting_, main_, detail_)) {
 				f.ShowDialog(owner_);
-				return (f.Tag as string) ?? setting.CancelButton;
+				return (f.Tag as string) ?? setting_.CancelButton;
 			}
 		}
 
