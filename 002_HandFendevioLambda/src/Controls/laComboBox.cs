@@ -1,0 +1,130 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Hand.Fendevio.Lambda.Controls
+{
+    /// <summary>
+    /// 行の上のリストセルを編集するコンボボックス。リストは項目のリスト（1行目は現在値、2行目以降が
+    /// 選択肢）から作り、選んだ名称を項目に書く。
+    /// </summary>
+    public class laComboBox : ComboBox, IInputCompo
+    {
+        private Cell cell;
+        private DataItem dataItem;
+
+        public laComboBox()
+        {
+            this.DropDownStyle = ComboBoxStyle.DropDownList;
+        }
+
+        [Browsable(false)]
+        public Cell Cell
+        {
+            get { return cell; }
+            set { cell = value; }
+        }
+
+        [Browsable(false)]
+        public DataItem DataItem
+        {
+            get { return dataItem; }
+            set { dataItem = value; }
+        }
+
+        /// <summary>明細行のときの行番号</summary>
+        public int CurrentRecordNum { get; set; }
+
+        /// <summary>セルを編集中</summary>
+        public bool IsInput { get; set; }
+
+        /// <summary>選択を変えても計算前イベントを呼ばない</summary>
+        public bool IsNoChangeBeforeCalc { get; set; }
+
+        private Row GetRow()
+        {
+            Control control = this.Parent;
+            while (control != null && !(control is Row)) control = control.Parent;
+            return control as Row;
+        }
+
+        public string GetFldNo()
+        {
+            return cell == null ? string.Empty : cell.FieldName;
+        }
+
+        public void EnterCell(Cell cell_, DataItem item_)
+        {
+            this.cell = cell_;
+            this.dataItem = item_;
+            ControlsManager cm = ControlsManager.GetInstance();
+            this.Location = new Point((int)(cell_.Location.X * cm.AdjustmentWidth) + 1, (int)(cell_.Location.Y * cm.AdjustmentHeight) + 1);
+            this.Width = (int)(cell_.Size.Width * cm.AdjustmentWidth) - 1;
+            this.ImeMode = cell_.ImeMode;
+            this.RefreshCell();
+            this.Visible = true;
+            this.IsInput = true;
+            this.Focus();
+        }
+
+        public void LeaveCell()
+        {
+            if (!this.IsInput || cell == null || dataItem == null) return;
+            this.IsInput = false;
+            if (this.SelectedIndex < 0) return;
+            string value = this.Items[this.SelectedIndex].ToString();
+            if (value == (dataItem.S ?? string.Empty)) return;
+            Row row = GetRow();
+            if (row == null)
+            {
+                dataItem.SC = value;
+                return;
+            }
+            if (this.IsNoChangeBeforeCalc || row.BeforeCalc(cell.FieldName, value))
+            {
+                dataItem.SC = value;
+                row.Calculated(cell.FieldName);
+            }
+            row.Invalidate();
+        }
+
+        public void RefreshCell()
+        {
+            if (cell == null || dataItem == null) return;
+            this.Items.Clear();
+            string[,] list = dataItem.L[null];
+            for (int index = 1; index < list.GetLength(0); index++)
+            {
+                this.Items.Add(list[index, 0] ?? string.Empty);
+            }
+            this.SelectedIndex = this.Items.IndexOf(dataItem.S ?? string.Empty);
+            if (this.Parent != null) this.Parent.Invalidate();
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            Row row = GetRow();
+            if (row != null && cell != null && !this.DroppedDown && (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Tab))
+            {
+                e.Handled = true;
+                e.SuppressKeyPress = true;
+                row.MoveCell(cell.FieldName, e.Shift ? CellMove.cmPrev : CellMove.cmNext, e);
+                return;
+            }
+            base.OnKeyDown(e);
+        }
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            if ((keyData & Keys.KeyCode) == Keys.Tab) return true;
+            return base.IsInputKey(keyData);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            this.LeaveCell();
+            base.OnLeave(e);
+        }
+    }
+}

@@ -1,0 +1,164 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Hand.Fendevio.Lambda.Controls
+{
+    /// <summary>
+    /// 行の上のテキストセルを編集するテキストボックス。セルに入るとその位置に出て値を表示し、
+    /// 出るときに入力を項目に書いて計算を呼ぶ。
+    /// </summary>
+    public class laTextBox : TextBox, IInputCompo
+    {
+        private Cell cell;
+        private DataItem dataItem;
+
+        [Browsable(false)]
+        public Cell Cell
+        {
+            get { return cell; }
+            set { cell = value; }
+        }
+
+        [Browsable(false)]
+        public DataItem DataItem
+        {
+            get { return dataItem; }
+            set { dataItem = value; }
+        }
+
+        /// <summary>明細行のときの行番号</summary>
+        public int CurrentRecordNum { get; set; }
+
+        /// <summary>セルを編集中</summary>
+        public bool IsInput { get; set; }
+
+        private Row GetRow()
+        {
+            Control control = this.Parent;
+            while (control != null && !(control is Row)) control = control.Parent;
+            return control as Row;
+        }
+
+        public string GetFldNo()
+        {
+            return cell == null ? string.Empty : cell.FieldName;
+        }
+
+        public void EnterCell(Cell cell_, DataItem item_)
+        {
+            this.cell = cell_;
+            this.dataItem = item_;
+            ControlsManager cm = ControlsManager.GetInstance();
+            this.Multiline = cell_.MultiLine;
+            this.Location = new Point((int)(cell_.Location.X * cm.AdjustmentWidth) + 1, (int)(cell_.Location.Y * cm.AdjustmentHeight) + 1);
+            this.Size = new Size((int)(cell_.Size.Width * cm.AdjustmentWidth) - 1, (int)(cell_.Size.Height * cm.AdjustmentHeight) - 1);
+            this.ImeMode = cell_.ImeMode;
+            this.RefreshCell();
+            this.Visible = true;
+            this.IsInput = true;
+            this.Focus();
+            this.SelectAll();
+        }
+
+        public void LeaveCell()
+        {
+            if (!this.IsInput || cell == null || dataItem == null) return;
+            this.IsInput = false;
+            Row row = GetRow();
+            string value;
+            if (cell.ValueType == ValueType.数値)
+            {
+                // 数値は表示形式に直してから桁区切りを外して持つ
+                value = Row.GetDisplayValue(cell, this.Text).Replace(",", string.Empty);
+            }
+            else if (cell.MultiLine && row != null)
+            {
+                value = row.MultiInputCheckStr(cell, this.Text);
+            }
+            else
+            {
+                value = row != null ? row.LimitInputCheckStr(cell, this.Text) : this.Text;
+            }
+            string current = dataItem.S ?? string.Empty;
+            if (value == current) return;
+            if (row == null)
+            {
+                dataItem.SC = value;
+                return;
+            }
+            if (row.BeforeCalc(cell.FieldName, value))
+            {
+                dataItem.SC = value;
+                row.Calculated(cell.FieldName);
+            }
+            row.Invalidate();
+        }
+
+        public void RefreshCell()
+        {
+            if (cell == null || dataItem == null) return;
+            this.Text = Row.GetDisplayValue(cell, dataItem);
+            this.TextAlign = cell.ValueType == ValueType.数値 && !cell.StringNum && !cell.HalfNum ? HorizontalAlignment.Right : HorizontalAlignment.Left;
+            switch (dataItem.A)
+            {
+                case FieldAttribute.上書計算:
+                    this.BackColor = Row.LaColor[3];
+                    break;
+                case FieldAttribute.上書入力:
+                    this.BackColor = Row.LaColor[4];
+                    break;
+                default:
+                    this.BackColor = Row.LaColor[1];
+                    break;
+            }
+            if (this.Parent != null) this.Parent.Invalidate();
+        }
+
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            Row row = GetRow();
+            if (row != null && cell != null)
+            {
+                CellMove? move = null;
+                switch (e.KeyCode)
+                {
+                    case Keys.Enter:
+                        if (!this.Multiline || e.Control) move = e.Shift ? CellMove.cmPrev : CellMove.cmNext;
+                        break;
+                    case Keys.Tab:
+                        move = e.Shift ? CellMove.cmPrev : CellMove.cmNext;
+                        break;
+                    case Keys.Up:
+                        if (!this.Multiline) move = CellMove.cmUp;
+                        break;
+                    case Keys.Down:
+                        if (!this.Multiline) move = CellMove.cmDown;
+                        break;
+                }
+                if (move.HasValue)
+                {
+                    e.Handled = true;
+                    e.SuppressKeyPress = true;
+                    row.MoveCell(cell.FieldName, move.Value, e);
+                    return;
+                }
+            }
+            base.OnKeyDown(e);
+        }
+
+        protected override bool IsInputKey(Keys keyData)
+        {
+            // Tab もセルの移動に使う
+            if ((keyData & Keys.KeyCode) == Keys.Tab) return true;
+            return base.IsInputKey(keyData);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            this.LeaveCell();
+            base.OnLeave(e);
+        }
+    }
+}

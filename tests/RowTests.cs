@@ -1,0 +1,100 @@
+using System.Drawing;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Controls;
+using Xunit;
+
+namespace Sozok31.Tests
+{
+	public class RowTests
+	{
+		// 記入画面：名前（文字列・最大8バイト）と金額（数値）の2セルの行
+		static FormMDIBase NewForm(DataManager d, out Row row, out laTextBox editor)
+		{
+			var form = new FormMDIBase();
+			row = new Row();
+			editor = new laTextBox { Name = "laTextBox1" };
+			row.Controls.Add(editor);
+			row.Cells.Add(new Cell { FieldName = "X_NAME", Control = "laTextBox1", Location = new Point(0, 0), Size = new Size(10, 1), MaxInt = 8, MoveNext = "X_KINGAKU" });
+			row.Cells.Add(new Cell { FieldName = "X_KEISAN", Control = "laTextBox1", Location = new Point(10, 0), Size = new Size(10, 1), Attribute = FieldAttribute.計算 });
+			row.Cells.Add(new Cell { FieldName = "X_KINGAKU", Control = "laTextBox1", Location = new Point(20, 0), Size = new Size(10, 1), ValueType = ValueType.数値 });
+			form.Controls.Add(row);
+			form.D = d;
+			return form;
+		}
+
+		[Fact]
+		public void ACellShowsItsItemAndWritesTheInputBack()
+		{
+			var d = new DataManager();
+			d["X_KINGAKU"].SS = "1234567";
+			string calculated = null;
+			using (var form = NewForm(d, out Row row, out laTextBox editor))
+			{
+				row.CalculatedCell += fno => calculated = fno;
+				row.MoveFieldNo("X_KINGAKU");
+				Assert.Equal("1,234,567", editor.Text);
+				Assert.Equal("X_KINGAKU", form.GetActiveFldNo());
+
+				// 数値以外は捨て、小数部の桁数（0）に合わせて持つ
+				editor.Text = "-12,5.5";
+				row.ExecuteLeaveCell();
+				Assert.Equal("-125", d["X_KINGAKU"].S);
+				Assert.True(d.Modified);
+				Assert.Equal("X_KINGAKU", calculated);
+
+				// 計算前イベントで止めると書かない
+				row.BeforeCalculate += e => e.Handled = true;
+				row.MoveFieldNo("X_NAME");
+				editor.Text = "abc";
+				row.ExecuteLeaveCell();
+				Assert.Equal("", d["X_NAME"].S ?? "");
+			}
+		}
+
+		[Fact]
+		public void TheCursorSkipsCellsThatCannotBeEntered()
+		{
+			var d = new DataManager();
+			using (var form = NewForm(d, out Row row, out laTextBox editor))
+			{
+				Assert.True(row.IsMoveCell("X_NAME"));
+				Assert.False(row.IsMoveCell("X_KEISAN"));
+				// 項目の属性が決まっていればセルの属性より優先する
+				d["X_KEISAN"].A = FieldAttribute.上書入力;
+				Assert.True(row.IsMoveCell("X_KEISAN"));
+				d["X_KEISAN"].A = FieldAttribute.計算;
+
+				// 次は移動先の名前、左右は位置で隣のセル（入れないセルは飛ばす）
+				row.MoveFieldNo("X_NAME");
+				row.MoveCell("X_NAME", CellMove.cmNext, null);
+				Assert.Equal("X_KINGAKU", form.GetActiveFldNo());
+				row.MoveCell("X_KINGAKU", CellMove.cmLeft, null);
+				Assert.Equal("X_NAME", form.GetActiveFldNo());
+				row.MoveCell("X_NAME", CellMove.cmRight, null);
+				Assert.Equal("X_KINGAKU", form.GetActiveFldNo());
+			}
+		}
+
+		[Fact]
+		public void NumbersAreShownByTheRulesOfTheirCell()
+		{
+			Assert.Equal("1,234", Row.GetDisplayValue(new Cell { ValueType = ValueType.数値 }, "1234"));
+			Assert.Equal("1234.50", Row.GetDisplayValue(new Cell { ValueType = ValueType.数値, MaxDec = 2, CommaOff = true }, "12a34.5"));
+			Assert.Equal("-0.50", Row.GetDisplayValue(new Cell { ValueType = ValueType.数値, MaxDec = 2 }, "-0.5"));
+			Assert.Equal("123.67", Row.GetDisplayValue(new Cell { ValueType = ValueType.数値, MaxInt = 3, MaxDec = 2 }, "12345.67"));
+			Assert.Equal("0123", Row.GetDisplayValue(new Cell { ValueType = ValueType.数値, HalfNum = true, MaxInt = 4 }, "0-12.34"));
+			Assert.Equal("12-ab", Row.GetDisplayValue(new Cell(), "12-ab"));
+		}
+
+		[Fact]
+		public void TextIsCutAndWrappedByHalfWidthBytes()
+		{
+			var row = new Row();
+			Assert.True(Row.IsHalfWidth("ｱ"));
+			Assert.False(Row.IsHalfWidth("漢"));
+			Assert.Equal("ab漢", row.LimitInputCheckStr(new Cell { MaxInt = 4 }, "ab漢c"));
+			Assert.Equal("ab", row.LimitInputCheckStr(new Cell(), "ab  "));
+			Assert.Equal("ab漢" + System.Environment.NewLine + "字cd", row.MultiInputCheckStr(new Cell { MaxInt = 4, MaxLine = 2 }, "ab漢字cde"));
+		}
+	}
+}
