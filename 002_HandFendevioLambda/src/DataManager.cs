@@ -129,12 +129,12 @@ namespace Hand.Fendevio.Lambda {
 
 		/// <summary>一時ファイルを置くフォルダ（ここのファイルは別名で保存させる）</summary>
 		public string TempFilePath {
-			get { return Path.Combine(Path.GetTempPath(), "Fendevio" + Product.ToString()) + Path.DirectorySeparatorChar; }
+			get { return Path.Combine(Path.GetTempPath(), "Fendevio" + ((int)Product).ToString()) + Path.DirectorySeparatorChar; }
 		}
 
 		/// <summary>計算を排他する名前付きミューテックスの名前</summary>
 		public string MutexName {
-			get { return "Hand.Fendevio.Lambda.Calc." + Product.ToString() + "." + System.Diagnostics.Process.GetCurrentProcess().Id.ToString(); }
+			get { return "Hand.Fendevio.Lambda.Calc." + ((int)Product).ToString() + "." + System.Diagnostics.Process.GetCurrentProcess().Id.ToString(); }
 		}
 
 		public LambdaStorage StorageForLoad { get; set; }
@@ -175,6 +175,18 @@ namespace Hand.Fendevio.Lambda {
 		#endregion
 
 		#region 表
+		/// <summary>
+		/// 表に（削除していない）行があるか
+		/// </summary>
+		public bool IsExistTableData(string tableName_) {
+			DataTable table = dataSet.Tables[tableName_];
+			if (table == null) return false;
+			foreach (DataRow row in table.Rows) {
+				if (row.RowState != DataRowState.Deleted) return true;
+			}
+			return false;
+		}
+
 		/// <summary>
 		/// 表の行が num_ 行に満たなければ空行を足す（行無しデータの時のデフォルト値）
 		/// </summary>
