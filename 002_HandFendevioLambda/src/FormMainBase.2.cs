@@ -310,6 +310,7 @@ namespace Hand.Fendevio.Lambda
 			this.panelTyohyoMenu.Controls.Add(this.ultraButtonMenuSet);
 			this.ultraDockManager1.HostControl = this;
 			this.ultraDockManager1.ControlPanes.Add(new DockableControlPane("TyohyoTree", this.panelTyohyoMenu));
+			this.Controls.Add(this.panelTyohyoMenu);
 
 			// 最近開いたデータの一覧
 			this.UCDataListRecentOpen.ultraGridDataList.MouseClick += this.userControlDataList1_MouseClick;
@@ -388,7 +389,6 @@ namespace Hand.Fendevio.Lambda
 			this.KeyPreview = true;
 			this.KeyDown += this.FormMainBase_KeyDown;
 			this.ClientSize = new Size(1024, 720);
-			this.Controls.Add(this.panelTyohyoMenu);
 			this.ultraTabbedMdiManager1.MdiParent = this;
 			this.Name = "FormMainBase";
 			this.ResumeLayout(false);

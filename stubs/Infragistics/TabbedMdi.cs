@@ -35,6 +35,10 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 				mdiParent = value;
 				if (mdiParent == null) return;
 				mdiParent.Controls.Add(strip);
+				// The tabs dock inside the other docked controls, just above the MDI client area.
+				strip.BringToFront();
+				foreach (Control control in mdiParent.Controls)
+					if (control is MdiClient) control.BringToFront();
 				mdiParent.MdiChildActivate += MdiChildActivate;
 				Sync();
 			}

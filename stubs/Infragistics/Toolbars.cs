@@ -88,12 +88,13 @@ namespace Infragistics.Win.UltraWinToolbars
 			if (container == null || toolbar_.Strip.Parent == container) return;
 			toolbar_.Strip.Dock = DockStyle.Top;
 			container.Controls.Add(toolbar_.Strip);
-			if (toolbar_.Strip is MenuStrip)
-			{
-				if (container is Form) (container as Form).MainMenuStrip = (MenuStrip)toolbar_.Strip;
-				// The main menu bar stays above every toolbar.
-				toolbar_.Strip.SendToBack();
-			}
+			if (toolbar_.Strip is MenuStrip && container is Form) (container as Form).MainMenuStrip = (MenuStrip)toolbar_.Strip;
+			// The strips go outside every other docked control: the main menu bar on top, then the
+			// toolbars in the order they were added. The last one sent to the back docks outermost.
+			for (int index = Toolbars.Count - 1; index >= 0; index--)
+				if (!Toolbars[index].IsMainMenuBar && Toolbars[index].Strip.Parent == container) Toolbars[index].Strip.SendToBack();
+			foreach (UltraToolbar toolbar in Toolbars)
+				if (toolbar.IsMainMenuBar && toolbar.Strip.Parent == container) toolbar.Strip.SendToBack();
 		}
 
 		internal void OnToolClick(ToolBase tool_)
