@@ -5,7 +5,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Hand.Fendevio.Lambda;
-using DB = SchemaCheck.DB;
+using DB = Hand.Fendevio.Sozok31.DB;
 
 namespace Hand.Fendevio.Sozok31
 {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
-using DB = SchemaCheck.DB;
+using DB = Hand.Fendevio.Sozok31.DB;
 
 namespace Hand.Fendevio.Sozok31
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Lambda;
-using DB = Hand.Fendevio.Sozok31.Kengen31DataSet;
+using DB = Hand.Fendevio.Sozok31.DB;
 
 namespace Hand.Fendevio.Sozok31
 {

@@ -1,5 +1,5 @@
 using System;
-using DB;
+using static Hand.Fendevio.Sozok31.DB;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 using Hand.Fendevio.Common;

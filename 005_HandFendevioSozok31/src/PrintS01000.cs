@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
-using DB = DenshiMaster2.DataBase;
+using DB = Hand.Fendevio.Sozok31.DB;
 using Object = System.Object;
 
 namespace Hand.Fendevio.Sozok31

@@ -5,7 +5,7 @@ using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Utility;
 using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Lambda.Print;
-using DB = Hand.Fendevio.Sozok31.DB.Sozok31DataSet;
+using DB = Hand.Fendevio.Sozok31.DB;
 using System.Windows.Forms;
 using Hand.Fendevio.Common.ConstClass;
 

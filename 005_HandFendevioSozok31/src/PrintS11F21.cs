@@ -1,4 +1,4 @@
-using SZAKYO1Row = DB.SZAKYO1Row;
+using SZAKYO1Row = Hand.Fendevio.Sozok31.DB.SZAKYO1Row;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 using Hand.Fendevio.Sozok31.Print;

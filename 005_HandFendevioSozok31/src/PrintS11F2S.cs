@@ -8,7 +8,7 @@ using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.DB;
 using Hand.Fendevio.Lambda.Print;
-using DB = Hand.Fendevio.Sozok31.Datasheet.DB;
+using DB = Hand.Fendevio.Sozok31.DB;
 using DBInfo = Hand.Fendevio.Lambda.DB.DBInfo;
 
 namespace Hand.Fendevio.Sozok31

@@ -6,7 +6,7 @@ using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.DB;
 using Hand.Fendevio.Lambda.Print;
 using SozokSys.ドメイン.帳票印刷;
-using DB = Hand.Fendevio.Sozok31.Datasheet.DB;
+using DB = Hand.Fendevio.Sozok31.DB;
 using DBInfo = Hand.Fendevio.Lambda.DB.DBInfo;
 
 namespace Hand.Fendevio.Sozok31
