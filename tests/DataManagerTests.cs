@@ -126,5 +126,27 @@ namespace Sozok31.Tests
 				File.Delete(file);
 			}
 		}
+
+		[Fact]
+		public void DropDownListsAreKeptByFieldAndListName()
+		{
+			ListManager.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			var d = NewCase(new List<EventArgs>());
+			Assert.Empty(d["TEST_LIST_F"].L[null]);
+			Assert.Equal("", d["TEST_LIST_F"].LV[null]);
+
+			d.getListNameProc = (DataManager D, string field, DataRow row, ref bool isDenshi) => row == null ? "L1" : "L2";
+			d["TEST_LIST_F"].L[null] = new[,] { { "", "" }, { "土地", "1" }, { "建物", "2" } };
+			d["TEST_LIST_F"].S = "2";
+			Assert.Equal("建物", d["TEST_LIST_F"].LV[null]);
+			Assert.Equal("土地", ListManager.GetList(d, "TEST_LIST_F", "L1")[1, 0]);
+			Assert.Empty(ListManager.GetList(d, "TEST_LIST_F", "L2"));
+
+			// 読み取り専用では書き換えない
+			d.IsReadOnly = true;
+			d["TEST_LIST_F"].L[null] = new[,] { { "x", "x" } };
+			Assert.Equal(6, d["TEST_LIST_F"].L[null].Length);
+			File.Delete(ListManager.FileName);
+		}
 	}
 }

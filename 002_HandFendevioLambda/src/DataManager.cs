@@ -144,6 +144,8 @@ namespace Hand.Fendevio.Lambda {
 		public FendevioOperationType Operation { get; set; }
 		public CurrentDirecotryConfirmType IsSaveSameDirectory { get; set; }
 		public MessageManager MessageMan { get; set; }
+		/// <summary>製品ごとのメッセージ</summary>
+		public MessageManager MessageManKobetu { get; set; }
 		#endregion
 
 		#region 項目
@@ -275,14 +277,21 @@ namespace Hand.Fendevio.Lambda {
 		private void InvokeCalculate(object sender_, EventArgs e_) {
 			InvokeEvent = false;
 			try {
-				if (DataChange != null) DataChange(sender_, e_);
-				Calculate(e_);
+				Calculate(sender_, e_);
 			} finally {
 				InvokeEvent = true;
 			}
 		}
 
-		private void Calculate(EventArgs e_) {
+		/// <summary>
+		/// DataChange（CalcManager が受ける）と計算のデリゲートを呼ぶ。DataChange の受け手が InvokeEvent を
+		/// 戻しても、計算のデリゲートは InvokeEvent を止めて呼ぶ
+		/// </summary>
+		private void Calculate(object sender_, EventArgs e_) {
+			if (DataChange != null) {
+				DataChange(sender_, e_);
+				InvokeEvent = false;
+			}
 			if (AllCalculate) {
 				if (calculateAllExecute != null) calculateAllExecute(this, e_);
 			} else {
@@ -308,7 +317,7 @@ namespace Hand.Fendevio.Lambda {
 			bool invoke = InvokeEvent;
 			InvokeEvent = false;
 			try {
-				Calculate(e_);
+				Calculate(this, e_);
 			} finally {
 				InvokeEvent = invoke;
 			}
@@ -332,7 +341,7 @@ namespace Hand.Fendevio.Lambda {
 				if (fileVersion != Version && BeforeConvertProc != null) BeforeConvertProc(this, dialog_, MessageMan);
 				if (afterLoadProc != null) afterLoadProc(this);
 				if (fileVersion != Version) {
-					Calculate(new DataItemEventArgs(EventType.値, "DifferentVersion", fileVersion));
+					Calculate(this, new DataItemEventArgs(EventType.値, "DifferentVersion", fileVersion));
 					if (AfterCalculateCheckProc != null) AfterCalculateCheckProc(this, dialog_, MessageMan);
 				}
 			} finally {
