@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Sozok31.Tests
 {
+	[Collection("WinForms")]
 	public class RowTests
 	{
 		// 記入画面：名前（文字列・最大8バイト）と金額（数値）の2セルの行

@@ -85,6 +85,13 @@ namespace Hand.Fendevio.Lambda
 			get { return this.ultraTreeTyohyoMenu; }
 		}
 
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			// データが無い状態のメニューにする
+			this.MenuEnableSet();
+		}
+
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
