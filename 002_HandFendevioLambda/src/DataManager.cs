@@ -206,7 +206,7 @@ namespace Hand.Fendevio.Lambda {
 		}
 
 		/// <summary>
-		/// 全ての表に変更イベントを付ける
+		/// いまある全ての表に変更イベントを付ける（後から足した表には付かない）
 		/// </summary>
 		public void DBChangeEventEntry() {
 			DBChangeEventDelete();
@@ -216,7 +216,6 @@ namespace Hand.Fendevio.Lambda {
 				table.RowChanged += Table_RowChanged;
 				table.RowDeleted += Table_RowDeleted;
 			}
-			dataSet.Tables.CollectionChanged += Tables_CollectionChanged;
 			isDBChangeEventEntry = true;
 		}
 
@@ -230,24 +229,9 @@ namespace Hand.Fendevio.Lambda {
 					table.RowChanged -= Table_RowChanged;
 					table.RowDeleted -= Table_RowDeleted;
 				}
-				dataSet.Tables.CollectionChanged -= Tables_CollectionChanged;
 			}
 			if (isDBChangeEventEntry && ExecDBChangeEventDelete != null) ExecDBChangeEventDelete(this);
 			isDBChangeEventEntry = false;
-		}
-
-		private void Tables_CollectionChanged(object sender_, CollectionChangeEventArgs e_) {
-			// 後から足した表にもイベントを付ける
-			DataTable table = e_.Element as DataTable;
-			if (table == null) return;
-			table.ColumnChanged -= Table_ColumnChanged;
-			table.RowChanged -= Table_RowChanged;
-			table.RowDeleted -= Table_RowDeleted;
-			if (e_.Action == CollectionChangeAction.Add) {
-				table.ColumnChanged += Table_ColumnChanged;
-				table.RowChanged += Table_RowChanged;
-				table.RowDeleted += Table_RowDeleted;
-			}
 		}
 
 		private void Table_ColumnChanged(object sender_, DataColumnChangeEventArgs e_) {
