@@ -6,8 +6,8 @@ namespace Hand.Fendevio.Sozok31
 {
     /// <summary>
     /// 第１４表の計算。
-    /// 1. 純資産価額に加算される暦年課税分の贈与財産（S140001）：受贈者（C12=内部コード）を相続人から引き直し、
-    ///    価額（C24）から特定贈与財産の価額（C26）を引いた額を受贈者ごとに S140002.C11 に集計する（第１表の⑤が読む）。
+    /// 1. 純資産価額に加算される暦年課税分の贈与財産（S140001）：受贈者（C12=内部コード）の
+    ///    番号（C11）・氏名（C13）を引き直して、価額（C24）から特定贈与財産の価額（C26）を引いた額を受贈者ごとに S140002.C11 に集計する（第１表の⑤が読む）。
     /// 2. 出資持分の定めのない法人などに遺贈した財産（S140003）と 3. 特定の公益法人などに寄附した相続財産（S140004）は
     ///    価額の合計（S14000_T_3_1_1・S14000_T_5_1_1）を求める。
     /// </summary>
@@ -49,7 +49,7 @@ namespace Hand.Fendevio.Sozok31
                     KSOZK11Row = CalculateCommon.IsKSOZK11Row(D, S140001Row.C12);
                     S140001Row.BeginEdit();
                     S140001Row.C11 = KSOZK11Row != null ? KSOZK11Row.C1 : 0;
-                    S140001Row.C10 = KSOZK11Row != null ? KSOZK11Row.C11 : string.Empty;
+                    S140001Row.C13 = KSOZK11Row != null ? KSOZK11Row.C11 : string.Empty;
                     if (KSOZK11Row == null)
                     {
                         S140001Row.C12 = 0;
@@ -71,7 +71,7 @@ namespace Hand.Fendevio.Sozok31
                     sCondition += " AND C2<>" + R.C2.ToString();
                     S140002Row.BeginEdit();
                     S140002Row.C1 = R.C1;
-                    S140002Row.C10 = R.C11;
+                    S140002Row.C3 = R.C11;
                     // 例：価額 3,000,000、うち特定贈与財産 2,000,000 なら加算額は 1,000,000
                     S140002Row.C11 = Sum(D, "S140001", "C24", "C12=" + R.C2.ToString()) - Sum(D, "S140001", "C26", "C12=" + R.C2.ToString());
                     S140002Row.EndEdit();
