@@ -1,0 +1,223 @@
+using System;
+using System.Data;
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Sozok31
+{
+    /// <summary>
+    /// 計算の前に行を用意・整理する処理（既定の行の作成、条件に合う行の削除、合計用の行の用意）
+    /// </summary>
+    public static class CalculateDefault
+    {
+        /// <summary>
+        /// 条件 Where_ に合う行を削除する（条件が空なら全行）。削除では再計算のイベントを起こさない
+        /// </summary>
+        public static void DeleteInitDBRows(DataManager D, string TableName_, string Where_)
+        {
+            bool InvokeEvent_old = D.InvokeEvent;
+            try
+            {
+                D.InvokeEvent = false;
+                DataTable table = (D.T as DB).Tables[TableName_];
+                foreach (DataRow row in table.Select(Where_))
+                {
+                    table.Rows.Remove(row);
+                }
+            }
+            finally
+            {
+                D.InvokeEvent = InvokeEvent_old;
+            }
+        }
+
+        /// <summary>
+        /// 行が Num_ 行に足りなければ、VIEWIDX を続き番号にして空の行を足す
+        /// </summary>
+        public static void CreateInitDBRows(DataManager D, string TableName_, int Num_)
+        {
+            bool InvokeEvent_old = D.InvokeEvent;
+            try
+            {
+                D.InvokeEvent = false;
+                DataTable table = (D.T as DB).Tables[TableName_];
+                while (table.Rows.Count < Num_)
+                {
+                    object max = table.Compute("MAX(VIEWIDX)", null);
+                    DataRow row = table.NewRow();
+                    row["VIEWIDX"] = max is DBNull ? 1 : (int)max + 1;
+                    table.Rows.Add(row);
+                }
+            }
+            finally
+            {
+                D.InvokeEvent = InvokeEvent_old;
+            }
+        }
+
+        /// <summary>
+        /// 第７表のようにタブ（C1）ごとに表示位置（C5）で並ぶ表で、タブ Tab_ の行が Num_ 行に足りなければ足す
+        /// </summary>
+        public static void CreateInitDBRows(DataManager D, string TableName_, int Num_, int Tab_)
+        {
+            bool InvokeEvent_old = D.InvokeEvent;
+            try
+            {
+                D.InvokeEvent = false;
+                DataTable table = (D.T as DB).Tables[TableName_];
+                for (int i = 1; i <= Num_; i++)
+                {
+                    if (table.Select("C1=" + Tab_.ToString() + " AND C5=" + i.ToString()).Length != 0) continue;
+                    object max = table.Compute("MAX(VIEWIDX)", null);
+                    DataRow row = table.NewRow();
+                    row["VIEWIDX"] = max is DBNull ? 1 : (int)max + 1;
+                    row["C1"] = Tab_;
+                    row["C5"] = i;
+                    table.Rows.Add(row);
+                }
+            }
+            finally
+            {
+                D.InvokeEvent = InvokeEvent_old;
+            }
+        }
+
+        /// <summary>
+        /// 相続人表の合計の行（KSOZK11 の VIEWIDX=1、C1=0、C2=1）と、財産リストの合計（SZASUM1）のうち
+        /// 合計の行に当たる種類別の行（C4=0）を用意する。SZASUM の正味の財産の額（C14）はこの行に集計される
+        /// </summary>
+        public static void DefaultKSOZK1_SUM(DataManager D)
+        {
+            DB.KSOZK11Row total = null;
+            DataRow[] rows = null;
+            object max = null;
+            int viewIndex = 0;
+            int c1 = 0;
+            try
+            {
+                rows = (D.T as DB).KSOZK11.Select("C1=0");
+                if (rows.Length != 0)
+                {
+                    total = rows[0] as DB.KSOZK11Row;
+                }
+                else if ((D.T as DB).KSOZK11.Select("C2=1 OR VIEWIDX=1").Length == 0)
+                {
+                    total = (D.T as DB).KSOZK11.NewKSOZK11Row();
+                    total.VIEWIDX = 1;
+                    total.C1 = 0;
+                    total.C2 = 1;
+                    (D.T as DB).KSOZK11.AddKSOZK11Row(total);
+                }
+                if (total == null || (D.T as DB).SZASUM1.Select("C4=0").Length != 0) return;
+
+                max = (D.T as DB).SZASUM1.Compute("MAX(VIEWIDX)", null);
+                viewIndex = max is DBNull ? 1 : (int)max + 1;
+                max = (D.T as DB).SZASUM1.Compute("MAX(C1)", null);
+                c1 = max is DBNull ? 1 : (int)max + 1;
+                CalculateSZASUM.MeisaiAdd(D, ref viewIndex, ref c1, total);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// 財産リストの既定値：入力のある行（SozokCommonCls.SZAIRI1_Where）で内部コード（C1）がまだ 0 の行に、
+        /// 続き番号の内部コードを振る（取得者 SZAKYO1.C2 や選択表はこの C1 で財産を引く）
+        /// </summary>
+        public static void MakeDefult_SZAIRI1(DataManager D)
+        {
+            object max = null;
+            bool InvokeEvent_old = D.InvokeEvent;
+            try
+            {
+                D.InvokeEvent = false;
+                foreach (DB.SZAIRI1Row SZAIRI1Row_ in (D.T as DB).SZAIRI1.Select(SozokCommonCls.SZAIRI1_Where + " AND C1=0", "VIEWIDX"))
+                {
+                    max = (D.T as DB).SZAIRI1.Compute("MAX(C1)", null);
+                    SZAIRI1Row_.C1 = max is DBNull ? 1 : (int)max + 1;
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                D.InvokeEvent = InvokeEvent_old;
+            }
+        }
+
+        /// <summary>
+        /// 選択した財産（SZAIRI1Row_）に取得者の行（SZAKYO1、Where_ で引く）が無ければ、財産リストの取得者欄から最初の行を作る
+        /// </summary>
+        public static void New_SZAKYO(DataManager D, SozokCommonCls.ZaisanSelectFormType Type_, DB.SZAIRI1Row SZAIRI1Row_, string Where_)
+        {
+            try
+            {
+                if (SZAIRI1Row_ == null) return;
+                if ((D.T as DB).SZAKYO1.Select(Where_).Length == 0)
+                {
+                    CalculateCommon.SetSZAKYO1Row(D, SZAIRI1Row_);
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// 一の宅地 C1_ の取得者ごとの明細行（S11F232、C1=一の宅地、C3=取得者の内部コード、C2=順、F1=印刷する）を、
+        /// 属する宅地（SZAIRI1.C233=C1_）の取得者（SZAKYO1.C102）に合わせて作り直す
+        /// </summary>
+        public static void MakeS11F232(DataManager D, int C1_)
+        {
+            DB.S11F232Row row = null;
+            object max = null;
+            int order = 1;
+            string sWhere = "C1=" + C1_.ToString();
+            System.Collections.Generic.List<int> seen = new System.Collections.Generic.List<int>();
+            bool InvokeEvent_old = D.InvokeEvent;
+            try
+            {
+                D.InvokeEvent = false;
+                foreach (DB.SZAIRI1Row SZAIRI1Row_ in (D.T as DB).SZAIRI1.Select("C233=" + C1_.ToString(), "C3"))
+                {
+                    foreach (DB.SZAKYO1Row SZAKYO1Row_ in (D.T as DB).SZAKYO1.Select("C2=" + SZAIRI1Row_.C1.ToString() + " AND C102<>0", "C5"))
+                    {
+                        if (seen.Contains(SZAKYO1Row_.C102)) continue;
+                        seen.Add(SZAKYO1Row_.C102);
+                        sWhere += " AND C3<>" + SZAKYO1Row_.C102.ToString();
+
+                        row = CalculateCommon.IsS11F232Row(D, C1_, SZAKYO1Row_.C102);
+                        if (row == null)
+                        {
+                            row = (D.T as DB).S11F232.NewS11F232Row();
+                            max = (D.T as DB).S11F232.Compute("MAX(VIEWIDX)", null);
+                            row.VIEWIDX = max is DBNull ? 1 : (int)max + 1;
+                            row.C1 = C1_;
+                            row.C3 = SZAKYO1Row_.C102;
+                            row.F1 = true;
+                            (D.T as DB).S11F232.AddS11F232Row(row);
+                        }
+                        row.C2 = order++;
+                    }
+                }
+                // 取得者でなくなった人の行を削除する
+                foreach (DataRow dr in (D.T as DB).S11F232.Select(sWhere))
+                {
+                    (D.T as DB).S11F232.Rows.Remove(dr);
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                D.InvokeEvent = InvokeEvent_old;
+            }
+        }
+    }
+}

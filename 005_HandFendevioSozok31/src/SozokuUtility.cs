@@ -1,0 +1,173 @@
+using System;
+using System.Text;
+
+namespace Hand.Fendevio.Sozok31
+{
+    /// <summary>
+    /// 相続税の計算・画面で使う文字列と数値の小さな処理
+    /// </summary>
+    public static class SozokuUtility
+    {
+        /// <summary>
+        /// 半角・全角の空白をすべて（途中のものも）取り除く。「機　　　　械」は「機械」になる
+        /// </summary>
+        public static string SuperTrim(string value_)
+        {
+            if (value_ == null) return string.Empty;
+            StringBuilder sb = new StringBuilder(value_.Length);
+            foreach (char c in value_)
+            {
+                if (c != ' ' && c != '\u3000' && c != '\t' && c != '\r' && c != '\n') sb.Append(c);
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// 文字列の数値（桁区切りや全角数字を含んでよい）を decimal にする。数値でなければ 0
+        /// </summary>
+        public static decimal StringToDecimal(string value_)
+        {
+            decimal ret;
+            string s = SuperTrim(value_).Replace(",", string.Empty).Replace("，", string.Empty);
+            StringBuilder sb = new StringBuilder(s.Length);
+            foreach (char c in s)
+            {
+                // 全角の数字・記号は半角にする
+                if (c >= '０' && c <= '９') sb.Append((char)(c - '０' + '0'));
+                else if (c == '．') sb.Append('.');
+                else if (c == '－' || c == 'ー') sb.Append('-');
+                else sb.Append(c);
+            }
+            return decimal.TryParse(sb.ToString(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out ret) ? ret : decimal.Zero;
+        }
+
+        /// <summary>
+        /// どちらかが 0 なら true（割り算をしないための判定）
+        /// </summary>
+        public static bool IsZeroHantei(decimal value1_, decimal value2_)
+        {
+            return value1_ == decimal.Zero || value2_ == decimal.Zero;
+        }
+
+        /// <summary>
+        /// いちばん小さい値
+        /// </summary>
+        public static decimal Smallest(params decimal[] values_)
+        {
+            return Hand.Fendevio.Lambda.Utility.Smallest(values_);
+        }
+
+        /// <summary>
+        /// 持分（分子／分母）の割合。分母が 0 なら 0
+        /// </summary>
+        public static decimal KojinWariai(int bunshi_, int bunbo_)
+        {
+            return bunbo_ == 0 ? decimal.Zero : (decimal)bunshi_ / bunbo_;
+        }
+
+        /// <summary>
+        /// 持分（分子・分母の配列）の合計。分母を最小公倍数にそろえて足してから割るので、
+        /// 1/3 + 2/3 はちょうど 1 になる。分母が 0 の持分は足さない
+        /// </summary>
+        public static decimal SumLcm(int[] bunshi_, int[] bunbo_)
+        {
+            long lcm = 1;
+            long sum = 0;
+            for (int i = 0; i < bunbo_.Length; i++)
+            {
+                if (bunbo_[i] != 0) lcm = lcm / Gcd(lcm, bunbo_[i]) * bunbo_[i];
+            }
+            for (int i = 0; i < bunbo_.Length; i++)
+            {
+                if (bunbo_[i] != 0) sum += bunshi_[i] * (lcm / bunbo_[i]);
+            }
+            return (decimal)sum / lcm;
+        }
+
+        private static long Gcd(long a_, long b_)
+        {
+            a_ = Math.Abs(a_);
+            b_ = Math.Abs(b_);
+            while (b_ != 0)
+            {
+                long t = a_ % b_;
+                a_ = b_;
+                b_ = t;
+            }
+            return a_ == 0 ? 1 : a_;
+        }
+
+        /// <summary>
+        /// 割り算。割る数が 0 のときや、商が decimal に収まらないときは 0
+        /// </summary>
+        public static decimal OverFlowWarizan(decimal value_, decimal divisor_)
+        {
+            try
+            {
+                return divisor_ == decimal.Zero ? decimal.Zero : value_ / divisor_;
+            }
+            catch (OverflowException)
+            {
+                return decimal.Zero;
+            }
+        }
+
+        /// <summary>
+        /// 先頭から length_ 文字までにする
+        /// </summary>
+        public static string MojiCutString(string value_, int length_)
+        {
+            if (value_ == null) return string.Empty;
+            return value_.Length <= length_ ? value_ : value_.Substring(0, length_);
+        }
+
+        /// <summary>
+        /// 改行のない文字列を length_ 文字ごとに改行する（印刷欄の幅に合わせる）
+        /// </summary>
+        public static string NewLineImport(string value_, int length_)
+        {
+            if (value_ == null) return string.Empty;
+            if (length_ <= 0 || value_.IndexOf('\n') >= 0 || value_.Length <= length_) return value_;
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < value_.Length; i += length_)
+            {
+                if (i != 0) sb.Append("\r\n");
+                sb.Append(value_.Substring(i, Math.Min(length_, value_.Length - i)));
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// 右に空白を足して length_ 文字にする（長ければそのまま）
+        /// </summary>
+        public static string MojiRightSpaceAdd(string value_, int length_)
+        {
+            return (value_ ?? string.Empty).PadRight(length_);
+        }
+
+        /// <summary>
+        /// 受贈者番号を選択一覧用に左を空白で埋めて３桁にそろえる
+        /// </summary>
+        public static string MojiLeftSpaceC10100(string value_)
+        {
+            return (value_ ?? string.Empty).PadLeft(3);
+        }
+
+        /// <summary>
+        /// 住所の前後の空白（半角・全角）を取る
+        /// </summary>
+        public static string AddressTrim(string value_)
+        {
+            return (value_ ?? string.Empty).Trim(' ', '\u3000');
+        }
+
+        /// <summary>
+        /// MojiRightSpaceAdd(住所1, 24) + 住所2 でつないだ住所を、24 文字目までと残りの２つに分ける
+        /// </summary>
+        public static string[] Sozok_Addr(string value_)
+        {
+            string s = value_ ?? string.Empty;
+            return s.Length <= 24 ? new string[] { s, string.Empty } : new string[] { s.Substring(0, 24), s.Substring(24) };
+        }
+    }
+}
