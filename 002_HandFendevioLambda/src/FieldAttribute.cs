@@ -10,5 +10,19 @@ namespace Hand.Fendevio.Lambda {
 		上書計算,
 		淡色化,
 		非表示,
+
+		// 製品のコードが使う別名（同じ値）
+		Normal = デフォルト,
+		Item = デフォルト,
+		Input = 入力,
+		Special = 入力,
+		Calc = 計算,
+		Auto = 計算,
+		ゼンキ = 計算,
+		Fixed = 上書入力,
+		トウキ = 上書入力,
+		ゼン廃光 = 上書計算,
+		Infor = 淡色化,
+		Hidden = 非表示,
 	}
 }
