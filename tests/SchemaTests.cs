@@ -7,9 +7,14 @@ namespace Sozok31.Tests
 {
 	public class SchemaTests
 	{
+		static Stream Resource(string name_)
+		{
+			return typeof(DB).Assembly.GetManifestResourceStream("Hand.Fendevio.Sozok31." + name_);
+		}
+
 		static Stream Schema()
 		{
-			return typeof(DB).Assembly.GetManifestResourceStream("Hand.Fendevio.Sozok31.Sozok2019.xsd");
+			return Resource("Sozok2019.xsd");
 		}
 
 		[Fact]
@@ -41,6 +46,31 @@ namespace Sozok31.Tests
 			Assert.Equal("相続　花子", back.KSOZK11[0].C11);
 			Assert.Equal(160000m, back.S040001[0].C14);
 			Assert.Equal(1, back.SZAIRI1.Rows.Count);
+		}
+	
+		[Fact]
+		public void Table15SortReadsFromItsResourceAndGivesTheRowOrderOfEachKind()
+		{
+			// SozokCommonCls.Read15 reads the resource into _15SORT1; CalculateCommon.SortCode15Kubun looks it up.
+			var db = new DB();
+			db._15SORT1.ReadXml(new StreamReader(Resource("15Sort.xml")));
+			Assert.Equal(3, (int)db._15SORT1.Select("C1=1 AND C2='宅地'")[0]["C3"]);
+			Assert.Equal(2, (int)db._15SORT1.Select("C1=3 AND C2='商品'")[0]["C3"]);
+			Assert.Equal(5, (int)db._15SORT1.Select("C1=4 AND C2='証券投資信託'")[0]["C3"]);
+			Assert.Empty(db._15SORT1.Select("C1=2"));
+		}
+
+		[Fact]
+		public void MenuResourceHasTheFormKeysThatFormMainUses()
+		{
+			var ds = new DataSet();
+			ds.ReadXml(Resource("MenuData.xml"));
+			var menu = ds.Tables["MainMenu"];
+			foreach (var key in new[] { "KKIHON_KIHON", "HHZ000_HYOKA", "SZAIRI_SHINK", "S11F21_SHINK", "TEZ000_OTHER", "Z00000_ZOUYO", "DCHECK_DENSHI", "MNUMIN_MYNUM" })
+			{
+				var k = key.Split('_');
+				Assert.Single(menu.Select("ID='" + k[0] + "' AND KUBUN='" + k[1] + "'"));
+			}
 		}
 	}
 }

@@ -363,7 +363,7 @@ namespace Hand.Fendevio.Sozok31
 				// The resource name must match the embedded file's namespace and name. If it is
 				// not found, no stream is read and loading the menu fails.
 				System.IO.StreamReader textReader =
-							new System.IO.StreamReader(myAssembly.GetManifestResourceStream("Hand.Mahoujin.Sozok31.MenuData.xml"),
+							new System.IO.StreamReader(myAssembly.GetManifestResourceStream("Hand.Fendevio.Sozok31.MenuData.xml"),
 							System.Text.Encoding.GetEncoding("UTF-8"));
 
 				//指定したxml をデータセットに読み込む
