@@ -154,6 +154,14 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public string Category { get; set; }
 
+		private string toolTipText = string.Empty;
+
+		public string ToolTipText
+		{
+			get { return toolTipText; }
+			set { toolTipText = value ?? string.Empty; Refresh(); }
+		}
+
 		internal void Refresh()
 		{
 			foreach (ToolBase tool in instances) tool.RefreshItem();
@@ -248,6 +256,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			item.Text = SharedProps.Caption;
 			item.Enabled = SharedProps.Enabled;
 			item.Visible = SharedProps.Visible;
+			item.ToolTipText = SharedProps.ToolTipText;
 			if (separator != null) separator.Visible = SharedProps.Visible && InstanceProps.IsFirstInGroup;
 			else if (InstanceProps.IsFirstInGroup && item.Owner != null)
 			{
