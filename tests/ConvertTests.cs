@@ -50,5 +50,33 @@ namespace Sozok31.Tests
 				File.Delete(file);
 			}
 		}
+
+		[Fact]
+		public void ColumnsMissingFromAnOlderCaseFileReadAsTheSchemaDefaults()
+		{
+			var ds = new DataSet("DB");
+			var t = ds.Tables.Add("SZAIRI1");
+			t.Columns.Add("C1", typeof(int));
+			t.Rows.Add(4);
+			var old = new DataManager { Version = "2.0", StorageForSave = new LambdaStorage() };
+			old.DataSet = ds;
+			string file = Path.GetTempFileName();
+			try
+			{
+				old.Save(file);
+				var d = new DataManager { Version = "3.0", StorageForLoad = new LambdaStorage() };
+				d.DataSet = new DB();
+				d.Load(file, null);
+
+				DB.SZAIRI1Row row = ((DB)d.T).SZAIRI1[0];
+				Assert.Equal(4, row.C1);
+				Assert.Equal("", row.C101);
+				Assert.Equal(0m, row.C121);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
 	}
 }

@@ -44,6 +44,15 @@ namespace Hand.Fendevio.Lambda {
 					reader.Read();
 				}
 			}
+			// ファイルに無い列（前の版のデータ）はスキーマの既定値にする
+			foreach (DataTable table in ds.Tables) {
+				foreach (DataColumn column in table.Columns) {
+					if (column.DefaultValue == DBNull.Value) continue;
+					foreach (DataRow row in table.Rows) {
+						if (row.IsNull(column)) row[column] = column.DefaultValue;
+					}
+				}
+			}
 			ds.AcceptChanges();
 		}
 
