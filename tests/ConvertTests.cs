@@ -78,5 +78,36 @@ namespace Sozok31.Tests
 				File.Delete(file);
 			}
 		}
+
+		[Fact]
+		public void TheChosenImportRangeIsWrittenBackToItsKind()
+		{
+			var d = new DataManager();
+			d.DataSet = new DB();
+			DB.WUKETB1DataTable work = ((DB)d.T).WUKETB1;
+			foreach (var r in new[] { new object[] { 1, 10, 101 }, new object[] { 1, 20, 102 }, new object[] { 2, 5, 101 } })
+			{
+				DB.WUKETB1Row row = work.NewWUKETB1Row();
+				row.C104 = (int)r[0]; row.C102 = (int)r[1]; row.C103 = (int)r[2];
+				work.AddWUKETB1Row(row);
+			}
+			// 受入範囲の一覧（土地等のタブ）：受け入れる行が無ければ全ての行を受け入れる
+			var list = new DataTable();
+			list.Columns.Add("C1", typeof(bool));
+			list.Columns.Add("C103", typeof(int));
+			list.Columns.Add("C102", typeof(int));
+			list.Rows.Add(false, 101, 10);
+			list.Rows.Add(false, 102, 20);
+			var grid = new Infragistics.Win.UltraWinGrid.UltraGrid { DataSource = list };
+			var hani = new Hand.Fendevio.Sozok31.FormSelect.UserControlHaniSelect { IsUltraGrid = grid };
+			hani.EventSetting();
+			hani.IsButton(list.Rows.Count, false);
+
+			ConvertUkeire.HaniChange(d, 1, list);
+
+			Assert.True(work[0].C1);
+			Assert.True(work[1].C1);
+			Assert.False(work[2].C1);
+		}
 	}
 }
