@@ -1,6 +1,7 @@
 using System;
 
-namespace Hand.Fendevio.MahoujinCommon2
+// 枠組み（Lambda）、相続税（Sozok31）とマイナンバーログ（MahoujinLog）の全部から見えるよう、共通の上位の名前空間に置く
+namespace Hand.Fendevio
 {
 	/// <summary>
 	/// フレームワークの処理で起きた例外
