@@ -1,23 +1,31 @@
 using System;
+using System.Text;
 
 // 枠組み（Lambda）、相続税（Sozok31）とマイナンバーログ（MahoujinLog）の全部から見えるよう、共通の上位の名前空間に置く
-namespace Hand.Fendevio
-{
+namespace Hand.Fendevio {
 	/// <summary>
-	/// フレームワークの処理で起きた例外
+	/// フレームワークの例外
 	/// </summary>
-	public class LambdaException : Exception
-	{
-		public LambdaException()
-		{
+	public class LambdaException : Exception {
+		public LambdaException() : base() {
 		}
 
-		public LambdaException(string message_) : base(message_)
-		{
+		public LambdaException(string message_) : base(message_) {
 		}
 
-		public LambdaException(string message_, Exception innerException_) : base(message_, innerException_)
-		{
+		public LambdaException(string message_, Exception innerException_) : base(message_, innerException_) {
+		}
+
+		/// <summary>
+		/// メッセージの詳細欄に出す文字列（この例外と内側の例外を順に、種類・内容・場所）
+		/// </summary>
+		public string GetExceptionDetailString() {
+			StringBuilder sb = new StringBuilder();
+			for (Exception ex = this; ex != null; ex = ex.InnerException) {
+				sb.AppendLine(ex.GetType().FullName + " : " + ex.Message);
+				if (ex.StackTrace != null) sb.AppendLine(ex.StackTrace);
+			}
+			return sb.ToString();
 		}
 	}
 }
