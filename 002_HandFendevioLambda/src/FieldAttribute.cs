@@ -10,5 +10,12 @@ namespace Hand.Fendevio.Lambda {
 		上書計算,
 		淡色化,
 		非表示,
+		// 電子申告チェック（SchemaCheck）での呼び名
+		/// <summary>手で入力した項目（リアル時間チェックの対象）</summary>
+		M = 入力,
+		/// <summary>計算を上書きして入力した項目（リアル時間チェックの対象）</summary>
+		L = 上書入力,
+		/// <summary>入力できない項目（組のチェックに加えない）</summary>
+		DoNotEdit = 淡色化,
 	}
 }

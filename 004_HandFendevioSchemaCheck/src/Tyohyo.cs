@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace Hand.Fendevio.SchemaCheck
+{
+    /// <summary>
+    /// １枚の帳票のチェック
+    /// </summary>
+    public class Tyohyo
+    {
+        /// <summary>帳票ID</summary>
+        [XmlAttribute]
+        public string ID = "";
+        /// <summary>どの電子申告に出す帳票か</summary>
+        [XmlAttribute]
+        public STargets Target = STargets.国税 | STargets.地方税;
+        /// <summary>画面の項目のチェック</summary>
+        [XmlArrayItem("Detail")]
+        public List<Detail> Items = new List<Detail>();
+        /// <summary>明細行のチェック</summary>
+        public TyohyoDB DB = new TyohyoDB();
+    }
+}
