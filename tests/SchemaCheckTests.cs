@@ -4,21 +4,12 @@ using Xunit;
 
 namespace Sozok31.Tests
 {
+	/// <summary>案件のデータセット（チェック定義 Sozok31.Tests.SchemaCheck.xml はこの名前空間に埋め込む）</summary>
+	public class CaseData : System.Data.DataSet { }
+
 	public class SchemaCheckTests
 	{
 		const string Shokugyo = "X_SHOKUGYO1";
-
-		static SchemaClass Schema()
-		{
-			var schema = new SchemaClass();
-			var tyohyo = new Tyohyo { ID = "KSOZK1", Target = STargets.国税 };
-			tyohyo.Items.Add(new Detail { Fields = Shokugyo, Mei = "職業" });
-			schema.Tyohyos.Add(tyohyo);
-			var size = new MojiSizeClass { FieldNo = Shokugyo };
-			size.N.Add(new SizeClass { FieldNo = Shokugyo, Size = 5 });
-			schema.MojiSizes.Add(size);
-			return schema;
-		}
 
 		static string Edit(SchemaRealTimeCheck check, DataManager dm, SchemaClass schema, string value)
 		{
@@ -30,8 +21,9 @@ namespace Sozok31.Tests
 		[Fact]
 		public void RealTimeCheckReportsTooLongAndUnusableValueAndPassesAGoodOne()
 		{
-			var schema = Schema();
 			var dm = new DataManager();
+			dm.DataSet = new CaseData();
+			var schema = SchemaUtility.GetSchemaCheckClass(dm);
 			dm["X_KokuzeiCheck"].I = 0;
 			dm["X_TihozeiCheck"].I = 1;
 			dm[Shokugyo].EAA = FieldAttribute.M;
