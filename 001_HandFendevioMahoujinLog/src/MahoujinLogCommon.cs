@@ -13,15 +13,11 @@ namespace Hand.Fendevio.MahoujinLog
 		public static CultureInfo camelCultureInfo = CultureInfo.InvariantCulture;
 
 		/// <summary>
-		/// ログの１項目に入れてはいけない文字（改行、タブ、複数行を結合する区切り文字 U+FFDC）を取り除きます
+		/// 名前に付けた注意の印（※）を取ります（枠組みの Utility.RemoveAttentionString と同じ）
 		/// </summary>
 		public static string RemoveAttentionString(string value_)
 		{
-			if (value_ == null)
-			{
-				return string.Empty;
-			}
-			return value_.Replace("\r", "").Replace("\n", "").Replace("\t", "").Replace("\uFFDC", "");
+			return Hand.Fendevio.Lambda.Utility.RemoveAttentionString(value_);
 		}
 	}
 }

@@ -11,7 +11,7 @@ namespace Hand.Fendevio.Lambda {
 	/// 案件データの管理。表のデータは DataSet（T）に、表に属さない項目は名前で引く DataItem に持つ。
 	/// 変更があると計算（calculateAllExecute）を呼び、読込・保存はストレージを通して行う。
 	/// </summary>
-	public class DataManager : Component {
+	public partial class DataManager : Component {
 		#region デリゲート
 		public delegate string GetListNameProc(DataManager D, string fieldName_, DataRow row_, ref bool isDenshi_);
 		public delegate string[,] GetDenshiListProc(DataManager D, string fieldName_, DataRow row_);

@@ -1,4 +1,3 @@
-using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.MahoujinShared31

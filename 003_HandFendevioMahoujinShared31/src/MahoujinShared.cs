@@ -32,7 +32,7 @@ namespace Hand.Fendevio.MahoujinShared31
         {
             if (dm_ != null)
             {
-                switch (dm_.Product)
+                switch ((MahoujinCommon2.ProductType)dm_.Product)
                 {
                     case MahoujinCommon2.ProductType.HOJIN:
                         return IsSelectHojin(dm_, ID_);
