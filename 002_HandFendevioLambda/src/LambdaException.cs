@@ -1,7 +1,8 @@
 using System;
 using System.Text;
 
-namespace Hand.Fendevio.Lambda {
+// 枠組み（Lambda）、相続税（Sozok31）とマイナンバーログ（MahoujinLog）の全部から見えるよう、共通の上位の名前空間に置く
+namespace Hand.Fendevio {
 	/// <summary>
 	/// フレームワークの例外
 	/// </summary>
