@@ -25,19 +25,19 @@ namespace Hand.Fendevio.Lambda.Print
 		/// <summary>
 		/// 項目毎の印字判定（Text、IsPrint を書き換える）
 		/// </summary>
-		public event judgeJyoken onJudgeJyoken;
+		public judgeJyoken onJudgeJyoken;
 		/// <summary>
 		/// 値がゼロの項目でも「0」を印字するとき true を返す
 		/// </summary>
-		public event JyokenZero onJyokenZero;
+		public JyokenZero onJyokenZero;
 		/// <summary>
 		/// 頁内の行番号を DataRows の行番号に変える
 		/// </summary>
-		public event DataRowNo onDataRowNo;
+		public DataRowNo onDataRowNo;
 		/// <summary>
 		/// 個人番号項目の番号を返す
 		/// </summary>
-		public event InvokeGetMynumber onGetMynumber;
+		public InvokeGetMynumber onGetMynumber;
 
 		#region 定数（mm）
 		private const float 左余白 = 10f;

@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Print;
+
+namespace Hand.Fendevio.Sozok31.Print
+{
+	/// <summary>
+	/// FormMain の印刷の入口：プレビュー（Preview）、白紙印刷（Hakushi）、OCR 印刷（OCR）、
+	/// 遺産分割協議書印刷（Isanbu）。帳票 ID から印刷クラス Print＜ID＞ を作り（Load）、
+	/// その描画クラスを SozokDocument に並べて、プレビューかプリンタへ出す。
+	/// </summary>
+	public partial class PrintSozoku
+	{
+		/// <summary>
+		/// 印刷・プレビューの実行中（二重起動の防止）
+		/// </summary>
+		public static bool IsActived;
+
+		/// <summary>
+		/// OCR 印刷（相続税）の帳票：OCR 用紙の第1表、第8の8表、第11表付表1、第15表
+		/// </summary>
+		private static readonly string[] OCR相続税 = { "S01000", "S08800", "S11F21", "S15000" };
+
+		/// <summary>
+		/// OCR 印刷（贈与税）の帳票：第一表、第一表の二、第二表、第三表
+		/// </summary>
+		private static readonly string[] OCR贈与税 = { "KSA010", "KSA011", "KSA020", "KSA030" };
+
+		/// <summary>
+		/// 白紙印刷の帳票（相続税申告書）。修正申告では S010S0・S030S0・S11F2S・S150S0 に替わる
+		/// </summary>
+		private static readonly string[] 白紙相続税 = { "S01000", "S02000", "S03000", "S04000", "S05000", "S08800", "S09000", "S10000", "S11000", "S11F21", "S13000", "S14000", "S15000" };
+
+		private DataManager dataManager;
+
+		public PrintSozoku(DataManager dm_)
+		{
+			dataManager = dm_;
+		}
+
+		/// <summary>
+		/// 呼出し元のメイン画面
+		/// </summary>
+		public Form IsFormMain { get; set; }
+
+		/// <summary>
+		/// プレビューの印字設定ボタンを使えるか
+		/// </summary>
+		public bool IsOption2 { get; set; }
+
+		/// <summary>
+		/// 印刷の出力先。null ならドキュメントの標準（システムのプリンタ）
+		/// </summary>
+		public PrintController PrintController { get; set; }
+
+		/// <summary>
+		/// 直近に作った印刷ドキュメント
+		/// </summary>
+		public SozokDocument Document { get; private set; }
+
+		/// <summary>
+		/// 帳票 ID の印刷クラス（Print＜ID＞、遺産分割協議書の ISANCL・ISANCR は PrintISANBU）を作る。
+		/// 専用の印刷クラスの無い帳票は、その ID の描画クラス1つの印刷クラスにする。
+		/// </summary>
+		public static SozokuPrintClass Load(string id_, DataManager dm_)
+		{
+			string className = (id_ == "ISANCL" || id_ == "ISANCR") ? "PrintISANBU" : "Print" + id_;
+			Type type = typeof(PrintSozoku).Assembly.GetType("Hand.Fendevio.Sozok31." + className);
+			SozokuPrintClass spc;
+			if (type != null && typeof(SozokuPrintClass).IsAssignableFrom(type))
+			{
+				spc = (SozokuPrintClass)Activator.CreateInstance(type, id_, dm_);
+			}
+			else
+			{
+				spc = new SozokuPrintClass(id_, dm_);
+				spc.DrawClasses.Add(new SozokuDrawClass(id_, "SozokPrn31.dll", dm_));
+			}
+			return spc;
+		}
+
+		/// <summary>
+		/// 白紙印刷：申告区分に合う相続税申告書の各帳票を、データのあるなしに関わらず白紙に印刷する
+		/// </summary>
+		public void Hakushi()
+		{
+			bool syusei = dataManager["X_SHINKOKUKUBUN"].S == "修正";
+			List<string> ids = new List<string>();
+			foreach (string id in 白紙相続税)
+			{
+				if (syusei && (id == "S01000" || id == "S03000" || id == "S15000"))
+				{
+					ids.Add(id.Substring(0, 4) + "S0");
+				}
+				else if (syusei && id == "S11F21")
+				{
+					ids.Add("S11F2S");
+				}
+				else
+				{
+					ids.Add(id);
+				}
+			}
+			PrintOut(ids, PrintByFormType.白紙印刷, "白紙印刷");
+		}
+
+		/// <summary>
+		/// OCR 印刷：key_ が「OCR印刷（贈与税）」なら贈与税の OCR 帳票、それ以外は相続税の OCR 帳票。
+		/// 修正申告の相続税は第11表付表1だけを OCR 用紙に印刷する。
+		/// </summary>
+		public void OCR(string key_)
+		{
+			List<string> ids = new List<string>();
+			if (key_ == "OCR印刷（贈与税）")
+			{
+				ids.AddRange(OCR贈与税);
+			}
+			else if (dataManager["X_SHINKOKUKUBUN"].S == "修正")
+			{
+				ids.Add("S11F21");
+			}
+			else
+			{
+				ids.AddRange(OCR相続税);
+			}
+			PrintOut(ids, PrintByFormType.OCR, key_);
+		}
+
+		/// <summary>
+		/// 遺産分割協議書印刷：表題の頁（設定により左頁 ISANCL か右頁 ISANCR）、一覧の頁を印刷する
+		/// </summary>
+		public void Isanbu()
+		{
+			PrintISANBU spc = new PrintISANBU("ISANBU", dataManager);
+			spc.IsTitleLeft = ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft;
+			spc.SetSelectedItems();
+			Print(CreateDocument(new SozokuPrintClass[] { spc }, "遺産分割協議書"));
+		}
+
+		#region 内部処理
+		private void PrintOut(List<string> ids_, PrintByFormType printBy_, string documentName_)
+		{
+			List<SozokuPrintClass> list = new List<SozokuPrintClass>();
+			foreach (string id in ids_)
+			{
+				SozokuPrintClass spc = Load(id, dataManager);
+				spc.PrintBy = printBy_;
+				spc.SetSelectedItems();
+				list.Add(spc);
+			}
+			Print(CreateDocument(list, documentName_));
+		}
+
+		/// <summary>
+		/// 印刷クラスの描画クラスを順に並べたドキュメントを作る
+		/// </summary>
+		private SozokDocument CreateDocument(IEnumerable<SozokuPrintClass> printClasses_, string documentName_)
+		{
+			SozokDocument doc = new SozokDocument();
+			doc.DocumentName = documentName_;
+			doc.IsMyNumberPrintHantei = true;
+			doc.IsCopies = 1;
+			foreach (SozokuPrintClass spc in printClasses_)
+			{
+				doc.DrawClassList.AddRange(spc.DrawClasses);
+			}
+			Document = doc;
+			return doc;
+		}
+
+		private void Print(SozokDocument doc_)
+		{
+			if (PrintController != null)
+			{
+				doc_.PrintController = PrintController;
+			}
+			doc_.Print();
+		}
+		#endregion
+	}
+}
