@@ -129,17 +129,6 @@ namespace Hand.Fendevio.Sozok31.Print
 			PrintOut(ids, PrintByFormType.OCR, key_);
 		}
 
-		/// <summary>
-		/// 遺産分割協議書印刷：表題の頁（設定により左頁 ISANCL か右頁 ISANCR）、一覧の頁を印刷する
-		/// </summary>
-		public void Isanbu()
-		{
-			PrintISANBU spc = new PrintISANBU("ISANBU", dataManager);
-			spc.IsTitleLeft = ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft;
-			spc.SetSelectedItems();
-			Print(CreateDocument(new SozokuPrintClass[] { spc }, "遺産分割協議書"));
-		}
-
 		#region 内部処理
 		private void PrintOut(List<string> ids_, PrintByFormType printBy_, string documentName_)
 		{
@@ -157,7 +146,7 @@ namespace Hand.Fendevio.Sozok31.Print
 		/// <summary>
 		/// 印刷クラスの描画クラスを順に並べたドキュメントを作る
 		/// </summary>
-		private SozokDocument CreateDocument(IEnumerable<SozokuPrintClass> printClasses_, string documentName_)
+		internal SozokDocument CreateDocument(IEnumerable<SozokuPrintClass> printClasses_, string documentName_)
 		{
 			SozokDocument doc = new SozokDocument();
 			doc.DocumentName = documentName_;
@@ -171,7 +160,7 @@ namespace Hand.Fendevio.Sozok31.Print
 			return doc;
 		}
 
-		private void Print(SozokDocument doc_)
+		internal void Print(SozokDocument doc_)
 		{
 			if (PrintController != null)
 			{
