@@ -66,6 +66,7 @@ namespace Hand.Fendevio.Lambda.Print
 		{
 			base.OnBeginPrint(e);
 			IsAbort = false;
+			EndPageNo = int.MaxValue;
 			drawClassIndex = 0;
 			CurrentPageNo = 1;
 			DrawMyNumberDictionary.Clear();
@@ -82,7 +83,17 @@ namespace Hand.Fendevio.Lambda.Print
 				targetflags = dc.TargetFlags & dc.Target.Target;
 				if (targetflags == 0) drawClassIndex++;
 			}
-			if (drawClassIndex >= DrawClassList.Count)
+			// 頁指定の印刷は FromPage の頁まで描かずに進める
+			if (PrinterSettings.PrintRange == PrintRange.SomePages)
+			{
+				EndPageNo = PrinterSettings.ToPage;
+				while (drawClassIndex < DrawClassList.Count && CurrentPageNo < PrinterSettings.FromPage)
+				{
+					targetflags &= targetflags - 1;
+					NextPage();
+				}
+			}
+			if (drawClassIndex >= DrawClassList.Count || CurrentPageNo > EndPageNo)
 			{
 				e.Cancel = true;
 				return;
@@ -124,25 +135,34 @@ namespace Hand.Fendevio.Lambda.Print
 			}
 			PrintingDlg.Value++;
 
-			// 次の頁：同じ頁の残りのターゲット、描画クラスの次頁、次の描画クラスの順
-			e.HasMorePages = true;
-			if (targetflags == 0)
-			{
-				CurrentPageNo++;
-				if (dc.OnMorePage())
-				{
-					targetflags = dc.TargetFlags & dc.Target.Target;
-				}
-				while (targetflags == 0 && ++drawClassIndex < DrawClassList.Count)
-				{
-					DrawClass next = (DrawClass)DrawClassList[drawClassIndex];
-					targetflags = next.TargetFlags & next.Target.Target;
-				}
-				e.HasMorePages = targetflags != 0 && CurrentPageNo <= EndPageNo;
-			}
+			NextPage();
+			e.HasMorePages = targetflags != 0 && CurrentPageNo <= EndPageNo;
 			if (PrintingDlg.IsCancel)
 			{
 				IsAbort = true;
+			}
+		}
+
+		/// <summary>
+		/// 次の頁へ：同じ頁の残りのターゲット、描画クラスの次頁、次の描画クラスの順
+		/// </summary>
+		private void NextPage()
+		{
+			if (targetflags != 0)
+			{
+				CurrentPageNo++;
+				return;
+			}
+			CurrentPageNo++;
+			DrawClass dc = (DrawClass)DrawClassList[drawClassIndex];
+			if (dc.OnMorePage())
+			{
+				targetflags = dc.TargetFlags & dc.Target.Target;
+			}
+			while (targetflags == 0 && ++drawClassIndex < DrawClassList.Count)
+			{
+				DrawClass next = (DrawClass)DrawClassList[drawClassIndex];
+				targetflags = next.TargetFlags & next.Target.Target;
 			}
 		}
 
