@@ -47,6 +47,7 @@ namespace Hand.Fendevio.Lambda.Print
 		private const float 行高 = 4.5f;
 		#endregion
 
+		private static readonly Graphics measure = Graphics.FromImage(new Bitmap(1, 1));
 		private DataSet dataSet;
 		private List<string> itemNames;
 
@@ -312,7 +313,7 @@ namespace Hand.Fendevio.Lambda.Print
 				float x = 左余白 + (i % columns_) * w;
 				RectangleF cell = new RectangleF(x + r.Range.X, y_ + r.Range.Y, w + r.Range.Width - w, 行高 + r.Range.Height - 行高);
 				float labelWidth = w * 0.4f;
-				g_.DrawString(r.FieldName.ToString(), small_, labelBrush_, new RectangleF(cell.X, cell.Y + 0.6f, labelWidth, cell.Height));
+				DrawAt(g_, r.FieldName.ToString(), small_, labelBrush_, new RectangleF(cell.X, cell.Y, labelWidth, cell.Height), StringAlignment.Near);
 				r.Range = new RectangleF(cell.X + labelWidth, cell.Y, Math.Max(cell.Width - labelWidth - 1f, 1f), cell.Height);
 				DrawText(g_, r, font_, Brushes.Black);
 				if (i % columns_ == columns_ - 1 || i == recs_.Count - 1)
@@ -323,6 +324,9 @@ namespace Hand.Fendevio.Lambda.Print
 			return y_;
 		}
 
+		/// <summary>
+		/// Range に文字を描く（Stretch は文字の大きさに掛ける）。位置は測った幅から自前で決める
+		/// </summary>
 		private static void DrawText(Graphics g_, OutRecClass r_, Font font_, Brush brush_)
 		{
 			string text = r_.Text[0];
@@ -330,17 +334,36 @@ namespace Hand.Fendevio.Lambda.Print
 			{
 				text += "-";
 			}
-			using (StringFormat sf = new StringFormat(StringFormatFlags.NoWrap))
+			float stretch = (r_.Stretch > 0) ? r_.Stretch : 1f;
+			using (Font font = new Font(font_.FontFamily, font_.Size * stretch, font_.Unit))
 			{
-				sf.Alignment = r_.Position.Alignment;
-				sf.LineAlignment = StringAlignment.Center;
-				System.Drawing.Drawing2D.GraphicsState state = g_.Save();
-				g_.TranslateTransform(r_.Range.X, r_.Range.Y);
-				g_.ScaleTransform(r_.Stretch > 0 ? r_.Stretch : 1f, 1f);
-				float width = r_.Range.Width / (r_.Stretch > 0 ? r_.Stretch : 1f);
-				g_.DrawString(text, font_, brush_, new RectangleF(0, 0, width, Math.Max(r_.Range.Height, 行高)), sf);
-				g_.Restore(state);
+				DrawAt(g_, text, font, brush_, new RectangleF(r_.Range.X, r_.Range.Y, r_.Range.Width, Math.Max(r_.Range.Height, 行高)), r_.Position.Alignment);
 			}
+		}
+
+		private static void DrawAt(Graphics g_, string text_, Font font_, Brush brush_, RectangleF rect_, StringAlignment alignment_)
+		{
+			// 幅は画素で測って mm にする（測る Graphics の単位に左右されないように）
+			SizeF size;
+			lock (measure)
+			{
+				size = measure.MeasureString(text_, font_);
+			}
+			size = new SizeF(size.Width * 25.4f / measure.DpiX, font_.Size * 1.15f);
+			float x = rect_.X;
+			if (alignment_ == StringAlignment.Far)
+			{
+				x = rect_.Right - size.Width;
+			}
+			else if (alignment_ == StringAlignment.Center)
+			{
+				x = rect_.X + (rect_.Width - size.Width) / 2;
+			}
+			// 文字の位置は座標変換で与える（libgdiplus は DrawString の位置に PageUnit を掛けない）
+			System.Drawing.Drawing2D.Matrix matrix = g_.Transform;
+			g_.TranslateTransform(x, rect_.Y + (rect_.Height - size.Height) / 2);
+			g_.DrawString(text_, font_, brush_, 0f, 0f);
+			g_.Transform = matrix;
 		}
 
 		private string ZeroText(FieldNameClass f_, int recno_)

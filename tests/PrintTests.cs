@@ -1,0 +1,109 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Print;
+using Hand.Fendevio.Sozok31;
+using Hand.Fendevio.Sozok31.Print;
+using Xunit;
+
+namespace Sozok31.Tests
+{
+	public class PrintTests
+	{
+		/// <summary>
+		/// 頁を A4 の Bitmap に描かせて数える出力先（プリンタの無い所で印刷の流れを通す）
+		/// </summary>
+		class BitmapPages : PrintController
+		{
+			public int Count;
+
+			public override Graphics OnStartPage(PrintDocument document, PrintPageEventArgs e)
+			{
+				Count++;
+				return Graphics.FromImage(new Bitmap(827, 1169));
+			}
+		}
+
+		static DataManager NewCase()
+		{
+			var ds = new DataSet("DB");
+			var t = ds.Tables.Add("S082211");
+			t.Columns.Add("VIEWIDX", typeof(int));
+			t.Columns.Add("C20", typeof(int));
+			t.Columns.Add("C1", typeof(string));
+			t.Columns.Add("C2", typeof(decimal));
+			t.Rows.Add(1, 2, "相続 一郎", 1234567m);
+			t.Rows.Add(2, 1, "相続 花子", -500m);
+			var d = new DataManager();
+			d.DataSet = ds;
+			d["X_SHINKOKUKUBUN"].S = "確定";
+			d["S08221_T_1_1_1"].S = "東京都千代田区";
+			return d;
+		}
+
+		[Fact]
+		public void PreviewDrawsOnePagePerHeirWithTheCaseValues()
+		{
+			SozokuPrintClass spc = PrintSozoku.Load("S08221", NewCase());
+			spc.SetSelectedItems();
+			var drawn = new List<string>();
+			((DrawClass)spc.DrawClasses[0]).onJudgeJyoken += (ref OutRecClass o, DataManager d, int r) => drawn.Add(o.FieldName + "=" + o.Text[0]);
+			var doc = new SozokDocument { IsMyNumberPrintHantei = true, IsCopies = 1 };
+			doc.DrawClassList.AddRange(spc.DrawClasses);
+			var pages = new BitmapPages();
+			doc.PrintController = pages;
+			doc.Print();
+
+			Assert.Equal(2, pages.Count);
+			// C20 順：1頁目は花子、負の金額は「500-」
+			Assert.Equal("S08221_D_1_C1=相続 花子", drawn.Find(s => s.StartsWith("S08221_D_1_C1")));
+			Assert.Contains("S08221_D_1_C2=500-", drawn);
+			Assert.Contains("S08221_D_1_C2=1,234,567", drawn);
+			Assert.Contains("S08221_T_1_1_1=東京都千代田区", drawn);
+		}
+	
+		static List<string> PrintedForms(PrintSozoku print)
+		{
+			var ids = new List<string>();
+			foreach (DrawClass dc in print.Document.DrawClassList)
+			{
+				if (!ids.Contains(dc.ID)) ids.Add(dc.ID);
+			}
+			return ids;
+		}
+
+		[Fact]
+		public void BlankFormsPrintEveryReturnFormOfTheKindWithoutData()
+		{
+			var d = new DataManager();
+			d.DataSet = new DataSet("DB");
+			d["X_SHINKOKUKUBUN"].S = "修正";
+			var pages = new BitmapPages();
+			var print = new PrintSozoku(d) { PrintController = pages };
+			print.Hakushi();
+
+			// 修正申告は第1表・第3表・第11表付表1・第15表が修正用の書式に替わる
+			List<string> ids = PrintedForms(print);
+			Assert.Equal(new[] { "S010S0", "S02000", "S030S0", "S04000", "S05000", "S08800", "S09000", "S10000", "S11000", "S11F2S", "S13000", "S14000", "S150S0" }, ids);
+			Assert.Equal(ids.Count, pages.Count);
+		}
+
+		[Fact]
+		public void OcrPrintsTheOcrFormsOfTheTaxAndOnlySchedule11Annex1WhenAmended()
+		{
+			var d = new DataManager();
+			d.DataSet = new DataSet("DB");
+			d["X_SHINKOKUKUBUN"].S = "確定";
+			var print = new PrintSozoku(d) { PrintController = new BitmapPages() };
+			print.OCR("OCR印刷（相続税）");
+			Assert.Equal(new[] { "S01000", "S08800", "S11F21", "S15000" }, PrintedForms(print));
+			print.OCR("OCR印刷（贈与税）");
+			Assert.Equal(new[] { "KSA010", "KSA011", "KSA020", "KSA030" }, PrintedForms(print));
+			d["X_SHINKOKUKUBUN"].S = "修正";
+			print.OCR("OCR印刷（相続税）");
+			Assert.Equal(new[] { "S11F21" }, PrintedForms(print));
+		}
+	}
+}
