@@ -1,7 +1,7 @@
 using System;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using Hand.Fendevio.Common;
+using Hand.Fendevio.Sozok31;
 using static Hand.Fendevio.Sozok31.DB;
 using Hand.Fendevio.Sozok31.Print;
 

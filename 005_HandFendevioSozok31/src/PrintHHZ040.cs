@@ -2,7 +2,7 @@ using System;
 using static Hand.Fendevio.Sozok31.DB;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using Hand.Fendevio.Common;
+using Hand.Fendevio.Sozok31;
 using Hand.Fendevio.Sozok31.Print;
 
 namespace Hand.Fendevio.Sozok31

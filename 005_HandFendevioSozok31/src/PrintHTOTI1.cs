@@ -10,7 +10,7 @@ using Hand.Fendevio.Lambda.Print;
 using Hand.Fendevio.Sozok31;
 using Hand.Fendevio.Sozok31.Print;
 using DB = Hand.Fendevio.Sozok31.DB;
-using Sub = Hand.Fendevio.Sozok31.Sub;
+using Sub = Hand.Fendevio.Sozok31.Print;
 
 namespace Hand.Fendevio.Sozok31 {
 	class PrintHTOTI1 : SozokuPrintClass {
@@ -339,7 +339,7 @@ namespace Hand.Fendevio.Sozok31 {
 			base.SetSelectedItems(columnNameList_, valueList_);
 
 			//印刷対象を再構成する。
-			ArrayList list = new ArrayList();
+			List<DrawClass> list = new List<DrawClass>();
 			DB.HTOTI11Row dr;
 			DrawHTOTI1 d;
 			DrawHTOTI2 d2;
@@ -355,7 +355,7 @@ namespace Hand.Fendevio.Sozok31 {
 				d.DataRows = new DataRow[1][];
 				d.DataRows[0] = new DataRow[] { dr };
 
-				if (PrintBy != Sub.PrintBy.BySozokuShakuChigai || (PrintBy == Sub.PrintBy.BySozokuShakuChigai && HTOTI2DataExists(dr))) {
+				if (PrintBy != Sub.PrintByFormType.BySozokuShakuChigai || (PrintBy == Sub.PrintByFormType.BySozokuShakuChigai && HTOTI2DataExists(dr))) {
 					list.Add(d2 = new DrawHTOTI2("HTOTI2", "SozokPrn31.dll", this.DataManager));
 					d2.DataRows = new DataRow[1][];
 					d2.DataRows[0] = new DataRow[] { dr };

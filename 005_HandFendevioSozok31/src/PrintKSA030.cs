@@ -4,6 +4,7 @@ using System.Data;
 
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
+using EMode = Hand.Fendevio.Sozok31.Print.PrintByFormType;
 
 namespace Hand.Fendevio.Sozok31
 {

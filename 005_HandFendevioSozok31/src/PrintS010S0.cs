@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Utility;
+using Hand.Fendevio.Sozok31;
 using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Lambda.Print;
 using DB = Hand.Fendevio.Sozok31.DB;
 using System.Windows.Forms;
-using Hand.Fendevio.Common.ConstClass;
+using Hand.Fendevio.Sozok31;
 
 namespace Hand.Fendevio.Sozok31
 {

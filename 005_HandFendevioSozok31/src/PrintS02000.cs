@@ -1,19 +1,19 @@
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.Log;
+using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using Hand.Fendevio.Lambda.Customize;
-using Hand.Fendevio.Lambda.Const;
-using C = Hand.Fendevio.Lambda.Const.Common;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda;
+using C = Hand.Fendevio.Lambda;
 
-using Hand.Fendevio.Shared31;
-using Hand.Fendevio.Sozok31.Main;
-using Hand.Fendevio.Sozok31.Print;
-using Hand.Fendevio.Sozok31.Memo;
 using Hand.Fendevio.Sozok31;
-using Hand.Fendevio.Calc;
-using Hand.Fendevio.Sozok31.Input;
+using Hand.Fendevio.Sozok31;
+using Hand.Fendevio.Sozok31.Print;
+using Hand.Fendevio.Sozok31;
+using Hand.Fendevio.Sozok31;
+using Hand.Fendevio.Sozok31;
+using Hand.Fendevio.Sozok31;
 
 namespace Hand.Fendevio.Sozok31
 {

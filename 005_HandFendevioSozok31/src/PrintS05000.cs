@@ -1,7 +1,7 @@
 using Hand.Fendevio.Lambda;
 using DB=Hand.Fendevio.Sozok31.DB;
 using Hand.Fendevio.Sozok31.Print;
-using Hand.Fendevio.Lambda.Print.DrawClass;
+using static Hand.Fendevio.Lambda.Print.DrawClass;
 using Hand.Fendevio.Lambda.Print;
 
 namespace Hand.Fendevio.Sozok31

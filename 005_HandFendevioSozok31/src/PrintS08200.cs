@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.Data;
+using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Lambda.Print;
 

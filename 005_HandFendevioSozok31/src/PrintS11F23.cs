@@ -7,7 +7,7 @@ using System.Data;
 
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using Hand.Fendevio.Sozok31.Base.CommonLib;
+using Hand.Fendevio.Sozok31;
 using Hand.Fendevio.Sozok31.Print;
 
 namespace Hand.Fendevio.Sozok31

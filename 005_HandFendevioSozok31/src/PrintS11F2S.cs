@@ -6,10 +6,10 @@ using System.Drawing;
 using System.Linq;
 using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.DB;
+using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 using DB = Hand.Fendevio.Sozok31.DB;
-using DBInfo = Hand.Fendevio.Lambda.DB.DBInfo;
+using DBInfo = Hand.Fendevio.Sozok31.DB;
 
 namespace Hand.Fendevio.Sozok31
 {

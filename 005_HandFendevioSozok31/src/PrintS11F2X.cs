@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.DB;
+using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using SozokSys.ドメイン.帳票印刷;
+using Hand.Fendevio.Sozok31.Print;
 using DB = Hand.Fendevio.Sozok31.DB;
 
 namespace Hand.Fendevio.Sozok31

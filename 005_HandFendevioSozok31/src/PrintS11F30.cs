@@ -3,11 +3,11 @@ using System.Data;
 using System.Linq;
 using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.DB;
+using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
-using SozokSys.ドメイン.帳票印刷;
+using Hand.Fendevio.Sozok31.Print;
 using DB = Hand.Fendevio.Sozok31.DB;
-using DBInfo = Hand.Fendevio.Lambda.DB.DBInfo;
+using DBInfo = Hand.Fendevio.Sozok31.DB;
 
 namespace Hand.Fendevio.Sozok31
 {

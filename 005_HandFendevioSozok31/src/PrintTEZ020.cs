@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Print;
 using System.Data;
-using Hand.Fendevio.SozokuKihon;
+using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Sozok31.Print;
 
 namespace Hand.Fendevio.Sozok31

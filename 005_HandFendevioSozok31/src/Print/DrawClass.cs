@@ -175,7 +175,7 @@ namespace Hand.Fendevio.Lambda.Print
 		/// <summary>
 		/// 個人番号項目に番号（str_）を入れる
 		/// </summary>
-		public virtual void onMyNumberPrintIsPrintSetting(ref OutRecClass outrec_, string str_, int recno_)
+		protected virtual void onMyNumberPrintIsPrintSetting(ref OutRecClass outrec_, string str_, int recno_)
 		{
 			outrec_.Text[0] = str_;
 		}

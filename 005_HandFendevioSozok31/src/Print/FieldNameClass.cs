@@ -45,5 +45,10 @@ namespace Hand.Fendevio.Lambda.Print
 		{
 			return name;
 		}
+
+		public static implicit operator string(FieldNameClass fieldName_)
+		{
+			return fieldName_.name;
+		}
 	}
 }

@@ -1,4 +1,4 @@
-using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 
 namespace Hand.Fendevio.Lambda.Print
@@ -11,7 +11,7 @@ namespace Hand.Fendevio.Lambda.Print
 		/// <summary>
 		/// 印刷順の描画クラス
 		/// </summary>
-		protected ArrayList drawClasses = new ArrayList();
+		protected List<DrawClass> drawClasses = new List<DrawClass>();
 
 		public PrintClass(string id_, DataSet ds_)
 		{
@@ -32,7 +32,7 @@ namespace Hand.Fendevio.Lambda.Print
 
 		public DataManager DataManager { get; private set; }
 
-		public ArrayList DrawClasses
+		public List<DrawClass> DrawClasses
 		{
 			get { return drawClasses; }
 		}

@@ -19,6 +19,21 @@ namespace Hand.Fendevio.Sozok31.Print
 		}
 
 		/// <summary>
+		/// 評価明細書の印字パターン（camelPatternNum）を決める：評価する会社（HHZ0101 の C10 が key_ の行）の
+		/// C42 が 1 なら 2、それ以外は 1
+		/// </summary>
+		protected void HyokaPatternHantei(int key_)
+		{
+			camelPatternNum = 1;
+			System.Data.DataTable table = ((System.Data.DataSet)DataManager.T).Tables["HHZ0101"];
+			if (table == null || !table.Columns.Contains("C42") || !table.Columns.Contains("C10")) return;
+			foreach (System.Data.DataRow row in table.Select("C10=" + key_.ToString()))
+			{
+				camelPatternNum = System.Convert.ToInt32(row["C42"]) == 1 ? 2 : 1;
+			}
+		}
+
+		/// <summary>
 		/// 頁内の行番号を DataRows の行番号にする：表の項目は（頁-1）×頁内行数＋行、
 		/// 見出し（表以外）の項目は頁に1行として（頁-1）。
 		/// </summary>

@@ -13,6 +13,11 @@ namespace Hand.Fendevio.Sozok31.Print
 	/// </summary>
 	public class SozokuPrintClass : PrintClass
 	{
+		/// <summary>
+		/// 帳票定義の名前
+		/// </summary>
+		protected readonly string SozokPrn31dll = "SozokPrn31.dll";
+
 		public SozokuPrintClass(string id_, DataManager dm_)
 			: base(id_, dm_)
 		{
@@ -43,15 +48,15 @@ namespace Hand.Fendevio.Sozok31.Print
 		}
 
 		/// <summary>
-		/// columnName_ が value_ の行を印刷する
+		/// columnName_（「C2=」のように比較を含む列名）が value_ の行を印刷する
 		/// </summary>
 		public virtual void SetSelectedItems(string columnName_, int value_)
 		{
-			SetRows(string.Format("{0}={1}", columnName_, value_), SortCol);
+			SetRows(Condition(columnName_, value_), SortCol);
 		}
 
 		/// <summary>
-		/// 列と値の組がすべて合う行を印刷する
+		/// 列と値の組のどれかに合う行を印刷する
 		/// </summary>
 		public virtual void SetSelectedItems(List<string> columnNameList_, List<int> valueList_)
 		{
@@ -64,11 +69,28 @@ namespace Hand.Fendevio.Sozok31.Print
 		}
 
 		/// <summary>
+		/// DBID の表（DB1）の行を1組目の条件で、同じ帳票の2番目の表（DB2：DBID の末尾を 2 にした表）の行を
+		/// 2組目の条件で選び、どちらも sort_ 順に DataRows[0]・[1] とする。頁数は DB1 の行数による。
+		/// </summary>
+		public void SetSelectedItems(List<string> columnNameList1_, List<int> valueList1_, List<string> columnNameList2_, List<int> valueList2_, string sort_)
+		{
+			DataSet ds = (DataSet)DataManager.T;
+			string db2 = DBID.Substring(0, DBID.Length - 1) + "2";
+			foreach (DrawClass dc in drawClasses)
+			{
+				dc.DataRows = new DataRow[2][];
+				dc.DataRows[0] = ds.Tables[DBID].Select(MakeConditionStringFromList(columnNameList1_, valueList1_), sort_);
+				dc.DataRows[1] = ds.Tables.Contains(db2) ? ds.Tables[db2].Select(MakeConditionStringFromList(columnNameList2_, valueList2_), sort_) : new DataRow[0];
+				dc.SetMaxPageNo(dc.DataRows[0].Length);
+			}
+		}
+
+		/// <summary>
 		/// 従たる表 table_ の columnName_ が value_ の行（sortCol_ 順）を、描画クラスの次の DataRows に加える
 		/// </summary>
 		protected void SetSelectedItems_Append(string columnName_, int value_, string sortCol_, string table_, SozokuDrawClass drawClass_)
 		{
-			Append(string.Format("{0}={1}", columnName_, value_), sortCol_, table_, drawClass_);
+			Append(Condition(columnName_, value_), sortCol_, table_, drawClass_);
 		}
 
 		protected void SetSelectedItems_Append(List<string> columnNameList_, List<int> valueList_, string sortCol_, string table_, SozokuDrawClass drawClass_)
@@ -77,17 +99,26 @@ namespace Hand.Fendevio.Sozok31.Print
 		}
 
 		/// <summary>
-		/// 列と値の組から「C1=1 AND C2=3」の条件文を作る（値は整数）
+		/// 列と値の組から「C2=1 OR C2=3」の条件文を作る（列名は「C2=」のように比較を含む。値は整数）
 		/// </summary>
 		protected string MakeConditionStringFromList(List<string> columnNameList_, List<int> valueList_)
 		{
 			StringBuilder sb = new StringBuilder();
 			for (int i = 0; columnNameList_ != null && i < columnNameList_.Count; i++)
 			{
-				if (sb.Length != 0) sb.Append(" AND ");
-				sb.AppendFormat("{0}={1}", columnNameList_[i], valueList_[i]);
+				if (sb.Length != 0) sb.Append(" OR ");
+				sb.Append(Condition(columnNameList_[i], valueList_[i]));
 			}
 			return sb.ToString();
+		}
+
+		/// <summary>
+		/// 「C2=」と 3 から「C2=3」を作る（比較の無い列名には = を補う）
+		/// </summary>
+		private static string Condition(string columnName_, int value_)
+		{
+			string op = "=<>".IndexOf(columnName_[columnName_.Length - 1]) >= 0 ? string.Empty : "=";
+			return columnName_ + op + value_.ToString();
 		}
 
 		/// <summary>
