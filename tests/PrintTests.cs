@@ -78,7 +78,7 @@ namespace Sozok31.Tests
 		public void BlankFormsPrintEveryReturnFormOfTheKindWithoutData()
 		{
 			var d = new DataManager();
-			d.DataSet = new DataSet("DB");
+			d.DataSet = new DB();
 			d["X_SHINKOKUKUBUN"].S = "修正";
 			var pages = new BitmapPages();
 			var print = new PrintSozoku(d) { PrintController = pages };
@@ -94,7 +94,7 @@ namespace Sozok31.Tests
 		public void OcrPrintsTheOcrFormsOfTheTaxAndOnlySchedule11Annex1WhenAmended()
 		{
 			var d = new DataManager();
-			d.DataSet = new DataSet("DB");
+			d.DataSet = new DB();
 			d["X_SHINKOKUKUBUN"].S = "確定";
 			var print = new PrintSozoku(d) { PrintController = new BitmapPages() };
 			print.OCR("OCR印刷（相続税）");
