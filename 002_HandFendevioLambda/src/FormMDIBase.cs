@@ -100,6 +100,57 @@ namespace Hand.Fendevio.Lambda
 			return (row.Editor as IInputCompo).GetFldNo();
 		}
 
+		/// <summary>データを読み直して画面の行につなぎ直す（レコードの入替え・行の増減の後）</summary>
+		public virtual void DBReDraw()
+		{
+			this.D = d;
+		}
+
+		/// <summary>画面の行を描き直す（計算で変わった値・属性を表示する）</summary>
+		public virtual void ReDraw()
+		{
+			foreach (Row row in attachedRows)
+			{
+				row.CellReDraw();
+				row.Invalidate();
+			}
+		}
+
+		/// <summary>行・セルの編集でできることが変わったとき（メイン画面がメニューの有効・無効を変える）</summary>
+		public event Action<RowEditState, CellEditState> EditStateChange;
+
+		/// <summary>いまの行・セルの編集状態を EditStateChange で知らせる</summary>
+		public void StateChange()
+		{
+			if (EditStateChange != null) EditStateChange(ChangeRowEditStateEx(), ChangeCellEditStateEx());
+		}
+
+		/// <summary>行の編集でいまできること。明細の行（Rows）の上なら行の挿入・削除・コピー・貼付けができる</summary>
+		protected virtual RowEditState ChangeRowEditStateEx()
+		{
+			RowEditState state = new RowEditState();
+			if (this.Row is Rows && d != null && !d.IsReadOnly)
+			{
+				state.IsLength = true;
+				state.IsInsert = true;
+				state.IsDelete = true;
+				state.IsCopy = true;
+				state.IsPaste = true;
+			}
+			return state;
+		}
+
+		/// <summary>セルの編集でいまできること。入力できるセルの上なら切り取り・コピー・貼り付けができる</summary>
+		protected virtual CellEditState ChangeCellEditStateEx()
+		{
+			CellEditState state = new CellEditState();
+			bool isCell = GetActiveFldNo().Length > 0;
+			state.IsCopy = isCell;
+			state.IsCut = isCell && d != null && !d.IsReadOnly;
+			state.IsPaste = state.IsCut;
+			return state;
+		}
+
 		/// <summary>カーソルのある明細のレコード（明細の無い画面では null）</summary>
 		public virtual DataRow GetActiveRow()
 		{
@@ -141,6 +192,7 @@ namespace Hand.Fendevio.Lambda
 		public virtual void FormMDIBase_EnterCell(object sender)
 		{
 			if (sender is Row) activeRow = (Row)sender;
+			StateChange();
 		}
 
 		protected override void OnShown(EventArgs e)
