@@ -116,13 +116,18 @@ namespace Hand.Fendevio.Lambda
 			}
 		}
 
-		/// <summary>行・セルの編集でできることが変わったとき（メイン画面がメニューの有効・無効を変える）</summary>
-		public event Action<RowEditState, CellEditState> EditStateChange;
+		public delegate void InvokeChangeRowsEditState(RowEditState rowEditState_);
+		public delegate void InvokeChangeCellEditState(CellEditState cellEditState_);
+		/// <summary>行の編集でできることが変わったとき（メイン画面が行の編集メニューの有効・無効を変える）</summary>
+		public event InvokeChangeRowsEditState ChangeRowEditState;
+		/// <summary>セルの編集でできることが変わったとき（切り取り・コピー・貼り付け）</summary>
+		public event InvokeChangeCellEditState ChangeCellEditState;
 
-		/// <summary>いまの行・セルの編集状態を EditStateChange で知らせる</summary>
+		/// <summary>いまの行・セルの編集状態をメイン画面に知らせる</summary>
 		public void StateChange()
 		{
-			if (EditStateChange != null) EditStateChange(ChangeRowEditStateEx(), ChangeCellEditStateEx());
+			if (ChangeRowEditState != null) ChangeRowEditState(ChangeRowEditStateEx());
+			if (ChangeCellEditState != null) ChangeCellEditState(ChangeCellEditStateEx());
 		}
 
 		/// <summary>行の編集でいまできること。明細の行（Rows）の上なら行の挿入・削除・コピー・貼付けができる</summary>
