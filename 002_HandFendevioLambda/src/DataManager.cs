@@ -144,6 +144,8 @@ namespace Hand.Fendevio.Lambda {
 		public FendevioOperationType Operation { get; set; }
 		public CurrentDirecotryConfirmType IsSaveSameDirectory { get; set; }
 		public MessageManager MessageMan { get; set; }
+		/// <summary>製品ごとのメッセージ</summary>
+		public MessageManager MessageManKobetu { get; set; }
 		#endregion
 
 		#region 項目
@@ -204,7 +206,7 @@ namespace Hand.Fendevio.Lambda {
 		}
 
 		/// <summary>
-		/// 全ての表に変更イベントを付ける
+		/// いまある全ての表に変更イベントを付ける（後から足した表には付かない）
 		/// </summary>
 		public void DBChangeEventEntry() {
 			DBChangeEventDelete();
@@ -214,7 +216,6 @@ namespace Hand.Fendevio.Lambda {
 				table.RowChanged += Table_RowChanged;
 				table.RowDeleted += Table_RowDeleted;
 			}
-			dataSet.Tables.CollectionChanged += Tables_CollectionChanged;
 			isDBChangeEventEntry = true;
 		}
 
@@ -228,24 +229,9 @@ namespace Hand.Fendevio.Lambda {
 					table.RowChanged -= Table_RowChanged;
 					table.RowDeleted -= Table_RowDeleted;
 				}
-				dataSet.Tables.CollectionChanged -= Tables_CollectionChanged;
 			}
 			if (isDBChangeEventEntry && ExecDBChangeEventDelete != null) ExecDBChangeEventDelete(this);
 			isDBChangeEventEntry = false;
-		}
-
-		private void Tables_CollectionChanged(object sender_, CollectionChangeEventArgs e_) {
-			// 後から足した表にもイベントを付ける
-			DataTable table = e_.Element as DataTable;
-			if (table == null) return;
-			table.ColumnChanged -= Table_ColumnChanged;
-			table.RowChanged -= Table_RowChanged;
-			table.RowDeleted -= Table_RowDeleted;
-			if (e_.Action == CollectionChangeAction.Add) {
-				table.ColumnChanged += Table_ColumnChanged;
-				table.RowChanged += Table_RowChanged;
-				table.RowDeleted += Table_RowDeleted;
-			}
 		}
 
 		private void Table_ColumnChanged(object sender_, DataColumnChangeEventArgs e_) {
@@ -275,14 +261,21 @@ namespace Hand.Fendevio.Lambda {
 		private void InvokeCalculate(object sender_, EventArgs e_) {
 			InvokeEvent = false;
 			try {
-				if (DataChange != null) DataChange(sender_, e_);
-				Calculate(e_);
+				Calculate(sender_, e_);
 			} finally {
 				InvokeEvent = true;
 			}
 		}
 
-		private void Calculate(EventArgs e_) {
+		/// <summary>
+		/// DataChange（CalcManager が受ける）と計算のデリゲートを呼ぶ。DataChange の受け手が InvokeEvent を
+		/// 戻しても、計算のデリゲートは InvokeEvent を止めて呼ぶ
+		/// </summary>
+		private void Calculate(object sender_, EventArgs e_) {
+			if (DataChange != null) {
+				DataChange(sender_, e_);
+				InvokeEvent = false;
+			}
 			if (AllCalculate) {
 				if (calculateAllExecute != null) calculateAllExecute(this, e_);
 			} else {
@@ -308,7 +301,7 @@ namespace Hand.Fendevio.Lambda {
 			bool invoke = InvokeEvent;
 			InvokeEvent = false;
 			try {
-				Calculate(e_);
+				Calculate(this, e_);
 			} finally {
 				InvokeEvent = invoke;
 			}
@@ -332,7 +325,7 @@ namespace Hand.Fendevio.Lambda {
 				if (fileVersion != Version && BeforeConvertProc != null) BeforeConvertProc(this, dialog_, MessageMan);
 				if (afterLoadProc != null) afterLoadProc(this);
 				if (fileVersion != Version) {
-					Calculate(new DataItemEventArgs(EventType.値, "DifferentVersion", fileVersion));
+					Calculate(this, new DataItemEventArgs(EventType.値, "DifferentVersion", fileVersion));
 					if (AfterCalculateCheckProc != null) AfterCalculateCheckProc(this, dialog_, MessageMan);
 				}
 			} finally {
