@@ -125,7 +125,8 @@ namespace Hand.Fendevio.Lambda
 		/// <summary>一覧表の行（並び順）。一覧表が無ければ空</summary>
 		protected DataRow[] GetSelectRows()
 		{
-			if (this.D == null || this.D.DataSet == null || selectTableName.Length == 0 || !this.D.DataSet.Tables.Contains(selectTableName))
+			if (this.D == null || this.D.DataSet == null || selectTableName.Length == 0 || !this.D.DataSet.Tables.Contains(selectTableName)
+				|| !this.D.DataSet.Tables[selectTableName].Columns.Contains(selectKeyColumn))
 				return new DataRow[0];
 			return this.D.DataSet.Tables[selectTableName].Select(selectFilter, selectSort);
 		}

@@ -55,6 +55,12 @@ namespace Hand.Fendevio.Sozok31
 			return new TabControl();
 		}
 
+		/// <summary>選んでいる表のタブの番号（メイン画面がタブに合わせてメニューを変える）</summary>
+		public int IsSelectTab
+		{
+			get { return tabTables.SelectedIndex; }
+		}
+
 		/// <summary>表示するレコードのキーの列（空ならキーで絞らない）</summary>
 		protected string KeyColumn
 		{

@@ -170,7 +170,21 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		/// <summary>一覧の行（順番の列の順）</summary>
 		public DataRow[] ListRows
 		{
-			get { return ListTable == null ? new DataRow[0] : ListTable.Select(filter, orderColumn); }
+			get
+			{
+				DataTable table = ListTable;
+				if (table == null || !table.Columns.Contains(keyColumn)) return new DataRow[0];
+				return table.Select(filter, table.Columns.Contains(orderColumn) ? orderColumn : "VIEWIDX");
+			}
+		}
+
+		/// <summary>
+		/// 順番を変えられる（順番の列があり、キーの列と別）。順番の列がキーのときは、ほかの表がキーで
+		/// つながっているので、消した後に詰めず、上へ・下へもしない
+		/// </summary>
+		private bool IsOrderEdit
+		{
+			get { return ListTable != null && ListTable.Columns.Contains(orderColumn) && orderColumn != keyColumn; }
 		}
 
 		/// <summary>一覧で選んでいる行（無ければ null）</summary>
@@ -208,7 +222,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			}
 			buttonOK.Enabled = gridList.Rows.Count > 0;
 			buttonDelete.Enabled = buttonCopy.Enabled = gridList.Rows.Count > 0 && !D.IsReadOnly;
-			buttonUp.Enabled = buttonDown.Enabled = buttonDelete.Enabled && orderColumn != keyColumn;
+			buttonUp.Enabled = buttonDown.Enabled = buttonDelete.Enabled && IsOrderEdit;
 			buttonNew.Enabled = !D.IsReadOnly;
 			buttonPaste.Enabled = buttonCopy.Enabled;
 		}
@@ -257,10 +271,10 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		protected virtual void NewRow()
 		{
 			DataTable table = ListTable;
-			if (table == null) return;
+			if (table == null || !table.Columns.Contains(keyColumn)) return;
 			DataRow row = table.NewRow();
 			InitNewRow(row);
-			row[orderColumn] = NextValue(orderColumn);
+			if (table.Columns.Contains(orderColumn)) row[orderColumn] = NextValue(orderColumn);
 			if (keyColumn != orderColumn) row[keyColumn] = NextValue(keyColumn);
 			if (table.Columns.Contains("VIEWIDX") && orderColumn != "VIEWIDX") row["VIEWIDX"] = NextValue("VIEWIDX");
 			table.Rows.Add(row);
@@ -280,15 +294,14 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			if (row == null) return;
 			int index = gridList.CurrentRow.Index;
 			if (MessageBox.Show(this, "選択した行を削除します。よろしいですか？", this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) return;
-			string[] values = new string[] { Convert.ToString(row[orderColumn]), Convert.ToString(row[keyColumn]) };
+			string[] values = new string[] { GetInt(row, orderColumn).ToString(), GetInt(row, keyColumn).ToString() };
 			CloseForms();
 			if (Before_Delete != null) Before_Delete(IsID, values);
 			int order = GetInt(row, orderColumn);
 			DataTable table = row.Table;
 			row.Delete();
 			table.AcceptChanges();
-			// 順番の列がキーのときは、ほかの表がキーでつながっているので詰めない
-			if (orderColumn != keyColumn)
+			if (IsOrderEdit)
 			{
 				foreach (DataRow r in table.Select(orderColumn + ">" + order.ToString() + (filter.Length > 0 ? " AND " + filter : string.Empty)))
 					r[orderColumn] = GetInt(r, orderColumn) - 1;
@@ -305,7 +318,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		{
 			DataRow[] rows = ListRows;
 			int index = (gridList.CurrentRow == null) ? -1 : gridList.CurrentRow.Index;
-			if (orderColumn == keyColumn || index < 0 || index + step_ < 0 || index + step_ >= rows.Length) return;
+			if (!IsOrderEdit || index < 0 || index + step_ < 0 || index + step_ >= rows.Length) return;
 			CloseForms();
 			if (Before_UpDown != null) Before_UpDown(IsID);
 			object order = rows[index][orderColumn];
