@@ -165,11 +165,6 @@ namespace Hand.Fendevio.Lambda
 			return mdi_.Row.Editor as TextBoxBase;
 		}
 
-		/// <summary>リスト項目の編集画面（リストを持つ製品で上書きする）</summary>
-		protected virtual void ListEditFormShowProc()
-		{
-		}
-
 		/// <summary>明細の行・列の編集（明細を持つ製品で上書きする）</summary>
 		protected virtual void RowEdit(FormMDIBase mdi_, DBEditType type_)
 		{
