@@ -60,10 +60,14 @@ namespace Hand.Fendevio.MahoujinCommon2 {
 		}
 
 		/// <summary>
-		/// 引数を埋め込む。書式が合わないときは元の文字列のまま
+		/// 引数を埋め込む（メッセージの &lt;0&gt; &lt;1&gt; … または {0} {1} …）。書式が合わないときは元の文字列のまま
 		/// </summary>
 		private static string Format(string text_, string[] args_) {
 			if (string.IsNullOrEmpty(text_) || args_ == null || args_.Length == 0) return text_ ?? string.Empty;
+			if (text_.Contains("<0>")) {
+				for (int i = 0; i < args_.Length; i++) text_ = text_.Replace("<" + i + ">", args_[i]);
+				return text_;
+			}
 			try {
 				return string.Format(text_, args_);
 			} catch (FormatException) {
