@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using Hand.Fendevio;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Sozok31;
 using Xunit;

@@ -8,7 +8,7 @@ namespace Hand.Fendevio.Lambda {
 	/// <summary>
 	/// プログラムの設定（Config.setting に XML で保存する）
 	/// </summary>
-	public class ConfigSerializeClass {
+	public partial class ConfigSerializeClass {
 		/// <summary>最近開いたデータの記録数</summary>
 		private const int OPENFILELOG_MAXCOUNT = 10;
 

@@ -7,7 +7,7 @@ namespace Hand.Fendevio.Lambda {
 	/// <summary>
 	/// 共通の小さな処理
 	/// </summary>
-	public static class Utility {
+	public static partial class Utility {
 		/// <summary>
 		/// 項目名の列名の部分（最後の "_" の後）。"HHZ010_D_2_C11" なら "C11"
 		/// </summary>

@@ -461,7 +461,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>The manager's own tools: every tool placed on a toolbar or menu is first added here.</summary>
-	public class RootToolsCollection : KeyedToolsCollection
+	public partial class RootToolsCollection : KeyedToolsCollection
 	{
 		private UltraToolbarsManager manager;
 
@@ -481,7 +481,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>Tools placed on one toolbar or popup menu.</summary>
-	public class ToolsCollection : KeyedToolsCollection
+	public partial class ToolsCollection : KeyedToolsCollection
 	{
 		private UltraToolbar toolbar;
 		private PopupMenuTool popup;

@@ -14,6 +14,7 @@ namespace Hand.Fendevio.FendevioCommon2 {
 		原価計算 = 6,
 		Sozoku = 7,
 		SOZOK = Sozoku,
+		SZ31 = Sozoku,
 		相続税申告支援 = Sozoku,
 		ACE = 8,
 	}

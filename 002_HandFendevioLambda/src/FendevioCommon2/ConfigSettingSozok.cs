@@ -1,0 +1,28 @@
+namespace Hand.Fendevio.FendevioCommon2 {
+	/// <summary>
+	/// 相続税の印字の設定（印字設定の画面で変え、プログラムの設定に保存する）。
+	/// 名前は「TP」＋表・項目の番号、「_T_P_」の付くものは伏せた個人番号を印刷するか
+	/// </summary>
+	public class ConfigSettingSozok {
+		/// <summary>第1表（続）の印字の設定 1-1-1</summary>
+		public bool IsTP1_1_1 { get; set; }
+		/// <summary>第1表の印字の設定 1-1-2</summary>
+		public bool IsTP1_1_2 { get; set; }
+		/// <summary>第3表の印字の設定 3-1-1</summary>
+		public bool IsTP3_1_1 { get; set; }
+		/// <summary>第15表の印字の設定 15-1-1</summary>
+		public bool IsTP15_1_1 { get; set; }
+		/// <summary>贈与税の印字の設定 1-1-2</summary>
+		public bool IsTPZ1_1_2 { get; set; }
+		/// <summary>遺産分割協議書の表題を左に寄せる</summary>
+		public bool IsPrintIsanbuTitleLeft { get; set; }
+		/// <summary>印刷プレビューで選んでいた帳票</summary>
+		public string PreviewComboBoxSelectedValue { get; set; } = string.Empty;
+		public bool IsS01000_T_P_2_1 { get; set; }
+		public bool IsS010S0_T_P_2_1 { get; set; }
+		public bool IsS010F1_T_P_2_1 { get; set; }
+		/// <summary>TEZ020・TEZ000 で使う</summary>
+		public bool IsTEZ020_T_P_1_1 { get; set; }
+		public bool IsKSA010_T_P_3_1 { get; set; }
+	}
+}

@@ -1,0 +1,67 @@
+// Stand-in for the Infragistics Windows Forms controls (no registry serves them): placing a tool at
+// a given position of a toolbar or menu, and taking tools off again (the main window's form menus).
+using System;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+	public partial class ToolsCollection
+	{
+		/// <summary>Places the manager's tool of that key at index_ (or last) and returns the placed instance.</summary>
+		public ToolBase InsertTool(int index_, string key_)
+		{
+			ToolBase tool = AddTool(key_);
+			int index = Math.Max(0, Math.Min(index_, list.Count - 1));
+			list.Remove(tool);
+			list.Insert(index, tool);
+			if (tool.item != null && tool.item.Owner != null)
+			{
+				ToolStripItemCollection items = tool.item.Owner.Items;
+				items.Remove(tool.item);
+				// The items may hold separators too, so the new item goes in front of the tool now after it.
+				if (index + 1 < list.Count && list[index + 1].item != null && items.Contains(list[index + 1].item))
+					items.Insert(items.IndexOf(list[index + 1].item), tool.item);
+				else
+					items.Add(tool.item);
+			}
+			return tool;
+		}
+
+		/// <summary>Takes the placed tool of that key off this toolbar or menu.</summary>
+		public void Remove(string key_)
+		{
+			ToolBase tool = Find(key_);
+			if (tool == null) return;
+			list.Remove(tool);
+			if (popup != null && popup.item == null)
+			{
+				// A root menu only records its tools; its instances hold the placed ones.
+				foreach (ToolBase instance in popup.SharedProps.instances) ((PopupMenuTool)instance).Tools.Remove(key_);
+				return;
+			}
+			if (tool.item != null && tool.item.Owner != null) tool.item.Owner.Items.Remove(tool.item);
+			if (tool.separator != null && tool.separator.Owner != null) tool.separator.Owner.Items.Remove(tool.separator);
+			if (tool.root != null) tool.root.SharedProps.instances.Remove(tool);
+		}
+
+		/// <summary>Takes every placed tool off.</summary>
+		public void Clear()
+		{
+			while (list.Count > 0) Remove(list[0].Key);
+		}
+	}
+
+	public partial class RootToolsCollection
+	{
+		/// <summary>Removes the manager's tool of that key (its placements first).</summary>
+		public void Remove(string key_)
+		{
+			ToolBase tool = Find(key_);
+			if (tool == null) return;
+			foreach (ToolBase instance in tool.SharedProps.instances.ToArray())
+				if (instance.item != null && instance.item.Owner != null) instance.item.Owner.Items.Remove(instance.item);
+			tool.SharedProps.instances.Clear();
+			list.Remove(tool);
+		}
+	}
+}

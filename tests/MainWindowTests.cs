@@ -1,0 +1,77 @@
+using System;
+using System.Data;
+using System.IO;
+using Hand.Fendevio.Lambda;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Sozok31.Tests
+{
+	[Collection("WinForms")]
+	public class MainWindowTests
+	{
+		class Main : FormMainBase
+		{
+			public string SaveTo;
+			public DataManager Data { get { return _dataManager; } }
+			public Main() { Toolbars.ToolClick += (s, e) => ultraToolbarsManager1_ToolClick(s, e); }
+			public void Click(string key_) { ultraToolbarsManager1_ToolClick(this, new ToolClickEventArgs(Toolbars.Tools[key_], null)); }
+			public bool Open(string path_) { return FileOpenProc(path_); }
+			protected override string GetSaveFileName(string title_) { return SaveTo; }
+		}
+
+		[Fact]
+		public void ASecondStartOfTheSameProductIsRefused()
+		{
+			string product = "MainWindowTests " + Guid.NewGuid().ToString("N");
+			Assert.False(Utility.IsDuplexExecution(product));
+			Assert.True(Utility.IsDuplexExecution(product));
+			Assert.False(Utility.IsDuplexExecution(product + " 別製品"));
+		}
+
+		[Fact]
+		public void ANewCaseIsEnteredSavedClosedAndOpenedAgain()
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+			try
+			{
+				using (var main = new Main())
+				{
+					var ds = new DataSet("DB");
+					ds.Tables.Add("S010001").Columns.Add("C1", typeof(string));
+					main.Data.DataSet = ds;
+					main.Data.DBChangeEventEntry();
+
+					main.Click("新規作成");
+					Assert.True(main.Data.IsDataAlive);
+					Assert.Equal(string.Empty, main.Data.FilePath);
+					main.Data["X_Name"].S = "相続 太郎";
+					ds.Tables["S010001"].Rows.Add("土地");
+					Assert.True(main.Data.Modified);
+
+					// 名前の無いデータの保存は保存先を選ぶ。やめれば保存しない
+					main.Click("保存");
+					Assert.True(main.Data.Modified);
+					main.SaveTo = file;
+					main.Click("保存");
+					Assert.False(main.Data.Modified);
+					Assert.Equal(file, main.Data.FilePath);
+
+					main.Click("データを閉じる");
+					Assert.False(main.Data.IsDataAlive);
+					Assert.Equal(string.Empty, main.Data["X_Name"].S);
+					Assert.Empty(ds.Tables["S010001"].Rows);
+
+					Assert.True(main.Open(file));
+					Assert.Equal("相続 太郎", main.Data["X_Name"].S);
+					Assert.Equal("土地", ds.Tables["S010001"].Rows[0]["C1"]);
+					Assert.False(main.Data.Modified);
+				}
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+	}
+}
