@@ -2,11 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Hand.Fendevio.Common;
 using Hand.Fendevio.Lambda;
-using Hand.Utility;
-using Hand.Common;
-using Hand.Alnitak;
 
 namespace Hand.Fendevio.Sozok31
 {

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using DB       =Hand.Fendevio.Sozok31.DB;
-using CP       =Hand.Fendevio.Common.Parts;
 using Lambda   =Hand.Fendevio.Lambda;
-using PublicLib=Hand.Fendevio.Common.PublicLib;
 
 namespace Hand.Fendevio.Sozok31
 {

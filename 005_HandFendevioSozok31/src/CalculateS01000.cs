@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.SQL;
-using Hand.Fendevio.Error;
 
 namespace Hand.Fendevio.Sozok31
 {

@@ -8,7 +8,7 @@ namespace Hand.Fendevio.Sozok31
     /// 申告書　第３表（農業相続人がいる場合）の課税価格の計算。
     /// 第１表の S01000 と同じ欄構成で、取得財産の価額だけは特例農地等を農業投資価格で評価した額
     /// （第１１表の③ － 第１２表の通常価額と農業投資価格の差額）を使う。
-    /// 税額の按分（C201～）は S03001 が行い、そのために利用者が上書きした C202・C203 を ListS030001 に残す。
+    /// 税額の按分（C201～）は S03001 が行い、そのために利用者が上書きした C202・C203（と A_ 属性）を ListS030001 に残す。
     /// </summary>
     public class CalculateS03000 : ICalculate
     {
@@ -161,7 +161,7 @@ namespace Hand.Fendevio.Sozok31
         }
 
         /// <summary>
-        /// 利用者が上書きした C202・C203 を相続人の内部コードごとに保存し、相続人がいなくなった行を初期化する
+        /// 利用者が上書きした C202・C203（と A_ 属性）を相続人の内部コードごとに保存し、相続人がいなくなった行を初期化する
         /// </summary>
         private void SaveUserMeisai(DataManager D)
         {
@@ -183,6 +183,7 @@ namespace Hand.Fendevio.Sozok31
                     ListS030001[ListS030001.Length - 1].C2 = ((DB.S030001Row)R).C2;
                     ListS030001[ListS030001.Length - 1].A_C202 = ((DB.S030001Row)R).A_C202;
                     ListS030001[ListS030001.Length - 1].C202 = ((DB.S030001Row)R).C202;
+                    ListS030001[ListS030001.Length - 1].A_C203 = ((DB.S030001Row)R).A_C203;
                     ListS030001[ListS030001.Length - 1].C203 = ((DB.S030001Row)R).C203;
                 }
                 foreach (DB.KSOZK11Row R in (D.T as DB).KSOZK11.Select("C1<>0"))
@@ -217,6 +218,7 @@ namespace Hand.Fendevio.Sozok31
             public int C2;
             public byte A_C202;
             public decimal C202;
+            public byte A_C203;
             public decimal C203;
         }
     }

@@ -1,9 +1,6 @@
 using System;
 using System.Data;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Common;
-using Hand.Com.Lambda;
-using Hand.MyNumberAPI;
 
 namespace Hand.Fendevio.Sozok31
 {
