@@ -89,6 +89,13 @@ namespace Hand.Fendevio.Lambda {
 		}
 
 		/// <summary>
+		/// 負の値を 0 にする（年数などの整数）
+		/// </summary>
+		public static int NegativeToZero(int value_) {
+			return value_ < 0 ? 0 : value_;
+		}
+
+		/// <summary>
 		/// いちばん小さい値
 		/// </summary>
 		public static decimal Smallest(params decimal[] values_) {
