@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.LISTDB;
 using System.Data;
 
 namespace Hand.Fendevio.Sozok31

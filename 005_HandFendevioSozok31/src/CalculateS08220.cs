@@ -236,7 +236,7 @@ namespace Hand.Fendevio.Sozok31
                 //①～⑰
                 S0822S1Row.C10 = KSOZK11Row.C1;
                 S0822S1Row.C12 = KSOZK11Row.C11;
-                if (S0822S1Row.A_C101 != 3) S0822S1Row.C101 = IsC101(D, S0822S1Row.C11);
+                if (S0822S1Row.A_C101 != 3) S0822S1Row.C101 = this.IsC101(D, S0822S1Row.C11);
                 S0822S1Row.C102 = S010S01Row.C103;
 
                 if (blnC39)

@@ -173,7 +173,7 @@ namespace Hand.Fendevio.Sozok31
                     D["S11F21_T_2_1_1"].A = FieldAttribute.Hidden;
                     // Clearing the flag outside amended returns stops a stale 1 from selecting the
                     // amended-return note above on later runs.
-                    D["S11F21_T_2_1_1"].I = 0L;
+                    D["S11F21_T_2_1_1"].I = 0;
                 }
             }
             catch (Exception ex)

@@ -27,7 +27,7 @@ namespace Hand.Fendevio.Sozok31
                 {
                     KSOZK11Row = CalculateCommon.IsKSOZK11Row(D, S11F301Row.C17);
                     S11F301Row.BeginEdit();
-                    if (KSOZK11Row != null && KSOZK11Row.C1 != 0 && KSOZK11Row.C48 == 1)
+                    if (KSOZK11Row != null && KSOZK11Row.C1 != 0 && KSOZK11Row.C48.ToString() == "1")
                     {
                         S11F301Row.C16 = KSOZK11Row.C1;
                         S11F301Row.C18 = KSOZK11Row.C11;

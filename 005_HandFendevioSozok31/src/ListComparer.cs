@@ -1,4 +1,4 @@
-using SozokCommonCls;
+using static Hand.Fendevio.Sozok31.SozokCommonCls;
 using System.Collections.Generic;
 namespace Hand.Fendevio.Sozok31
 {

@@ -14,7 +14,7 @@ namespace Hand.Fendevio.Sozok31
 	/// <summary>
 	/// 相続共通 クラス
 	/// </summary>
-	public class SozokCommonCls
+	public partial class SozokCommonCls
 	{
 		/// <summary>チップごとのキャプション</summary>
 		public const string TOOLTIP_CAPTION1 = "データ受入(&T)";

@@ -71,17 +71,27 @@ namespace Hand.Fendevio.Sozok31
         /// </summary>
         public static decimal SumLcm(int[] bunshi_, int[] bunbo_)
         {
-            long lcm = 1;
+            int[] sum = Lcm(bunshi_, bunbo_);
+            return sum[1] == 0 ? decimal.Zero : (decimal)sum[0] / sum[1];
+        }
+
+        /// <summary>
+        /// 分数（分子・分母の配列）の合計を、分母を最小公倍数にそろえた { 分子, 分母 } で返す。
+        /// 例：1/2 + 1/3 は { 5, 6 }。分母が 0 の分数は足さず、全部 0 なら { 0, 0 }
+        /// </summary>
+        public static int[] Lcm(int[] bunshi_, int[] bunbo_)
+        {
+            long lcm = 0;
             long sum = 0;
             for (int i = 0; i < bunbo_.Length; i++)
             {
-                if (bunbo_[i] != 0) lcm = lcm / Gcd(lcm, bunbo_[i]) * bunbo_[i];
+                if (bunbo_[i] != 0) lcm = lcm == 0 ? Math.Abs(bunbo_[i]) : lcm / Gcd(lcm, bunbo_[i]) * Math.Abs(bunbo_[i]);
             }
             for (int i = 0; i < bunbo_.Length; i++)
             {
-                if (bunbo_[i] != 0) sum += bunshi_[i] * (lcm / bunbo_[i]);
+                if (bunbo_[i] != 0) sum += (long)bunshi_[i] * (lcm / bunbo_[i]);
             }
-            return (decimal)sum / lcm;
+            return new int[] { (int)sum, (int)lcm };
         }
 
         private static long Gcd(long a_, long b_)
@@ -168,6 +178,37 @@ namespace Hand.Fendevio.Sozok31
         {
             string s = value_ ?? string.Empty;
             return s.Length <= 24 ? new string[] { s, string.Empty } : new string[] { s.Substring(0, 24), s.Substring(24) };
+        }
+
+        /// <summary>
+        /// 贈与税の速算表（一般税率）で、基礎控除後の課税価格 Kakaku_ に対する税額（円未満切捨て）
+        /// </summary>
+        public static decimal 税額表B(decimal Kakaku_)
+        {
+            return Sokusan(Kakaku_, new decimal[] { 2000000, 3000000, 4000000, 6000000, 10000000, 15000000, 30000000 },
+                new decimal[] { 0.10m, 0.15m, 0.20m, 0.30m, 0.40m, 0.45m, 0.50m, 0.55m },
+                new decimal[] { 0, 100000, 250000, 650000, 1250000, 1750000, 2500000, 4000000 });
+        }
+
+        /// <summary>
+        /// 贈与税の速算表（特例税率、直系尊属からの贈与）で、基礎控除後の課税価格 Kakaku_ に対する税額（円未満切捨て）
+        /// </summary>
+        public static decimal 税額表D(decimal Kakaku_)
+        {
+            return Sokusan(Kakaku_, new decimal[] { 2000000, 4000000, 6000000, 10000000, 15000000, 30000000, 45000000 },
+                new decimal[] { 0.10m, 0.15m, 0.20m, 0.30m, 0.40m, 0.45m, 0.50m, 0.55m },
+                new decimal[] { 0, 100000, 300000, 900000, 1900000, 2650000, 4150000, 6400000 });
+        }
+
+        /// <summary>
+        /// 速算表：上限 Limits_（以下）ごとの税率と控除額で 価額×税率－控除額
+        /// </summary>
+        private static decimal Sokusan(decimal Kakaku_, decimal[] Limits_, decimal[] Rates_, decimal[] Kojo_)
+        {
+            if (Kakaku_ <= decimal.Zero) return decimal.Zero;
+            int i = 0;
+            while (i < Limits_.Length && Kakaku_ > Limits_[i]) i++;
+            return decimal.Truncate(Kakaku_ * Rates_[i] - Kojo_[i]);
         }
     }
 }
