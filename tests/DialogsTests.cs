@@ -4,6 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.MahoujinCommon2;
+using Hand.Fendevio.Sozok31;
 using Xunit;
 
 namespace Sozok31.Tests
@@ -122,13 +123,22 @@ namespace Sozok31.Tests
 					form.ReplaceType = BackupType.上書きしない;
 					form.SaveSetting();
 				}
+				// 印字設定も同じ設定ファイルに残る
+				using (var inji = new DialogInjiSettei(new DataManager()))
+				{
+					inji.InjiSettei.LoadSetting();
+					inji.InjiSettei.ckS01000_Page.Checked = true;
+					inji.SaveSetting();
+				}
 				var next = new ConfigSerializeClass { FileName = setting.FileName };
 				next.Load(ref next);
 				Assert.Equal(321, next.BackupLogMaxCount);
+				Assert.True(next.SozokSetting.IsS01000_T_P_2_1);
 			}
 			finally
 			{
 				setting.BackupLogMaxCount = count;
+				setting.SozokSetting.IsS01000_T_P_2_1 = false;
 				File.Delete(setting.FileName);
 			}
 		}

@@ -49,8 +49,8 @@ namespace Hand.Fendevio.Lambda
 		/// 削除・ステータス変更の画面を出す。開いているデータは一覧に出さない（変えられない）
 		/// </summary>
 		/// <param name="form_">削除（FormDelete）かステータス変更（FormStatusEdit）の画面</param>
-		/// <param name="propertyEdit_">一覧の表示を変える画面</param>
-		protected void DeleteStatusFormShowProc(FormSearch form_, Form propertyEdit_)
+		/// <param name="propertyEdit_">一覧のデータのプロパティの画面</param>
+		protected void DeleteStatusFormShowProc(FormSearch form_, DialogPropertyEdit propertyEdit_)
 		{
 			form_.SearchFolder = this.DataFolder;
 			if (this._dataManager.IsDataAlive && !string.IsNullOrEmpty(this._dataManager.FilePath)) form_.ExcludeDatas.Add(this._dataManager.FilePath);
@@ -87,11 +87,14 @@ namespace Hand.Fendevio.Lambda
 		}
 
 		/// <summary>
-		/// 設定の画面を出す。OK なら（画面が保存した）設定を開いている画面に反映する
+		/// 設定の画面を出す。OK なら（画面が保存した）設定を説明・帳票メニュー・開いている画面に反映する
 		/// </summary>
 		protected void OptionFormShowProc(FormOptionSetting formOptionSetting_)
 		{
 			if (formOptionSetting_.ShowDialog(this) != DialogResult.OK) return;
+			this.SetTooltipEnabled();
+			Infragistics.Win.UltraWinDock.DockableControlPane tree = this.ultraDockManager1.ControlPanes["TyohyoTree"];
+			if (tree != null) tree.Closed = !this.configManager.Setting.IsTyouhyouTreeUse;
 			foreach (Form child in this.MdiChildren)
 			{
 				if (child is FormMDIBase)
@@ -127,10 +130,7 @@ namespace Hand.Fendevio.Lambda
 				if (form.ShowDialog(this) != DialogResult.OK) return;
 				ListManager.SetList(this._dataManager, fieldName, listName, form.ListData);
 			}
-			foreach (Form child in this.MdiChildren)
-			{
-				if (child is FormMDIBase) (child as FormMDIBase).ReDraw();
-			}
+			this.AfterListEdit(fieldName);
 		}
 	}
 }

@@ -11,6 +11,9 @@ namespace Hand.Fendevio.Lambda
 	public class FormOptionSetting : Form
 	{
 		private GroupBox groupBoxView = new GroupBox();
+		private CheckBox checkBoxStartPage = new CheckBox();
+		private CheckBox checkBoxTooltip = new CheckBox();
+		private CheckBox checkBoxTyouhyouTree = new CheckBox();
 		private Label labelColor = new Label();
 		private ComboBox comboBoxColor = new ComboBox();
 		private GroupBox groupBoxBackup = new GroupBox();
@@ -34,6 +37,12 @@ namespace Hand.Fendevio.Lambda
 
 			this.groupBoxView.Text = "表示";
 			this.groupBoxView.SetBounds(12, 8, 396, 120);
+			this.checkBoxStartPage.Text = "起動したとき開始画面を表示する";
+			this.checkBoxStartPage.SetBounds(12, 20, 360, 22);
+			this.checkBoxTooltip.Text = "説明（ツールチップ）を表示する";
+			this.checkBoxTooltip.SetBounds(12, 42, 360, 22);
+			this.checkBoxTyouhyouTree.Text = "帳票メニューを表示する";
+			this.checkBoxTyouhyouTree.SetBounds(12, 64, 360, 22);
 			this.labelColor.Text = "計算項目の色";
 			this.labelColor.SetBounds(12, 90, 120, 20);
 			this.comboBoxColor.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -43,7 +52,7 @@ namespace Hand.Fendevio.Lambda
 			{
 				this.comboBoxColor.Items.Add(color);
 			}
-			this.groupBoxView.Controls.AddRange(new Control[] { this.labelColor, this.comboBoxColor });
+			this.groupBoxView.Controls.AddRange(new Control[] { this.checkBoxStartPage, this.checkBoxTooltip, this.checkBoxTyouhyouTree, this.labelColor, this.comboBoxColor });
 
 			this.groupBoxBackup.Text = "バックアップ・リストア";
 			this.groupBoxBackup.SetBounds(12, 136, 396, 116);
@@ -73,6 +82,27 @@ namespace Hand.Fendevio.Lambda
 			this.Controls.AddRange(new Control[] { this.groupBoxView, this.groupBoxBackup, this.buttonOK, this.buttonCancel });
 
 			this.LoadSetting();
+		}
+
+		/// <summary>起動したとき開始画面を出す</summary>
+		public bool IsStartPageShow
+		{
+			get { return this.checkBoxStartPage.Checked; }
+			set { this.checkBoxStartPage.Checked = value; }
+		}
+
+		/// <summary>説明（ツールチップ）を出す</summary>
+		public bool IsTooltipShow
+		{
+			get { return this.checkBoxTooltip.Checked; }
+			set { this.checkBoxTooltip.Checked = value; }
+		}
+
+		/// <summary>帳票メニューのツリーを出す</summary>
+		public bool IsTyouhyouTreeUse
+		{
+			get { return this.checkBoxTyouhyouTree.Checked; }
+			set { this.checkBoxTyouhyouTree.Checked = value; }
 		}
 
 		/// <summary>計算項目の色</summary>
@@ -111,6 +141,9 @@ namespace Hand.Fendevio.Lambda
 		private void LoadSetting()
 		{
 			ConfigSerializeClass setting = ConfigManager.GetInstance().Setting;
+			this.IsStartPageShow = setting.IsStartPageShow;
+			this.IsTooltipShow = setting.IsTooltipShow;
+			this.IsTyouhyouTreeUse = setting.IsTyouhyouTreeUse;
 			this.ColorIndex = setting.ColorIndex;
 			this.IsBackupLog = setting.IsBackupLog;
 			this.numericLogCount.Enabled = setting.IsBackupLog;
@@ -123,6 +156,9 @@ namespace Hand.Fendevio.Lambda
 		{
 			ConfigManager configManager = ConfigManager.GetInstance();
 			ConfigSerializeClass setting = configManager.Setting;
+			setting.IsStartPageShow = this.IsStartPageShow;
+			setting.IsTooltipShow = this.IsTooltipShow;
+			setting.IsTyouhyouTreeUse = this.IsTyouhyouTreeUse;
 			setting.ColorIndex = this.ColorIndex;
 			setting.IsBackupLog = this.IsBackupLog;
 			setting.BackupLogMaxCount = this.BackupLogMaxCount;

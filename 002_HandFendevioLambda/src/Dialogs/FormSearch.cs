@@ -71,7 +71,7 @@ namespace Hand.Fendevio.Lambda
 			this.buttonUncheckAll.SetBounds(116, 402, 96, 26);
 			this.buttonUncheckAll.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			this.buttonUncheckAll.Click += (s, e) => this.dataList.CheckAll(false);
-			this.buttonProperty.Text = "表示項目...";
+			this.buttonProperty.Text = "プロパティ...";
 			this.buttonProperty.SetBounds(220, 402, 96, 26);
 			this.buttonProperty.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			this.buttonProperty.Visible = false;
@@ -96,8 +96,8 @@ namespace Hand.Fendevio.Lambda
 			set { this.textBoxFolder.Text = value; }
 		}
 
-		/// <summary>一覧の表示を変える画面（あればボタンで開き、OK なら一覧を作り直す）</summary>
-		public Form PropertyEditForm
+		/// <summary>データのプロパティの画面（あればボタンで今の行のデータについて開き、OK なら一覧を作り直す）</summary>
+		public DialogPropertyEdit PropertyEditForm
 		{
 			get { return this.propertyEditForm; }
 			set
@@ -106,11 +106,14 @@ namespace Hand.Fendevio.Lambda
 				this.buttonProperty.Visible = value != null;
 			}
 		}
-		private Form propertyEditForm;
+		private DialogPropertyEdit propertyEditForm;
 
 		private void PropertyEdit()
 		{
-			if (this.propertyEditForm != null && this.propertyEditForm.ShowDialog(this) == DialogResult.OK) this.Search();
+			string[] datas = this.dataList.SelectDatas;
+			if (this.propertyEditForm == null || datas.Length == 0) return;
+			this.propertyEditForm.FilePath = datas[0];
+			if (this.propertyEditForm.ShowDialog(this) == DialogResult.OK) this.Search();
 		}
 
 		/// <summary>検索の結果の一覧</summary>
