@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Hand.Fendevio;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Sozok31;
@@ -81,34 +83,42 @@ namespace Sozok31.Tests
 		}
 
 		[Fact]
-		public void TheChosenImportRangeIsWrittenBackToItsKind()
+		public void TheImportRangeDialogShowsTheChosenKindsAndWritesBackOnOK()
 		{
 			var d = new DataManager();
 			d.DataSet = new DB();
 			DB.WUKETB1DataTable work = ((DB)d.T).WUKETB1;
-			foreach (var r in new[] { new object[] { 1, 10, 101 }, new object[] { 1, 20, 102 }, new object[] { 2, 5, 101 } })
+			foreach (var r in new[] { new object[] { 1, 10, 101, false }, new object[] { 1, 20, 102, false }, new object[] { 9, 5, 201, true }, new object[] { 9, 6, 202, false } })
 			{
 				DB.WUKETB1Row row = work.NewWUKETB1Row();
-				row.C104 = (int)r[0]; row.C102 = (int)r[1]; row.C103 = (int)r[2];
+				row.C104 = (int)r[0]; row.C102 = (int)r[1]; row.C103 = (int)r[2]; row.C1 = (bool)r[3]; row.C3 = "所在";
 				work.AddWUKETB1Row(row);
 			}
-			// 受入範囲の一覧（土地等のタブ）：受け入れる行が無ければ全ての行を受け入れる
-			var list = new DataTable();
-			list.Columns.Add("C1", typeof(bool));
-			list.Columns.Add("C103", typeof(int));
-			list.Columns.Add("C102", typeof(int));
-			list.Rows.Add(false, 101, 10);
-			list.Rows.Add(false, 102, 20);
-			var grid = new Infragistics.Win.UltraWinGrid.UltraGrid { DataSource = list };
-			var hani = new Hand.Fendevio.Sozok31.FormSelect.UserControlHaniSelect { IsUltraGrid = grid };
-			hani.EventSetting();
-			hani.IsButton(list.Rows.Count, false);
+			var kinds = new bool[11];
+			kinds[0] = true;
+			kinds[8] = true;
+			using (var form = new FormUkeireHani(d, kinds))
+			{
+				form.Show();
+				// 選んだ種類（土地等・預金）のタブだけ
+				var tabs = FindControl<Infragistics.Win.UltraWinTabControl.UltraTabControl>(form);
+				Assert.Equal(new[] { "土地等", "預金" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text).ToArray());
+				Assert.Equal(2, form.ultraGrid_Toti.Rows.Count);
+				FindControl<Button>(form, "OK").PerformClick();
+			}
+			// 土地等は受け入れる行が無かったので全て、預金は選んであった行だけ
+			Assert.Equal(new[] { true, true, true, false }, work.Select("", "C104,C102").Cast<DB.WUKETB1Row>().Select(r => r.C1).ToArray());
+		}
 
-			ConvertUkeire.HaniChange(d, 1, list);
-
-			Assert.True(work[0].C1);
-			Assert.True(work[1].C1);
-			Assert.False(work[2].C1);
+		static T FindControl<T>(Control parent_, string text_ = null) where T : Control
+		{
+			foreach (Control c in parent_.Controls)
+			{
+				if (c is T && (text_ == null || c.Text == text_)) return (T)c;
+				T found = FindControl<T>(c, text_);
+				if (found != null) return found;
+			}
+			return null;
 		}
 	}
 }

@@ -36,14 +36,14 @@ namespace Infragistics.Win.UltraWinGrid
 		public object ListObject { get { return row.DataBoundItem; } }
 	}
 
-	public class UltraGridLayout
+	public partial class UltraGridLayout
 	{
 		internal UltraGridLayout(ControlUIElementBase uiElement_) { UIElement = uiElement_; }
 
 		public ControlUIElementBase UIElement { get; private set; }
 	}
 
-	public class UltraGrid : UserControl
+	public partial class UltraGrid : UserControl
 	{
 		private DataGridView view = new DataGridView();
 		private Dictionary<DataGridViewRow, UltraGridRow> rows = new Dictionary<DataGridViewRow, UltraGridRow>();

@@ -19,7 +19,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		public TabPage Tab { get; private set; }
 	}
 
-	public class UltraTabControl : TabControl
+	public partial class UltraTabControl : TabControl
 	{
 		private TabPage previous;
 

@@ -7,7 +7,7 @@ using System.Data;
 
 namespace Infragistics.Win.UltraWinDataSource
 {
-	public class UltraDataSource : Component, IListSource
+	public partial class UltraDataSource : Component, IListSource
 	{
 		private readonly DataTable table = new DataTable();
 		private readonly UltraDataBand band;
@@ -53,7 +53,7 @@ namespace Infragistics.Win.UltraWinDataSource
 		public UltraDataColumnsCollection Columns { get { return this.columns; } }
 	}
 
-	public class UltraDataColumn
+	public partial class UltraDataColumn
 	{
 		public UltraDataColumn(string key)
 		{
@@ -75,7 +75,7 @@ namespace Infragistics.Win.UltraWinDataSource
 		public void AddRange(object[] columns)
 		{
 			foreach (UltraDataColumn column in columns)
-				this.table.Columns.Add(column.Key, typeof(object));
+				this.table.Columns.Add(column.Key, column.DataType ?? typeof(object));
 		}
 
 		public bool Exists(string key)
@@ -84,7 +84,7 @@ namespace Infragistics.Win.UltraWinDataSource
 		}
 	}
 
-	public class UltraDataRowsCollection
+	public partial class UltraDataRowsCollection
 	{
 		private readonly DataTable table;
 
@@ -101,7 +101,7 @@ namespace Infragistics.Win.UltraWinDataSource
 		}
 	}
 
-	public class UltraDataRow
+	public partial class UltraDataRow
 	{
 		private readonly DataRow row;
 

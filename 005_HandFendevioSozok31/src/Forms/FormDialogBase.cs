@@ -17,6 +17,17 @@ namespace Hand.Fendevio.Lambda
 			this.KeyPreview = true;
 		}
 
+		protected override void OnLoad(EventArgs e)
+		{
+			BeforeLoadFormSetting();
+			base.OnLoad(e);
+		}
+
+		/// <summary>表示の前の画面の設定（大きさなど）</summary>
+		protected virtual void BeforeLoadFormSetting()
+		{
+		}
+
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Escape && this.CancelButton == null)
