@@ -121,5 +121,18 @@ namespace Sozok31.Tests
 				Assert.Equal(2, dialog.IsC1);
 			}
 		}
+
+		[Fact]
+		public void AFormsResourcesGiveTheCellsOfItsRows()
+		{
+			// 画面の .resx は resgen で埋め込まれ、セルは文字列から読まれる（Table_SZAKIN の行）
+			var resources = new System.Resources.ResourceManager("Hand.Fendevio.Sozok31.Table_SZAKIN", typeof(FormMDIBaseTable).Assembly);
+			var cell = (Hand.Fendevio.Lambda.Controls.Cell)resources.GetObject("row1.Cells1");
+			Assert.Equal("SZAIRI_T_2_1_3", cell.FieldName);
+			Assert.Equal(Hand.Fendevio.Lambda.Controls.CellControl.ComboBox, cell.ControlType);
+			Assert.Equal(new System.Drawing.Rectangle(13, 0, 19, 1), new System.Drawing.Rectangle(cell.Location, cell.Size));
+			Assert.Equal("金融機関", ((Hand.Fendevio.Lambda.Controls.FixedCell)resources.GetObject("row1.FixedCells")).Text);
+			Assert.Empty((System.Collections.ArrayList)resources.GetObject("row1.MinusCancelFNoList"));
+		}
 	}
 }

@@ -9,6 +9,7 @@ namespace Hand.Fendevio.Lambda.Controls
     /// 補正値を掛けてピクセルにする。
     /// </summary>
     [Serializable]
+    [System.ComponentModel.TypeConverter(typeof(CellConverter))]
     public class Cell
     {
         /// <summary>項目名（DataManager のキー）</summary>

@@ -7,6 +7,7 @@ namespace Hand.Fendevio.Lambda.Controls
     /// 固定セル（見出しなど入力しない文字と枠）。位置と大きさは Cell と同じ単位。
     /// </summary>
     [Serializable]
+    [System.ComponentModel.TypeConverter(typeof(FixedCellConverter))]
     public class FixedCell
     {
         public Point Location { get; set; }

@@ -26,6 +26,11 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		public delegate void Event_TyouhyouShow(string name_, string text_);
 		public delegate void Event_SchemaCheckPaneForceOpenClose(string FormName_, bool Open_, bool Try_);
 		public delegate bool ExecCopy(DataManager D, int C2_, string TableName_);
+		public delegate void Event_ButtonNewClick(string FormName_);
+		public delegate void Event_ButtonChangeClick(string FormName_, int C21_, int C20_);
+		public delegate void Event_ButtonDeleteClick(string FormName_, int C21_, int C20_);
+		public delegate void Event_ButtonUpClick(string FormName_, int C21_, int C20_);
+		public delegate void Event_ButtonDownClick(string FormName_, int C21_, int C20_);
 		public delegate int ExecPaste(DataManager D, int C2_, string TableName_, string FormName_, Hand.Fendevio.FendevioCommon2.MessageManager message_);
 
 		/// <summary>一覧の行を消す・動かす前に、その行を表示している画面を閉じる（Case_ は閉じる画面の組）</summary>
@@ -41,6 +46,15 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		/// <summary>選択画面から別の帳票を開く（帳票のキーと表示名）</summary>
 		public event Event_TyouhyouShow TyouhyouShow;
 		public event Event_SchemaCheckPaneForceOpenClose SchemaCheckPaneForceOpenClose;
+		/// <summary>
+		/// 新規・変更・削除・上へ・下へをメイン画面が行う一覧（登録画面で入力する表）。設定すれば
+		/// ボタンはこれらを呼び（変更のボタンも出す）、この画面では表を編集しない
+		/// </summary>
+		public event Event_ButtonNewClick ButtonNewClick;
+		public event Event_ButtonChangeClick ButtonChangeClick;
+		public event Event_ButtonDeleteClick ButtonDeleteClick;
+		public event Event_ButtonUpClick ButtonUpClick;
+		public event Event_ButtonDownClick ButtonDownClick;
 		/// <summary>行のコピー（設定すればコピー・貼付けのボタンを出す）</summary>
 		public ExecCopy EventCopy;
 		/// <summary>行の貼付け（コピーした行の値を選んだ行に書く）</summary>
@@ -58,6 +72,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		protected Button buttonDelete;
 		protected Button buttonUp;
 		protected Button buttonDown;
+		protected Button buttonChange;
 		protected Button buttonCopy;
 		protected Button buttonPaste;
 		private string tableName = string.Empty;
@@ -99,6 +114,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			this.buttonOK = NewButton("選択(&S)");
 			this.buttonCancel = NewButton("キャンセル");
 			this.buttonNew = NewButton("新規(&N)");
+			this.buttonChange = NewButton("変更(&E)");
 			this.buttonDelete = NewButton("削除(&D)");
 			this.buttonUp = NewButton("上へ(&U)");
 			this.buttonDown = NewButton("下へ(&W)");
@@ -108,7 +124,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			panel.Dock = DockStyle.Right;
 			panel.FlowDirection = FlowDirection.TopDown;
 			panel.Width = 100;
-			panel.Controls.AddRange(new Control[] { buttonOK, buttonCancel, buttonNew, buttonDelete, buttonUp, buttonDown, buttonCopy, buttonPaste });
+			panel.Controls.AddRange(new Control[] { buttonOK, buttonCancel, buttonNew, buttonChange, buttonDelete, buttonUp, buttonDown, buttonCopy, buttonPaste });
 			this.gridList.Dock = DockStyle.Fill;
 			this.gridList.ReadOnly = true;
 			this.gridList.AllowUserToAddRows = false;
@@ -119,10 +135,11 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			this.gridList.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) buttonOK.PerformClick(); };
 			this.buttonOK.Click += (s, e) => SelectRow();
 			this.buttonCancel.DialogResult = DialogResult.Cancel;
-			this.buttonNew.Click += (s, e) => NewRow();
-			this.buttonDelete.Click += (s, e) => DeleteRow();
-			this.buttonUp.Click += (s, e) => MoveRow(-1);
-			this.buttonDown.Click += (s, e) => MoveRow(1);
+			this.buttonNew.Click += (s, e) => { if (ButtonNewClick != null) { ButtonNewClick(IsID); ListReDraw(ListRows.Length - 1); } else NewRow(); };
+			this.buttonChange.Click += (s, e) => RaiseKeyEvent(ButtonChangeClick);
+			this.buttonDelete.Click += (s, e) => { if (ButtonDeleteClick != null) RaiseKeyEvent(ButtonDeleteClick); else DeleteRow(); };
+			this.buttonUp.Click += (s, e) => { if (ButtonUpClick != null) RaiseKeyEvent(ButtonUpClick); else MoveRow(-1); };
+			this.buttonDown.Click += (s, e) => { if (ButtonDownClick != null) RaiseKeyEvent(ButtonDownClick); else MoveRow(1); };
 			this.buttonCopy.Click += (s, e) => CopyRow();
 			this.buttonPaste.Click += (s, e) => PasteRow();
 			this.AcceptButton = buttonOK;
@@ -221,8 +238,8 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 				gridList.CurrentCell = gridList.Rows[index].Cells[0];
 			}
 			buttonOK.Enabled = gridList.Rows.Count > 0;
-			buttonDelete.Enabled = buttonCopy.Enabled = gridList.Rows.Count > 0 && !D.IsReadOnly;
-			buttonUp.Enabled = buttonDown.Enabled = buttonDelete.Enabled && IsOrderEdit;
+			buttonDelete.Enabled = buttonChange.Enabled = buttonCopy.Enabled = gridList.Rows.Count > 0 && !D.IsReadOnly;
+			buttonUp.Enabled = buttonDown.Enabled = buttonDelete.Enabled && (IsOrderEdit || ButtonUpClick != null);
 			buttonNew.Enabled = !D.IsReadOnly;
 			buttonPaste.Enabled = buttonCopy.Enabled;
 		}
@@ -231,6 +248,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		{
 			base.OnLoad(e);
 			buttonCopy.Visible = buttonPaste.Visible = (EventCopy != null && EventPaste != null);
+			buttonChange.Visible = ButtonChangeClick != null;
 			ListReDraw(IsIndex);
 		}
 		#endregion
@@ -326,6 +344,16 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			rows[index + step_][orderColumn] = order;
 			RaiseDBRowEdit();
 			ListReDraw(index + step_);
+		}
+
+		/// <summary>選んだ行のキー（C21・C20）でメイン画面のイベントを呼び、一覧を作り直す</summary>
+		private void RaiseKeyEvent(Delegate event_)
+		{
+			DataRow row = SelectedRow;
+			if (row == null || event_ == null) return;
+			int index = gridList.CurrentRow.Index;
+			event_.DynamicInvoke(IsID, GetInt(row, "C21"), GetInt(row, "C20"));
+			ListReDraw(index);
 		}
 
 		private void CopyRow()
