@@ -11,13 +11,13 @@ namespace Hand.Fendevio.Lambda.Controls
     {
         public MoveEventArgs(string fieldNo_, KeyEventArgs keyEventArgs_, bool handled_)
         {
-            this.FieldNo = fieldNo_;
+            this.FNo = fieldNo_;
             this.KeyEventArgs = keyEventArgs_;
             this.Handled = handled_;
         }
 
         /// <summary>移動元の項目名</summary>
-        public string FieldNo { get; private set; }
+        public string FNo { get; private set; }
         /// <summary>移動のきっかけになったキー</summary>
         public KeyEventArgs KeyEventArgs { get; private set; }
         public bool Handled { get; set; }
@@ -30,13 +30,13 @@ namespace Hand.Fendevio.Lambda.Controls
     {
         public CalcEventArgs(string fieldNo_, string value_, bool handled_)
         {
-            this.FieldNo = fieldNo_;
+            this.FNo = fieldNo_;
             this.Value = value_;
             this.Handled = handled_;
         }
 
         /// <summary>書こうとしている項目名</summary>
-        public string FieldNo { get; private set; }
+        public string FNo { get; private set; }
         /// <summary>書こうとしている値</summary>
         public string Value { get; private set; }
         public bool Handled { get; set; }

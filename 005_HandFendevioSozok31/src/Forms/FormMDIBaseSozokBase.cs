@@ -1,21 +1,68 @@
 using System;
+using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda.Controls;
+using Infragistics.Win.UltraWinGrid;
 
 namespace Hand.Fendevio.Lambda
 {
 	/// <summary>
 	/// 相続税の表組（RowList）の画面の基本クラス。開くとき一覧グリッド・タブの設定、表の読込、
 	/// 最初のセルへの移動をこの順に行う。IsCode は画面が表示している人（相続人など）のコード。
+	/// 人ごとの画面は左の一覧（ultraGrid1）で人を選び、入力の表組は右のパネル（panel1）に置く。
 	/// </summary>
 	public class FormMDIBaseSozokBase : FormDataSelectBase
 	{
+		/// <summary>人の一覧（一覧を持つ画面が設定して表示する）</summary>
+		protected UltraGrid ultraGrid1;
+		/// <summary>入力の表組を置くパネル（一覧の右）</summary>
+		protected Panel panel1;
+
 		public FormMDIBaseSozokBase()
 		{
+			InitSideList();
 		}
 
 		public FormMDIBaseSozokBase(DataManager D_) : base(D_)
 		{
+			InitSideList();
+		}
+
+		private void InitSideList()
+		{
+			this.panel1 = new Panel();
+			this.panel1.Name = "panel1";
+			this.panel1.AutoScroll = true;
+			this.panel1.Location = new Point(160, 0);
+			this.ultraGrid1 = new UltraGrid();
+			this.ultraGrid1.Name = "ultraGrid1";
+			this.ultraGrid1.Location = new Point(0, 0);
+			this.ultraGrid1.Size = new Size(160, this.ClientSize.Height);
+			this.ultraGrid1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
+			this.ultraGrid1.Visible = false;
+			this.ultraGrid1.MouseClick += (s, e) => ChangeCodeRow();
+			this.ultraGrid1.KeyUp += (s, e) => ChangeCodeRow();
+			this.Controls.Add(this.panel1);
+			this.Controls.Add(this.ultraGrid1);
+		}
+
+		/// <summary>
+		/// 一覧で選んだ人（行の C2）を表示する。入力中の値を確定できないときは替えない
+		/// </summary>
+		private void ChangeCodeRow()
+		{
+			UltraGridRow row = ultraGrid1.ActiveRow;
+			DataRowView view = (row == null) ? null : row.ListObject as DataRowView;
+			if (view == null || !view.Row.Table.Columns.Contains("C2")) return;
+			int code = Convert.ToInt32(view.Row["C2"]);
+			if (code == IsCode || !Before_ChangeKey(false)) return;
+			IsIndex = row.Index;
+			IsCode = code;
+			DBReDraw();
+			ReDraw();
+			MoveFirst();
+			StateChange();
 		}
 
 		/// <summary>ダイアログとして開いたときの呼出し元のメイン画面（MDI の子なら null）</summary>

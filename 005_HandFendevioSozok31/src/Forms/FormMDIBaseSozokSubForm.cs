@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Hand.Fendevio.Lambda
@@ -27,6 +30,29 @@ namespace Hand.Fendevio.Lambda
 			this.MinimizeBox = false;
 			this.MaximizeBox = false;
 			this.StartPosition = FormStartPosition.CenterParent;
+		}
+
+		/// <summary>閉じたときの位置（画面の名前ごと。次に開くときその位置に出す）</summary>
+		private static Dictionary<string, Point> locations = new Dictionary<string, Point>();
+
+		/// <summary>閉じたときの位置を覚えて、次に同じ位置に出す</summary>
+		public bool IsLocationMemory { get; set; } = true;
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			Point location;
+			if (IsLocationMemory && locations.TryGetValue(this.Name, out location))
+			{
+				this.StartPosition = FormStartPosition.Manual;
+				this.Location = location;
+			}
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			if (IsLocationMemory) locations[this.Name] = this.Location;
+			base.OnFormClosed(e);
 		}
 
 		/// <summary>カーソルのある項目の属性</summary>

@@ -37,7 +37,8 @@ namespace Hand.Fendevio.Sozok31
 			this.Text = text_;
 			this.tabTables = CreateTabControl();
 			this.tabTables.Dock = DockStyle.Fill;
-			if (this.tabTables.Parent == null) this.Controls.Add(this.tabTables);
+			if (this.tabTables.Parent == null) this.panel1.Controls.Add(this.tabTables);
+			this.panel1.Dock = DockStyle.Fill;
 			this.ClientSize = new System.Drawing.Size(640, 400);
 			if (keyColumn_.Length > 0 && TableNames.Count > 0)
 			{

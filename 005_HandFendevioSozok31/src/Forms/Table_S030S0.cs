@@ -16,7 +16,7 @@ namespace Hand.Fendevio.Sozok31
 			splitContainer1 = new SplitContainer();
 			splitContainer1.Dock = DockStyle.Fill;
 			splitContainer1.Panel1Collapsed = true;
-			this.Controls.Add(splitContainer1);
+			this.panel1.Controls.Add(splitContainer1);
 			TabControl tab = new TabControl();
 			splitContainer1.Panel2.Controls.Add(tab);
 			return tab;
