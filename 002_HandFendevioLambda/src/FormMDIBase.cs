@@ -116,6 +116,55 @@ namespace Hand.Fendevio.Lambda
 			}
 		}
 
+		public delegate void InvokeChangeState(bool state_);
+		public delegate void InvokeChangeSaveState();
+		public delegate void InvokeChangePageState(PageState pageState_);
+		/// <summary>カーソルのあるセルが上書き（F9）できるか変わったとき</summary>
+		public event InvokeChangeState ChangeOverWriteState;
+		/// <summary>カーソルのあるセルがリスト（F8）か変わったとき</summary>
+		public event InvokeChangeState ChangeSelectComboBox;
+		/// <summary>値を書いた（保存できる状態が変わった）とき</summary>
+		public event InvokeChangeSaveState ChangeSaveState;
+		/// <summary>明細のページ送りの状態が変わったとき（ページの無い画面は IsPageChange が false）</summary>
+		public event InvokeChangePageState ChangePageState;
+
+		/// <summary>ダイアログとして開いたときの呼出し元のメイン画面</summary>
+		public FormMainBase DialogFormMainBase { get; set; }
+
+		/// <summary>ダイアログとして開いている（呼出し元のメイン画面がある）</summary>
+		public bool IsDialog
+		{
+			get { return DialogFormMainBase != null; }
+		}
+
+		/// <summary>画面のメッセージ</summary>
+		public Hand.Fendevio.MahoujinCommon2.MessageManager MessageMan { get; set; }
+
+		/// <summary>表示の前のスクロールの設定（スクロールする画面が上書きする）</summary>
+		public virtual void ControlScroll()
+		{
+			this.AutoScroll = true;
+		}
+
+		/// <summary>画面の行の右クリックのメニュー</summary>
+		public void SetContextMenuStrip(ContextMenuStrip menu_)
+		{
+			foreach (Row row in GetRows(this.Controls)) row.SetContextMenu(menu_);
+		}
+
+		/// <summary>項目にカーソルを置く（その項目を持つ行を探す）</summary>
+		public void MoveFieldNo(string fno_)
+		{
+			foreach (Row row in GetRows(this.Controls))
+			{
+				if (row.GetCell(fno_) != null)
+				{
+					row.MoveFieldNo(fno_);
+					return;
+				}
+			}
+		}
+
 		public delegate void InvokeChangeRowsEditState(RowEditState rowEditState_);
 		public delegate void InvokeChangeCellEditState(CellEditState cellEditState_);
 		/// <summary>行の編集でできることが変わったとき（メイン画面が行の編集メニューの有効・無効を変える）</summary>
@@ -128,6 +177,11 @@ namespace Hand.Fendevio.Lambda
 		{
 			if (ChangeRowEditState != null) ChangeRowEditState(ChangeRowEditStateEx());
 			if (ChangeCellEditState != null) ChangeCellEditState(ChangeCellEditStateEx());
+			string fno = GetActiveFldNo();
+			FieldAttribute attribute = (fno.Length == 0 || d == null) ? FieldAttribute.デフォルト : d[fno].A;
+			if (ChangeOverWriteState != null) ChangeOverWriteState(attribute == FieldAttribute.上書計算 || attribute == FieldAttribute.上書入力);
+			if (ChangeSelectComboBox != null) ChangeSelectComboBox(this.Row != null && this.Row.Editor is laComboBox);
+			if (ChangePageState != null) ChangePageState(new PageState());
 		}
 
 		/// <summary>行の編集でいまできること。明細の行（Rows）の上なら行の挿入・削除・コピー・貼付けができる</summary>
@@ -180,6 +234,7 @@ namespace Hand.Fendevio.Lambda
 		/// <summary>値を書いて計算した後。計算で変わった値を表示し直す。</summary>
 		public virtual void FormMDIBase_CalculatedCell(string fno_)
 		{
+			if (ChangeSaveState != null) ChangeSaveState();
 			foreach (Row row in attachedRows)
 			{
 				if (row.Editor is IInputCompo && row.Editor is Control && (row.Editor as Control).Visible)

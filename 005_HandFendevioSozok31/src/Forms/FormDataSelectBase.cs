@@ -210,6 +210,13 @@ namespace Hand.Fendevio.Lambda
 			StateChange();
 		}
 
+		/// <summary>表示の前のスクロールの設定。ダミーのコントロールでスクロールの範囲を決める</summary>
+		public override void ControlScroll()
+		{
+			base.ControlScroll();
+			MDIScrollControl();
+		}
+
 		/// <summary>dpi が変わったときの配置の直し。スクロール範囲を置き直す</summary>
 		public virtual void DPISizeChange()
 		{
@@ -241,13 +248,6 @@ namespace Hand.Fendevio.Lambda
 		/// <summary>表示の前の画面の設定（大きさなど）</summary>
 		protected virtual void BeforeLoadFormSetting()
 		{
-		}
-
-		/// <summary>項目にカーソルを置く（その項目を持つ行を探す）</summary>
-		public void MoveFieldNo(string fno_)
-		{
-			Row row = FindRow(this.Controls, fno_);
-			if (row != null) row.MoveFieldNo(fno_);
 		}
 
 		/// <summary>一覧の中の項目にカーソルを置く。isFocus_ なら一覧にフォーカスを移してから</summary>

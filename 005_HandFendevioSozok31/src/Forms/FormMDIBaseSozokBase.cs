@@ -65,15 +65,6 @@ namespace Hand.Fendevio.Lambda
 			StateChange();
 		}
 
-		/// <summary>ダイアログとして開いたときの呼出し元のメイン画面（MDI の子なら null）</summary>
-		public FormMainBase DialogFormMainBase { get; set; }
-
-		/// <summary>ダイアログとして開いている</summary>
-		public bool IsDialog
-		{
-			get { return DialogFormMainBase != null; }
-		}
-
 		/// <summary>画面が表示している人のコード（0 なら選ばれていない）</summary>
 		public int IsCode { get; set; }
 
