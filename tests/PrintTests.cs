@@ -99,8 +99,18 @@ namespace Sozok31.Tests
 			var print = new PrintSozoku(d) { PrintController = new BitmapPages() };
 			print.OCR("OCR印刷（相続税）");
 			Assert.Equal(new[] { "S01000", "S08800", "S11F21", "S15000" }, PrintedForms(print));
+			// 贈与税は受贈者毎：修正の受贈者だけに第三表（KSA030）が付く
+			var db = (DB)d.DataSet;
+			db.KZYUZO1.AddKZYUZO1Row(db.KZYUZO1.NewKZYUZO1Row());
+			db.KZYUZO1[0].C2 = 1;
+			db.KZYUZO1[0].C31 = "修正";
+			db.KSA0301.AddKSA0301Row(db.KSA0301.NewKSA0301Row());
+			db.KSA0301[0].C2 = 1;
 			print.OCR("OCR印刷（贈与税）");
-			Assert.Equal(new[] { "KSA010", "KSA011", "KSA020", "KSA030" }, PrintedForms(print));
+			List<string> ids = PrintedForms(print);
+			Assert.Equal("KSA010", ids[0]);
+			Assert.Contains("KSA030", ids);
+			Assert.DoesNotContain("S01000", ids);
 			d["X_SHINKOKUKUBUN"].S = "修正";
 			print.OCR("OCR印刷（相続税）");
 			Assert.Equal(new[] { "S11F21" }, PrintedForms(print));

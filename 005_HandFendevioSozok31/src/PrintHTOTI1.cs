@@ -339,7 +339,7 @@ namespace Hand.Fendevio.Sozok31 {
 			base.SetSelectedItems(columnNameList_, valueList_);
 
 			//印刷対象を再構成する。
-			List<DrawClass> list = new List<DrawClass>();
+			DrawClassCollection list = new DrawClassCollection();
 			DB.HTOTI11Row dr;
 			DrawHTOTI1 d;
 			DrawHTOTI2 d2;

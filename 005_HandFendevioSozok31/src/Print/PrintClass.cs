@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Data;
 
 namespace Hand.Fendevio.Lambda.Print
@@ -11,7 +10,7 @@ namespace Hand.Fendevio.Lambda.Print
 		/// <summary>
 		/// 印刷順の描画クラス
 		/// </summary>
-		protected List<DrawClass> drawClasses = new List<DrawClass>();
+		protected DrawClassCollection drawClasses = new DrawClassCollection();
 
 		public PrintClass(string id_, DataSet ds_)
 		{
@@ -32,7 +31,7 @@ namespace Hand.Fendevio.Lambda.Print
 
 		public DataManager DataManager { get; private set; }
 
-		public List<DrawClass> DrawClasses
+		public DrawClassCollection DrawClasses
 		{
 			get { return drawClasses; }
 		}

@@ -130,14 +130,31 @@ namespace Hand.Fendevio.Sozok31.Print
 		}
 
 		#region 内部処理
+		/// <summary>
+		/// 帳票を順に印刷する。贈与税の帳票（KSA）は受贈者（KZYUZO1 の C2）毎に選ぶ
+		/// </summary>
 		private void PrintOut(List<string> ids_, PrintByFormType printBy_, string documentName_)
 		{
+			List<string> columns = new List<string>();
+			List<int> recipients = new List<int>();
+			foreach (DB.KZYUZO1Row row in ((DB)dataManager.T).KZYUZO1.Select(string.Empty, "VIEWIDX"))
+			{
+				columns.Add("C2=");
+				recipients.Add(row.C2);
+			}
 			List<SozokuPrintClass> list = new List<SozokuPrintClass>();
 			foreach (string id in ids_)
 			{
 				SozokuPrintClass spc = Load(id, dataManager);
 				spc.PrintBy = printBy_;
-				spc.SetSelectedItems();
+				if (id.StartsWith("KSA"))
+				{
+					spc.SetSelectedItems(columns, recipients);
+				}
+				else
+				{
+					spc.SetSelectedItems();
+				}
 				list.Add(spc);
 			}
 			Print(CreateDocument(list, documentName_));

@@ -22,7 +22,7 @@ namespace Hand.Fendevio.Sozok31.Print
 		/// 評価明細書の印字パターン（camelPatternNum）を決める：評価する会社（HHZ0101 の C10 が key_ の行）の
 		/// C42 が 1 なら 2、それ以外は 1
 		/// </summary>
-		protected void HyokaPatternHantei(int key_)
+		protected void HyokaPatternHantei(decimal key_)
 		{
 			camelPatternNum = 1;
 			System.Data.DataTable table = ((System.Data.DataSet)DataManager.T).Tables["HHZ0101"];
