@@ -115,5 +115,29 @@ namespace Sozok31.Tests
 			print.OCR("OCR印刷（相続税）");
 			Assert.Equal(new[] { "S11F21" }, PrintedForms(print));
 		}
+	
+		[Fact]
+		public void AgreementPrintsTheTitleOnTheSideTheSettingGivesThenTheList()
+		{
+			var d = new DataManager();
+			var db = new DB();
+			d.DataSet = db;
+			db.ISANBU1.AddISANBU1Row(db.ISANBU1.NewISANBU1Row());
+			var print = new PrintSozoku(d) { PrintController = new BitmapPages() };
+			bool left = ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft;
+			try
+			{
+				ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft = true;
+				print.Isanbu();
+				Assert.Equal(new[] { "ISANCL", "ISANBU" }, PrintedForms(print));
+				ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft = false;
+				print.Isanbu();
+				Assert.Equal(new[] { "ISANCR", "ISANBU" }, PrintedForms(print));
+			}
+			finally
+			{
+				ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft = left;
+			}
+		}
 	}
 }

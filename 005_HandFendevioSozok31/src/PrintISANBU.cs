@@ -58,7 +58,7 @@ namespace Hand.Fendevio.Sozok31
             {
                 Array.Copy(rows1, dc_tmp.DataRows[0], 20);
             }
-            Array.Copy(rows1, 20, dc_tmp.DataRows[1], 0, Math.Max(Math.Min(len - 20, 40), 0));
+            if (len > 20) Array.Copy(rows1, 20, dc_tmp.DataRows[1], 0, Math.Max(Math.Min(len - 20, 40), 0)); // 20件以下は2段目なし
             // Each draw class prints exactly one page.
             dc_tmp.MaxPageNo = 1;
             this.drawClasses.Add(dc_tmp);
