@@ -7,7 +7,7 @@ namespace Hand.Fendevio.Lambda {
 	/// <summary>
 	/// 共通の小さな処理
 	/// </summary>
-	public static class Utility {
+	public static partial class Utility {
 		/// <summary>
 		/// 項目名の列名の部分（最後の "_" の後）。"HHZ010_D_2_C11" なら "C11"
 		/// </summary>
@@ -95,6 +95,13 @@ namespace Hand.Fendevio.Lambda {
 		/// </summary>
 		public static decimal NegativeToZero(decimal value_) {
 			return value_ < decimal.Zero ? decimal.Zero : value_;
+		}
+
+		/// <summary>
+		/// 負の値を 0 にする（年数などの整数）
+		/// </summary>
+		public static int NegativeToZero(int value_) {
+			return value_ < 0 ? 0 : value_;
 		}
 
 		/// <summary>
