@@ -63,6 +63,8 @@ namespace Sozok31.Tests
 					Assert.Equal(cases, form.DestFolder);
 					form.SelectDatas = new List<string> { Path.Combine(backup, "case1.xml") };
 					Assert.Equal("リストアしました", form.Execute().LOGLST[0].RESULT);
+					// 開いているデータが書き換わったか（書き換わったら開き直す）
+					Assert.True(form.IsCopiedTo(file));
 				}
 				Assert.Equal("0001", Open(file)["X_Number"].S);
 

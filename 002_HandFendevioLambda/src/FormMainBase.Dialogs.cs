@@ -30,7 +30,8 @@ namespace Hand.Fendevio.Lambda
 		}
 
 		/// <summary>
-		/// バックアップ・リストアの画面を出す。開いているデータが変更されていれば、先に保存するか確かめる
+		/// バックアップ・リストアの画面を出す。開いているデータが変更されていれば、先に保存するか確かめる。
+		/// リストアで開いているデータが書き換わったら開き直す
 		/// </summary>
 		/// <param name="formBackup_">バックアップ・リストアの画面（データ選択・ログの画面を持たせてある）</param>
 		/// <param name="text_">バックアップ / リストア</param>
@@ -42,7 +43,13 @@ namespace Hand.Fendevio.Lambda
 			{
 				formBackup_.SrcFolder = this.DataFolder;
 			}
-			formBackup_.ShowDialog(this);
+			if (formBackup_.ShowDialog(this) != DialogResult.OK) return;
+			// リストアで開いているデータのファイルが書き換わったら、そのファイルを開き直す（開いていた内容は捨てる）
+			if (this._dataManager.IsDataAlive && formBackup_.IsCopiedTo(this._dataManager.FilePath))
+			{
+				this._dataManager.Modified = false;
+				this.FileOpenProc(this._dataManager.FilePath, this._dataManager.IsReadOnly);
+			}
 		}
 
 		/// <summary>

@@ -143,6 +143,21 @@ namespace Hand.Fendevio.Lambda
 			}
 		}
 
+		/// <summary>最後に実行した結果（実行していなければ null）</summary>
+		public BackupDB Result { get; private set; }
+
+		/// <summary>最後の実行でそのファイルに書いたか（コピー先のファイルのフルパス）</summary>
+		public bool IsCopiedTo(string path_)
+		{
+			if (this.Result == null || string.IsNullOrEmpty(path_)) return false;
+			foreach (BackupDB.LOGLSTRow row in this.Result.LOGLST.Rows)
+			{
+				if (row.RESULT == row.SHUBETSU + "しました"
+					&& string.Equals(Path.GetFullPath(Path.Combine(row.DESTINATION, row.FILENAME)), Path.GetFullPath(path_), StringComparison.OrdinalIgnoreCase)) return true;
+			}
+			return false;
+		}
+
 		/// <summary>入力の誤り（無ければ null）</summary>
 		public string CheckInput()
 		{
@@ -187,6 +202,7 @@ namespace Hand.Fendevio.Lambda
 				manager.LogFileUnLock();
 			}
 			manager.WriteLog(manager.NewLogDB);
+			this.Result = manager.NewLogDB;
 			return manager.NewLogDB;
 		}
 
