@@ -21,7 +21,8 @@ namespace Hand.Fendevio.Lambda.Controls
             this.ultraGridDataList.Dock = DockStyle.Fill;
             this.Controls.Add(this.ultraGridDataList);
             this.Size = new System.Drawing.Size(500, 300);
-            this.ultraGridDataList.MouseClick += (s, e) => this.ToggleCheck();
+            // 行の上のクリックだけ（見出しのクリックは並べ替え）
+            this.ultraGridDataList.MouseClick += (s, e) => { if (this.ultraGridDataList.DisplayLayout.UIElement.ElementFromPoint(e.Location) is RowUIElement) this.ToggleCheck(); };
             this.ultraGridDataList.KeyDown += (s, e) => { if (e.KeyCode == Keys.Space) this.ToggleCheck(); };
         }
 
