@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Sozok31.Tests
 {
+	[Collection("WinForms")]
 	public class FormsTests
 	{
 		// 小さな案件：相続人2人（と C1=0 の被相続人の行）、第1表の1行

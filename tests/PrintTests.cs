@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Sozok31.Tests
 {
+	[Collection("WinForms")]
 	public class PrintTests
 	{
 		/// <summary>
