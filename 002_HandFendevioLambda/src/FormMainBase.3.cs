@@ -99,7 +99,13 @@ namespace Hand.Fendevio.Lambda
 
 			// 製品の設計コードが位置を決める部品（隠れたまま中身を持つ）
 			this.windowDockingArea2.Controls.Add(this.dockableWindow2);
-			this.dockableWindow1.Controls.Add(this.panel2);
+			// スキーマチェック結果のペイン（製品がチェック結果の一覧を入れる）
+			this.panel2.Dock = DockStyle.Bottom;
+			this.panel2.Height = 160;
+			this.panel2.Text = "エラーチェック結果";
+			this.panel2.Visible = false;
+			this.Controls.Add(this.panel2);
+			this.ultraDockManager1.ControlPanes.Add(new DockableControlPane(UtilityDockMan.SCHEMA_CHECK_PANE_KEY, this.panel2));
 			this.Controls.AddRange(new Control[] { this.windowDockingArea2, this.dockableWindow1, this._FormMainBaseAutoHideControl,
 				this._FormMainBaseUnpinnedTabAreaTop, this._FormMainBaseUnpinnedTabAreaBottom,
 				this._FormMainBaseUnpinnedTabAreaLeft, this._FormMainBaseUnpinnedTabAreaRight });
@@ -349,6 +355,15 @@ namespace Hand.Fendevio.Lambda
 			return true;
 		}
 
+		/// <summary>
+		/// データの表の変更を追うのをやめたとき（表を入れ替える・読み込む前）。読み込んだ後に全て計算し直すので、
+		/// 再計算待ちの表示を消す
+		/// </summary>
+		protected void _dataManager_ExecDBChangeEventDelete(DataManager D)
+		{
+			this.ChangeRecalcState(false);
+		}
+
 		/// <summary>新しいデータ・表示するようになった帳票の初期値を入れる（製品が上書きする）</summary>
 		protected virtual void DefaultValueSet(DataTable newMenu_, DataTable oldMenu_)
 		{
@@ -580,6 +595,41 @@ namespace Hand.Fendevio.Lambda
 
 		#region 帳票の表示
 
+		/// <summary>画面の組（製品が閉じる画面の組を番号で選ぶ。番号は組の番号と同じ）</summary>
+		public enum DEFINE
+		{
+			S16 = 16,
+			S17 = 17,
+			S18 = 18,
+			S19 = 19,
+			S20 = 20,
+			S22 = 22,
+			S23 = 23,
+			S24 = 24,
+			S25 = 25,
+			S27 = 27,
+			S34 = 34,
+			S35 = 35,
+			S36 = 36,
+		}
+
+		/// <summary>タブを切り替えても前に出しておく画面（製品が決める）</summary>
+		protected Form ForceActiveForm;
+
+		/// <summary>その名前の画面を前に出す。開いていれば true</summary>
+		protected bool ActivateMdi(string name_)
+		{
+			foreach (Form child in this.MdiChildren)
+			{
+				if (child.Name == name_ && !child.IsDisposed)
+				{
+					child.Activate();
+					return true;
+				}
+			}
+			return false;
+		}
+
 		/// <summary>
 		/// 帳票の画面を出す。開いていれば前に出して true、無ければ作って（CreateMdiChild）false
 		/// </summary>
@@ -680,8 +730,7 @@ namespace Hand.Fendevio.Lambda
 					this.ultraToolbarsManager1.Tools.Remove(tool.Key);
 				}
 			}
-			UltraTreeNode node = this.ultraTreeTyohyoMenu.Nodes[kubun_];
-			if (node != null) node.Nodes.Clear();
+			if (this.ultraTreeTyohyoMenu.Nodes.IndexOf(kubun_) >= 0) this.ultraTreeTyohyoMenu.Nodes[kubun_].Nodes.Clear();
 		}
 
 		private static IEnumerable<ToolBase> EnumerateTools(ToolsCollection tools_)
@@ -702,8 +751,7 @@ namespace Hand.Fendevio.Lambda
 			if (this._dataManager.DataSet != null) menu = this._dataManager.DataSet.Tables["MainMenu"];
 			if (menu == null || menu.Rows.Count == 0) menu = this.mainMenuDataSet.Tables["MainMenu"];
 
-			UltraTreeNode node = this.ultraTreeTyohyoMenu.Nodes[kubun_];
-			if (node == null) node = this.ultraTreeTyohyoMenu.Nodes.Add(kubun_, caption_);
+			UltraTreeNode node = (this.ultraTreeTyohyoMenu.Nodes.IndexOf(kubun_) >= 0) ? this.ultraTreeTyohyoMenu.Nodes[kubun_] : this.ultraTreeTyohyoMenu.Nodes.Add(kubun_, caption_);
 			foreach (DataRow row in menu.Select("KUBUN = '" + kubun_.Replace("'", "''") + "' AND VISIBLE = true", "SORT"))
 			{
 				if (kubun_ == "DENSHI")
@@ -733,13 +781,14 @@ namespace Hand.Fendevio.Lambda
 				PopupMenuTool popup = (PopupMenuTool)this.ultraToolbarsManager1.Tools[parentKey_];
 				if (!popup.Tools.Exists(key)) popup.Tools.AddTool(key);
 			}
-			if (node_ != null && node_.Nodes[key] == null) node_.Nodes.Add(key, text);
+			if (node_ != null && node_.Nodes.IndexOf(key) < 0) node_.Nodes.Add(key, text);
 		}
 
 		/// <summary>電子申告の帳票を置く（製品が上書きする）</summary>
 		protected virtual void SetMenuListKubunDenshi(DataRow row_, string ParentKey_)
 		{
-			this.SetMenuListRow(row_, ParentKey_, this.ultraTreeTyohyoMenu.Nodes[row_["KUBUN"].ToString()]);
+			string kubun = row_["KUBUN"].ToString();
+			this.SetMenuListRow(row_, ParentKey_, this.ultraTreeTyohyoMenu.Nodes.IndexOf(kubun) >= 0 ? this.ultraTreeTyohyoMenu.Nodes[kubun] : null);
 		}
 
 		#endregion
@@ -779,6 +828,9 @@ namespace Hand.Fendevio.Lambda
 			(this.ultraToolbarsManager1.Tools["タブ表示"] as StateButtonTool).Checked = true;
 			return true;
 		}
+
+		/// <summary>チェックの設定を読めなかったときの理由（SchemaMapFileLoad が入れる）</summary>
+		protected string schemaCheckLoadErrorMessage = string.Empty;
 
 		/// <summary>チェックの設定を読む（製品が上書きする）。読めたら true</summary>
 		protected virtual bool SchemaMapFileLoad()

@@ -5,7 +5,7 @@ namespace Hand.Fendevio.Lambda
 	/// <summary>
 	/// 親画面のドッキングペイン（帳票メニュー、スキーマチェック結果）の操作
 	/// </summary>
-	public static class UtilityDockMan
+	public static partial class UtilityDockMan
 	{
 		/// <summary>スキーマチェック結果のペインのキー</summary>
 		public const string SCHEMA_CHECK_PANE_KEY = "SchemaCheck";

@@ -6,9 +6,6 @@ using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.FendevioCommon2;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinDock;
-using Hand.Fendevio.Lambda.DataManager;
-using Hand.Fendevio.ClassLib;
-using Hand.Fendevio.Shared31.formRirekiHoryu;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
@@ -545,7 +542,7 @@ namespace Hand.Fendevio.Sozok31
 						// The dialog below shows the multi-line text.
 						Clipboard.SetText(sysinfo.Replace(Environment.NewLine, "&br;"));
 
-						MessageManager.SimpleMessageShow("システム情報", "システム情報", sysinfo, "", MessageIconType.Information);
+						MessageManager.SimpleMessageShow("システム情報", "システム情報", sysinfo, "", Hand.Fendevio.MahoujinCommon2.MessageIconType.Information);
 
 						break;
 					case "目次":

@@ -8,7 +8,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabbedMdi;
-using DateManager = Hand.Fendevio.Common2.DateManager;
 
 namespace Hand.Fendevio.Sozok31
 {

@@ -2,35 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Hand.Fendevio.Sozok31;
-using Hand.Fendevio.Sozok31.DBControl;
-using Hand.Fendevio.Sozok31.DBControl.Z00000;
-using Hand.Fendevio.Sozok31.DBControl.MUL010;
-using Hand.Fendevio.Sozok31.DBControl.S010F2;
-using Hand.Fendevio.Sozok31.DBControl.S04020;
-using Hand.Fendevio.Sozok31.DBControl.S09000;
-using Hand.Fendevio.Sozok31.DBControl.S10000;
-using Hand.Fendevio.Sozok31.DBControl.S11200;
-using Hand.Fendevio.Sozok31.DBControl.S11F30;
-using Hand.Fendevio.Sozok31.DBControl.S11F41;
-using Hand.Fendevio.Sozok31.DBControl.S13000;
-using Hand.Fendevio.Sozok31.DBControl.S14000;
-using Hand.Fendevio.Sozok31.DBControl.S15000;
-using Hand.Fendevio.Sozok31.DBControl.S016F1;
-using Hand.Fendevio.Sozok31.DBControl.S06000;
-using Hand.Fendevio.Sozok31.DBControl.S08000;
-using Hand.Fendevio.Sozok31.DBControl.S080S0;
-using Hand.Fendevio.Sozok31.DBControl.S084F1;
-using Hand.Fendevio.Sozok31.DBControl.S010F1;
-using Hand.Fendevio.Sozok31.DBControl.ISANBU;
-using Hand.Fendevio.Sozok31.DBControl.TEA068;
-using Hand.Fendevio.Sozok31.DBControl.SZAIRI;
-using Hand.Fendevio.Sozok31.DBControl.SZAIRI_1;
-using Hand.Fendevio.Sozok31.DBControl.KZYUZO;
-using Hand.Fendevio.Sozok31.DBControl.HZYOZY;
-using Hand.Fendevio.Sozok31.DBControl.HTENTO;
-using Hand.Fendevio.Sozok31.DBControl.HYOKIN;
-using Hand.Fendevio.Sozok31.DBControl.HSANRI;
-using Hand.Fendevio.Sozok31.DBControl.HHZ000;
 
 using Hand.Fendevio.Lambda;
 

@@ -3,13 +3,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlTypes;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.Constraint;
-using Hand.Fendevio.Lambda.MyNumberInput;
 using Hand.Fendevio.Common2;
-using Hand.Fendevio.FendevioShared;
 using Hand.Fendevio.SchemaCheck;
-using Sozok31;
-using Sozok_Schema;
 
 namespace Hand.Fendevio.Sozok31
 {

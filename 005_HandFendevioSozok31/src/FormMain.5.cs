@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.DB2;
 using Hand.Fendevio.Sozok31.FormSub;
 
 namespace Hand.Fendevio.Sozok31

@@ -2,18 +2,15 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;
-using Hand.Fendevio.Sozok31.FormCommon;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Lambda.Messagebox;
 using Hand.Fendevio.Sozok31.FormSelectSub;
 using Hand.Fendevio.Sozok31.FormSub;
-using SC = SozokCommonCls;
+using SC = Hand.Fendevio.Sozok31.SozokCommonCls;
 
 namespace Hand.Fendevio.Sozok31
 {

@@ -17,12 +17,8 @@ using Infragistics.Win.UltraWinToolbars;
 using System.Net.Sockets;
 
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Shared;
-using Hand.Fendevio.Cipher;
 using Hand;
-using Hand.Fendevio.Common;
 using Hand.Fendevio.Sozok31.FormDebug;
-using Hand.Fendevio.MyNumber;
 
 namespace Hand.Fendevio.Sozok31
 {

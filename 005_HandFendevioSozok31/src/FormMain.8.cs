@@ -4,7 +4,6 @@
 using System.Windows.Forms;
 
 using Hand;
-using Hand.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTree;
@@ -16,8 +15,6 @@ using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
 
-using FendevioCipher;
-using Hand.Windows.Forms.Data;
 
 namespace Hand.Fendevio.Sozok31 {
     public partial class FormMain : Hand.Fendevio.Lambda.FormMainBase {

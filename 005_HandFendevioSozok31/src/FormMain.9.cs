@@ -13,37 +13,12 @@ namespace Hand.Fendevio.Sozok31
   {
     #region メンバー変数、プロパティー
 
-    //--------------------------------------------------2009.08.12
-    bool camelItiranClick = false;
-    /// <summary>
-    /// When true, ChangeRowEditState disables every row and column edit command and
-    /// MenuEnableControl(-1) runs, whatever child form is active.
-    /// </summary>
-    bool camelShowSubForm = false;
-    //--------------------------------------------------
-
-    /// <summary>
-    /// 再計算ボタン表示フラグを取得/設定
-    /// </summary>
-    public bool Is再計算ボタンVisible
-    {
-      get;
-      set;
-    }
-
+    // camelItiranClick, camelShowSubForm, Is再計算ボタンVisible: FormMain.cs
     #endregion
 
     #region メニューイベント制御
 
-    /// <summary>
-    /// Indexes into the drop-down items of the "Toolデータ選択" context menu entry. They must match the
-    /// item positions there, or the wrong entries get enabled.
-    /// </summary>
-    private readonly int MenuStrip_一覧;
-    private readonly int MenuStrip_最初;
-    private readonly int MenuStrip_前へ;
-    private readonly int MenuStrip_次へ;
-    private readonly int MenuStrip_最後;
+    // MenuStrip_一覧 … MenuStrip_最後: FormMain.cs
 
     /// <summary>
     ///     ツールバー、メニューバー、コンテキストメニューのToolTopTextを入力データの内容により切り替える処理

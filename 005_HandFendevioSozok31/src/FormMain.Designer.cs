@@ -14,7 +14,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabs;
 using Infragistics.Win.UltraWinTabbedMdi;
 
-using Infragistics.Shared;
 
 using Infragistics.Win.UltraWinDock;
 
@@ -232,7 +231,7 @@ namespace Hand.Fendevio.Sozok31
             dataManager1.myHash = null;
             dataManager1.OldTSetVersionUpType = Hand.Fendevio.Lambda.OldTSetVersionUpType.Confirm;
             dataManager1.Operation = Hand.Fendevio.Lambda.MahoujinOperationType.None;
-            dataManager1.Product = Hand.Fendevio.MahoujinCommon2.ProductType.None;
+            dataManager1.Product = (Hand.Fendevio.FendevioCommon2.ProductType)Hand.Fendevio.MahoujinCommon2.ProductType.None;
             dataManager1.ProductID = "";
             dataManager1.ProgressDialog2 = null;
             dataManager1.ReadOnlyErrorMode = Hand.Fendevio.MahoujinCommon2.Win32ErrorCode.Success;

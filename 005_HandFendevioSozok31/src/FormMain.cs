@@ -15,10 +15,18 @@ namespace Hand.Fendevio.Sozok31
     {
         private bool camelItiranClick = false;
 
+        /// <summary>
+        /// When true, ChangeRowEditState disables every row and column edit command and
+        /// MenuEnableControl(-1) runs, whatever child form is active.
+        /// </summary>
         private bool camelShowSubForm = false;
         private String camelShowSubFormName = String.Empty;
         private bool camelCloseHantei = false;
 
+        /// <summary>
+        /// Indexes into the drop-down items of the "Toolデータ選択" context menu entry. They must match the
+        /// item positions there, or the wrong entries get enabled.
+        /// </summary>
         private readonly int MenuStrip_一覧;
         private readonly int MenuStrip_最初;
         private readonly int MenuStrip_前へ;
@@ -88,107 +96,6 @@ namespace Hand.Fendevio.Sozok31
         private bool isTabMoving = false;
 
         private System.ComponentModel.IContainer components = null;
-        private Hand.Fendevio.SchemaCheck.UCSchemaError ucSchemaError1;
-        private MessageButton messageButton1;
-        private MessageButton messageButton2;
-        private MessageButton messageButton3;
-        private MessageButton messageButton4;
-        private MessageButton messageButton5;
-        private MessageButton messageButton6;
-        private MessageButton messageButton7;
-        private MessageSetting messageSetting1;
-        private MessageSetting messageSetting2;
-        private MessageSetting messageSetting3;
-        private MessageSetting messageSetting4;
-        private MessageSetting messageSetting5;
-        private MessageSetting messageSetting6;
-        private MessageSetting messageSetting7;
-        private MessageSetting messageSetting8;
-        private MessageSetting messageSetting9;
-        private MessageSetting messageSetting10;
-        private MessageSetting messageSetting11;
-        private MessageSetting messageSetting12;
-        private MessageSetting messageSetting13;
-        private MessageSetting messageSetting14;
-        private MessageSetting messageSetting15;
-        private MessageSetting messageSetting16;
-        private MessageSetting messageSetting17;
-        private MessageSetting messageSetting18;
-        private MessageSetting messageSetting19;
-        private MessageSetting messageSetting20;
-        private MessageSetting messageSetting21;
-        private MessageSetting messageSetting22;
-        private MessageSetting messageSetting23;
-        private MessageSetting messageSetting24;
-        private MessageSetting messageSetting25;
-        private MessageSetting messageSetting26;
-        private MessageSetting messageSetting27;
-        private MessageSetting messageSetting28;
-        private MessageSetting messageSetting29;
-        private MessageSetting messageSetting30;
-        private MessageSetting messageSetting31;
-        private MessageSetting messageSetting32;
-        private MessageSetting messageSetting33;
-        private MessageSetting messageSetting34;
-        private MessageSetting messageSetting35;
-        private MessageSetting messageSetting36;
-        private MessageSetting messageSetting37;
-        private MessageSetting messageSetting38;
-        private MessageSetting messageSetting39;
-        private MessageSetting messageSetting40;
-        private MessageSetting messageSetting41;
-        private MessageSetting messageSetting42;
-        private MessageSetting messageSetting43;
-        private MessageSetting messageSetting44;
-        private MessageSetting messageSetting45;
-        private MessageSetting messageSetting46;
-        private MessageSetting messageSetting47;
-        private MessageSetting messageSetting48;
-        private MessageSetting messageSetting49;
-        private MessageSetting messageSetting50;
-        private MessageSetting messageSetting51;
-        private MessageSetting messageSetting52;
-        private MessageSetting messageSetting53;
-        private MessageSetting messageSetting54;
-        private MessageSetting messageSetting55;
-        private MessageSetting messageSetting56;
-        private MessageSetting messageSetting57;
-        private MessageSetting messageSetting58;
-        private MessageSetting messageSetting59;
-        private MessageSetting messageSetting60;
-        private MessageSetting messageSetting61;
-        private MessageSetting messageSetting62;
-        private MessageSetting messageSetting63;
-        private MessageSetting messageSetting64;
-        private MessageSetting messageSetting65;
-        private MessageSetting messageSetting66;
-        private MessageSetting messageSetting67;
-        private MessageSetting messageSetting68;
-        private MessageSetting messageSetting69;
-        private MessageSetting messageSetting70;
-        private MessageSetting messageSetting71;
-        private MessageSetting messageSetting72;
-        private MessageSetting messageSetting73;
-        private MessageSetting messageSetting74;
-        private MessageSetting messageSetting75;
-        private MessageSetting messageSetting76;
-        private MessageSetting messageSetting77;
-        private MessageSetting messageSetting78;
-        private MessageSetting messageSetting79;
-        private MessageSetting messageSetting80;
-        private MessageSetting messageSetting81;
-        private MessageSetting messageSetting82;
-        private MessageSetting messageSetting83;
-        private MessageSetting messageSetting84;
-        private MessageSetting messageSetting85;
-        private MessageSetting messageSetting86;
-        private MessageSetting messageSetting87;
-        private MessageSetting messageSetting88;
-        private MessageSetting messageSetting89;
-        private MessageSetting messageSetting90;
-        private MessageSetting messageSetting91;
-        private MessageSetting messageSetting92;
-        private MessageSetting messageSetting93;
 
         public FormMain()
         {
@@ -485,7 +392,7 @@ namespace Hand.Fendevio.Sozok31
 
 
             }
-            this.configManager.ProductType = ProductType.SOZOK;
+            this.configManager.ProductType = (Hand.Fendevio.MahoujinCommon2.ProductType)ProductType.SOZOK;
             configManager.Ban = "31";
 
             this._dataManager.MessageManKobetu = messageManagerKobetu;

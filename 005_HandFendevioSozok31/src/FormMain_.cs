@@ -4,15 +4,10 @@ using System.Windows.Forms;
 using System.Data;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
-using Hand.Fendevio.Lambda.Forms;
 using Hand.Fendevio.Sozok31.FormSelect;
 using Hand.Fendevio.Sozok31.FormSelectSub;
-using Hand.Fendevio.Sozok31.FormKojin;
-using Hand.Fendevio.Sozok31.FormOther;
-using Hand.Fendevio.Sozok31.FormPrint;
 using Hand.Fendevio.Sozok31.FormSub;
 using Infragistics.Win.UltraWinToolbars;
-using Hand.Fendevio.Lambda.Import;
 
 namespace Hand.Fendevio.Sozok31
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-using SchemaCheck;
 using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Lambda;
 

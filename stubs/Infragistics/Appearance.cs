@@ -5,7 +5,7 @@ using System.Drawing;
 namespace Infragistics.Win
 {
 	/// <summary>Colours a caller sets on a control or toolbar; the owner copies them to its Windows Forms control.</summary>
-	public class Appearance
+	public partial class Appearance
 	{
 		public Color BackColor { get; set; } = Color.Empty;
 		public Color BackColor2 { get; set; } = Color.Empty;
@@ -21,7 +21,7 @@ namespace Infragistics.Win
 
 	public enum DefaultableBoolean { Default, True, False }
 
-	public enum GradientStyle { Default, None, Vertical, VerticalReverse, Horizontal, GlassTop, VerticalWithGlassLeft }
+	public enum GradientStyle { Default, None, Vertical, VerticalReverse, Horizontal, GlassTop, VerticalWithGlassLeft, HorizontalWithGlassLeft50, GlassTop20 }
 
 	public enum ToolTipImage { Default, None, Info, Warning, Error }
 }

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinDock
 {
 	/// <summary>A docked control that can be closed (hidden) and shown again.</summary>
-	public class DockableControlPane
+	public partial class DockableControlPane
 	{
 		public DockableControlPane(string key_, Control control_)
 		{
@@ -57,7 +57,7 @@ namespace Infragistics.Win.UltraWinDock
 		public IEnumerator GetEnumerator() { return list.GetEnumerator(); }
 	}
 
-	public class UltraDockManager : Component, ISupportInitialize
+	public partial class UltraDockManager : Component, ISupportInitialize
 	{
 		public UltraDockManager() { ControlPanes = new DockableControlPanesCollection(); }
 		public UltraDockManager(IContainer container_) : this() { container_.Add(this); }

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinTabbedMdi
 {
-	public class UltraTabbedMdiManager : Component, ISupportInitialize
+	public partial class UltraTabbedMdiManager : Component, ISupportInitialize
 	{
 		private Form mdiParent;
 		private bool enabled = true;

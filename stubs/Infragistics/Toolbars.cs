@@ -34,7 +34,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>Manages the tools and toolbars of one form.</summary>
-	public class UltraToolbarsManager : Component, ISupportInitialize
+	public partial class UltraToolbarsManager : Component, ISupportInitialize
 	{
 		private ContainerControl container;
 		private int updateLevel = 0;
@@ -168,7 +168,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 	}
 
-	public class SharedProps : ToolPropsBase
+	public partial class SharedProps : ToolPropsBase
 	{
 	}
 
@@ -556,7 +556,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	}
 
 	/// <summary>A toolbar: a ToolStrip on the manager's form, or its MenuStrip when it is the main menu bar.</summary>
-	public class UltraToolbar
+	public partial class UltraToolbar
 	{
 		internal UltraToolbarsManager manager;
 		private bool visible = true;

@@ -65,3 +65,37 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 	}
 }
+
+namespace Infragistics.Win.UltraWinToolbars
+{
+	/// <summary>How a tool shows: text, image or both.</summary>
+	public enum ToolDisplayStyle { Default, ImageOnlyOnToolbars }
+
+	public partial class SharedProps
+	{
+		/// <summary>How the tool shows. The stand-in's tools have no images, so they keep their text.</summary>
+		public ToolDisplayStyle DisplayStyle { get; set; }
+	}
+
+	public partial class UltraToolbar
+	{
+		/// <summary>Whether the toolbar is offered in the list of toolbars the user can show or hide.</summary>
+		public bool ShowInToolbarList { get; set; }
+	}
+
+	public partial class UltraToolbarsManager
+	{
+		private bool toolbarsVisible = true;
+
+		/// <summary>False hides every toolbar and the menu bar; true shows again those that are Visible.</summary>
+		public bool Visible
+		{
+			get { return toolbarsVisible; }
+			set
+			{
+				toolbarsVisible = value;
+				foreach (UltraToolbar toolbar in Toolbars) toolbar.Strip.Visible = value && toolbar.Visible;
+			}
+		}
+	}
+}

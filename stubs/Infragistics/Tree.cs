@@ -23,7 +23,7 @@ namespace Infragistics.Win.UltraWinTree
 		public SelectedNodesCollection NewSelections { get; private set; }
 	}
 
-	public class UltraTreeNode
+	public partial class UltraTreeNode
 	{
 		internal TreeNode node;
 

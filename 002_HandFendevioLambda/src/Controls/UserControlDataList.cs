@@ -10,7 +10,7 @@ namespace Hand.Fendevio.Lambda.Controls
     /// <summary>
     /// 最近開いたデータの一覧。表示されるたびに設定の記録（新しい順のフルパス）から一覧を作り直す。
     /// </summary>
-    public class UserControlDataList : UserControl
+    public partial class UserControlDataList : UserControl
     {
         public UltraGrid ultraGridDataList;
         private List<string> paths = new List<string>();
@@ -107,7 +107,7 @@ namespace Hand.Fendevio.Lambda.Controls
                     row[LambdaMainProperty.NumberCaption] = mahoujin.ItItems.ContainsKey("X_Number") ? mahoujin.ItItems["X_Number"] : string.Empty;
                     row[LambdaMainProperty.NameCaption] = mahoujin.ItItems.ContainsKey(LambdaMainProperty.NameField) ? Utility.RemoveAttentionString(mahoujin.ItItems[LambdaMainProperty.NameField]) : string.Empty;
                     row[LambdaMainProperty.SinkokuKubunCaption] = string.IsNullOrEmpty(kubun) ? string.Empty : LambdaMainProperty.ShinkokuKubunString(kubun);
-                    row[LambdaMainProperty.JigyoNendoCaption] = LambdaMainProperty.JigyoNendoFormatedString(mahoujin);
+                    row[LambdaMainProperty.JigyoNendoCaption] = this.JigyoNendo.Format != null ? this.JigyoNendo.FormatItems(mahoujin.ItItems) : LambdaMainProperty.JigyoNendoFormatedString(mahoujin);
                     row["ファイル名"] = Path.GetFileName(path);
                     row["場所"] = Path.GetDirectoryName(path);
                     row["更新日時"] = File.GetLastWriteTime(path).ToString("yyyy/MM/dd HH:mm");

@@ -15,6 +15,7 @@ namespace Hand.Fendevio.FendevioCommon2 {
 		Sozoku = 7,
 		SOZOK = Sozoku,
 		SZ31 = Sozoku,
+		Sozok31 = Sozoku,
 		相続税申告支援 = Sozoku,
 		ACE = 8,
 	}

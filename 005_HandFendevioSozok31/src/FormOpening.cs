@@ -2,8 +2,9 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
 
-namespace Hand.Fendevio.Lambda {
+namespace Hand.Fendevio.Sozok31 {
 	/// <summary>
 	/// 起動したときの開始画面。新規作成・ファイルを開く・最近開いたデータから選ぶ。
 	/// 閉じたとき FileName が "New"（新規作成）、開くファイルのパス、または ""（何もしない）
