@@ -23,7 +23,7 @@ namespace Hand.Fendevio.Sozok31
 			{
 				foreach (DB.MUL0101Row MUL0101Row_ in ((DB)D.T).MUL0101.Select(String.Empty, "C1"))
 				{
-					RowCalculate(D, eventArgs_, MUL0101Row_.C2);
+					RowCalculate(D, eventArgs_, Convert.ToInt32(MUL0101Row_.C2));
 				}
 			}
 			catch (Exception E)
