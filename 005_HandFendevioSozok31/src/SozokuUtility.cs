@@ -58,6 +58,19 @@ namespace Hand.Fendevio.Sozok31
         }
 
         /// <summary>
+        /// いちばん大きい値（印刷クラスの頁数の最大）。値が無ければ 0
+        /// </summary>
+        public static int Biggest(params int[] values_)
+        {
+            int max = 0;
+            foreach (int value in values_)
+            {
+                max = Math.Max(max, value);
+            }
+            return max;
+        }
+
+        /// <summary>
         /// 持分（分子／分母）の割合。分母が 0 なら 0
         /// </summary>
         public static decimal KojinWariai(int bunshi_, int bunbo_)

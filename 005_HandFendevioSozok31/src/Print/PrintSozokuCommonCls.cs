@@ -1,12 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Text;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Print;
 
 namespace Hand.Fendevio.Sozok31
 {
 	/// <summary>
-	/// 相続税の印刷クラスが共通に使う処理（頁数、空行の除去、金額の銭の部分、年齢の有無）
+	/// 相続税の印刷クラスが共通に使う処理（頁数、空行の除去・埋め草の行、文字の桁揃え、金額の銭の部分、元号、縦書き、年齢の有無）
 	/// </summary>
 	public static class PrintSozokuCommonCls
 	{
@@ -79,6 +81,104 @@ namespace Hand.Fendevio.Sozok31
 			return row_.C12 != string.Empty && row_.C13 != 0 && row_.C14 != 0 && row_.C15 != 0
 				&& dm_["X_SOZOKUDAYera"].S != string.Empty && dm_["X_SOZOKUDAYyy"].I != 0
 				&& dm_["X_SOZOKUDAYmm"].I != 0 && dm_["X_SOZOKUDAYdd"].I != 0;
+		}
+		/// <summary>
+		/// rows_ の後ろに table_ の新しい行を足した配列を返す。source_ があればその同じ名前の列の値を写す
+		/// </summary>
+		public static DataRow[] SetRow(DataTable table_, DataRow[] rows_, DataRow source_ = null)
+		{
+			DataRow row = table_.NewRow();
+			if (source_ != null)
+			{
+				foreach (DataColumn col in table_.Columns)
+				{
+					if (source_.Table.Columns.Contains(col.ColumnName))
+					{
+						row[col.ColumnName] = source_[col.ColumnName];
+					}
+				}
+			}
+			DataRow[] rows = new DataRow[(rows_ == null ? 0 : rows_.Length) + 1];
+			if (rows_ != null)
+			{
+				rows_.CopyTo(rows, 0);
+			}
+			rows[rows.Length - 1] = row;
+			return rows;
+		}
+
+		/// <summary>
+		/// value_ を length_ 文字に揃える：left_ が true なら右に、false なら左に pad_ を詰める（長いものはそのまま）
+		/// </summary>
+		public static string PattingMoji(string value_, int length_, bool left_, string pad_)
+		{
+			StringBuilder sb = new StringBuilder(value_ ?? string.Empty);
+			while (sb.Length < length_)
+			{
+				if (left_)
+				{
+					sb.Append(pad_);
+				}
+				else
+				{
+					sb.Insert(0, pad_);
+				}
+			}
+			return sb.ToString();
+		}
+
+		/// <summary>
+		/// 元号の番号（1 明治 … 5 令和）を元号名にする。番号でなければそのまま
+		/// </summary>
+		public static string GetNengo(string text_)
+		{
+			string[] names = { "明治", "大正", "昭和", "平成", "令和" };
+			int no;
+			if (int.TryParse(text_, out no) && no >= 1 && no <= names.Length)
+			{
+				return names[no - 1];
+			}
+			return text_;
+		}
+
+		/// <summary>
+		/// 元号と年：平成 31 年を超える年は令和の年にする（平成32年→令和2年）
+		/// </summary>
+		public static string ReiwaTaio(OutRecClass outrec_, string gengo_, int year_)
+		{
+			if (year_ == 0)
+			{
+				return string.Empty;
+			}
+			if (gengo_ == "平成" && year_ > 31)
+			{
+				return "令和" + (year_ - 30).ToString();
+			}
+			return gengo_ + year_.ToString();
+		}
+
+		/// <summary>
+		/// 縦書き用に半角の英数字・記号・空白を全角にする
+		/// </summary>
+		public static string ConvertForTategaki(string text_)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (char c in text_ ?? string.Empty)
+			{
+				if (c == ' ')
+				{
+					sb.Append('　');
+				}
+				else if (c >= '!' && c <= '~')
+				{
+					sb.Append((char)(c + 0xFEE0));
+				}
+				else
+				{
+					sb.Append(c);
+				}
+			}
+			return sb.ToString();
 		}
 	}
 }
