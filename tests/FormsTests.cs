@@ -135,5 +135,23 @@ namespace Sozok31.Tests
 			Assert.Equal("金融機関", ((Hand.Fendevio.Lambda.Controls.FixedCell)resources.GetObject("row1.FixedCells")).Text);
 			Assert.Empty((System.Collections.ArrayList)resources.GetObject("row1.MinusCancelFNoList"));
 		}
+
+		[Fact]
+		public void EveryTableFormOpensOnACaseOfTheSchema()
+		{
+			var d = new DataManager { DataSet = new DB() };
+			string failed = "";
+			foreach (var type in typeof(FormMDIBaseTable).Assembly.GetTypes().Where(t => typeof(FormMDIBaseTable).IsAssignableFrom(t) && t.Name.StartsWith("Table_")))
+			{
+				var ctor = type.GetConstructors()[0];
+				try
+				{
+					using (var form = (Form)ctor.Invoke(ctor.GetParameters().Select(p => p.ParameterType == typeof(DataManager) ? (object)d : 1).ToArray()))
+						form.Show();
+				}
+				catch (System.Exception ex) { failed += type.Name + ": " + (ex.InnerException ?? ex).Message + "\n"; }
+			}
+			Assert.Equal("", failed);
+		}
 	}
 }
