@@ -59,7 +59,7 @@ namespace Hand.Fendevio.Lambda
 		/// <summary>画面を閉じる前。入力中の値を確定できなければ閉じない</summary>
 		protected virtual void Form_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (e.CloseReason == CloseReason.UserClosing && !FormValidating()) e.Cancel = true;
+			if (IsShow && e.CloseReason == CloseReason.UserClosing && !FormValidating()) e.Cancel = true;
 		}
 
 		#region プロパティ
@@ -69,8 +69,8 @@ namespace Hand.Fendevio.Lambda
 		/// <summary>表示するレコードの一覧表の中の位置</summary>
 		public int IsIndex { get; set; }
 
-		/// <summary>画面をメニューから開ける画面として表示する</summary>
-		public bool IsShow { get; set; }
+		/// <summary>画面を表示している。false にすると閉じるときに入力を検証しない（画面を開き直すとき）</summary>
+		public bool IsShow { get; set; } = true;
 
 		/// <summary>画面を開いたとき最初にカーソルを置く項目</summary>
 		public string IsFirstFieldNo { get; set; }
@@ -229,7 +229,7 @@ namespace Hand.Fendevio.Lambda
 			int right = 0, bottom = 0;
 			foreach (Control control in this.Controls)
 			{
-				if (control == DummyScrollControl || !control.Visible || control.Dock != DockStyle.None) continue;
+				if (control == DummyScrollControl || control.Dock != DockStyle.None) continue;
 				right = Math.Max(right, control.Right);
 				bottom = Math.Max(bottom, control.Bottom);
 			}

@@ -42,7 +42,7 @@ namespace Hand.Fendevio.Lambda
 			this.ultraGrid1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
 			this.ultraGrid1.Visible = false;
 			this.ultraGrid1.MouseClick += (s, e) => ChangeCodeRow();
-			this.ultraGrid1.KeyUp += (s, e) => ChangeCodeRow();
+			this.ultraGrid1.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ChangeCodeRow(); };
 			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.ultraGrid1);
 		}
