@@ -137,11 +137,11 @@ namespace Sozok31.Tests
 		}
 
 		[Fact]
-		public void EveryTableFormOpensOnACaseOfTheSchema()
+		public void EveryFormOpensOnACaseOfTheSchema()
 		{
 			var d = new DataManager { DataSet = new DB() };
 			string failed = "";
-			foreach (var type in typeof(FormMDIBaseTable).Assembly.GetTypes().Where(t => typeof(FormMDIBaseTable).IsAssignableFrom(t) && t.Name.StartsWith("Table_")))
+			foreach (var type in typeof(FormMDIBaseTable).Assembly.GetTypes().Where(t => typeof(FormMDIBase).IsAssignableFrom(t) && t.Name.StartsWith("Table_")))
 			{
 				var ctor = type.GetConstructors()[0];
 				try

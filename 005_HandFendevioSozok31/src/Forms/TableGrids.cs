@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Sozok31
+{
+	/// <summary>
+	/// 帳票の表のグリッド。帳票キー（"S01000" など）に1文字（数字）足した名前の表（S010001 …）を
+	/// タブに1表ずつグリッドで表示し、入力を表の行に書く。キーの列を指定すると Key の行だけを表示する。
+	/// 計算の項目（A_ 列が計算）は入力できず、上書計算の項目に入力すると上書入力になる。
+	/// </summary>
+	public class TableGrids
+	{
+		private DataManager D;
+		private TabControl tabTables;
+		private string keyColumn;
+		private List<DataGridView> grids = new List<DataGridView>();
+
+		/// <summary>セルの値を表に書いた後</summary>
+		public event EventHandler Edited;
+		/// <summary>グリッドにカーソルが入った</summary>
+		public event EventHandler GridEnter;
+
+		public TableGrids(DataManager D_, TabControl tab_, string formId_, string keyColumn_, int key_)
+		{
+			this.D = D_;
+			this.tabTables = tab_;
+			this.keyColumn = keyColumn_;
+			this.Key = key_;
+			foreach (string tableName in GetTableNames(D_.DataSet, formId_)) AddTablePage(tableName);
+		}
+
+		/// <summary>表示する行のキー（キーの列の値）</summary>
+		public int Key { get; set; }
+
+		/// <summary>帳票キーに1文字（数字）を足した名前の表（名前の順）</summary>
+		public static List<string> GetTableNames(DataSet dataSet_, string formId_)
+		{
+			List<string> names = new List<string>();
+			if (dataSet_ == null) return names;
+			foreach (DataTable table in dataSet_.Tables)
+			{
+				if (table.TableName.Length == formId_.Length + 1 && table.TableName.StartsWith(formId_) && char.IsDigit(table.TableName[formId_.Length]))
+					names.Add(table.TableName);
+			}
+			names.Sort(StringComparer.Ordinal);
+			return names;
+		}
+
+		private void AddTablePage(string tableName_)
+		{
+			DataTable table = D.DataSet.Tables[tableName_];
+			TabPage page = new TabPage(tableName_);
+			DataGridView grid = new DataGridView();
+			grid.Dock = DockStyle.Fill;
+			grid.AutoGenerateColumns = true;
+			grid.RowHeadersVisible = false;
+			grid.AllowUserToDeleteRows = false;
+			// 明細（VIEWIDX のある表）だけ行を足せる
+			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX");
+			grid.DataSource = new DataView(table, RowFilter(table), table.Columns.Contains("VIEWIDX") ? "VIEWIDX" : string.Empty, DataViewRowState.CurrentRows);
+			grid.DataBindingComplete += (s, e) => SetColumns(grid);
+			grid.CellBeginEdit += Grid_CellBeginEdit;
+			grid.CellEndEdit += Grid_CellEndEdit;
+			grid.DefaultValuesNeeded += Grid_DefaultValuesNeeded;
+			grid.DataError += (s, e) => e.ThrowException = false;
+			grid.Enter += (s, e) => { if (GridEnter != null) GridEnter(this, EventArgs.Empty); };
+			page.Controls.Add(grid);
+			tabTables.TabPages.Add(page);
+			grids.Add(grid);
+		}
+
+		/// <summary>キーで絞る条件（キーの列の無い表・キーの無い画面は全部の行）</summary>
+		private string RowFilter(DataTable table_)
+		{
+			return (keyColumn.Length > 0 && table_.Columns.Contains(keyColumn)) ? keyColumn + "=" + Key.ToString() : string.Empty;
+		}
+
+		/// <summary>属性の列・表示順の列は隠し、キーの列は入力させない</summary>
+		private void SetColumns(DataGridView grid_)
+		{
+			foreach (DataGridViewColumn column in grid_.Columns)
+			{
+				string name = column.DataPropertyName;
+				column.Visible = !(name.StartsWith("A_") || name == "VIEWIDX");
+				column.ReadOnly = name == keyColumn;
+			}
+		}
+
+		private static DataRow GetDataRow(DataGridView grid_, int rowIndex_)
+		{
+			if (rowIndex_ < 0 || rowIndex_ >= grid_.Rows.Count) return null;
+			DataRowView view = grid_.Rows[rowIndex_].DataBoundItem as DataRowView;
+			return view == null ? null : view.Row;
+		}
+
+		/// <summary>項目の属性（A_ 列。無ければ入力）</summary>
+		private static FieldAttribute GetAttribute(DataRow row_, string column_)
+		{
+			if (row_ == null || row_.RowState == DataRowState.Detached || !row_.Table.Columns.Contains("A_" + column_) || row_["A_" + column_] == DBNull.Value)
+				return FieldAttribute.入力;
+			return (FieldAttribute)Convert.ToByte(row_["A_" + column_]);
+		}
+
+		private void Grid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			DataGridView grid = (DataGridView)sender;
+			FieldAttribute attribute = GetAttribute(GetDataRow(grid, e.RowIndex), grid.Columns[e.ColumnIndex].DataPropertyName);
+			if (D.IsReadOnly || attribute == FieldAttribute.計算 || attribute == FieldAttribute.淡色化 || attribute == FieldAttribute.非表示)
+				e.Cancel = true;
+		}
+
+		private void Grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+		{
+			DataGridView grid = (DataGridView)sender;
+			DataRow row = GetDataRow(grid, e.RowIndex);
+			string column = grid.Columns[e.ColumnIndex].DataPropertyName;
+			if (row != null && row.RowState != DataRowState.Detached && GetAttribute(row, column) == FieldAttribute.上書計算)
+				row["A_" + column] = (byte)FieldAttribute.上書入力;
+			// 入力した値を表の行に書く（表の変更で計算が呼ばれる）
+			DataRowView view = (e.RowIndex < grid.Rows.Count) ? grid.Rows[e.RowIndex].DataBoundItem as DataRowView : null;
+			if (view != null && view.IsEdit) view.EndEdit();
+			if (Edited != null) Edited(this, EventArgs.Empty);
+		}
+
+		/// <summary>足した明細の行のキーと表示順</summary>
+		private void Grid_DefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
+		{
+			DataView view = (DataView)((DataGridView)sender).DataSource;
+			DataTable table = view.Table;
+			if (keyColumn.Length > 0 && table.Columns.Contains(keyColumn)) e.Row.Cells[keyColumn].Value = Key;
+			object max = table.Compute("MAX(VIEWIDX)", string.Empty);
+			e.Row.Cells["VIEWIDX"].Value = (max is DBNull) ? 1 : Convert.ToInt32(max) + 1;
+		}
+
+		/// <summary>グリッドをいまのキーで絞り直す</summary>
+		public void ReFilter()
+		{
+			foreach (DataGridView grid in grids)
+			{
+				DataView view = grid.DataSource as DataView;
+				if (view != null) view.RowFilter = RowFilter(view.Table);
+			}
+		}
+
+		public void Invalidate()
+		{
+			foreach (DataGridView grid in grids) grid.Invalidate();
+		}
+
+		/// <summary>入力中のグリッドの値を確定する。確定できなければ false</summary>
+		public bool EndEdit()
+		{
+			foreach (DataGridView grid in grids)
+			{
+				if (grid.IsCurrentCellInEditMode && !grid.EndEdit()) return false;
+			}
+			return true;
+		}
+
+		/// <summary>選んでいるタブのグリッドのカーソルのある行</summary>
+		public DataRow GetActiveRow()
+		{
+			DataGridView grid = (tabTables.SelectedIndex >= 0 && tabTables.SelectedIndex < grids.Count) ? grids[tabTables.SelectedIndex] : null;
+			return (grid == null || grid.CurrentRow == null) ? null : GetDataRow(grid, grid.CurrentRow.Index);
+		}
+	}
+}
