@@ -81,6 +81,8 @@ namespace Hand.Fendevio.Lambda
 
 		protected override void OnLoad(EventArgs e)
 		{
+			// 表組を置かない画面では入力のパネルを出さない
+			if (panel1.Controls.Count == 0) panel1.Visible = false;
 			Load_SozokUltraGridSetting();
 			TabControl();
 			base.OnLoad(e);
