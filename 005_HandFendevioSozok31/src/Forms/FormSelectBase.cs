@@ -311,7 +311,11 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			DataRow row = SelectedRow;
 			if (row == null) return;
 			int index = gridList.CurrentRow.Index;
-			if (MessageBox.Show(this, "選択した行を削除します。よろしいですか？", this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) != DialogResult.OK) return;
+			// 削除の確認（相続税のメッセージ SOZOKI001。メッセージが無ければ標準のメッセージボックス）
+			bool ok = (D.MessageManKobetu != null)
+				? D.MessageManKobetu.MessageShow("SOZOKI001") == "OK"
+				: MessageBox.Show(this, "選択した行を削除します。よろしいですか？", this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
+			if (!ok) return;
 			string[] values = new string[] { GetInt(row, orderColumn).ToString(), GetInt(row, keyColumn).ToString() };
 			CloseForms();
 			if (Before_Delete != null) Before_Delete(IsID, values);
