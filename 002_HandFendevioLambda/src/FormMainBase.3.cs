@@ -61,6 +61,8 @@ namespace Hand.Fendevio.Lambda
 		public menuType MenuType { get; set; }
 
 		private bool isMainInitialized = false;
+		/// <summary>ツールの画像の数（imageList1：小さい画像、imageList2：大きい画像）</summary>
+		private const int TOOL_IMAGE_COUNT = 45;
 
 		/// <summary>ライセンス情報（読むだけのもの）</summary>
 		protected LicenseDataManager licenseDataManager
@@ -109,6 +111,13 @@ namespace Hand.Fendevio.Lambda
 			this.Controls.AddRange(new Control[] { this.windowDockingArea2, this.dockableWindow1, this._FormMainBaseAutoHideControl,
 				this._FormMainBaseUnpinnedTabAreaTop, this._FormMainBaseUnpinnedTabAreaBottom,
 				this._FormMainBaseUnpinnedTabAreaLeft, this._FormMainBaseUnpinnedTabAreaRight });
+			// ツールの画像（絵はソースに無いので白紙。製品が名前を付ける）
+			this.imageList2.ImageSize = new Size(32, 32);
+			for (int i = 0; i < TOOL_IMAGE_COUNT; i++)
+			{
+				this.imageList1.Images.Add(new Bitmap(16, 16));
+				this.imageList2.Images.Add(new Bitmap(32, 32));
+			}
 			this.ultraGroupBox1.Dock = DockStyle.Bottom;
 			this.ultraGroupBox1.Visible = false;
 			this.Controls.Add(this.ultraGroupBox1);

@@ -436,7 +436,7 @@ namespace Hand.Fendevio.Sozok31
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            if (resources.GetObject("imageList1.ImageStream") != null) this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.Images.SetKeyName(0, "データの上書き保存.png");
             this.imageList1.Images.SetKeyName(1, "データの新規作成.png");
             this.imageList1.Images.SetKeyName(2, "データを開く.png");
@@ -485,7 +485,7 @@ namespace Hand.Fendevio.Sozok31
             // 
             // imageList2
             // 
-            this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
+            if (resources.GetObject("imageList2.ImageStream") != null) this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
             this.imageList2.Images.SetKeyName(0, "データの上書き保存.png");
             this.imageList2.Images.SetKeyName(1, "データの新規作成.png");
             this.imageList2.Images.SetKeyName(2, "データを開く.png");
