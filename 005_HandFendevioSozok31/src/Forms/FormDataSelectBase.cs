@@ -59,7 +59,7 @@ namespace Hand.Fendevio.Lambda
 		/// <summary>画面を閉じる前。入力中の値を確定できなければ閉じない</summary>
 		protected virtual void Form_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			if (e.CloseReason == CloseReason.UserClosing && !FormValidating()) e.Cancel = true;
+			if (IsShow && e.CloseReason == CloseReason.UserClosing && !FormValidating()) e.Cancel = true;
 		}
 
 		#region プロパティ
@@ -69,8 +69,8 @@ namespace Hand.Fendevio.Lambda
 		/// <summary>表示するレコードの一覧表の中の位置</summary>
 		public int IsIndex { get; set; }
 
-		/// <summary>画面をメニューから開ける画面として表示する</summary>
-		public bool IsShow { get; set; }
+		/// <summary>画面を表示している。false にすると閉じるときに入力を検証しない（画面を開き直すとき）</summary>
+		public bool IsShow { get; set; } = true;
 
 		/// <summary>画面を開いたとき最初にカーソルを置く項目</summary>
 		public string IsFirstFieldNo { get; set; }
@@ -210,6 +210,13 @@ namespace Hand.Fendevio.Lambda
 			StateChange();
 		}
 
+		/// <summary>表示の前のスクロールの設定。ダミーのコントロールでスクロールの範囲を決める</summary>
+		public override void ControlScroll()
+		{
+			base.ControlScroll();
+			MDIScrollControl();
+		}
+
 		/// <summary>dpi が変わったときの配置の直し。スクロール範囲を置き直す</summary>
 		public virtual void DPISizeChange()
 		{
@@ -222,7 +229,7 @@ namespace Hand.Fendevio.Lambda
 			int right = 0, bottom = 0;
 			foreach (Control control in this.Controls)
 			{
-				if (control == DummyScrollControl || !control.Visible || control.Dock != DockStyle.None) continue;
+				if (control == DummyScrollControl || control.Dock != DockStyle.None) continue;
 				right = Math.Max(right, control.Right);
 				bottom = Math.Max(bottom, control.Bottom);
 			}
@@ -241,13 +248,6 @@ namespace Hand.Fendevio.Lambda
 		/// <summary>表示の前の画面の設定（大きさなど）</summary>
 		protected virtual void BeforeLoadFormSetting()
 		{
-		}
-
-		/// <summary>項目にカーソルを置く（その項目を持つ行を探す）</summary>
-		public void MoveFieldNo(string fno_)
-		{
-			Row row = FindRow(this.Controls, fno_);
-			if (row != null) row.MoveFieldNo(fno_);
 		}
 
 		/// <summary>一覧の中の項目にカーソルを置く。isFocus_ なら一覧にフォーカスを移してから</summary>
