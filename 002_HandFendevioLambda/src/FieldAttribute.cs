@@ -17,6 +17,10 @@ namespace Hand.Fendevio.Lambda {
 		L = 上書入力,
 		/// <summary>入力できない項目（組のチェックに加えない）</summary>
 		DoNotEdit = 淡色化,
+		/// <summary>入力していない（既定のままの）項目。必須でない項目の e-Tax チェックに使う</summary>
+		NotRequire = デフォルト,
+		/// <summary>手で入力した数値の項目（桁数のチェックの対象）</summary>
+		Num = 入力,
 
 		// 製品のコードが使う別名（同じ値）
 		Normal = デフォルト,

@@ -31,5 +31,20 @@ namespace Hand.Fendevio.SchemaCheck
         /// <summary>地方税の文字数（桁数）の上限（0 は上限なし）</summary>
         [XmlAttribute]
         public int SizeL;
+        /// <summary>必ず入力する項目か</summary>
+        [XmlAttribute]
+        public bool Required;
+        /// <summary>複数のフィールドの組のチェック（組、日付、電話番号）</summary>
+        [XmlAttribute]
+        public SCheckKind Kind = SCheckKind.項目;
+        /// <summary>数値の下限（空は下限なし）</summary>
+        [XmlAttribute]
+        public string Min = "";
+        /// <summary>数値の上限（空は上限なし）</summary>
+        [XmlAttribute]
+        public string Max = "";
+        /// <summary>入力できるコード値（";" 区切り、空はチェックなし）</summary>
+        [XmlAttribute]
+        public string Codes = "";
     }
 }

@@ -203,6 +203,49 @@ namespace Hand.Fendevio.SchemaCheck
         }
 
         /// <summary>
+        /// 数値の範囲のチェック（min_、max_ が空ならその側の限度なし）。空の値はチェックしません
+        /// </summary>
+        public static string CheckRange(CheckData[] data_, string min_, string max_)
+        {
+            foreach (CheckData data in data_)
+            {
+                string value = data.Value.Trim(' ', '　').Replace(",", "");
+                if (data.A == FieldAttribute.DoNotEdit || value == "")
+                {
+                    continue;
+                }
+                decimal number;
+                if (!decimal.TryParse(value, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out number))
+                {
+                    return "数値を入力してください。";
+                }
+                if (min_ != "" && number < decimal.Parse(min_, System.Globalization.CultureInfo.InvariantCulture)
+                    || max_ != "" && number > decimal.Parse(max_, System.Globalization.CultureInfo.InvariantCulture))
+                {
+                    return (min_ != "" ? min_ : "") + "～" + (max_ != "" ? max_ : "") + "の範囲で入力してください。";
+                }
+            }
+            return "";
+        }
+
+        /// <summary>
+        /// コード値のチェック（codes_ は ";" 区切りの入力できる値）。空の値はチェックしません
+        /// </summary>
+        public static string CheckCode(CheckData[] data_, string codes_)
+        {
+            List<string> codes = new List<string>(codes_.Split(';'));
+            foreach (CheckData data in data_)
+            {
+                string value = data.Value.Trim(' ', '　');
+                if (data.A != FieldAttribute.DoNotEdit && value != "" && !codes.Contains(value))
+                {
+                    return "選択できない値「" + value + "」が入力されています。";
+                }
+            }
+            return "";
+        }
+
+        /// <summary>
         /// 電話番号（市外局番、局番、番号）のチェック。入力した部分は半角数字だけです
         /// </summary>
         public static string CheckTelNum(CheckData[] data_)

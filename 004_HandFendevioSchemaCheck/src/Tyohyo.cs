@@ -14,6 +14,9 @@ namespace Hand.Fendevio.SchemaCheck
         /// <summary>どの電子申告に出す帳票か</summary>
         [XmlAttribute]
         public STargets Target = STargets.国税 | STargets.地方税;
+        /// <summary>贈与税の電子申告の帳票か（false は相続税）</summary>
+        [XmlAttribute]
+        public bool IsZouyo;
         /// <summary>画面の項目のチェック</summary>
         [XmlArrayItem("Detail")]
         public List<Detail> Items = new List<Detail>();
