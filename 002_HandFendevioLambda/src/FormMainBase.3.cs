@@ -858,11 +858,11 @@ namespace Hand.Fendevio.Lambda
 		{
 		}
 
-		/// <summary>チェックの前に、その帳票のデータを確定する。false ならチェックしない</summary>
+		/// <summary>チェックの前に、入力中のセルを確定する。true ならチェックしない（データを開いていない）</summary>
 		protected bool BeforeSchemacheck(string id_)
 		{
 			this.RowEditorLeaveCell();
-			return this._dataManager.IsDataAlive;
+			return !this._dataManager.IsDataAlive;
 		}
 
 		/// <summary>ツリーの説明（ツールチップ）を設定に合わせる</summary>
