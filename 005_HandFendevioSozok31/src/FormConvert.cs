@@ -2,14 +2,15 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.Sozok31
 {
 	/// <summary>
 	/// 前年度データの読込・修正申告データ作成で、元にするデータファイルを選ぶダイアログ。
-	/// OK で閉じたときの IsFilePath を読み込み、変換（ConvertMain.NewHenkan / Syusei）して新しいデータにする
+	/// OK で閉じたときの IsFilePath を FormMainBase.FormKurikoshiShowProc が読み込み、変換（ConvertMain.NewHenkan / Syusei）して新しいデータにする
 	/// </summary>
-	public class FormConvert : Form
+	public class FormConvert : Form, IFilePathDialog
 	{
 		private Label labelMessage = new Label();
 		private TextBox textBoxFilePath = new TextBox();
