@@ -21,11 +21,7 @@ namespace Infragistics.Win
 
 	public enum DefaultableBoolean { Default, True, False }
 
-<<<<<<< HEAD
-	public enum GradientStyle { Default, None, Vertical, VerticalReverse, Horizontal, GlassTop, VerticalWithGlassLeft, HorizontalWithGlassLeft50, GlassTop20 }
-=======
-	public enum GradientStyle { Default, None, Vertical, VerticalReverse, Horizontal, GlassTop, VerticalWithGlassLeft, VerticalWithGlassLeft50 }
->>>>>>> convert
+	public enum GradientStyle { Default, None, Vertical, VerticalReverse, Horizontal, GlassTop, VerticalWithGlassLeft, HorizontalWithGlassLeft50, GlassTop20, VerticalWithGlassLeft50 }
 
 	public enum ToolTipImage { Default, None, Info, Warning, Error }
 }
