@@ -18,6 +18,11 @@ namespace Sozok31.Tests
 			public void Click(string key_) { ultraToolbarsManager1_ToolClick(this, new ToolClickEventArgs(Toolbars.Tools[key_], null)); }
 			public bool Open(string path_) { return FileOpenProc(path_); }
 			protected override string GetSaveFileName(string title_) { return SaveTo; }
+			public int Made;
+			public DataTable MenuData { get { return mainMenuDataSet.Tables["MainMenu"]; } }
+			public void Menu(string kubun_, string caption_) { AddToolPopup(2, caption_, caption_, true); SetMenuList(kubun_, caption_); }
+			public bool Form(string key_) { return IsTyohyo(key_) && MakeMdiChild(key_.Split('_')[0], key_.Split('_')[1], key_); }
+			protected override FormMDIBase CreateMdiChild(string id_, string kubun_, string text_) { Made++; return new FormMDIBase(); }
 		}
 
 		[Fact]
@@ -27,6 +32,34 @@ namespace Sozok31.Tests
 			Assert.False(Utility.IsDuplexExecution(product));
 			Assert.True(Utility.IsDuplexExecution(product));
 			Assert.False(Utility.IsDuplexExecution(product + " 別製品"));
+		}
+
+		[Fact]
+		public void TheFormMenuListsTheShownFormsInOrderAndAFormOpensOnce()
+		{
+			using (var main = new Main())
+			{
+				main.MenuData.Rows.Add("KKIHON", "KIHON", "基本情報", 2, true);
+				main.MenuData.Rows.Add("KSOZK1", "KIHON", "相続人", 1, true);
+				main.MenuData.Rows.Add("KZYUZO", "KIHON", "遺産分割", 3, false);
+				main.Show();
+				main.Click("新規作成");
+				main.Menu("KIHON", "基本情報");
+
+				var tools = new System.Collections.Generic.List<string>();
+				foreach (ToolBase tool in ((PopupMenuTool)main.Toolbars.Tools["基本情報"]).Tools) tools.Add(tool.Key);
+				Assert.Equal(new[] { "KSOZK1_KIHON", "KKIHON_KIHON" }, tools);
+				Assert.Equal(2, main.TreeTyohyo.Nodes["KIHON"].Nodes.Count);
+				Assert.Equal("KSOZK1_KIHON", main.TreeTyohyo.Nodes["KIHON"].Nodes[0].Key);
+
+				// 初めは作って出し、開いていればその画面を前に出す。帳票でないキーは帳票を出さない
+				Assert.False(main.Form("KKIHON_KIHON"));
+				Assert.Equal("KKIHON_KIHON", main.ActiveMdiChild.Name);
+				Assert.True(main.Form("KKIHON_KIHON"));
+				Assert.Equal(1, main.Made);
+				Assert.False(main.Form("Logout_KIHON"));
+				Assert.Equal(1, main.Made);
+			}
 		}
 
 		[Fact]
