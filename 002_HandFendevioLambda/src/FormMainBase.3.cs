@@ -148,7 +148,7 @@ namespace Hand.Fendevio.Lambda
 				"M最初", "M前へ", "M次へ", "M最後", "Mデータ一覧", "Mデータ受入", "Mテキスト出力",
 				"RowDataMonitor", "ＤＢデータ作成", "デバッグ画面", "SystemInfo", "DCHECK",
 				"データ繰越", "データ繰越Old", "データ繰越New", "データ繰越B", "納付書伝送ファイル作成",
-				"予定申告データ作成", "予定申告データ作成Old", "予定申告データ作成New", "予定申告データ作成B", "処理選択" })
+				"予定申告データ作成", "予定申告データ作成Old", "予定申告データ作成New", "予定申告データ作成B", "処理選択", "画面設定の初期化" })
 			{
 				this.AddToolIfMissing(new ButtonTool(key), key);
 			}
@@ -168,6 +168,7 @@ namespace Hand.Fendevio.Lambda
 			this.AddToolsToPopup("Mデータ処理", -1, "Mデータ受入", "Mテキスト出力");
 			this.AddToolsToPopup("編集", -1, "Mデータ選択", "Mデータ処理");
 			this.AddToolsToPopup("ツール", -1, "処理選択", "設定", "会計データ連動", "Logout");
+			this.AddToolsToPopup("表示", -1, "画面設定の初期化");
 			this.AddToolsToPopup("ヘルプ", -1, "目次", "バージョン情報", "SystemInfo");
 			this.AddToolsToPopup("デバッグ", -1, "RowDataMonitor", "ＤＢデータ作成", "デバッグ画面");
 			UltraToolbar mainMenu = this.ultraToolbarsManager1.Toolbars["MainMenu"];
@@ -180,8 +181,9 @@ namespace Hand.Fendevio.Lambda
 			this.AddToolbar("レコード選択ツールバー", "レコード選択", "T最初", "T前へ", "T次へ", "T最後", "Tデータ一覧");
 			this.AddToolbar("Retu_Edit_ToolBar", "列の編集", "列の挿入", "列の削除", "列のコピー", "列の貼付け", "左へ移動", "右へ移動");
 
-			// 帳票のツールとデータの変更
+			// データの変更で情報バーを、起動の後で製品の設定を整える
 			this._dataManager.DataChange += this.JohoBarChange;
+			this.Load += (s, e) => this.BeginInvoke(new MethodInvoker(this.AfterLoadProc));
 			this.ResumeLayout(false);
 
 			this._isStartCheckOK = this.StartCheck();
@@ -212,6 +214,22 @@ namespace Hand.Fendevio.Lambda
 			toolbar.Text = text_;
 			toolbar.Tools.AddToolRange(keys_);
 			toolbar.Visible = false;
+		}
+
+		/// <summary>
+		/// 起動の後（製品の Load の処理の後）：ドック・最近開いたデータ・説明の設定と、チェックの設定の読込
+		/// </summary>
+		private void AfterLoadProc()
+		{
+			if (!this._isStartCheckOK) return;
+			this.DockSettingLoad_After();
+			this.RecentDataListKobetuSetting();
+			this.OldListMove();
+			this.SetTooltipEnabled();
+			if (!this.SchemaMapFileLoad() && string.IsNullOrEmpty(this.schemaCheckLoadErrorMessage))
+			{
+				this.schemaCheckLoadErrorMessage = "チェックの設定を読み込めませんでした。";
+			}
 		}
 
 		/// <summary>
@@ -274,6 +292,9 @@ namespace Hand.Fendevio.Lambda
 					break;
 				case "読込":
 					this.ReloadProc();
+					break;
+				case "画面設定の初期化":
+					this.UltraSettingReset();
 					break;
 				case "タブ表示":
 					this.ultraTabbedMdiManager1.Enabled = (e.Tool as StateButtonTool).Checked;
@@ -858,11 +879,26 @@ namespace Hand.Fendevio.Lambda
 		{
 		}
 
-		/// <summary>チェックの前に、その帳票のデータを確定する。false ならチェックしない</summary>
+		/// <summary>贈与税のチェック（ZCHECK）の間、開いていてよい画面の帳票ID</summary>
+		private static readonly string[] ZOUYO_CHECK_FORMS = { "KKIHON", "KZYUZO", "KZKIHO", "KZDIRZ", "KZTPZ1", "KZTPZ2", "HTOTI1", "Z00000", "KSB010" };
+
+		/// <summary>
+		/// チェックの前に、編集中の項目を確定する。チェックできないとき true：データが無い、
+		/// または贈与税のチェック（ZCHECK）で贈与税の帳票以外の画面が開いている
+		/// </summary>
 		protected bool BeforeSchemacheck(string id_)
 		{
 			this.RowEditorLeaveCell();
-			return this._dataManager.IsDataAlive;
+			if (!this._dataManager.IsDataAlive) return true;
+			if (id_ == "ZCHECK")
+			{
+				foreach (Form child in this.MdiChildren)
+				{
+					if (child.IsDisposed) continue;
+					if (Array.IndexOf(ZOUYO_CHECK_FORMS, child.Name.Split('_')[0]) < 0) return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>ツリーの説明（ツールチップ）を設定に合わせる</summary>
