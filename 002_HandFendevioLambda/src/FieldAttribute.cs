@@ -10,17 +10,6 @@ namespace Hand.Fendevio.Lambda {
 		上書計算,
 		淡色化,
 		非表示,
-		// 電子申告チェック（SchemaCheck）での呼び名
-		/// <summary>手で入力した項目（リアル時間チェックの対象）</summary>
-		M = 入力,
-		/// <summary>計算を上書きして入力した項目（リアル時間チェックの対象）</summary>
-		L = 上書入力,
-		/// <summary>入力できない項目（組のチェックに加えない）</summary>
-		DoNotEdit = 淡色化,
-		/// <summary>入力していない（既定のままの）項目。必須でない項目の e-Tax チェックに使う</summary>
-		NotRequire = デフォルト,
-		/// <summary>手で入力した数値の項目（桁数のチェックの対象）</summary>
-		Num = 入力,
 
 		// 製品のコードが使う別名（同じ値）
 		Normal = デフォルト,
@@ -35,5 +24,17 @@ namespace Hand.Fendevio.Lambda {
 		ゼン廃光 = 上書計算,
 		Infor = 淡色化,
 		Hidden = 非表示,
+
+		// 電子申告チェック（SchemaCheck）での呼び名
+		/// <summary>手で入力した項目（リアル時間チェックの対象）</summary>
+		M = 入力,
+		/// <summary>計算を上書きして入力した項目（リアル時間チェックの対象）</summary>
+		L = 上書入力,
+		/// <summary>入力できない項目（組のチェックに加えない）</summary>
+		DoNotEdit = 淡色化,
+		/// <summary>入力していない（既定のままの）項目。必須でない項目の e-Tax チェックに使う</summary>
+		NotRequire = デフォルト,
+		/// <summary>手で入力した数値の項目（桁数のチェックの対象）</summary>
+		Num = 入力,
 	}
 }

@@ -13,7 +13,7 @@ namespace Infragistics.Win
 		}
 	}
 
-	public class FontData
+	public partial class FontData
 	{
 		/// <summary>"True" or "False" (the designer writes the bold flag as a string).</summary>
 		public string BoldAsString { get; set; } = "Default";
