@@ -8,7 +8,7 @@ using Hand.Fendevio.Lambda.Print;
 namespace Hand.Fendevio.Sozok31
 {
 	/// <summary>
-	/// 相続税の印刷クラスが共通に使う処理（頁数、空行の除去・埋め草の行、文字の桁揃え、金額の銭の部分、元号、縦書き、年齢の有無）
+	/// 相続税の印刷クラスが共通に使う処理（頁数、空行の除去・埋め草の行、文字の桁揃え、金額の銭の部分、按分割合、元号、縦書き、年齢の有無）
 	/// </summary>
 	public static class PrintSozokuCommonCls
 	{
@@ -179,6 +179,21 @@ namespace Hand.Fendevio.Sozok31
 				}
 			}
 			return sb.ToString();
+		}
+		/// <summary>
+		/// 按分割合 wariai_ を小数 digits_ 桁（KKIHON_T_1_1_2、切り捨て）で印字する。割合が 0 なら印字しない
+		/// </summary>
+		public static void AnbunWariai(ref OutRecClass outrec_, DataManager dm_, int recno_, int digits_, decimal wariai_)
+		{
+			outrec_.IsMinus = false;
+			if (wariai_ == 0)
+			{
+				outrec_.Text[0] = string.Empty;
+				return;
+			}
+			decimal scale = (decimal)Math.Pow(10, digits_);
+			decimal value = decimal.Truncate(wariai_ * scale) / scale;
+			outrec_.Text[0] = value.ToString(digits_ > 0 ? "0." + new string('0', digits_) : "0");
 		}
 	}
 }
