@@ -11,7 +11,7 @@ namespace Hand.Fendevio.Lambda.Print
 	/// 1帳票（書式）の描画クラス。
 	/// 項目の位置は帳票定義 DLL（printdll_）が持つ前提の作りだが、その DLL は無いので、
 	/// 項目は書式の ID から作る：DataManager の項目のうち「ID_」で始まるもの（計算フィールド）と、
-	/// DataRows[k] の各行の列（「表名から末尾1字を除いたタグ名_D_k+1_列名」）を、その順に
+	/// DataRows[k] の各行の列（VIEWIDX・A_ 以外、「表名から末尾1字を除いたタグ名_D_k+1_列名」）を、その順に
 	/// ページ上へ上から流して配置する（計算フィールドは2段、表の列は1レコード毎に4段）。
 	/// 印字するのは IsPrint で文字のある項目だけ。見出しに帳票名、脚注に頁番号を印字する。
 	/// </summary>
@@ -144,7 +144,7 @@ namespace Hand.Fendevio.Lambda.Print
 				outrec_.IsMinus = s.StartsWith("-") && decimal.TryParse(s, NumberStyles.Number, CultureInfo.InvariantCulture, out d);
 				outrec_.Text[0] = (s == "0") ? ZeroText(f, recno_) : s;
 			}
-			else if (value is decimal || value is int || value is long || value is double || value is short)
+			else if (value is decimal || value is int || value is long || value is double || value is short || value is byte)
 			{
 				d = Convert.ToDecimal(value);
 				outrec_.IsMinus = d < 0;
@@ -253,7 +253,8 @@ namespace Hand.Fendevio.Lambda.Print
 						recs = new List<OutRecClass>();
 						foreach (DataColumn col in row.Table.Columns)
 						{
-							if (col.ColumnName == "VIEWIDX") continue;
+							// VIEWIDX（行の順）と A_（入力欄の属性）は印字する値ではない
+							if (col.ColumnName == "VIEWIDX" || col.ColumnName.StartsWith("A_")) continue;
 							FieldNameClass f = new FieldNameClass(string.Format("{0}_D_{1}_{2}", tag, k + 1, col.ColumnName));
 							int recno = (onDataRowNo != null) ? onDataRowNo(f, line) : start + line;
 							OutRecClass r = MakeOutRec(f, recno, new RectangleF(0, 0, 幅 / 4, 行高));
