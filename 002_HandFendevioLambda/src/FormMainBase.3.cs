@@ -61,6 +61,8 @@ namespace Hand.Fendevio.Lambda
 		public menuType MenuType { get; set; }
 
 		private bool isMainInitialized = false;
+		/// <summary>ツールの画像の数（imageList1：小さい画像、imageList2：大きい画像）</summary>
+		private const int TOOL_IMAGE_COUNT = 45;
 
 		/// <summary>ライセンス情報（読むだけのもの）</summary>
 		protected LicenseDataManager licenseDataManager
@@ -99,10 +101,23 @@ namespace Hand.Fendevio.Lambda
 
 			// 製品の設計コードが位置を決める部品（隠れたまま中身を持つ）
 			this.windowDockingArea2.Controls.Add(this.dockableWindow2);
-			this.dockableWindow1.Controls.Add(this.panel2);
+			// スキーマチェック結果のペイン（製品がチェック結果の一覧を入れる）
+			this.panel2.Dock = DockStyle.Bottom;
+			this.panel2.Height = 160;
+			this.panel2.Text = "エラーチェック結果";
+			this.panel2.Visible = false;
+			this.Controls.Add(this.panel2);
+			this.ultraDockManager1.ControlPanes.Add(new DockableControlPane(UtilityDockMan.SCHEMA_CHECK_PANE_KEY, this.panel2));
 			this.Controls.AddRange(new Control[] { this.windowDockingArea2, this.dockableWindow1, this._FormMainBaseAutoHideControl,
 				this._FormMainBaseUnpinnedTabAreaTop, this._FormMainBaseUnpinnedTabAreaBottom,
 				this._FormMainBaseUnpinnedTabAreaLeft, this._FormMainBaseUnpinnedTabAreaRight });
+			// ツールの画像（絵はソースに無いので白紙。製品が名前を付ける）
+			this.imageList2.ImageSize = new Size(32, 32);
+			for (int i = 0; i < TOOL_IMAGE_COUNT; i++)
+			{
+				this.imageList1.Images.Add(new Bitmap(16, 16));
+				this.imageList2.Images.Add(new Bitmap(32, 32));
+			}
 			this.ultraGroupBox1.Dock = DockStyle.Bottom;
 			this.ultraGroupBox1.Visible = false;
 			this.Controls.Add(this.ultraGroupBox1);
@@ -133,7 +148,7 @@ namespace Hand.Fendevio.Lambda
 				"M最初", "M前へ", "M次へ", "M最後", "Mデータ一覧", "Mデータ受入", "Mテキスト出力",
 				"RowDataMonitor", "ＤＢデータ作成", "デバッグ画面", "SystemInfo", "DCHECK",
 				"データ繰越", "データ繰越Old", "データ繰越New", "データ繰越B", "納付書伝送ファイル作成",
-				"予定申告データ作成", "予定申告データ作成Old", "予定申告データ作成New", "予定申告データ作成B", "処理選択" })
+				"予定申告データ作成", "予定申告データ作成Old", "予定申告データ作成New", "予定申告データ作成B", "処理選択", "画面設定の初期化" })
 			{
 				this.AddToolIfMissing(new ButtonTool(key), key);
 			}
@@ -153,6 +168,7 @@ namespace Hand.Fendevio.Lambda
 			this.AddToolsToPopup("Mデータ処理", -1, "Mデータ受入", "Mテキスト出力");
 			this.AddToolsToPopup("編集", -1, "Mデータ選択", "Mデータ処理");
 			this.AddToolsToPopup("ツール", -1, "処理選択", "設定", "会計データ連動", "Logout");
+			this.AddToolsToPopup("表示", -1, "画面設定の初期化");
 			this.AddToolsToPopup("ヘルプ", -1, "目次", "バージョン情報", "SystemInfo");
 			this.AddToolsToPopup("デバッグ", -1, "RowDataMonitor", "ＤＢデータ作成", "デバッグ画面");
 			UltraToolbar mainMenu = this.ultraToolbarsManager1.Toolbars["MainMenu"];
@@ -165,8 +181,9 @@ namespace Hand.Fendevio.Lambda
 			this.AddToolbar("レコード選択ツールバー", "レコード選択", "T最初", "T前へ", "T次へ", "T最後", "Tデータ一覧");
 			this.AddToolbar("Retu_Edit_ToolBar", "列の編集", "列の挿入", "列の削除", "列のコピー", "列の貼付け", "左へ移動", "右へ移動");
 
-			// 帳票のツールとデータの変更
+			// データの変更で情報バーを、起動の後で製品の設定を整える
 			this._dataManager.DataChange += this.JohoBarChange;
+			this.Load += (s, e) => this.BeginInvoke(new MethodInvoker(this.AfterLoadProc));
 			this.ResumeLayout(false);
 
 			this._isStartCheckOK = this.StartCheck();
@@ -197,6 +214,22 @@ namespace Hand.Fendevio.Lambda
 			toolbar.Text = text_;
 			toolbar.Tools.AddToolRange(keys_);
 			toolbar.Visible = false;
+		}
+
+		/// <summary>
+		/// 起動の後（製品の Load の処理の後）：ドック・最近開いたデータ・説明の設定と、チェックの設定の読込
+		/// </summary>
+		private void AfterLoadProc()
+		{
+			if (!this._isStartCheckOK) return;
+			this.DockSettingLoad_After();
+			this.RecentDataListKobetuSetting();
+			this.OldListMove();
+			this.SetTooltipEnabled();
+			if (!this.SchemaMapFileLoad() && string.IsNullOrEmpty(this.schemaCheckLoadErrorMessage))
+			{
+				this.schemaCheckLoadErrorMessage = "チェックの設定を読み込めませんでした。";
+			}
 		}
 
 		/// <summary>
@@ -259,6 +292,9 @@ namespace Hand.Fendevio.Lambda
 					break;
 				case "読込":
 					this.ReloadProc();
+					break;
+				case "画面設定の初期化":
+					this.UltraSettingReset();
 					break;
 				case "タブ表示":
 					this.ultraTabbedMdiManager1.Enabled = (e.Tool as StateButtonTool).Checked;
@@ -347,6 +383,15 @@ namespace Hand.Fendevio.Lambda
 			this.MenuListSet();
 			this.JohoBarChange(this, EventArgs.Empty);
 			return true;
+		}
+
+		/// <summary>
+		/// データの表の変更を追うのをやめたとき（表を入れ替える・読み込む前）。読み込んだ後に全て計算し直すので、
+		/// 再計算待ちの表示を消す
+		/// </summary>
+		protected void _dataManager_ExecDBChangeEventDelete(DataManager D)
+		{
+			this.ChangeRecalcState(false);
 		}
 
 		/// <summary>新しいデータ・表示するようになった帳票の初期値を入れる（製品が上書きする）</summary>
@@ -580,6 +625,41 @@ namespace Hand.Fendevio.Lambda
 
 		#region 帳票の表示
 
+		/// <summary>画面の組（製品が閉じる画面の組を番号で選ぶ。番号は組の番号と同じ）</summary>
+		public enum DEFINE
+		{
+			S16 = 16,
+			S17 = 17,
+			S18 = 18,
+			S19 = 19,
+			S20 = 20,
+			S22 = 22,
+			S23 = 23,
+			S24 = 24,
+			S25 = 25,
+			S27 = 27,
+			S34 = 34,
+			S35 = 35,
+			S36 = 36,
+		}
+
+		/// <summary>タブを切り替えても前に出しておく画面（製品が決める）</summary>
+		protected Form ForceActiveForm;
+
+		/// <summary>その名前の画面を前に出す。開いていれば true</summary>
+		protected bool ActivateMdi(string name_)
+		{
+			foreach (Form child in this.MdiChildren)
+			{
+				if (child.Name == name_ && !child.IsDisposed)
+				{
+					child.Activate();
+					return true;
+				}
+			}
+			return false;
+		}
+
 		/// <summary>
 		/// 帳票の画面を出す。開いていれば前に出して true、無ければ作って（CreateMdiChild）false
 		/// </summary>
@@ -680,8 +760,7 @@ namespace Hand.Fendevio.Lambda
 					this.ultraToolbarsManager1.Tools.Remove(tool.Key);
 				}
 			}
-			UltraTreeNode node = this.ultraTreeTyohyoMenu.Nodes[kubun_];
-			if (node != null) node.Nodes.Clear();
+			if (this.ultraTreeTyohyoMenu.Nodes.IndexOf(kubun_) >= 0) this.ultraTreeTyohyoMenu.Nodes[kubun_].Nodes.Clear();
 		}
 
 		private static IEnumerable<ToolBase> EnumerateTools(ToolsCollection tools_)
@@ -702,8 +781,7 @@ namespace Hand.Fendevio.Lambda
 			if (this._dataManager.DataSet != null) menu = this._dataManager.DataSet.Tables["MainMenu"];
 			if (menu == null || menu.Rows.Count == 0) menu = this.mainMenuDataSet.Tables["MainMenu"];
 
-			UltraTreeNode node = this.ultraTreeTyohyoMenu.Nodes[kubun_];
-			if (node == null) node = this.ultraTreeTyohyoMenu.Nodes.Add(kubun_, caption_);
+			UltraTreeNode node = (this.ultraTreeTyohyoMenu.Nodes.IndexOf(kubun_) >= 0) ? this.ultraTreeTyohyoMenu.Nodes[kubun_] : this.ultraTreeTyohyoMenu.Nodes.Add(kubun_, caption_);
 			foreach (DataRow row in menu.Select("KUBUN = '" + kubun_.Replace("'", "''") + "' AND VISIBLE = true", "SORT"))
 			{
 				if (kubun_ == "DENSHI")
@@ -733,13 +811,14 @@ namespace Hand.Fendevio.Lambda
 				PopupMenuTool popup = (PopupMenuTool)this.ultraToolbarsManager1.Tools[parentKey_];
 				if (!popup.Tools.Exists(key)) popup.Tools.AddTool(key);
 			}
-			if (node_ != null && node_.Nodes[key] == null) node_.Nodes.Add(key, text);
+			if (node_ != null && node_.Nodes.IndexOf(key) < 0) node_.Nodes.Add(key, text);
 		}
 
 		/// <summary>電子申告の帳票を置く（製品が上書きする）</summary>
 		protected virtual void SetMenuListKubunDenshi(DataRow row_, string ParentKey_)
 		{
-			this.SetMenuListRow(row_, ParentKey_, this.ultraTreeTyohyoMenu.Nodes[row_["KUBUN"].ToString()]);
+			string kubun = row_["KUBUN"].ToString();
+			this.SetMenuListRow(row_, ParentKey_, this.ultraTreeTyohyoMenu.Nodes.IndexOf(kubun) >= 0 ? this.ultraTreeTyohyoMenu.Nodes[kubun] : null);
 		}
 
 		#endregion
@@ -780,6 +859,9 @@ namespace Hand.Fendevio.Lambda
 			return true;
 		}
 
+		/// <summary>チェックの設定を読めなかったときの理由（SchemaMapFileLoad が入れる）</summary>
+		protected string schemaCheckLoadErrorMessage = string.Empty;
+
 		/// <summary>チェックの設定を読む（製品が上書きする）。読めたら true</summary>
 		protected virtual bool SchemaMapFileLoad()
 		{
@@ -797,11 +879,26 @@ namespace Hand.Fendevio.Lambda
 		{
 		}
 
-		/// <summary>チェックの前に、その帳票のデータを確定する。false ならチェックしない</summary>
+		/// <summary>贈与税のチェック（ZCHECK）の間、開いていてよい画面の帳票ID</summary>
+		private static readonly string[] ZOUYO_CHECK_FORMS = { "KKIHON", "KZYUZO", "KZKIHO", "KZDIRZ", "KZTPZ1", "KZTPZ2", "HTOTI1", "Z00000", "KSB010" };
+
+		/// <summary>
+		/// チェックの前に、編集中の項目を確定する。チェックできないとき true：データが無い、
+		/// または贈与税のチェック（ZCHECK）で贈与税の帳票以外の画面が開いている
+		/// </summary>
 		protected bool BeforeSchemacheck(string id_)
 		{
 			this.RowEditorLeaveCell();
-			return this._dataManager.IsDataAlive;
+			if (!this._dataManager.IsDataAlive) return true;
+			if (id_ == "ZCHECK")
+			{
+				foreach (Form child in this.MdiChildren)
+				{
+					if (child.IsDisposed) continue;
+					if (Array.IndexOf(ZOUYO_CHECK_FORMS, child.Name.Split('_')[0]) < 0) return true;
+				}
+			}
+			return false;
 		}
 
 		/// <summary>ツリーの説明（ツールチップ）を設定に合わせる</summary>

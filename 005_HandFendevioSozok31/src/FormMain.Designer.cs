@@ -14,7 +14,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinTabs;
 using Infragistics.Win.UltraWinTabbedMdi;
 
-using Infragistics.Shared;
 
 using Infragistics.Win.UltraWinDock;
 
@@ -232,7 +231,7 @@ namespace Hand.Fendevio.Sozok31
             dataManager1.myHash = null;
             dataManager1.OldTSetVersionUpType = Hand.Fendevio.Lambda.OldTSetVersionUpType.Confirm;
             dataManager1.Operation = Hand.Fendevio.Lambda.MahoujinOperationType.None;
-            dataManager1.Product = Hand.Fendevio.MahoujinCommon2.ProductType.None;
+            dataManager1.Product = (Hand.Fendevio.FendevioCommon2.ProductType)Hand.Fendevio.MahoujinCommon2.ProductType.None;
             dataManager1.ProductID = "";
             dataManager1.ProgressDialog2 = null;
             dataManager1.ReadOnlyErrorMode = Hand.Fendevio.MahoujinCommon2.Win32ErrorCode.Success;
@@ -437,7 +436,7 @@ namespace Hand.Fendevio.Sozok31
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            if (resources.GetObject("imageList1.ImageStream") != null) this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.Images.SetKeyName(0, "データの上書き保存.png");
             this.imageList1.Images.SetKeyName(1, "データの新規作成.png");
             this.imageList1.Images.SetKeyName(2, "データを開く.png");
@@ -486,7 +485,7 @@ namespace Hand.Fendevio.Sozok31
             // 
             // imageList2
             // 
-            this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
+            if (resources.GetObject("imageList2.ImageStream") != null) this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
             this.imageList2.Images.SetKeyName(0, "データの上書き保存.png");
             this.imageList2.Images.SetKeyName(1, "データの新規作成.png");
             this.imageList2.Images.SetKeyName(2, "データを開く.png");
