@@ -336,10 +336,11 @@ namespace Hand.Fendevio.Lambda
 		{
 			int index = key_ == null ? -1 : key_.LastIndexOf('_');
 			if (index <= 0) return false;
-			DataTable menu = this.mainMenuDataSet.Tables["MainMenu"];
-			foreach (DataRow row in menu.Select("ID = '" + key_.Substring(0, index).Replace("'", "''") + "' AND KUBUN = '" + key_.Substring(index + 1).Replace("'", "''") + "'"))
+			string id = key_.Substring(0, index);
+			string kubun = key_.Substring(index + 1);
+			foreach (DataRow row in this.mainMenuDataSet.Tables["MainMenu"].Rows)
 			{
-				return true;
+				if (row.RowState != DataRowState.Deleted && id.Equals(row["ID"]) && kubun.Equals(row["KUBUN"])) return true;
 			}
 			return key_ == "MEMO00_KIHON";
 		}
@@ -782,7 +783,13 @@ namespace Hand.Fendevio.Lambda
 			if (menu == null || menu.Rows.Count == 0) menu = this.mainMenuDataSet.Tables["MainMenu"];
 
 			UltraTreeNode node = (this.ultraTreeTyohyoMenu.Nodes.IndexOf(kubun_) >= 0) ? this.ultraTreeTyohyoMenu.Nodes[kubun_] : this.ultraTreeTyohyoMenu.Nodes.Add(kubun_, caption_);
-			foreach (DataRow row in menu.Select("KUBUN = '" + kubun_.Replace("'", "''") + "' AND VISIBLE = true", "SORT"))
+			List<DataRow> rows = new List<DataRow>();
+			foreach (DataRow row in menu.Rows)
+			{
+				if (row.RowState != DataRowState.Deleted && kubun_.Equals(row["KUBUN"]) && true.Equals(row["VISIBLE"])) rows.Add(row);
+			}
+			rows.Sort((a, b) => Comparer<object>.Default.Compare(a["SORT"] is DBNull ? null : a["SORT"], b["SORT"] is DBNull ? null : b["SORT"]));
+			foreach (DataRow row in rows)
 			{
 				if (kubun_ == "DENSHI")
 				{
