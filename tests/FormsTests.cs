@@ -153,5 +153,46 @@ namespace Sozok31.Tests
 			}
 			Assert.Equal("", failed);
 		}
+
+		[Fact]
+		public void ADetailListShowsTheRowsOfItsTableAndAnEditLandsInItsRow()
+		{
+			var db = new DB();
+			foreach (int viewIdx in new[] { 2, 1 })
+			{
+				var r = db.S088001.NewS088001Row();
+				r.VIEWIDX = viewIdx; r.C2 = viewIdx * 10; r.C3 = "相続人" + viewIdx; r.C101 = 100m * viewIdx;
+				db.S088001.AddS088001Row(r);
+			}
+			var d = new DataManager { DataSet = db };
+			d.DBChangeEventEntry();
+			d.calculateAllExecute = (D, e) => calculated++;
+			using (var form = new Table_S08800(d))
+			{
+				form.Show();
+				form.DBReDraw();
+				var meisai = Find<Hand.Fendevio.Lambda.Controls.RowList>(form).meisai;
+				Assert.Equal(new object[] { 10, 20 }, meisai.DataRows.Select(r => r["C2"]).ToArray());
+
+				// 計算のセルには入れない。入力のセルに打った値はそのレコードに入る
+				meisai.MoveFieldNo("S08800_D_1_C101", 1);
+				Assert.Equal("S08800_D_1_C106", form.GetActiveFldNo());
+				var editor = (Hand.Fendevio.Lambda.Controls.laTextBox)meisai.Editor;
+				editor.Text = "500";
+				meisai.ExecuteLeaveCell();
+				Assert.Equal(500m, db.S088001.Select("C2=20")[0]["C106"]);
+				Assert.Equal(0m, db.S088001.Select("C2=10")[0]["C106"]);
+				Assert.True(calculated > 0);
+
+				// 右は隣の相続人の同じ欄（横に並べた明細）。行の追加・削除は画面の編集で
+				meisai.MoveCell("S08800_D_1_C106", Hand.Fendevio.Lambda.Controls.CellMove.cmLeft, null);
+				Assert.Same(db.S088001.Select("C2=10")[0], form.GetActiveRow());
+				form.INSERT_NEW(d, form, "S088001");
+				Assert.Equal(3, meisai.RowsCount);
+				form.EditDelete(d, form);
+				Assert.Equal(new object[] { 20, 0 }, meisai.DataRows.Select(r => r["C2"]).ToArray());
+				Assert.Equal(new object[] { 1, 2 }, meisai.DataRows.Select(r => r["VIEWIDX"]).ToArray());
+			}
+		}
 	}
 }

@@ -13,11 +13,46 @@ namespace Hand.Fendevio.Lambda {
 	/// </summary>
 	public class DataItem {
 		private string fieldName;
-		private FieldAttribute attribute;
-		private string data = string.Empty;
+		private FieldAttribute attributeValue;
+		private string dataValue = string.Empty;
+		/// <summary>明細の行の項目なら、値を持つレコードと列（属性は "A_" + 列）</summary>
+		private DataRow row;
+		private string column;
 		public DataItem(DataManager owner_, string fieldName_) {
 			this.owner = owner_;
 			this.fieldName = fieldName_;
+		}
+
+		/// <summary>
+		/// 明細の1レコードの項目。値は row_ の列 column_ に、属性は列 "A_" + column_（あれば）に読み書きする
+		/// </summary>
+		public DataItem(DataManager owner_, string fieldName_, DataRow row_, string column_) : this(owner_, fieldName_) {
+			this.row = row_;
+			this.column = column_;
+		}
+
+		private string data {
+			get {
+				if(row == null) return dataValue;
+				object value = row[column];
+				return (value == DBNull.Value) ? string.Empty : Convert.ToString(value);
+			}
+			set {
+				if(row == null) { dataValue = value; return; }
+				row[column] = string.IsNullOrEmpty(value) ? DBNull.Value : (object)value;
+			}
+		}
+
+		private FieldAttribute attribute {
+			get {
+				if(row == null || !row.Table.Columns.Contains("A_" + column)) return attributeValue;
+				object value = row["A_" + column];
+				return (value == DBNull.Value) ? FieldAttribute.デフォルト : (FieldAttribute)Convert.ToByte(value);
+			}
+			set {
+				if(row == null || !row.Table.Columns.Contains("A_" + column)) { attributeValue = value; return; }
+				row["A_" + column] = (byte)value;
+			}
 		}
 
 		/// <summary>
@@ -30,6 +65,8 @@ namespace Hand.Fendevio.Lambda {
 				try {
 					owner.Modified = true;
 					data = value_;
+					// レコードの列の変更は表の変更イベントが計算を呼ぶ
+					if(row != null) return;
 					// The event carries the previous value d, not the new one.
 					owner.OnDataItemChange(this, new DataItemEventArgs(EventType.値, fieldName, d));
 

@@ -49,6 +49,13 @@ namespace Hand.Fendevio.Lambda
 					row.MDI = this;
 					row.CalcColor = calcColor;
 					row.DataManager = d;
+					// 画面に置いたテキスト・リストの入力コントロールはセルに入るまで出さない
+					foreach (Cell cell in row.Cells)
+					{
+						if (cell.ControlType != CellControl.TextBox && cell.ControlType != CellControl.ComboBox) continue;
+						Control[] found = this.Controls.Find(cell.Control, true);
+						if (found.Length > 0 && found[0] is IInputCompo && !(found[0].Parent is Row)) found[0].Visible = false;
+					}
 				}
 			}
 		}
@@ -210,9 +217,69 @@ namespace Hand.Fendevio.Lambda
 			return state;
 		}
 
-		/// <summary>カーソルのある明細のレコード（明細の無い画面では null）</summary>
+		/// <summary>カーソルのある明細のレコード（明細の上でなければ null）</summary>
 		public virtual DataRow GetActiveRow()
 		{
+			Rows rows = this.Row as Rows;
+			if (rows == null || rows.CurrentRowNum < 0 || rows.CurrentRowNum >= rows.RowsCount) return null;
+			return rows.DataRows[rows.CurrentRowNum];
+		}
+
+		/// <summary>カーソルのある行（明細なら Rows）</summary>
+		public Row IsActiveRow
+		{
+			get { return this.Row; }
+		}
+
+		/// <summary>カーソルのある明細のレコードの位置（明細の上でなければ -1）</summary>
+		public int GetActiveRowIndex()
+		{
+			Rows rows = this.Row as Rows;
+			return rows == null ? -1 : rows.CurrentRowNum;
+		}
+
+		/// <summary>カーソルのある明細のレコードの位置</summary>
+		public int IsActiveCurrentRowNum
+		{
+			get { return GetActiveRowIndex(); }
+		}
+
+		/// <summary>カーソルが明細の最初のレコードにある</summary>
+		public bool GetIsFirstRow()
+		{
+			return this.Row is Rows && GetActiveRowIndex() == 0;
+		}
+
+		/// <summary>カーソルが明細の最後のレコードにある</summary>
+		public bool GetIsFinalRow()
+		{
+			Rows rows = this.Row as Rows;
+			return rows != null && rows.CurrentRowNum == rows.RowsCount - 1;
+		}
+
+		/// <summary>カーソルのある行のテキストの入力コントロール</summary>
+		public laTextBox IsActiveTextBox
+		{
+			get { return GetActiveInput<laTextBox>(CellControl.TextBox) ?? new laTextBox(); }
+		}
+
+		/// <summary>カーソルのある行のリストの入力コントロール</summary>
+		public laComboBox IsActiveComboBox
+		{
+			get { return GetActiveInput<laComboBox>(CellControl.ComboBox) ?? new laComboBox(); }
+		}
+
+		private T GetActiveInput<T>(CellControl type_) where T : Control
+		{
+			Row row = this.Row;
+			if (row == null) return null;
+			if (row.Editor is T) return (T)row.Editor;
+			foreach (Cell cell in row.Cells)
+			{
+				if (cell.ControlType != type_) continue;
+				Control[] found = this.Controls.Find(cell.Control, true);
+				if (found.Length > 0 && found[0] is T) return (T)found[0];
+			}
 			return null;
 		}
 
@@ -253,6 +320,13 @@ namespace Hand.Fendevio.Lambda
 		{
 			if (sender is Row) activeRow = (Row)sender;
 			StateChange();
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			// コンストラクタで受けたデータを、デザイナが置いた行につなぐ
+			if (d != null) this.D = d;
+			base.OnLoad(e);
 		}
 
 		protected override void OnShown(EventArgs e)

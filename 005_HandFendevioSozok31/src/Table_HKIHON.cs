@@ -1,7 +1,6 @@
 using System;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
-using Hand.Fendevio.Common;
 
 
 namespace Hand.Fendevio.Sozok31

@@ -2,13 +2,8 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Hand.Base;
-using Hand.Dialog.Komoku;
-using Hand.Dialog.Materials;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
-using Hand.Fendevio.Lambda.FlexAryDB;
-using Hand.Fendevio.Lambda.FlexAryDB.Extension;
 using Hand.Fendevio.Sozok31.FormBase;
 
 namespace Hand.Fendevio.Sozok31

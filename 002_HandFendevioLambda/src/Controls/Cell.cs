@@ -53,6 +53,12 @@ namespace Hand.Fendevio.Lambda.Controls
         {
             return FieldName;
         }
+
+        /// <summary>同じ設定のセル（明細のレコードごとに位置をずらして使う）</summary>
+        internal Cell Clone()
+        {
+            return (Cell)MemberwiseClone();
+        }
     }
 
     /// <summary>セルの入力コントロールの種類</summary>

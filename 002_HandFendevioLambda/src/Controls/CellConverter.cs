@@ -7,7 +7,7 @@ namespace Hand.Fendevio.Lambda.Controls
 {
     /// <summary>
     /// 画面の .resx に書くセルの定義を文字列から読む。
-    /// "項目名,桁,行,幅,高さ[,入力コントロール名[,数値]]"。コントロールの種類は名前の頭（laComboBox など）で決める（例 "SZAIRI_T_2_1_3,0,0,20,1,laTextBox1,数値"）。
+    /// "項目名,桁,行,幅,高さ[,入力コントロール名[,数値][,計算]]"。コントロールの種類は名前の頭（laComboBox など）で決める（例 "SZAIRI_T_2_1_3,0,0,20,1,laTextBox1,数値"）。
     /// 項目名の最後の "_" の後が表の列名（明細なら "S08800_D_1_C11" の C11）。
     /// </summary>
     public class CellConverter : TypeConverter
@@ -35,10 +35,15 @@ namespace Hand.Fendevio.Lambda.Controls
                 else if (cell.Control.StartsWith("laRadioGroup")) cell.ControlType = CellControl.RadioButton;
                 else if (cell.Control.StartsWith("laButton")) cell.ControlType = CellControl.Button;
             }
-            if (parts.Length > 6 && parts[6].Trim() == "数値")
+            for (int index = 6; index < parts.Length; index++)
             {
-                cell.ValueType = ValueType.数値;
-                cell.Alignment = ContentAlignment.MiddleRight;
+                if (parts[index].Trim() == "数値")
+                {
+                    cell.ValueType = ValueType.数値;
+                    cell.Alignment = ContentAlignment.MiddleRight;
+                }
+                // 計算の項目（入力できない）
+                else if (parts[index].Trim() == "計算") cell.Attribute = FieldAttribute.計算;
             }
             return cell;
         }

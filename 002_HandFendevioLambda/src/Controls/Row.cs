@@ -1604,6 +1604,13 @@ namespace Hand.Fendevio.Lambda.Controls
                 }
             }
             catch {/* 正常にCellに関わるInputCompoを探し出せなかった */ }
+            // 入力コントロールを画面（行の外）に置いた画面では、画面から名前で探し、テキスト・リストは行に移す
+            if (result == null && this.FindForm() != null)
+            {
+                Control[] found = this.FindForm().Controls.Find(cell_.Control, true);
+                if (found.Length > 0 && found[0] is IInputCompo) result = found[0];
+            }
+            if ((result is laTextBox || result is laComboBox) && (result as Control).Parent != this) this.Controls.Add((Control)result);
             return result;
         }
         #endregion
