@@ -82,7 +82,7 @@ namespace Hand.Fendevio.Sozok31
         }
 
         /// <summary>
-        /// 相続人表の合計の行（KSOZK11 の VIEWIDX=1、C1=0、C2=1）と、財産リストの合計（SZASUM1）のうち
+        /// 相続人表の合計の行（KSOZK11 の VIEWIDX=1、C1=0、C2=1、区分の欄は対象外の 1）と、財産リストの合計（SZASUM1）のうち
         /// 合計の行に当たる種類別の行（C4=0）を用意する。SZASUM の正味の財産の額（C14）はこの行に集計される
         /// </summary>
         public static void DefaultKSOZK1_SUM(DataManager D)
@@ -105,6 +105,17 @@ namespace Hand.Fendevio.Sozok31
                     total.VIEWIDX = 1;
                     total.C1 = 0;
                     total.C2 = 1;
+                    // 計算は「C27=0（配偶者）」「C36=0（２割加算）」「C39=0（農地等）」「C40・C47・C49・C51～C53=0（各納税猶予）」で
+                    // 対象の人を数えたり選んだりするので、合計の行はどれにも当たらない 1 にしておく
+                    total.C27 = 1;
+                    total.C36 = 1;
+                    total.C39 = 1;
+                    total.C40 = 1;
+                    total.C47 = 1;
+                    total.C49 = 1;
+                    total.C51 = 1;
+                    total.C52 = 1;
+                    total.C53 = 1;
                     (D.T as DB).KSOZK11.AddKSOZK11Row(total);
                 }
                 if (total == null || (D.T as DB).SZASUM1.Select("C4=0").Length != 0) return;
