@@ -44,5 +44,137 @@ namespace Hand.Fendevio.Sozok31
 				throw ex;
 			}
 		}
+
+		/// <summary>受入範囲の区分（WUKETB1.C104・SZAIRI1.C104、FormUkeireHani のタブの順）の名前。財産リストの細目 C101 にもする</summary>
+		private static readonly string[] KubunName = { "土地等", "定期借地権", "市街地農地", "営業権", "上場株式", "店頭銘柄", "取引相場のない株式", "定期金", "預金", "林地", "立木" };
+
+		/// <summary>
+		/// 区分ごとの財産リストの種類（SZAIRI1.C2：1 土地 2 家屋 3 事業用財産 4 有価証券 5 現金預貯金 6 家庭用財産 7 その他）。
+		/// 上場株式 4・店頭銘柄 4・預金 5・林地 1・立木 7 は CalculateCommon.IsSZAIRI1Row の組のとおり。ほかは明細書の財産の種類
+		/// （土地等・定期借地権・市街地農地は土地、営業権は事業用財産、取引相場のない株式は有価証券、定期金はその他）
+		/// </summary>
+		private static readonly int[] KubunSyurui = { 1, 1, 1, 3, 4, 4, 4, 7, 5, 1, 7 };
+
+		/// <summary>
+		/// 評価明細書の記録を作業表 WUKETB1 に１件１行で作り直し、区分（1～11）ごとに行があるかを返す（FormUkeireHani のタブの表示）。
+		/// 列：C104 区分、C103 明細書のキー、C102 区分の中の順、C3・C4 名称、C1 受け入れる（財産リストにまだ無い記録は受け入れる）。
+		/// ・評価明細書の一覧 HTOTIK1（C1 キー、C2 順、C3 明細書の種類、C4・C5 名称。PrintHakushiDialog・Table_HHZ000・CalculateHHZ000 から）
+		///   の C3＝1 土地・2 定期借地権・3 農地・4 営業権・5 取引相場のない株式・6 定期金 を区分 1・2・3・4・7・8 に。
+		/// ・行の表 HZYOZY1（上場株式 5）・HTENTO1（店頭銘柄 6）・HYOKIN1（預金 9）の C10＞＝1 の行、HSANRI1 の C9＞＝1 の行（林地 10）と
+		///   C10＞＝1 の行（立木 11）（PrintHakushiDialog が記入のある明細をこの条件で数える）。これらの表にはキーの列が無いので、
+		///   キーは行の VIEWIDX。名称は HYOKIN1 は C15、ほかは区分の名前と番号
+		/// </summary>
+		public static bool[] MakeWorkTable_WUKETB1(DataManager D)
+		{
+			bool[] ret = new bool[11];
+			try
+			{
+				DB db = (DB)D.T;
+				db.WUKETB1.Clear();
+				int[] htotik = { 1, 2, 3, 4, 7, 8 };
+				foreach (DB.HTOTIK1Row row in db.HTOTIK1.Select(string.Empty, "C2"))
+				{
+					if (row.C3 >= 1 && row.C3 <= 6) AddWUKETB1(D, htotik[row.C3 - 1], (int)row.C1, row.C4, row.C5, ret);
+				}
+				foreach (DB.HZYOZY1Row row in db.HZYOZY1.Select(string.Empty, "VIEWIDX"))
+				{
+					if (row.C10 >= 1) AddWUKETB1(D, 5, row.VIEWIDX, null, string.Empty, ret);
+				}
+				foreach (DB.HTENTO1Row row in db.HTENTO1.Select(string.Empty, "VIEWIDX"))
+				{
+					if (row.C10 >= 1) AddWUKETB1(D, 6, row.VIEWIDX, null, string.Empty, ret);
+				}
+				foreach (DB.HYOKIN1Row row in db.HYOKIN1.Select(string.Empty, "VIEWIDX"))
+				{
+					if (row.C10 >= 1) AddWUKETB1(D, 9, row.VIEWIDX, row.C15, string.Empty, ret);
+				}
+				foreach (DB.HSANRI1Row row in db.HSANRI1.Select(string.Empty, "VIEWIDX"))
+				{
+					if (row.C9 >= 1) AddWUKETB1(D, 10, row.VIEWIDX, null, string.Empty, ret);
+					if (row.C10 >= 1) AddWUKETB1(D, 11, row.VIEWIDX, null, string.Empty, ret);
+				}
+			}
+			catch (Exception ex)
+			{
+				throw ex;
+			}
+			return ret;
+		}
+
+		private static void AddWUKETB1(DataManager D, int kubun_, int key_, string name_, string name2_, bool[] exists_)
+		{
+			DB.WUKETB1DataTable table = ((DB)D.T).WUKETB1;
+			int order = 0;
+			foreach (DB.WUKETB1Row r in table.Rows) if (r.C104 == kubun_) order++;
+			DB.WUKETB1Row row = table.NewWUKETB1Row();
+			row.VIEWIDX = table.Rows.Count + 1;
+			row.C104 = kubun_;
+			row.C103 = key_;
+			row.C102 = order + 1;
+			row.C3 = string.IsNullOrEmpty(name_) ? KubunName[kubun_ - 1] + " " + (order + 1).ToString() : name_;
+			row.C4 = name2_ ?? string.Empty;
+			row.C5 = string.Empty;
+			row.C1 = FindSZAIRI1(D, kubun_, key_) == null;
+			table.AddWUKETB1Row(row);
+			exists_[kubun_ - 1] = true;
+		}
+
+		/// <summary>評価明細書の記録（区分 C104・キー C103）を受け入れた財産リストの行（無ければ null）</summary>
+		private static DB.SZAIRI1Row FindSZAIRI1(DataManager D, int kubun_, int key_)
+		{
+			foreach (DB.SZAIRI1Row row in ((DB)D.T).SZAIRI1.Rows)
+			{
+				if (row.RowState != System.Data.DataRowState.Deleted && row.C104 == kubun_ && row.C103 == key_) return row;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// WUKETB1 の受け入れる行（C1）を財産リスト SZAIRI1 に書き、書いた行の数を返す。
+		/// 受入済みの記録（同じ C104・C103 の行がある）は名称 C111 だけ書き直す。新しい行は
+		/// C1 キー（最大＋1）、VIEWIDX（最大＋1）、C2 種類（KubunSyurui）、C3 種類の中の順（最大＋1）、C101 細目（区分の名前）、
+		/// C111 名称（WUKETB1.C3。財産リストで細目の次の欄、Table_SZAIRI が株式・預金のタブで最初に入る欄）、
+		/// C103・C104 明細書とのつながり（CalculateCommon.IsSZAIRI1Row がこの組で明細書の行を引く）。
+		/// 価額 C118 は書かない：明細書のどの列が評価額かはコードから決められない（CalculateH* の要約のとおり）
+		/// </summary>
+		public static int Ukeire(DataManager D)
+		{
+			int count = 0;
+			try
+			{
+				DB db = (DB)D.T;
+				foreach (DB.WUKETB1Row w in db.WUKETB1.Select("C1=true", "C104,C102"))
+				{
+					int kubun = (int)w.C104;
+					DB.SZAIRI1Row row = FindSZAIRI1(D, kubun, w.C103);
+					if (row == null)
+					{
+						row = db.SZAIRI1.NewSZAIRI1Row();
+						row.C1 = NextValue(db.SZAIRI1, "C1", string.Empty);
+						row.VIEWIDX = NextValue(db.SZAIRI1, "VIEWIDX", string.Empty);
+						row.C2 = KubunSyurui[kubun - 1];
+						row.C3 = NextValue(db.SZAIRI1, "C3", "C2=" + row.C2.ToString());
+						row.C101 = KubunName[kubun - 1];
+						row.C103 = w.C103;
+						row.C104 = kubun;
+						db.SZAIRI1.AddSZAIRI1Row(row);
+					}
+					row.C111 = w.C3;
+					count++;
+				}
+				if (count > 0) D.Modified = true;
+			}
+			catch (Exception ex)
+			{
+				throw ex;
+			}
+			return count;
+		}
+
+		private static int NextValue(System.Data.DataTable table_, string column_, string filter_)
+		{
+			object max = table_.Compute("MAX(" + column_ + ")", filter_);
+			return (max is DBNull) ? 1 : Convert.ToInt32(max) + 1;
+		}
 	}
 }
