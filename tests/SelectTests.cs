@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Windows.Forms;
+using Hand.Fendevio.Sozok31.FormSelectSub;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Sozok31;
 using Xunit;
@@ -31,6 +33,40 @@ namespace Sozok31.Tests
 			ConvertUkeire.MakeWorkTable_WUKETB1(d);
 			Assert.False(W(db).Single(w => w.C104 == 7).C1);
 			Assert.True(W(db).Single(w => w.C104 == 9).C1);
+		}
+
+		static DataGridView SelectGrid(Control parent_)
+		{
+			foreach (Control c in parent_.Controls)
+			{
+				var grid = (c as DataGridView) != null && ((DataGridView)c).Columns.Contains("Check") ? (DataGridView)c : SelectGrid(c);
+				if (grid != null) return grid;
+			}
+			return null;
+		}
+
+		// 選択画面：作業表の財産を財産リストの名前で並べ、チェックした財産を選んだ（C2＝1）として返す
+		[Fact]
+		public void SelectDialogListsTheWorkTableAndReturnsTheChosenAsset()
+		{
+			var db = new DB();
+			var d = new DataManager { DataSet = db };
+			foreach (var n in new[] { 1, 2 })
+			{
+				var z = db.SZAIRI1.NewSZAIRI1Row(); z.C1 = n; z.C101 = n == 1 ? "田" : "畑"; z.C118 = (n * 100).ToString(); db.SZAIRI1.AddSZAIRI1Row(z);
+				var w = db.WSELTB1.NewWSELTB1Row(); w.VIEWIDX = n; w.C1 = n; db.WSELTB1.AddWSELTB1Row(w);
+			}
+			using (var form = new FormS12000Select1(d))
+			{
+				form.Show();
+				var grid = SelectGrid(form);
+				Assert.Equal(new[] { "田", "畑" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Name"].Value));
+				grid.Rows[1].Cells["Check"].Value = true;
+				((Button)form.AcceptButton).PerformClick();
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+				Assert.True(form.IsChange);
+				Assert.Equal(new[] { 0m, 1m }, db.WSELTB1.Rows.Cast<DB.WSELTB1Row>().Select(r => r.C2));
+			}
 		}
 	}
 }
