@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Sozok31
+{
+	/// <summary>
+	/// 記入画面から開く登録のダイアログ（認定承継会社・特例認定承継会社・認定医療法人の登録）の基本クラス。
+	/// 帳票キーの表を表組で入力させ、OK（登録）で DialogResult.OK、キャンセルで閉じる。メイン画面は OK のときだけ
+	/// 登録の内容を本表に書き戻す。リストの項目の編集はメイン画面に ButtonChangeClick で頼む。
+	/// </summary>
+	public class MdiChildBaseFormSozoku : FormMDIBaseSozokSubForm
+	{
+		/// <summary>リストの項目の編集（メイン画面の FormMain_ButtonChangeClick が受ける）</summary>
+		public delegate void Event_ButtonChangeClick(string FildName_, List<string> NotDeleteItem, FormMDIBase Base_);
+		public event Event_ButtonChangeClick ButtonChangeClick;
+
+		private TabControl tabTables;
+		private TableGrids grids;
+
+		public MdiChildBaseFormSozoku()
+		{
+		}
+
+		public MdiChildBaseFormSozoku(DataManager D, string formId_, string text_) : base(D)
+		{
+			this.tabTables = new TabControl();
+			this.tabTables.Dock = DockStyle.Fill;
+			Button buttonOK = new Button() { Text = "登録(&O)", AutoSize = true };
+			buttonOK.Click += (s, e) => { if (FormValidating()) { this.DialogResult = DialogResult.OK; this.Close(); } };
+			Button buttonCancel = new Button() { Text = "キャンセル", AutoSize = true, DialogResult = DialogResult.Cancel };
+			Button buttonList = new Button() { Text = "項目の編集(&E)", AutoSize = true };
+			buttonList.Click += new EventHandler(buttonList_Click);
+			FlowLayoutPanel buttons = new FlowLayoutPanel();
+			buttons.Dock = DockStyle.Bottom;
+			buttons.FlowDirection = FlowDirection.RightToLeft;
+			buttons.AutoSize = true;
+			buttons.Controls.AddRange(new Control[] { buttonCancel, buttonOK, buttonList });
+			this.panel1.Dock = DockStyle.Fill;
+			this.panel1.Controls.Add(this.tabTables);
+			this.Controls.Add(buttons);
+			this.CancelButton = buttonCancel;
+			this.ClientSize = new System.Drawing.Size(640, 400);
+			this.Text = text_;
+			this.grids = new TableGrids(D, this.tabTables, formId_, string.Empty, 0);
+			this.grids.Edited += (s, e) => ReDraw();
+			this.grids.GridEnter += (s, e) => StateChange();
+			base.D = D;
+		}
+
+		/// <summary>カーソルのある欄（表の名前と列名）のリストを編集する。項目名は「帳票キー_D_表の番号_列名」（SZAIRI1 の C111 なら SZAIRI_D_1_C111）</summary>
+		private void buttonList_Click(object sender, EventArgs e)
+		{
+			DataGridView grid = tabTables.SelectedTab == null ? null : FindGrid(tabTables.SelectedTab);
+			if (grid == null || grid.CurrentCell == null || ButtonChangeClick == null) return;
+			string table = tabTables.SelectedTab.Text;
+			string field = table.Substring(0, table.Length - 1) + "_D_" + table.Substring(table.Length - 1) + "_" + grid.Columns[grid.CurrentCell.ColumnIndex].DataPropertyName;
+			ButtonChangeClick(field, new List<string>(), this);
+			ReDraw();
+		}
+
+		private static DataGridView FindGrid(Control parent_)
+		{
+			foreach (Control c in parent_.Controls)
+			{
+				if (c is DataGridView) return (DataGridView)c;
+				DataGridView grid = FindGrid(c);
+				if (grid != null) return grid;
+			}
+			return null;
+		}
+
+		public override void ReDraw()
+		{
+			base.ReDraw();
+			if (grids != null) grids.Invalidate();
+		}
+
+		/// <summary>入力中のグリッドの値を確定する</summary>
+		public override bool FormValidating()
+		{
+			return (grids == null || grids.EndEdit()) && base.FormValidating();
+		}
+
+		public override DataRow GetActiveRow()
+		{
+			return grids == null ? null : grids.GetActiveRow();
+		}
+	}
+}
