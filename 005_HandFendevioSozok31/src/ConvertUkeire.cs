@@ -176,5 +176,42 @@ namespace Hand.Fendevio.Sozok31
 			object max = table_.Compute("MAX(" + column_ + ")", filter_);
 			return (max is DBNull) ? 1 : Convert.ToInt32(max) + 1;
 		}
+
+		/// <summary>
+		/// 特例施業対象山林の転記（第８表の付表 S084F1）の候補を作業表 WUKETB1 に作る（FormS084F0Select1 が一覧にする）。
+		/// 候補は財産リスト SZAIRI1 の山林の財産：山林の評価明細書から受け入れた行（C104＝10 林地・11 立木）と、細目 C101 が
+		/// 「山林」「林地」「立木」の行。列：C104 区分（立木は 11、ほかは 10）、C103 財産の内部コード（SZAIRI1.C1）、
+		/// C3 名称（細目 C101 と C111）、C4 価額（C118）、C1 転記する（まだ S084F11 に無い財産）。
+		/// 第８表の付表のどの欄に何を書くかはコードから決められないので、転記先は財産のキー・名称・価額を持つ明細 S084F11（C1・C3・C4）
+		/// </summary>
+		public static void MakeConvertDefultDataS084F(DataManager D)
+		{
+			try
+			{
+				DB db = (DB)D.T;
+				db.WUKETB1.Clear();
+				foreach (DB.SZAIRI1Row z in db.SZAIRI1.Select(string.Empty, "C2,C3"))
+				{
+					string name = SozokuUtility.SuperTrim(z.C101);
+					if (z.C104 != 10 && z.C104 != 11 && name != "山林" && name != "林地" && name != "立木") continue;
+					bool done = false;
+					foreach (DB.S084F11Row s in db.S084F11.Rows) if (s.RowState != System.Data.DataRowState.Deleted && s.C1 == z.C1) done = true;
+					DB.WUKETB1Row row = db.WUKETB1.NewWUKETB1Row();
+					row.VIEWIDX = db.WUKETB1.Rows.Count + 1;
+					row.C104 = (z.C104 == 11 || name == "立木") ? 11 : 10;
+					row.C103 = z.C1;
+					row.C102 = row.VIEWIDX;
+					row.C3 = (z.C101 + " " + z.C111).Trim();
+					row.C4 = z.C118;
+					row.C5 = string.Empty;
+					row.C1 = !done;
+					db.WUKETB1.AddWUKETB1Row(row);
+				}
+			}
+			catch (Exception ex)
+			{
+				throw ex;
+			}
+		}
 	}
 }
