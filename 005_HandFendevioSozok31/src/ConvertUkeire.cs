@@ -213,5 +213,67 @@ namespace Hand.Fendevio.Sozok31
 				throw ex;
 			}
 		}
+
+		/// <summary>
+		/// 二次相続のシミュレーション Key_（MUL0101 の C2）に、この相続の相続人の表 KSOZK11 を受け入れる。
+		/// MUL010 は相続人の表と同じ番号の欄（C1011・C3001・C10031・C10204 など、PrintMUL010 は第１表と同じ按分割合の規則で印刷する）を
+		/// 持つので、名前の同じ列を写す：合計の行（KSOZK11 の C1＝0）→ MUL0101 の C2＝Key_ の行、相続人の行（C1≧1、C1 の順）→
+		/// MUL0102 の C2＝Key_ の明細（C5＝1,2,3…）。キーの列（VIEWIDX・C1・C2・C5）は写さない。明細の前の内容は消す（FormUkeireQuestion の確認のとおり）。
+		/// </summary>
+		public static void Nijisouzoku_Ukeire(DataManager D, int Key_)
+		{
+			try
+			{
+				DB db = (DB)D.T;
+				System.Data.DataRow total = null;
+				foreach (System.Data.DataRow r in db.MUL0101.Rows)
+					if (r.RowState != System.Data.DataRowState.Deleted && Convert.ToInt32(r["C2"]) == Key_) total = r;
+				if (total == null) return;
+				foreach (DB.KSOZK11Row r in db.KSOZK11.Select(string.Empty, "C1"))
+				{
+					if (r.C1 == 0) CopySameColumns(r, total);
+				}
+				foreach (System.Data.DataRow r in db.MUL0102.Select())
+					if (Convert.ToInt32(r["C2"]) == Key_) r.Delete();
+				db.MUL0102.AcceptChanges();
+				int c5 = 0;
+				foreach (DB.KSOZK11Row r in db.KSOZK11.Select(string.Empty, "C1"))
+				{
+					if (r.C1 == 0) continue;
+					System.Data.DataRow row = db.MUL0102.NewRow();
+					CopySameColumns(r, row);
+					object max = db.MUL0102.Compute("MAX(VIEWIDX)", string.Empty);
+					row["VIEWIDX"] = (max is DBNull) ? 1 : Convert.ToInt32(max) + 1;
+					row["C2"] = Key_;
+					row["C5"] = ++c5;
+					db.MUL0102.Rows.Add(row);
+				}
+				D.Modified = true;
+			}
+			catch (Exception ex)
+			{
+				throw ex;
+			}
+		}
+
+		/// <summary>名前の同じ列（キーの列 VIEWIDX・C1・C2・C5 を除く）を写す</summary>
+		private static void CopySameColumns(System.Data.DataRow from_, System.Data.DataRow to_)
+		{
+			foreach (System.Data.DataColumn column in to_.Table.Columns)
+			{
+				string name = column.ColumnName;
+				if (name == "VIEWIDX" || name == "C1" || name == "C2" || name == "C5" || !from_.Table.Columns.Contains(name)) continue;
+				try
+				{
+					to_[name] = Convert.ChangeType(from_[name], column.DataType);
+				}
+				catch (InvalidCastException)
+				{
+				}
+				catch (FormatException)
+				{
+				}
+			}
+		}
 	}
 }
