@@ -1724,7 +1724,7 @@ namespace Hand.Fendevio.Sozok31
             this.Controls.SetChildIndex(this._FormMainBaseUnpinnedTabAreaBottom, 0);
             this.Controls.SetChildIndex(this._FormMainBaseUnpinnedTabAreaTop, 0);
             this.Controls.SetChildIndex(this.windowDockingArea2, 0);
-            this.Controls.SetChildIndex(this.UCDataListRecentOpen, 0);
+            if (this.Controls.Contains(this.UCDataListRecentOpen)) this.Controls.SetChildIndex(this.UCDataListRecentOpen, 0);
             this.Controls.SetChildIndex(this._FormMainBaseAutoHideControl, 0);
             ((System.ComponentModel.ISupportInitialize)(this.mainMenuDataSet)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ultraGroupBox1)).EndInit();
