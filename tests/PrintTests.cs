@@ -81,6 +81,7 @@ namespace Sozok31.Tests
 			var d = new DataManager();
 			d.DataSet = new DB();
 			d["X_SHINKOKUKUBUN"].S = "修正";
+			d["X_SOZOKUDAYera"].S = "令和";
 			var pages = new BitmapPages();
 			var print = new PrintSozoku(d) { PrintController = pages };
 			print.Hakushi();

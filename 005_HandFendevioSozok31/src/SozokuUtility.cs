@@ -58,6 +58,31 @@ namespace Hand.Fendevio.Sozok31
         }
 
         /// <summary>
+        /// 割合・面積などの数を印字の形にする：整数部は（comma_ なら）3桁区切り、小数部は末尾の 0 を除く
+        /// （「1234.5000」→「1,234.5」）。数でなければそのまま
+        /// </summary>
+        public static string StringWariai(string value_, bool comma_ = true)
+        {
+            decimal value;
+            string text = (value_ ?? string.Empty).Replace(",", string.Empty).Trim();
+            if (!decimal.TryParse(text, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out value))
+            {
+                return value_;
+            }
+            return value.ToString((comma_ ? "#,0" : "0") + ".############################", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// StringWariai と同じ。負の数は符号を除き、outrec_ の IsMinus で示す
+        /// </summary>
+        public static string StringWariai(string value_, bool comma_, ref Hand.Fendevio.Lambda.Print.OutRecClass outrec_)
+        {
+            string text = StringWariai(value_, comma_);
+            outrec_.IsMinus = text.StartsWith("-");
+            return outrec_.IsMinus ? text.Substring(1) : text;
+        }
+
+        /// <summary>
         /// いちばん大きい値（印刷クラスの頁数の最大）。値が無ければ 0
         /// </summary>
         public static int Biggest(params int[] values_)
