@@ -194,6 +194,22 @@ namespace Hand.Fendevio.Sozok31
         }
 
         /// <summary>
+        /// 左を空白で埋めて length_ 桁にそろえる
+        /// </summary>
+        public static string MojiLeftSpaceAdd(string value_, int length_)
+        {
+            return (value_ ?? string.Empty).PadLeft(length_);
+        }
+
+        /// <summary>
+        /// 数の文字を3桁区切りにする（小数部はそのまま、末尾の 0 を除く）。数でなければそのまま
+        /// </summary>
+        public static string StringToDecimalFormat(string value_)
+        {
+            return StringWariai(value_, true);
+        }
+
+        /// <summary>
         /// 受贈者番号を選択一覧用に左を空白で埋めて３桁にそろえる
         /// </summary>
         public static string MojiLeftSpaceC10100(string value_)
