@@ -141,5 +141,30 @@ namespace Sozok31.Tests
 				ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft = left;
 			}
 		}
+	
+		[Fact]
+		public void PreviewShowsTheFormsPagesInThePreviewWindow()
+		{
+			int pages = 0;
+			string id = null;
+			var timer = new System.Windows.Forms.Timer { Interval = 1500 };
+			timer.Tick += (s, e) =>
+			{
+				timer.Stop();
+				foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+				{
+					var preview = f as Hand.Fendevio.Sozok31.PrintPreviewDialog;
+					if (preview == null) continue;
+					pages = preview.MaxPageNo;
+					id = preview.ID;
+					preview.Close();
+					break;
+				}
+			};
+			timer.Start();
+			new PrintSozoku(NewCase()).Preview("S08221", -1);
+			Assert.Equal("S08221", id);
+			Assert.Equal(2, pages);
+		}
 	}
 }
