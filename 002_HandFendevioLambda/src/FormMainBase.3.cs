@@ -61,6 +61,8 @@ namespace Hand.Fendevio.Lambda
 		public menuType MenuType { get; set; }
 
 		private bool isMainInitialized = false;
+		/// <summary>設定を読んだ（プログラムで一度）</summary>
+		private static bool isConfigLoaded = false;
 		/// <summary>ツールの画像の数（imageList1：小さい画像、imageList2：大きい画像）</summary>
 		private const int TOOL_IMAGE_COUNT = 45;
 
@@ -239,7 +241,12 @@ namespace Hand.Fendevio.Lambda
 		{
 			try
 			{
-				this.configManager.Load();
+				// 設定はプログラムの起動で一度だけ読む（後から開いた画面が変更中の設定を戻さない）
+				if (!isConfigLoaded)
+				{
+					this.configManager.Load();
+					isConfigLoaded = true;
+				}
 				Directory.CreateDirectory(this._dataManager.TempFilePath);
 				return true;
 			}
