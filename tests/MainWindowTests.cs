@@ -23,6 +23,13 @@ namespace Sozok31.Tests
 			public void Menu(string kubun_, string caption_) { AddToolPopup(2, caption_, caption_, true); SetMenuList(kubun_, caption_); }
 			public bool Form(string key_) { return IsTyohyo(key_) && MakeMdiChild(key_.Split('_')[0], key_.Split('_')[1], key_); }
 			protected override FormMDIBase CreateMdiChild(string id_, string kubun_, string text_) { Made++; return new FormMDIBase(); }
+			public bool Convert(string path_, ConvertProc proc_) { using (var pick = new Pick { IsFilePath = path_ }) return FormKurikoshiShowProc(pick, proc_, "前年度データ読込", "04-3", null); }
+		}
+
+		class Pick : System.Windows.Forms.Form, IFilePathDialog
+		{
+			public string IsFilePath { get; set; }
+			protected override void OnShown(EventArgs e) { base.OnShown(e); DialogResult = System.Windows.Forms.DialogResult.OK; }
 		}
 
 		[Fact]
@@ -99,6 +106,14 @@ namespace Sozok31.Tests
 					Assert.Equal("相続 太郎", main.Data["X_Name"].S);
 					Assert.Equal("土地", ds.Tables["S010001"].Rows[0]["C1"]);
 					Assert.False(main.Data.Modified);
+
+					// 前年度データの読込：読んで変換し、名前の無い新しいデータにする（元のファイルはそのまま）
+					main.Show();
+					Assert.True(main.Convert(file, D => D["X_Name"].S = D["X_Name"].S + "（変換）"));
+					Assert.Equal("相続 太郎（変換）", main.Data["X_Name"].S);
+					Assert.Equal(string.Empty, main.Data.FilePath);
+					Assert.True(main.Data.Modified);
+					Assert.Contains("相続 太郎<", File.ReadAllText(file));
 				}
 			}
 			finally

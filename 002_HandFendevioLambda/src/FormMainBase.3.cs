@@ -577,10 +577,12 @@ namespace Hand.Fendevio.Lambda
 			{
 				this._dataManager.InvokeEvent = true;
 			}
-			// 変換したデータは元のファイルに上書きしない
+			// 変換したデータは元のファイルに上書きしない。全て計算し直す
 			this._dataManager.FilePath = string.Empty;
+			this._dataManager.AllCalculate = true;
+			this._dataManager.ForcedInvokeCalculate();
 			this._dataManager.Modified = true;
-			this.RecalculationProc();
+			this.RedrawMDIChildren();
 			this.MenuEnableSet();
 			return true;
 		}
