@@ -32,6 +32,40 @@ namespace Sozok31.Tests
 			protected override void OnShown(EventArgs e) { base.OnShown(e); DialogResult = System.Windows.Forms.DialogResult.OK; }
 		}
 
+		/// <summary>次に出る確認のメッセージで button_ を押す</summary>
+		static void Answer(string button_)
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+					foreach (System.Windows.Forms.Control c in f.Controls)
+						if (f.Modal && c is System.Windows.Forms.Button && c.Text == button_) { timer.Dispose(); ((System.Windows.Forms.Button)c).PerformClick(); return; }
+			};
+			timer.Start();
+		}
+
+		[Fact]
+		public void ClosingAChangedCaseAsksToSaveItFirst()
+		{
+			using (var main = new Main())
+			{
+				main.Data.DataSet = new DataSet("DB");
+				main.Show();
+				main.Click("新規作成");
+				main.Data["X_Name"].SC = "相続 太郎";
+
+				// キャンセル：データは開いたまま。いいえ：保存しないで閉じる
+				Answer("キャンセル");
+				main.Click("データを閉じる");
+				Assert.True(main.Data.IsDataAlive);
+				Answer("いいえ");
+				main.Click("データを閉じる");
+				Assert.False(main.Data.IsDataAlive);
+				Assert.Equal(string.Empty, main.Data.FilePath);
+			}
+		}
+
 		[Fact]
 		public void ASecondStartOfTheSameProductIsRefused()
 		{
