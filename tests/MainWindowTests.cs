@@ -69,7 +69,8 @@ namespace Sozok31.Tests
 		[Fact]
 		public void ASecondStartOfTheSameProductIsRefused()
 		{
-			string product = "MainWindowTests " + Guid.NewGuid().ToString("N");
+			// 前の実行が残した印（終わったプロセスのもの）は起動中とみなさない
+			string product = "MainWindowTests 相続税";
 			Assert.False(Utility.IsDuplexExecution(product));
 			Assert.True(Utility.IsDuplexExecution(product));
 			Assert.False(Utility.IsDuplexExecution(product + " 別製品"));

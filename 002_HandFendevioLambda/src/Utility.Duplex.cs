@@ -12,27 +12,25 @@ namespace Hand.Fendevio.Lambda {
 		private static string duplexLockFile;
 
 		/// <summary>
-		/// 同じ製品（productName_）のプログラムがもう動いているか。動いていなければ、この実行が動いている印を
-		/// 一時フォルダに置いて false を返す（印はこの実行が終わるとき消す）。印が残っていても、そのプロセスが
-		/// 終わっていれば動いていないとみなす
+		/// 同じ製品（productName_）のプログラムがもう動いているか。動いていなければ、この実行が動いている印
+		/// （プロセスの番号と起動の時刻）を一時フォルダに置いて false を返す（印はこの実行が終わるとき消す）。
+		/// 印が残っていても、そのプロセスが終わっていれば（番号が別のプロセスに使われていても）動いていないとみなす
 		/// </summary>
 		public static bool IsDuplexExecution(string productName_) {
 			string lockFile = Path.Combine(Path.GetTempPath(), "Hand.Fendevio." + ToFileName(productName_) + ".lock");
-			Process current = Process.GetCurrentProcess();
 			if (File.Exists(lockFile)) {
-				int pid;
-				string text = string.Empty;
+				string text;
 				try {
 					text = File.ReadAllText(lockFile).Trim();
 				} catch (IOException) {
 					// 書いている途中：相手は起動中
 					return true;
 				}
-				if (int.TryParse(text, out pid) && IsRunning(pid, current)) {
+				if (IsRunning(text)) {
 					return true;
 				}
 			}
-			File.WriteAllText(lockFile, current.Id.ToString());
+			File.WriteAllText(lockFile, ProcessMark(Process.GetCurrentProcess()));
 			if (duplexLockFile == null) {
 				AppDomain.CurrentDomain.ProcessExit += (s, e) => ReleaseDuplexLock();
 			}
@@ -40,11 +38,20 @@ namespace Hand.Fendevio.Lambda {
 			return false;
 		}
 
-		/// <summary>pid_ が動いている同じプログラム（同じプロセス名）か</summary>
-		private static bool IsRunning(int pid_, Process current_) {
+		/// <summary>プロセスの印："番号 起動の時刻"</summary>
+		private static string ProcessMark(Process process_) {
+			return process_.Id.ToString() + " " + process_.StartTime.ToUniversalTime().Ticks.ToString();
+		}
+
+		/// <summary>印のプロセスが動いているか（起動の時刻は他のプロセスから見ると細かさが違うので1秒まで同じとみなす）</summary>
+		private static bool IsRunning(string mark_) {
+			string[] mark = mark_.Split(' ');
+			int pid;
+			long ticks;
+			if (mark.Length != 2 || !int.TryParse(mark[0], out pid) || !long.TryParse(mark[1], out ticks)) return false;
 			try {
-				Process process = Process.GetProcessById(pid_);
-				return !process.HasExited && (process.Id == current_.Id || process.ProcessName == current_.ProcessName);
+				Process process = Process.GetProcessById(pid);
+				return !process.HasExited && Math.Abs(process.StartTime.ToUniversalTime().Ticks - ticks) < TimeSpan.TicksPerSecond;
 			} catch (ArgumentException) {
 				// そのプロセスは無い
 				return false;
@@ -56,7 +63,7 @@ namespace Hand.Fendevio.Lambda {
 		private static void ReleaseDuplexLock() {
 			try {
 				if (duplexLockFile != null && File.Exists(duplexLockFile)
-					&& File.ReadAllText(duplexLockFile).Trim() == Process.GetCurrentProcess().Id.ToString()) {
+					&& File.ReadAllText(duplexLockFile).Trim() == ProcessMark(Process.GetCurrentProcess())) {
 					File.Delete(duplexLockFile);
 				}
 			} catch (IOException) {
