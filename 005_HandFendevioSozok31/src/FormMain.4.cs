@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlTypes;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Sozok31.FormSelect;
 using Hand.Fendevio.Common2;
 using Hand.Fendevio.SchemaCheck;
 

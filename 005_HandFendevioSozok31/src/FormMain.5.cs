@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Sozok31.FormSelect;
 using Hand.Fendevio.Sozok31.FormSub;
 
 namespace Hand.Fendevio.Sozok31
