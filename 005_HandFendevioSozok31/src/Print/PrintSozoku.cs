@@ -12,7 +12,7 @@ namespace Hand.Fendevio.Sozok31.Print
 	/// 遺産分割協議書印刷（Isanbu）。帳票 ID から印刷クラス Print＜ID＞ を作り（Load）、
 	/// その描画クラスを SozokDocument に並べて、プレビューかプリンタへ出す。
 	/// </summary>
-	public partial class PrintSozoku
+	public class PrintSozoku
 	{
 		/// <summary>
 		/// 印刷・プレビューの実行中（二重起動の防止）
@@ -52,6 +52,11 @@ namespace Hand.Fendevio.Sozok31.Print
 		public bool IsOption2 { get; set; }
 
 		/// <summary>
+		/// プレビューの印字設定ボタン
+		/// </summary>
+		public event PrintPreviewDialog.EventHandlerButtonClick Option2_Click;
+
+		/// <summary>
 		/// 印刷の出力先。null ならドキュメントの標準（システムのプリンタ）
 		/// </summary>
 		public PrintController PrintController { get; set; }
@@ -73,6 +78,11 @@ namespace Hand.Fendevio.Sozok31.Print
 			if (type != null && typeof(SozokuPrintClass).IsAssignableFrom(type))
 			{
 				spc = (SozokuPrintClass)Activator.CreateInstance(type, id_, dm_);
+				// 遺産分割協議書の表題は設定の側（左頁・右頁）に置く
+				if (spc is PrintISANBU)
+				{
+					((PrintISANBU)spc).IsTitleLeft = ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft;
+				}
 			}
 			else
 			{
@@ -133,6 +143,40 @@ namespace Hand.Fendevio.Sozok31.Print
 				ids.AddRange(OCR相続税);
 			}
 			PrintOut(ids, PrintByFormType.OCR, key_);
+		}
+
+		/// <summary>
+		/// 帳票 id_ の印刷プレビューを表示する（pageNo_ が -1 でなければその頁から）
+		/// </summary>
+		public void Preview(string id_, int pageNo_)
+		{
+			SozokuPrintClass spc = Load(id_, dataManager);
+			spc.SetSelectedItems();
+			using (PrintPreviewDialog dialog = new PrintPreviewDialog(id_))
+			{
+				dialog.ID = id_;
+				dialog.IsDataManager = dataManager;
+				dialog.IsDefPageNo = pageNo_;
+				dialog.Document = CreateDocument(new SozokuPrintClass[] { spc }, spc.DocumentName);
+				dialog.Text = string.Format("印刷プレビュー《{0}》", spc.DocumentName);
+				dialog.formMainBase = IsFormMain as FormMainBase;
+				dialog.Option2 = IsOption2;
+				if (Option2_Click != null)
+				{
+					dialog.Option2_Click += Option2_Click;
+				}
+				dialog.ShowDialog(IsFormMain);
+			}
+		}
+
+		/// <summary>
+		/// 遺産分割協議書印刷：表題の頁（設定により左頁 ISANCL か右頁 ISANCR）、一覧の頁を印刷する
+		/// </summary>
+		public void Isanbu()
+		{
+			SozokuPrintClass spc = Load("ISANBU", dataManager);
+			spc.SetSelectedItems();
+			Print(CreateDocument(new SozokuPrintClass[] { spc }, "遺産分割協議書"));
 		}
 
 		#region 内部処理
