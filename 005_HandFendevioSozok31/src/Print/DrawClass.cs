@@ -48,7 +48,6 @@ namespace Hand.Fendevio.Lambda.Print
 		#endregion
 
 		private static readonly Graphics measure = Graphics.FromImage(new Bitmap(1, 1));
-		private DataSet dataSet;
 		private List<string> itemNames;
 
 		public DrawClass(string id_, string printdll_, DataManager dm_)
@@ -62,7 +61,6 @@ namespace Hand.Fendevio.Lambda.Print
 		public DrawClass(string id_, string printdll_, DataSet ds_)
 		{
 			ID = id_;
-			dataSet = ds_;
 			DocumentName = id_;
 			DocumentNameForLog = id_;
 		}
@@ -221,12 +219,13 @@ namespace Hand.Fendevio.Lambda.Print
 			g_.PageUnit = GraphicsUnit.Millimeter;
 			using (Font font = new Font(FontFamily.GenericSansSerif, 2.6f, GraphicsUnit.Millimeter))
 			using (Font small = new Font(FontFamily.GenericSansSerif, 1.8f, GraphicsUnit.Millimeter))
+			using (Font title = new Font(FontFamily.GenericSansSerif, 4f, GraphicsUnit.Millimeter))
 			using (Brush labelBrush = new SolidBrush(IsColor ? Color.Firebrick : Color.DimGray))
 			{
 				OutRecClass head = new OutRecClass(new FieldNameClass(ID + "_HEADER"), new RectangleF(左余白, 上余白, 幅, 7f));
 				if (DrawHeader(ref head))
 				{
-					DrawText(g_, head, new Font(FontFamily.GenericSansSerif, 4f, GraphicsUnit.Millimeter), Brushes.Black);
+					DrawText(g_, head, title, Brushes.Black);
 				}
 				float y = 上余白 + 9f;
 
