@@ -8,7 +8,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;
-using MahoujinShared31;
 
 namespace Hand.Fendevio.Sozok31 {
     public partial class Table_HHZ000 : FormMDIBaseSozok3 {

@@ -1,12 +1,7 @@
 using System.Data.OleDb;
 using System.Timers;
 using System.Windows.Forms;
-using Hand.Library;
-using SchemaCheck;
 using Hand.Fendevio;
-using Hand.Fendevio.Cipher;
-using Hand.Library.Forms.Security;
-using Hand.Fendevio.Shared31;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
 using Infragistics.Win.UltraWinDock;

@@ -8,11 +8,7 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinTabbedMdi;
-using SchemaCheck;
 
-using FendevioCommon2;
-using FendevioCipher;
-using FendevioShared31.Asmx_Sozok31;
 
 using System.Management;
 

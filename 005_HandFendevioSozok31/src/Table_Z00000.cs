@@ -2,12 +2,9 @@ using System;
 using System.Windows.Forms;
 
 using Hand.Fendevio.Sozok31.FormSelectSub;
-using Hand.Fendevio.MyNumber;
 using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Cipher;
 
-using Denshi;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
@@ -16,7 +13,6 @@ using Infragistics.Win.UltraWinTabControl;
 using Infragistics.Win.UltraWinTabbedMdi;
 
 
-using DenshiMaster;
 
 
 namespace Hand.Fendevio.Sozok31

@@ -21,7 +21,7 @@ namespace Infragistics.Win
 
 	public enum DefaultableBoolean { Default, True, False }
 
-	public enum GradientStyle { Default, None, Vertical, VerticalReverse, Horizontal, GlassTop, VerticalWithGlassLeft, HorizontalWithGlassLeft50, GlassTop20, VerticalWithGlassLeft50 }
+	public enum GradientStyle { Default, None, Vertical, VerticalReverse, Horizontal, GlassTop, VerticalWithGlassLeft, HorizontalWithGlassLeft50, GlassTop20, VerticalWithGlassLeft50, GlassTop50, ForwardDiagonal }
 
 	public enum ToolTipImage { Default, None, Info, Warning, Error }
 }

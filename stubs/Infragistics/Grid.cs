@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinGrid
 		internal RowUIElement(ControlUIElementBase controlElement_, UltraGridRow row_) : base(controlElement_, row_) { }
 	}
 
-	public class UltraGridRow
+	public partial class UltraGridRow
 	{
 		internal DataGridViewRow row;
 
@@ -98,7 +98,7 @@ namespace Infragistics.Win.UltraWinGrid
 			set { if (value != null) view.CurrentCell = value.row.Cells.Count > 0 ? value.row.Cells[0] : null; }
 		}
 
-		private UltraGridRow GetRow(DataGridViewRow row_)
+		internal UltraGridRow GetRow(DataGridViewRow row_)
 		{
 			UltraGridRow row;
 			if (!rows.TryGetValue(row_, out row))

@@ -68,7 +68,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public ColumnHeader Header { get; private set; }
 	}
 
-	public class UltraGridOverride
+	public partial class UltraGridOverride
 	{
 		public AllowAddNew AllowAddNew { get; set; }
 		public AllowColMoving AllowColMoving { get; set; }
@@ -116,7 +116,7 @@ namespace Infragistics.Win.UltraWinGrid
 		public ViewStyle ViewStyle { get; set; }
 	}
 
-	public class UltraGridRowsCollection
+	public partial class UltraGridRowsCollection
 	{
 		private readonly UltraGrid grid;
 
@@ -153,6 +153,7 @@ namespace Infragistics.Win.UltraWinGrid
 		private void ApplyLayout(object sender_, DataGridViewBindingCompleteEventArgs e_)
 		{
 			UltraGridOverride o = DisplayLayout.Override;
+			view.AllowUserToResizeRows = o.RowSizing != RowSizing.Fixed;
 			if (o.RowAlternateAppearance != null && !o.RowAlternateAppearance.BackColor.IsEmpty)
 				view.AlternatingRowsDefaultCellStyle.BackColor = o.RowAlternateAppearance.BackColor;
 			if (o.SelectedRowAppearance != null && !o.SelectedRowAppearance.BackColor.IsEmpty)

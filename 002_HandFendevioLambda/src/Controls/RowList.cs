@@ -36,37 +36,37 @@ namespace Hand.Fendevio.Lambda.Controls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public Collection<Cell> HeaderCells
         {
-            get { return header.Cells; }
+            get { return new DesignedCells<Cell>(header.Cells); }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public Collection<Cell> MeisaiCells
         {
-            get { return meisai.Cells; }
+            get { return new DesignedCells<Cell>(meisai.Cells); }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public Collection<Cell> FooterCells
         {
-            get { return footer.Cells; }
+            get { return new DesignedCells<Cell>(footer.Cells); }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public Collection<FixedCell> HeaderFixedCells
         {
-            get { return header.FixedCells; }
+            get { return new DesignedCells<FixedCell>(header.FixedCells); }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public Collection<FixedCell> MeisaiFixedCells
         {
-            get { return meisai.FixedCells; }
+            get { return new DesignedCells<FixedCell>(meisai.FixedCells); }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
         public Collection<FixedCell> FooterFixedCells
         {
-            get { return footer.FixedCells; }
+            get { return new DesignedCells<FixedCell>(footer.FixedCells); }
         }
 
         /// <summary>明細に表示するレコード</summary>
@@ -130,6 +130,21 @@ namespace Hand.Fendevio.Lambda.Controls
         {
             base.OnLoad(e);
             LayoutRows();
+        }
+    }
+
+    /// <summary>
+    /// 行のセルの一覧をデザイナのコードから足すときの入れ物。.resx に無いセル（GetObject が null）は足さない
+    /// </summary>
+    public class DesignedCells<T> : Collection<T> where T : class
+    {
+        public DesignedCells(System.Collections.Generic.IList<T> cells_) : base(cells_)
+        {
+        }
+
+        protected override void InsertItem(int index, T item)
+        {
+            if (item != null) base.InsertItem(index, item);
         }
     }
 }

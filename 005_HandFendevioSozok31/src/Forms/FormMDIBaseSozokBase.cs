@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda.Controls;
+using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 
 namespace Hand.Fendevio.Lambda
@@ -12,12 +13,14 @@ namespace Hand.Fendevio.Lambda
 	/// 最初のセルへの移動をこの順に行う。IsCode は画面が表示している人（相続人など）のコード。
 	/// 人ごとの画面は左の一覧（ultraGrid1）で人を選び、入力の表組は右のパネル（panel1）に置く。
 	/// </summary>
-	public class FormMDIBaseSozokBase : FormDataSelectBase
+	public partial class FormMDIBaseSozokBase : FormDataSelectBase
 	{
 		/// <summary>人の一覧（一覧を持つ画面が設定して表示する）</summary>
 		protected UltraGrid ultraGrid1;
 		/// <summary>入力の表組を置くパネル（一覧の右）</summary>
 		protected Panel panel1;
+		/// <summary>人の一覧のデータ（デザイナがバンドの名前を付ける）</summary>
+		protected UltraDataSource ultraDataSource1;
 
 		public FormMDIBaseSozokBase()
 		{
@@ -31,6 +34,7 @@ namespace Hand.Fendevio.Lambda
 
 		private void InitSideList()
 		{
+			this.ultraDataSource1 = new UltraDataSource();
 			this.panel1 = new Panel();
 			this.panel1.Name = "panel1";
 			this.panel1.AutoScroll = true;
