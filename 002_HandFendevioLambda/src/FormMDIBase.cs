@@ -172,6 +172,21 @@ namespace Hand.Fendevio.Lambda
 			}
 		}
 
+		/// <summary>明細の項目にカーソルを置く（レコード rowIndex_ の）。カーソルのある明細に無ければ、その項目を持つ明細を探す</summary>
+		public void MoveFieldNo(string fno_, int rowIndex_)
+		{
+			Rows rows = this.Row as Rows;
+			if (rows == null || rows.GetCell(fno_) == null)
+			{
+				rows = null;
+				foreach (Row row in GetRows(this.Controls))
+				{
+					if (row is Rows && row.GetCell(fno_) != null) { rows = (Rows)row; break; }
+				}
+			}
+			if (rows != null) rows.MoveFieldNo(fno_, rowIndex_);
+		}
+
 		public delegate void InvokeChangeRowsEditState(RowEditState rowEditState_);
 		public delegate void InvokeChangeCellEditState(CellEditState cellEditState_);
 		/// <summary>行の編集でできることが変わったとき（メイン画面が行の編集メニューの有効・無効を変える）</summary>
@@ -225,10 +240,10 @@ namespace Hand.Fendevio.Lambda
 			return rows.DataRows[rows.CurrentRowNum];
 		}
 
-		/// <summary>カーソルのある行（明細なら Rows）</summary>
-		public Row IsActiveRow
+		/// <summary>カーソルのある明細のレコード（GetActiveRow と同じ）</summary>
+		public DataRow IsActiveRow
 		{
-			get { return this.Row; }
+			get { return GetActiveRow(); }
 		}
 
 		/// <summary>カーソルのある明細のレコードの位置（明細の上でなければ -1）</summary>

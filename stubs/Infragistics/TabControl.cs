@@ -15,8 +15,8 @@ namespace Infragistics.Win.UltraWinTabControl
 			Tab = tab_;
 		}
 
-		public TabPage PreviousSelectedTab { get; private set; }
-		public TabPage Tab { get; private set; }
+		public UltraTab PreviousSelectedTab { get; private set; }
+		public UltraTab Tab { get; private set; }
 	}
 
 	public partial class UltraTabControl : TabControl
@@ -28,8 +28,8 @@ namespace Infragistics.Win.UltraWinTabControl
 		protected override void OnSelectedIndexChanged(EventArgs e)
 		{
 			base.OnSelectedIndexChanged(e);
-			if (SelectedTabChanged != null) SelectedTabChanged(this, new SelectedTabChangedEventArgs(previous, SelectedTab));
-			previous = SelectedTab;
+			if (SelectedTabChanged != null) SelectedTabChanged(this, new SelectedTabChangedEventArgs(previous, base.SelectedTab));
+			previous = base.SelectedTab;
 		}
 	}
 }

@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinTabControl
 	{
 	}
 
-	public class UltraTab
+	public partial class UltraTab
 	{
 		private UltraTabPageControl page;
 		private string text;
@@ -49,8 +49,8 @@ namespace Infragistics.Win.UltraWinTabControl
 
 		public bool Selected
 		{
-			get { return owner != null && page != null && owner.SelectedTab == page; }
-			set { if (value && owner != null && visible && page != null) owner.SelectedTab = page; }
+			get { return owner != null && page != null && ((TabControl)owner).SelectedTab == page; }
+			set { if (value && owner != null && visible && page != null) ((TabControl)owner).SelectedTab = page; }
 		}
 	}
 

@@ -131,6 +131,50 @@ namespace Hand.Fendevio.Lambda
 			return this.D.DataSet.Tables[selectTableName].Select(selectFilter, selectSort);
 		}
 
+		/// <summary>画面の帳票ID</summary>
+		public string IsId { get; set; }
+
+		/// <summary>レコードの一覧表（SetSelectTable の表名）</summary>
+		protected string IsTableName
+		{
+			get { return selectTableName; }
+			set { selectTableName = value ?? string.Empty; }
+		}
+
+		/// <summary>一覧に入れる行の条件</summary>
+		protected string IsWhere
+		{
+			get { return selectFilter; }
+			set { selectFilter = value ?? string.Empty; }
+		}
+
+		/// <summary>一覧の並び順</summary>
+		protected string IsSort
+		{
+			get { return selectSort; }
+			set { selectSort = value ?? string.Empty; }
+		}
+
+		/// <summary>一覧のキー列（値が IsKey になる）</summary>
+		protected string IsFieldName
+		{
+			get { return selectKeyColumn; }
+			set { selectKeyColumn = value; }
+		}
+
+		/// <summary>一覧表の設定（IsTableName など）の後、いまのレコード（IsKey）の位置を IsIndex にする</summary>
+		protected void KeyListSetting()
+		{
+			int index = GetKeyIndex();
+			if (index >= 0) IsIndex = index;
+		}
+
+		/// <summary>最初・前へ・次へ・最後を押せるかをメイン画面に知らせる</summary>
+		protected void ChangeIndex_EnableButton()
+		{
+			StateChange();
+		}
+
 		/// <summary>いまのレコードの一覧表の中の位置（無ければ -1）</summary>
 		private int GetKeyIndex()
 		{
@@ -368,6 +412,62 @@ namespace Hand.Fendevio.Lambda
 			D.ForcedInvokeCalculate(GetFormId(table.TableName));
 			DBReDraw();
 			ReDraw();
+		}
+
+		/// <summary>明細の行の最大数（行の追加・複製の上限）</summary>
+		protected int cameMaxData;
+
+		/// <summary>表の where_ の行の数（VIEWIDX の数）</summary>
+		protected int IsCOUNTVIEWIDX(DataManager D, string tableName_, string where_)
+		{
+			object count = D.DataSet.Tables[tableName_].Compute("COUNT(VIEWIDX)", where_);
+			return (count is DBNull) ? 0 : Convert.ToInt32(count);
+		}
+
+		/// <summary>表の where_ の行が最大数（cameMaxData）に達している</summary>
+		protected bool IsMaxDataHantei(DataManager D, string tableName_, string where_)
+		{
+			return IsCOUNTVIEWIDX(D, tableName_, where_) == cameMaxData;
+		}
+
+		/// <summary>表の where_ の行のうち、列 orderColumn_ が最大の行（最後の行。無ければ null）</summary>
+		protected DataRow IsFinalDataRow(DataManager D, string tableName_, string orderColumn_, string where_)
+		{
+			DataRow[] rows = D.DataSet.Tables[tableName_].Select(where_, orderColumn_ + " DESC");
+			return rows.Length == 0 ? null : rows[0];
+		}
+
+		/// <summary>覚えた行をカーソルのある明細の行に貼り付けられるか（同じ表の行を覚えているとき）</summary>
+		protected void ChangeRowEditState_IsPaste(ref RowEditState state_)
+		{
+			DataRow row = GetActiveRow();
+			state_.IsPaste = row != null && copyValues != null && copyTableName == row.Table.TableName && !this.D.IsReadOnly;
+		}
+
+		/// <summary>行を消した後、消した位置（最後を消したならその前）の同じ項目にカーソルを置く</summary>
+		protected void AfterDeleteRow(DataManager D, FormMDIBase mdi_, int rowIndex_)
+		{
+			Rows rows = mdi_.Row as Rows;
+			if (rows == null) return;
+			string fno = mdi_.GetActiveFldNo();
+			DBReDraw();
+			ReDraw();
+			if (rows.RowsCount == 0 || fno.Length == 0) return;
+			mdi_.MoveFieldNo(fno, Math.Min(rowIndex_, rows.RowsCount - 1));
+			StateChange();
+		}
+
+		/// <summary>
+		/// 一覧 rowList_ の行を消した後、表示し直して、消した位置（最後を消したならその前）の項目 fno_ にカーソルを置く。
+		/// 行が残っていなければカーソルは置かない。id_ は行を消した帳票
+		/// </summary>
+		protected void AfterDeleteRow(DataManager D, FormMDIBase mdi_, RowList rowList_, int rowIndex_, string fno_, string id_)
+		{
+			DBReDraw();
+			ReDraw();
+			if (rowList_ == null || rowList_.meisai.RowsCount == 0 || string.IsNullOrEmpty(fno_)) return;
+			rowList_.meisai.MoveFieldNo(fno_, Math.Min(Math.Max(rowIndex_, 0), rowList_.meisai.RowsCount - 1));
+			StateChange();
 		}
 
 		/// <summary>表名の帳票の部分（先頭6文字。"HHZ0502" なら "HHZ050"）。計算はこの名前で呼ぶ</summary>

@@ -69,6 +69,12 @@ namespace Hand.Fendevio.Lambda
 			StateChange();
 		}
 
+		/// <summary>選んでいるタブの番号（タブのある画面がタブを替えたときに覚える。メイン画面がメニューを合わせる）</summary>
+		public virtual int IsSelectTab { get; set; }
+
+		/// <summary>選んでいるタブのキー</summary>
+		public string IsSelectTabKey { get; set; }
+
 		/// <summary>画面が表示している人のコード（0 なら選ばれていない）</summary>
 		public int IsCode { get; set; }
 

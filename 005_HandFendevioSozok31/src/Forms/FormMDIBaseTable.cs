@@ -54,9 +54,10 @@ namespace Hand.Fendevio.Sozok31
 		}
 
 		/// <summary>選んでいる表のタブの番号（メイン画面がタブに合わせてメニューを変える）</summary>
-		public int IsSelectTab
+		public override int IsSelectTab
 		{
 			get { return tabTables.SelectedIndex; }
+			set { tabTables.SelectedIndex = value; }
 		}
 
 		/// <summary>帳票キーに1文字（数字）を足した名前の表（名前の順）</summary>
