@@ -68,6 +68,7 @@ namespace Hand.Fendevio.Lambda
 				if (activeRow != null) return activeRow;
 				return attachedRows.Count > 0 ? attachedRows[0] : null;
 			}
+			set { activeRow = value; }
 		}
 
 		/// <summary>デバッグ用：セルに値の代わりに項目名を表示する</summary>
