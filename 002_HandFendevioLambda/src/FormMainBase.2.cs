@@ -65,6 +65,9 @@ namespace Hand.Fendevio.Lambda
 			this._dataManager.MessageMan = this.messageManagerLambda;
 			this.diManager = new DataIntegrationManager(this._dataManager.Product, this.configManager.Setting.IsDebugMode, this.messageManagerLambda, this.ultraToolbarsManager1);
 			this.diManager.MainFormBase = this;
+			// 会計データ連動：ツールを加え、連動の DLL を読む（対象でなければどちらも何もしない）
+			this.diManager.ToolbarVersionup(this.ultraToolbarsManager1);
+			this.diManager.LoadAssembly();
 			this.TreeTooltipInitialize();
 		}
 

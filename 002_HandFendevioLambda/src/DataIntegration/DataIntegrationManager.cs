@@ -45,6 +45,8 @@ namespace Hand.Fendevio.Lambda.DataIntegration
             this.isDebug = isDebug_;
             this.messageManagerLambda = messageManagerLambda_;
             this.ultraToolbarsManager = ultraToolbarsManager_;
+            // 会計データ連動はデバッグメニューに出す（ToolbarVersionup）：デバッグモードのときだけ対象
+            this.isTargetAccounting = isDebug_;
         }
 
         /// <summary>
