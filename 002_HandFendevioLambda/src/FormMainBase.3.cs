@@ -137,7 +137,7 @@ namespace Hand.Fendevio.Lambda
 			this.AddMessage("M236", "会計データ連動", "会計データ連動を使えません。", string.Empty, new string[] { "OK" });
 			this.AddMessage("M237", "会計データ連動", "{0} が見つかりません。", string.Empty, new string[] { "OK" });
 			this.AddMessage("M238", "会計データ連動", "{0} を読み込めませんでした。", "{1}", new string[] { "OK" });
-			this.AddMessage("M239", "会計データ連動", "ログアウトしました。", string.Empty, new string[] { "OK" });
+			this.AddMessage("M239", "会計データ連動", "読み取り専用のデータでは会計データ連動を使えません。", string.Empty, new string[] { "OK" });
 			this.AddMessage("M241", "サインイン", "クラウドのサービスに接続できません。", "接続先のサービスが設定されていません。", new string[] { "OK" });
 			this.AddMessage("M242", "パスワードの変更", "クラウドにサインインしていません。", string.Empty, new string[] { "OK" });
 			this.messageManagerKobetu.IsDetailMessageDisp = true;
