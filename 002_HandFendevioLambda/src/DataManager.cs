@@ -321,6 +321,7 @@ namespace Hand.Fendevio.Lambda {
 			IsReadOnly = false;
 			try {
 				StorageForLoad.Load(this, filePath_, LoadDBType);
+				CipherD.Clear();
 				string fileVersion = this["X_Version"].S;
 				if (fileVersion != Version && BeforeConvertProc != null) BeforeConvertProc(this, dialog_, MessageMan);
 				if (afterLoadProc != null) afterLoadProc(this);
@@ -344,6 +345,7 @@ namespace Hand.Fendevio.Lambda {
 			if (StorageForSave == null) throw new LambdaException("保存のストレージがありません");
 			this["X_Version"].ESS = Version;
 			this["X_Ban"].ESS = Ban;
+			SaveCipherData();
 			StorageForSave.Save(this, filePath_, SaveDBType);
 			FilePath = filePath_;
 			Modified = false;

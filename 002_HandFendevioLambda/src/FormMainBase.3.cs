@@ -136,8 +136,6 @@ namespace Hand.Fendevio.Lambda
 			this.AddMessage("M237", "会計データ連動", "{0} が見つかりません。", string.Empty, new string[] { "OK" });
 			this.AddMessage("M238", "会計データ連動", "{0} を読み込めませんでした。", "{1}", new string[] { "OK" });
 			this.AddMessage("M239", "会計データ連動", "ログアウトしました。", string.Empty, new string[] { "OK" });
-			this.AddMessage("M241", "サインイン", "クラウドのサービスに接続できません。", "接続先のサービスが設定されていません。", new string[] { "OK" });
-			this.AddMessage("M242", "パスワードの変更", "クラウドにサインインしていません。", string.Empty, new string[] { "OK" });
 			this.messageManagerKobetu.IsDetailMessageDisp = true;
 
 			// ツール（FormMainBase.2.cs に無いもの）
@@ -938,49 +936,6 @@ namespace Hand.Fendevio.Lambda
 		public virtual bool CheckNewMyNumberId()
 		{
 			return this._dataManager.IsDataAlive && this._dataManager["X_DataID"].S == string.Empty;
-		}
-
-		/// <summary>マイナンバー入力の前の確認。データが開いていて読み取り専用でなければ true</summary>
-		protected bool PreProcessOpenMynumberInput()
-		{
-			return this._dataManager.IsDataAlive && !this._dataManager.IsReadOnly;
-		}
-
-		#endregion
-
-		#region クラウド（マイナンバー）
-
-		/// <summary>クラウドにサインインしている</summary>
-		protected bool IsCloudSignIn { get; private set; }
-
-		/// <summary>
-		/// クラウドにサインインする。接続するクラウドのサービスが設定されていないので、
-		/// サインインできないことを知らせて false を返す
-		/// </summary>
-		protected bool SignInCloud(Hand.Fendevio.FendevioCipher.ForgetPasswordType forgetPasswordType_)
-		{
-			this.messageManagerLambda.MessageShow("M241", new string[0], this);
-			this.IsCloudSignIn = false;
-			this.ChangeMynumberSininState();
-			return false;
-		}
-
-		/// <summary>パスワードを変える。サインインしていなければ知らせるだけ</summary>
-		protected void ChangePassword()
-		{
-			if (!this.IsCloudSignIn)
-			{
-				this.messageManagerLambda.MessageShow("M242", new string[0], this);
-			}
-		}
-
-		/// <summary>サインアウトする（データの見出しのメニューに戻る）</summary>
-		protected void SignOut()
-		{
-			this.IsCloudSignIn = false;
-			this.MenuType = menuType.HEADER;
-			this.ChangeMynumberSininState();
-			this.MenuEnableSet();
 		}
 
 		#endregion
