@@ -184,6 +184,7 @@ namespace Hand.Fendevio.Sozok31.Print
 				doc_.PrintController = PrintController;
 			}
 			doc_.Print();
+			SozokMyNumberLog.WritePrintLog(doc_, dataManager);
 		}
 		#endregion
 	}
