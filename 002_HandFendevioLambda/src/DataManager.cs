@@ -173,6 +173,7 @@ namespace Hand.Fendevio.Lambda {
 
 		internal void ClearItems() {
 			items.Clear();
+			if (cipherD != null) cipherD.Clear();
 		}
 		#endregion
 
@@ -321,7 +322,6 @@ namespace Hand.Fendevio.Lambda {
 			IsReadOnly = false;
 			try {
 				StorageForLoad.Load(this, filePath_, LoadDBType);
-				CipherD.Clear();
 				string fileVersion = this["X_Version"].S;
 				if (fileVersion != Version && BeforeConvertProc != null) BeforeConvertProc(this, dialog_, MessageMan);
 				if (afterLoadProc != null) afterLoadProc(this);

@@ -129,11 +129,6 @@ namespace Hand.Fendevio.Lambda
 			this.ultraToolbarsManager1.Tools[key_].SharedProps.Enabled = enable_;
 		}
 
-		/// <summary>マイナンバーのサインイン状態をメニューに反映する（マイナンバーを扱う製品で上書きする）</summary>
-		protected virtual void ChangeMynumberSininState()
-		{
-		}
-
 		#endregion
 
 		#region 編集

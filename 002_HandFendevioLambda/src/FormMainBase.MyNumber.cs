@@ -16,7 +16,18 @@ namespace Hand.Fendevio.Lambda
 		/// <summary>クラウドにサインインしている</summary>
 		protected bool IsCloudSignIn
 		{
-			get { return this._dataManager.LinkD.IsLogin; }
+			get { return this._dataManager != null && this._dataManager.LinkD.IsLogin; }
+		}
+
+		/// <summary>マイナンバーのサインイン状態を情報バー（マイナンバー状態）に出す（製品で上書きできる）</summary>
+		protected virtual void ChangeMynumberSininState()
+		{
+			if (this.ultraToolbarsManager1.Tools.Exists("マイナンバー状態"))
+			{
+				this.ultraToolbarsManager1.Tools["マイナンバー状態"].SharedProps.Caption = this.IsCloudSignIn
+					? "クラウド：サインイン中（" + this._dataManager.LinkD.UserID + "）"
+					: "クラウド：サインインしていません";
+			}
 		}
 
 		/// <summary>

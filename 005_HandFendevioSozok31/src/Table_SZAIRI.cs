@@ -6,7 +6,6 @@ using Hand.SchamaEditor.Sozoku;
 using Hand.Fendevio.DenshiMaster;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
-using Hand.Fendevio.Lambda.NumberAPI;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabControl;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Hand.Library;
 using SchemaCheck;
 using Hand.Fendevio;
-using Hand.Fendevio.Cipher;
 using Hand.Library.Forms.Security;
 using Hand.Fendevio.Shared31;
 using Hand.Fendevio.Lambda;

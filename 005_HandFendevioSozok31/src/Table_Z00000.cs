@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 
 using Hand.Fendevio.Sozok31.FormSelectSub;
-using Hand.Fendevio.MyNumber;
 using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.Cipher;
 
 using Denshi;
 
