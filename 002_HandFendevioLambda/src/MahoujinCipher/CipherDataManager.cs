@@ -78,15 +78,6 @@ namespace Hand.Fendevio.MahoujinCipher {
 		}
 
 		/// <summary>
-		/// パスワードを変える（開いているときだけ）。次の保存から新しいパスワードで暗号化する
-		/// </summary>
-		public void ChangePassword(string password_) {
-			if (password == string.Empty) throw new LambdaException("マイナンバーのデータを開いていません");
-			password = password_;
-			Modified = true;
-		}
-
-		/// <summary>
 		/// 暗号文をパスワードで戻して中身にする。パスワードが違えば CryptographicException で、中身は空のまま
 		/// </summary>
 		public void Open(string cipherText_, string password_) {
