@@ -68,13 +68,7 @@ namespace Hand.Fendevio.Lambda
 					}
 				}
 			}
-			if (this.IsCloudSignIn)
-			{
-				foreach (string id in new string[] { "S01000", "S010F1", "KSA010" })
-				{
-					this.DownloadMyNumber(id, id);
-				}
-			}
+			this.DownloadMyNumbers();
 			return true;
 		}
 
@@ -150,6 +144,8 @@ namespace Hand.Fendevio.Lambda
 			{
 				return false;
 			}
+			// 手元に無いマイナンバーを先に受ける（空のまま送ってクラウドのものを消さないよう）
+			this.DownloadMyNumbers();
 			this.MakeXMLDataSub(modeType.UPDATA);
 			if (this._dataManager.LinkD.mynumberT.mynumber.Rows.Count == 0)
 			{
@@ -159,6 +155,17 @@ namespace Hand.Fendevio.Lambda
 			this.SetReturnCloudId();
 			this._dataManager.Modified = true;
 			return true;
+		}
+
+		/// <summary>
+		/// マイナンバーを載せる帳票（第1表・第1表の付表1・贈与税の申告書）の人の、手元に無いマイナンバーをクラウドから受ける
+		/// </summary>
+		private void DownloadMyNumbers()
+		{
+			foreach (string id in new string[] { "S01000", "S010F1", "KSA010" })
+			{
+				this.DownloadMyNumber(id, id);
+			}
 		}
 
 		/// <summary>
