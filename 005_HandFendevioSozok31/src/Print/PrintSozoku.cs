@@ -190,6 +190,7 @@ namespace Hand.Fendevio.Sozok31.Print
 				doc_.PrintController = PrintController;
 			}
 			doc_.Print();
+			SozokMyNumberLog.WritePrintLog(doc_, dataManager);
 		}
 		#endregion
 	}
