@@ -173,6 +173,7 @@ namespace Hand.Fendevio.Lambda {
 
 		internal void ClearItems() {
 			items.Clear();
+			if (cipherD != null) cipherD.Clear();
 		}
 		#endregion
 
@@ -344,6 +345,7 @@ namespace Hand.Fendevio.Lambda {
 			if (StorageForSave == null) throw new LambdaException("保存のストレージがありません");
 			this["X_Version"].ESS = Version;
 			this["X_Ban"].ESS = Ban;
+			SaveCipherData();
 			StorageForSave.Save(this, filePath_, SaveDBType);
 			FilePath = filePath_;
 			Modified = false;

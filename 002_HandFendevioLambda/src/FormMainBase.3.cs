@@ -138,8 +138,6 @@ namespace Hand.Fendevio.Lambda
 			this.AddMessage("M237", "会計データ連動", "{0} が見つかりません。", string.Empty, new string[] { "OK" });
 			this.AddMessage("M238", "会計データ連動", "{0} を読み込めませんでした。", "{1}", new string[] { "OK" });
 			this.AddMessage("M239", "会計データ連動", "読み取り専用のデータでは会計データ連動を使えません。", string.Empty, new string[] { "OK" });
-			this.AddMessage("M241", "サインイン", "クラウドのサービスに接続できません。", "接続先のサービスが設定されていません。", new string[] { "OK" });
-			this.AddMessage("M242", "パスワードの変更", "クラウドにサインインしていません。", string.Empty, new string[] { "OK" });
 			this.messageManagerKobetu.IsDetailMessageDisp = true;
 
 			// ツール（FormMainBase.2.cs に無いもの）
@@ -577,10 +575,12 @@ namespace Hand.Fendevio.Lambda
 			{
 				this._dataManager.InvokeEvent = true;
 			}
-			// 変換したデータは元のファイルに上書きしない
+			// 変換したデータは元のファイルに上書きしない。全て計算し直す
 			this._dataManager.FilePath = string.Empty;
+			this._dataManager.AllCalculate = true;
+			this._dataManager.ForcedInvokeCalculate();
 			this._dataManager.Modified = true;
-			this.RecalculationProc();
+			this.RedrawMDIChildren();
 			this.MenuEnableSet();
 			return true;
 		}
@@ -988,49 +988,6 @@ namespace Hand.Fendevio.Lambda
 		public virtual bool CheckNewMyNumberId()
 		{
 			return this._dataManager.IsDataAlive && this._dataManager["X_DataID"].S == string.Empty;
-		}
-
-		/// <summary>マイナンバー入力の前の確認。データが開いていて読み取り専用でなければ true</summary>
-		protected bool PreProcessOpenMynumberInput()
-		{
-			return this._dataManager.IsDataAlive && !this._dataManager.IsReadOnly;
-		}
-
-		#endregion
-
-		#region クラウド（マイナンバー）
-
-		/// <summary>クラウドにサインインしている</summary>
-		protected bool IsCloudSignIn { get; private set; }
-
-		/// <summary>
-		/// クラウドにサインインする。接続するクラウドのサービスが設定されていないので、
-		/// サインインできないことを知らせて false を返す
-		/// </summary>
-		protected bool SignInCloud(Hand.Fendevio.FendevioCipher.ForgetPasswordType forgetPasswordType_)
-		{
-			this.messageManagerLambda.MessageShow("M241", new string[0], this);
-			this.IsCloudSignIn = false;
-			this.ChangeMynumberSininState();
-			return false;
-		}
-
-		/// <summary>パスワードを変える。サインインしていなければ知らせるだけ</summary>
-		protected void ChangePassword()
-		{
-			if (!this.IsCloudSignIn)
-			{
-				this.messageManagerLambda.MessageShow("M242", new string[0], this);
-			}
-		}
-
-		/// <summary>サインアウトする（データの見出しのメニューに戻る）</summary>
-		protected void SignOut()
-		{
-			this.IsCloudSignIn = false;
-			this.MenuType = menuType.HEADER;
-			this.ChangeMynumberSininState();
-			this.MenuEnableSet();
 		}
 
 		#endregion
