@@ -48,6 +48,7 @@ namespace Hand.Fendevio.Lambda
 					? new DialogPassword("DialogPasswordSetting", "マイナンバーのパスワードの設定", false, false, true)
 					: new DialogPassword("DialogPasswordInputSozok", "マイナンバーのパスワード", false, true, false))
 				{
+					this.SetPasswordDialogHelp(dlg);
 					while (true)
 					{
 						if (dlg.ShowDialog(this) != DialogResult.OK)
@@ -84,6 +85,7 @@ namespace Hand.Fendevio.Lambda
 			}
 			using (DialogPassword dlg = new DialogPassword("DialogCloudSignIn", "クラウドにサインイン", true, true, false))
 			{
+				this.SetPasswordDialogHelp(dlg);
 				while (dlg.ShowDialog(this) == DialogResult.OK)
 				{
 					if (dlg.IsRegister && !this._dataManager.LinkD.Register(dlg.UserID, dlg.Password))
@@ -113,6 +115,7 @@ namespace Hand.Fendevio.Lambda
 			}
 			using (DialogPassword dlg = new DialogPassword("DialogPasswordChange", "パスワードの変更", false, true, true))
 			{
+				this.SetPasswordDialogHelp(dlg);
 				while (dlg.ShowDialog(this) == DialogResult.OK)
 				{
 					if (this._dataManager.LinkD.ChangePassword(dlg.Password, dlg.NewPassword))
