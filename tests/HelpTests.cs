@@ -104,6 +104,7 @@ namespace Sozok31.Tests
 				}
 			}, () => di.DataIntegrationProcess(d, tb));
 
+			Directory.Delete(Path.Combine(FendevioCommonConfigManager.GetInstance().CommonDirectory, "DataIntegrationForCloud", user), true);
 			Assert.NotEmpty(refused);  // 登録していないアカウントは入れない
 			Assert.True(tb.Toolbars["LogoutToolbar"].Visible);
 			Assert.Equal("相続太郎", d.DataSet.Tables["KSOZK11"].Rows[0]["C1"]);
