@@ -13,6 +13,7 @@ namespace Hand.Fendevio.Lambda {
 
 		// 製品のコードが使う別名（同じ値）
 		Normal = デフォルト,
+		Visible = デフォルト,
 		Item = デフォルト,
 		Input = 入力,
 		Special = 入力,

@@ -25,7 +25,7 @@ namespace Hand.Fendevio.Sozok31
         /// <summary>
         /// 文字列の数値（桁区切りや全角数字を含んでよい）を decimal にする。数値でなければ 0
         /// </summary>
-        public static decimal StringToDecimal(string value_)
+        public static decimal StringToDecimal(this string value_)
         {
             decimal ret;
             string s = SuperTrim(value_).Replace(",", string.Empty).Replace("，", string.Empty);
@@ -61,7 +61,7 @@ namespace Hand.Fendevio.Sozok31
         /// 割合・面積などの数を印字の形にする：整数部は（comma_ なら）3桁区切り、小数部は末尾の 0 を除く
         /// （「1234.5000」→「1,234.5」）。数でなければそのまま
         /// </summary>
-        public static string StringWariai(string value_, bool comma_ = true)
+        public static string StringWariai(this string value_, bool comma_ = true)
         {
             decimal value;
             string text = (value_ ?? string.Empty).Replace(",", string.Empty).Trim();
@@ -80,6 +80,26 @@ namespace Hand.Fendevio.Sozok31
             string text = StringWariai(value_, comma_);
             outrec_.IsMinus = text.StartsWith("-");
             return outrec_.IsMinus ? text.Substring(1) : text;
+        }
+
+        /// <summary>
+        /// 印字欄に入る長さ（length_ 文字）に数の文字列を縮める：長いときは小数部の後ろを切り捨てる（整数部は切らない）。
+        /// minus_ なら負の数の符号を除き、outrec_ の IsMinus で示す
+        /// </summary>
+        public static string StringCut(string value_, int length_, bool minus_, ref Hand.Fendevio.Lambda.Print.OutRecClass outrec_)
+        {
+            string text = (value_ ?? string.Empty).Trim();
+            if (minus_)
+            {
+                outrec_.IsMinus = text.StartsWith("-");
+                if (outrec_.IsMinus) text = text.Substring(1);
+            }
+            int point = text.IndexOf('.');
+            if (text.Length > length_ && point >= 0)
+            {
+                text = text.Substring(0, Math.Max(length_, point)).TrimEnd('.');
+            }
+            return text;
         }
 
         /// <summary>

@@ -184,6 +184,7 @@ namespace Hand.Fendevio.Lambda
 				if (dialog.ShowDialog(this) == DialogResult.OK)
 				{
 					this.SearchFolder = dialog.SelectedPath;
+					ConfigManager.GetInstance().Setting.SelectDirectory = dialog.SelectedPath;
 					this.Search();
 				}
 			}

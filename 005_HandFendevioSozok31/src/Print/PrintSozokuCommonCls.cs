@@ -195,5 +195,32 @@ namespace Hand.Fendevio.Sozok31
 			decimal value = decimal.Truncate(wariai_ * scale) / scale;
 			outrec_.Text[0] = value.ToString(digits_ > 0 ? "0." + new string('0', digits_) : "0");
 		}
+			/// <summary>
+		/// 按分割合（6引数）：wariai_ を小数 digits_ 桁（MUL0101 の C10031、切り捨て）で印字する。
+		/// 割合が 0 のときは、isPrintZero_（按分する金額がある）なら 0 を同じ桁で、そうでなければ印字しない
+		/// </summary>
+		public static void AnbunWariai(ref OutRecClass outrec_, DataManager dm_, int recno_, int digits_, bool isPrintZero_, decimal wariai_)
+		{
+			AnbunWariai(ref outrec_, dm_, recno_, digits_, wariai_);
+			if (wariai_ == 0 && isPrintZero_)
+			{
+				outrec_.Text[0] = decimal.Zero.ToString(digits_ > 0 ? "0." + new string('0', digits_) : "0");
+			}
+		}
+
+		/// <summary>
+		/// 続柄の選択値「番号 名前」（例「5 上記以外」）を申告書に書く番号（「5」）にする。
+		/// 番号で始まらなければ空文字。どの欄（fieldName_）も選択値の形は同じなので番号の取り方も同じ
+		/// </summary>
+		public static string Convert_ZokugaraNum(string text_, string fieldName_)
+		{
+			string text = (text_ ?? string.Empty).Trim();
+			int end = 0;
+			while (end < text.Length && char.IsDigit(text[end]))
+			{
+				end++;
+			}
+			return text.Substring(0, end);
+		}
 	}
 }
