@@ -166,6 +166,8 @@ namespace Hand.Fendevio.Sozok31.Print
 					dialog.Option2_Click += Option2_Click;
 				}
 				dialog.ShowDialog(IsFormMain);
+				// 最後の描画（プレビューか、プレビューからの印刷）で個人番号を描いていればアクセスログに書く
+				SozokMyNumberLog.WritePrintLog((Lambda.Print.HandDocument)dialog.Document, dataManager);
 			}
 		}
 
