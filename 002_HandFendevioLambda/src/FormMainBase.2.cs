@@ -65,6 +65,9 @@ namespace Hand.Fendevio.Lambda
 			this._dataManager.MessageMan = this.messageManagerLambda;
 			this.diManager = new DataIntegrationManager(this._dataManager.Product, this.configManager.Setting.IsDebugMode, this.messageManagerLambda, this.ultraToolbarsManager1);
 			this.diManager.MainFormBase = this;
+			// 会計データ連動：ツールを加え、連動の DLL を読む（対象でなければどちらも何もしない）
+			this.diManager.ToolbarVersionup(this.ultraToolbarsManager1);
+			this.diManager.LoadAssembly();
 			this.TreeTooltipInitialize();
 		}
 
@@ -127,11 +130,6 @@ namespace Hand.Fendevio.Lambda
 				this.ultraToolbarsManager1.Tools[key_].SharedProps.Caption = caption_ + " ： " + "　　";
 			}
 			this.ultraToolbarsManager1.Tools[key_].SharedProps.Enabled = enable_;
-		}
-
-		/// <summary>マイナンバーのサインイン状態をメニューに反映する（マイナンバーを扱う製品で上書きする）</summary>
-		protected virtual void ChangeMynumberSininState()
-		{
 		}
 
 		#endregion
