@@ -68,5 +68,23 @@ namespace Sozok31.Tests
 				Assert.Equal(new[] { 0m, 1m }, db.WSELTB1.Rows.Cast<DB.WSELTB1Row>().Select(r => r.C2));
 			}
 		}
+
+		// 二次相続の受入：相続人の表の合計の行がシミュレーションの行に、相続人が順に明細に入り、前の明細は消える
+		[Fact]
+		public void NijisouzokuUkeireCopiesTheHeirsIntoTheSimulation()
+		{
+			var db = new DB();
+			var d = new DataManager { DataSet = db };
+			foreach (var c1 in new[] { 0, 2, 1 })
+			{
+				var h = db.KSOZK11.NewKSOZK11Row(); h.C1 = c1; h.C2 = 10 + c1; h.C1011 = 100 + c1; db.KSOZK11.AddKSOZK11Row(h);
+			}
+			var m = db.MUL0101.NewMUL0101Row(); m.C1 = 1; m.C2 = 7; db.MUL0101.AddMUL0101Row(m);
+			var old = db.MUL0102.NewMUL0102Row(); old.C2 = 7; old.C5 = 9; db.MUL0102.AddMUL0102Row(old);
+
+			ConvertUkeire.Nijisouzoku_Ukeire(d, 7);
+			Assert.Equal(new object[] { 1, 7, 100m }, new object[] { m.C1, m.C2, m.C1011 });
+			Assert.Equal(new[] { 1m, 2m }, db.MUL0102.Rows.Cast<DB.MUL0102Row>().Select(r => r.C5));
+		}
 	}
 }
