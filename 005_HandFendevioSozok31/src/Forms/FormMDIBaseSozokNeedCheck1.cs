@@ -16,6 +16,29 @@ namespace Hand.Fendevio.Sozok31
 		{
 		}
 
+		/// <summary>明細の行をコピーできる（カーソルのある行がある）</summary>
+		public bool IsEnableCopyButton
+		{
+			get { return GetActiveRow() != null; }
+		}
+
+		/// <summary>明細の行を消せる（カーソルのある行があり、読み取り専用でない）</summary>
+		public bool IsEnableDeleteButton
+		{
+			get { return GetActiveRow() != null && !this.D.IsReadOnly; }
+		}
+
+		/// <summary>覚えた行を明細の行に貼り付けられる</summary>
+		public bool IsEnablePasteButton
+		{
+			get
+			{
+				RowEditState state = new RowEditState();
+				ChangeRowEditState_IsPaste(ref state);
+				return state.IsPaste;
+			}
+		}
+
 		/// <summary>画面を離れるときの検証。true なら誤りがあり画面に留まる</summary>
 		public virtual bool IsNeedCheck_Deactivate()
 		{

@@ -10,5 +10,8 @@ namespace Hand.Fendevio.Sozok31
 		public Table_SZAHIS(DataManager D) : base(D, "SZAHIS", "SZAHIS")
 		{
 		}
+
+		/// <summary>被相続人の持分を入力する財産のキー（財産リストの C1）</summary>
+		public int IsC1 { get; set; }
 	}
 }
