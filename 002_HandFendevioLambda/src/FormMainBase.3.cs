@@ -61,6 +61,8 @@ namespace Hand.Fendevio.Lambda
 		public menuType MenuType { get; set; }
 
 		private bool isMainInitialized = false;
+		/// <summary>設定を読んだ（プログラムで一度）</summary>
+		private static bool isConfigLoaded = false;
 		/// <summary>ツールの画像の数（imageList1：小さい画像、imageList2：大きい画像）</summary>
 		private const int TOOL_IMAGE_COUNT = 45;
 
@@ -239,7 +241,12 @@ namespace Hand.Fendevio.Lambda
 		{
 			try
 			{
-				this.configManager.Load();
+				// 設定はプログラムの起動で一度だけ読む（後から開いた画面が変更中の設定を戻さない）
+				if (!isConfigLoaded)
+				{
+					this.configManager.Load();
+					isConfigLoaded = true;
+				}
 				Directory.CreateDirectory(this._dataManager.TempFilePath);
 				return true;
 			}
@@ -336,10 +343,11 @@ namespace Hand.Fendevio.Lambda
 		{
 			int index = key_ == null ? -1 : key_.LastIndexOf('_');
 			if (index <= 0) return false;
-			DataTable menu = this.mainMenuDataSet.Tables["MainMenu"];
-			foreach (DataRow row in menu.Select("ID = '" + key_.Substring(0, index).Replace("'", "''") + "' AND KUBUN = '" + key_.Substring(index + 1).Replace("'", "''") + "'"))
+			string id = key_.Substring(0, index);
+			string kubun = key_.Substring(index + 1);
+			foreach (DataRow row in this.mainMenuDataSet.Tables["MainMenu"].Rows)
 			{
-				return true;
+				if (row.RowState != DataRowState.Deleted && id.Equals(row["ID"]) && kubun.Equals(row["KUBUN"])) return true;
 			}
 			return key_ == "MEMO00_KIHON";
 		}
@@ -569,10 +577,12 @@ namespace Hand.Fendevio.Lambda
 			{
 				this._dataManager.InvokeEvent = true;
 			}
-			// 変換したデータは元のファイルに上書きしない
+			// 変換したデータは元のファイルに上書きしない。全て計算し直す
 			this._dataManager.FilePath = string.Empty;
+			this._dataManager.AllCalculate = true;
+			this._dataManager.ForcedInvokeCalculate();
 			this._dataManager.Modified = true;
-			this.RecalculationProc();
+			this.RedrawMDIChildren();
 			this.MenuEnableSet();
 			return true;
 		}
@@ -782,7 +792,13 @@ namespace Hand.Fendevio.Lambda
 			if (menu == null || menu.Rows.Count == 0) menu = this.mainMenuDataSet.Tables["MainMenu"];
 
 			UltraTreeNode node = (this.ultraTreeTyohyoMenu.Nodes.IndexOf(kubun_) >= 0) ? this.ultraTreeTyohyoMenu.Nodes[kubun_] : this.ultraTreeTyohyoMenu.Nodes.Add(kubun_, caption_);
-			foreach (DataRow row in menu.Select("KUBUN = '" + kubun_.Replace("'", "''") + "' AND VISIBLE = true", "SORT"))
+			List<DataRow> rows = new List<DataRow>();
+			foreach (DataRow row in menu.Rows)
+			{
+				if (row.RowState != DataRowState.Deleted && kubun_.Equals(row["KUBUN"]) && true.Equals(row["VISIBLE"])) rows.Add(row);
+			}
+			rows.Sort((a, b) => Comparer<object>.Default.Compare(a["SORT"] is DBNull ? null : a["SORT"], b["SORT"] is DBNull ? null : b["SORT"]));
+			foreach (DataRow row in rows)
 			{
 				if (kubun_ == "DENSHI")
 				{
