@@ -463,6 +463,30 @@ namespace Hand.Fendevio.Lambda
 		/// </summary>
 		protected void AfterDeleteRow(DataManager D, FormMDIBase mdi_, RowList rowList_, int rowIndex_, string fno_, string id_)
 		{
+			MoveAfterRowEdit(rowList_, rowIndex_, fno_);
+		}
+
+		/// <summary>一覧 rowList_ の行を挿入した後、挿入した行（位置 rowIndex_）の項目 fno_ にカーソルを置く</summary>
+		protected void AfterInsertRow(DataManager D, FormMDIBase mdi_, RowList rowList_, int rowIndex_, string fno_, string id_)
+		{
+			MoveAfterRowEdit(rowList_, rowIndex_, fno_);
+		}
+
+		/// <summary>一覧 rowList_ の位置 rowIndex_ の行を上へ移した後、移した行（1つ上）の項目 fno_ にカーソルを置く</summary>
+		protected void AfterUpRow(DataManager D, FormMDIBase mdi_, RowList rowList_, int rowIndex_, string fno_, string id_)
+		{
+			MoveAfterRowEdit(rowList_, rowIndex_ - 1, fno_);
+		}
+
+		/// <summary>一覧 rowList_ の位置 rowIndex_ の行を下へ移した後、移した行（1つ下）の項目 fno_ にカーソルを置く</summary>
+		protected void AfterDownRow(DataManager D, FormMDIBase mdi_, RowList rowList_, int rowIndex_, string fno_, string id_)
+		{
+			MoveAfterRowEdit(rowList_, rowIndex_ + 1, fno_);
+		}
+
+		/// <summary>表示し直して、一覧の行 rowIndex_（範囲の中に収める）の項目 fno_ にカーソルを置く</summary>
+		private void MoveAfterRowEdit(RowList rowList_, int rowIndex_, string fno_)
+		{
 			DBReDraw();
 			ReDraw();
 			if (rowList_ == null || rowList_.meisai.RowsCount == 0 || string.IsNullOrEmpty(fno_)) return;
