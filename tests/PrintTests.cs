@@ -166,5 +166,39 @@ namespace Sozok31.Tests
 			Assert.Equal("S08221", id);
 			Assert.Equal(2, pages);
 		}
+			[Fact]
+		public void MyNumberPrintsAsItIsOnlyWhenTheSettingSaysAndNeverOnTheCustomersCopy()
+		{
+			var d = new DataManager();
+			var db = new DB();
+			d.DataSet = db;
+			DB.KSOZK11Row heir = db.KSOZK11.NewKSOZK11Row();
+			heir.C1 = 1;
+			heir.C1100 = "K1";
+			db.KSOZK11.AddKSOZK11Row(heir);
+			var rec = new OutRecClass(new FieldNameClass("KSOZK1_D_2_C1013"), RectangleF.Empty) { Row = heir };
+			// パスワードが開かれていなければ番号は引けない
+			Assert.Equal(string.Empty, PrintSozokuCommonCls.GetMyNumber_Sozok(rec, d, 0));
+			d.CipherD.SetNewPassword("pw");
+			d.CipherD.T.Tables["NUMBER1"].Rows.Add(1, "K1", "", "", "山田花子", "123456789018", "", "");
+			string number = PrintSozokuCommonCls.GetMyNumber_Sozok(rec, d, 0);
+			var setting = ConfigManager.GetInstance().Setting.SozokSetting;
+			bool old = setting.IsS01000_T_P_2_1;
+			try
+			{
+				setting.IsS01000_T_P_2_1 = true;
+				PrintSozokuCommonCls.MyNumberPrintIsPrintSetting("S01000", ref rec, number, 0, 0);
+				Assert.Equal("123456789018", rec.Text[0]);
+				PrintSozokuCommonCls.MyNumberPrintIsPrintSetting("S01000", ref rec, number, 0, 1);
+				Assert.Equal("************", rec.Text[0]);
+				setting.IsS01000_T_P_2_1 = false;
+				PrintSozokuCommonCls.MyNumberPrintIsPrintSetting("S01000", ref rec, number, 0, 0);
+				Assert.Equal("************", rec.Text[0]);
+			}
+			finally
+			{
+				setting.IsS01000_T_P_2_1 = old;
+			}
+		}
 	}
 }

@@ -24,5 +24,9 @@ namespace Hand.Fendevio.FendevioCommon2 {
 		/// <summary>TEZ020・TEZ000 で使う</summary>
 		public bool IsTEZ020_T_P_1_1 { get; set; }
 		public bool IsKSA010_T_P_3_1 { get; set; }
+		/// <summary>相続税の帳票の税理士欄の印字パターン（1～4。帳票の項目は「税理士パターン12」のように印字するパターンを持つ）</summary>
+		public int ZeirishiPrintPattern { get; set; } = 1;
+		/// <summary>贈与税の帳票の税理士欄の印字パターン（1～4）</summary>
+		public int ZeirishiPrintPatternZouyo { get; set; } = 1;
 	}
 }

@@ -280,7 +280,8 @@ namespace Hand.Fendevio.Lambda.Print
 		private OutRecClass MakeOutRec(FieldNameClass f_, int recno_, RectangleF range_)
 		{
 			OutRecClass r = new OutRecClass(f_, range_);
-			r.Jyoken.実体なし = (f_._データ種類 == DataKind.Table) && GetRow(f_, recno_) == null;
+			r.Row = (f_._データ種類 == DataKind.Table) ? GetRow(f_, recno_) : null;
+			r.Jyoken.実体なし = (f_._データ種類 == DataKind.Table) && r.Row == null;
 			OnDataManager(ref r, recno_);
 			if (onJudgeJyoken != null)
 			{

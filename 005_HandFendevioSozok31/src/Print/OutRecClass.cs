@@ -1,3 +1,4 @@
+using System.Data;
 using System.Drawing;
 
 namespace Hand.Fendevio.Lambda.Print
@@ -42,5 +43,10 @@ namespace Hand.Fendevio.Lambda.Print
 		public float Stretch = 1f;
 
 		public PositionClass Position = new PositionClass();
+
+		/// <summary>
+		/// 表の項目のとき、そのレコードの行（無ければ null）
+		/// </summary>
+		public DataRow Row;
 	}
 }

@@ -222,5 +222,119 @@ namespace Hand.Fendevio.Sozok31
 			}
 			return text.Substring(0, end);
 		}
+			#region 税理士欄
+		/// <summary>
+		/// 税理士欄の項目を印字するか：項目の個別判定要素が「税理士パターン」＋数字（例「税理士パターン12」）なら、
+		/// 印字パターン pattern_ がその数字に含まれるときだけ印字する（パターン 3 は 3 と 4 のどちらも指す）。
+		/// それ以外の項目は今の IsPrint のまま。isZouyo_ は贈与税の帳票か（パターンは呼出し元が贈与税の設定から取る）
+		/// </summary>
+		public static bool IsPrintZeirishi(OutRecClass outrec_, bool isZouyo_, int pattern_)
+		{
+			const string head = "税理士パターン";
+			string element = outrec_.Jyoken.個別判定要素 ?? string.Empty;
+			if (!outrec_.IsPrint || !element.StartsWith(head))
+			{
+				return outrec_.IsPrint;
+			}
+			string patterns = element.Substring(head.Length);
+			return patterns.Contains(pattern_.ToString()) || (pattern_ == 3 && patterns.Contains("4"));
+		}
+
+		/// <summary>
+		/// 税理士欄の印字パターン（印字設定の ZeirishiPrintPattern、贈与税は ZeirishiPrintPatternZouyo）
+		/// </summary>
+		public static int GetZeirishiPrintPattern(bool isZouyo_)
+		{
+			FendevioCommon2.ConfigSettingSozok setting = ConfigManager.GetInstance().Setting.SozokSetting;
+			return isZouyo_ ? setting.ZeirishiPrintPatternZouyo : setting.ZeirishiPrintPattern;
+		}
+
+		/// <summary>
+		/// 相続税の印字パターンを 1・2・3（3 と 4 は同じ欄を使う帳票なので 3）にする
+		/// </summary>
+		public static int GetZeirishiPrintPattern_1or2or34()
+		{
+			return Math.Min(GetZeirishiPrintPattern(false), 3);
+		}
+
+		/// <summary>
+		/// 贈与税の印字パターンを 1・2・3（3 と 4 は 3）にする
+		/// </summary>
+		public static int GetZeirishiPrintPattern_1or2or34_Zouyo()
+		{
+			return Math.Min(GetZeirishiPrintPattern(true), 3);
+		}
+		#endregion
+
+		#region 個人番号
+		/// <summary>
+		/// 個人番号の項目の人の番号：表の項目の行（相続人 KSOZK11 の C1000 番台の列は C1100、それ以外は C100）の
+		/// ローカルのキーで、暗号化したマイナンバーの表（CipherD の NUMBER1）から引く。
+		/// パスワードが開かれていない、キーが無い、番号が登録されていないときは空文字
+		/// </summary>
+		public static string GetMyNumber_Sozok(OutRecClass outrec_, DataManager dm_, int recno_)
+		{
+			DataRow row = outrec_.Row;
+			if (row == null || dm_.CipherD.GetPassword() == string.Empty)
+			{
+				return string.Empty;
+			}
+			int column;
+			int.TryParse(outrec_.FieldName.要素３, out column);
+			string keyColumn = (row.Table.TableName == "KSOZK11" && column >= 1000) ? "C1100" : "C100";
+			if (!row.Table.Columns.Contains(keyColumn))
+			{
+				return string.Empty;
+			}
+			DataRow number = SozokMyNumberCls.GetMyNumberDataRow(dm_, row[keyColumn] as string ?? string.Empty);
+			return (number == null) ? string.Empty : (number["mynumber"] as string ?? string.Empty);
+		}
+
+		/// <summary>
+		/// 個人番号を番号のまま印字するか：提出用の1部目（repeatCount_ 0）で、帳票の印字設定
+		/// （FormMain.GetMynumberMaskIsPrint と同じ：S01000・S010S0・S010F1 は第 _T_P_2_1、TEZ020・TEZ000 は _T_P_1_1、KSA010 は _T_P_3_1）が入っているとき
+		/// </summary>
+		public static bool IsMyNumberPlainPrint(string id_, int repeatCount_)
+		{
+			if (repeatCount_ > 0)
+			{
+				return false;
+			}
+			FendevioCommon2.ConfigSettingSozok conf = ConfigManager.GetInstance().Setting.SozokSetting;
+			switch (id_)
+			{
+				case "S01000":
+					return conf.IsS01000_T_P_2_1;
+				case "S010S0":
+					return conf.IsS010S0_T_P_2_1;
+				case "S010F1":
+					return conf.IsS010F1_T_P_2_1;
+				case "TEZ020":
+				case "TEZ000":
+					return conf.IsTEZ020_T_P_1_1;
+				case "KSA010":
+					return conf.IsKSA010_T_P_3_1;
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// 個人番号 str_ を印字する形にする：番号のまま印字しないとき（IsMyNumberPlainPrint が false）は、
+		/// 数字を「*」に伏せて桁数だけ示す
+		/// </summary>
+		public static void MyNumberPrintIsPrintSetting(string id_, ref OutRecClass outrec_, string str_, int recno_, int repeatCount_)
+		{
+			string number = str_ ?? string.Empty;
+			outrec_.Text[0] = IsMyNumberPlainPrint(id_, repeatCount_) ? number : new string('*', number.Length);
+		}
+
+		/// <summary>
+		/// 番号の無い個人番号の項目（氏名と「個人番号」の見出し）：お客様控（repeatCount_ 1 以降）には印字しない
+		/// </summary>
+		public static void MyNumberPrintIsPrintSetting(string id_, ref OutRecClass outrec_, int repeatCount_)
+		{
+			outrec_.IsPrint = outrec_.IsPrint && repeatCount_ == 0;
+		}
+		#endregion
 	}
 }
