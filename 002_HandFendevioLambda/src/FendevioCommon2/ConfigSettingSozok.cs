@@ -12,6 +12,12 @@ namespace Hand.Fendevio.FendevioCommon2 {
 		public bool IsTP3_1_1 { get; set; }
 		/// <summary>第15表の印字の設定 15-1-1</summary>
 		public bool IsTP15_1_1 { get; set; }
+		/// <summary>第11表：持分割合を数量の欄に印字する</summary>
+		public bool IsTP11_1_1 { get; set; }
+		/// <summary>第11表：持分（持分1/2）を印字する</summary>
+		public bool IsTP11_1_2 { get; set; }
+		/// <summary>第11表：明細を別に付けた財産に「～のとおり」を印字する</summary>
+		public bool IsTP11_1_3 { get; set; }
 		/// <summary>贈与税の印字の設定 1-1-2</summary>
 		public bool IsTPZ1_1_2 { get; set; }
 		/// <summary>遺産分割協議書の表題を左に寄せる</summary>

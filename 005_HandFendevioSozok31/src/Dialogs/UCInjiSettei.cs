@@ -27,6 +27,9 @@ namespace Hand.Fendevio.Sozok31
 		public CheckBox ckTEZ020_Page = new CheckBox();
 		public CheckBox ckKSA010_Page = new CheckBox();
 		public CheckBox ckTPZ1_1_2 = new CheckBox();
+		public CheckBox ckTP11_1_1 = new CheckBox();
+		public CheckBox ckTP11_1_2 = new CheckBox();
+		public CheckBox ckTP11_1_3 = new CheckBox();
 
 		public UCInjiSettei()
 		{
@@ -50,6 +53,10 @@ namespace Hand.Fendevio.Sozok31
 				Check(this.ckS010F1_Page, "第1表（配偶者）：伏せた個人番号を印刷する"),
 				Check(this.ckTEZ020_Page, "TEZ020・TEZ000：伏せた個人番号を印刷する"),
 				Check(this.ckKSA010_Page, "KSA010：伏せた個人番号を印刷する"));
+			AddGroup(this.tabSozok, "第11表", ref y,
+				Check(this.ckTP11_1_1, "第11表：持分割合を数量の欄に印字する"),
+				Check(this.ckTP11_1_2, "第11表：持分（持分1/2）を印字する"),
+				Check(this.ckTP11_1_3, "第11表：明細を別に付けた財産に「～のとおり」を印字する"));
 			y = 8;
 			AddGroup(this.tabZouyo, "贈与税", ref y,
 				Check(this.ckTPZ1_1_2, "KSB010：C16・C17 の項目を印字する"));
@@ -98,6 +105,9 @@ namespace Hand.Fendevio.Sozok31
 			this.ckTEZ020_Page.Checked = setting.IsTEZ020_T_P_1_1;
 			this.ckKSA010_Page.Checked = setting.IsKSA010_T_P_3_1;
 			this.ckTPZ1_1_2.Checked = setting.IsTPZ1_1_2;
+			this.ckTP11_1_1.Checked = setting.IsTP11_1_1;
+			this.ckTP11_1_2.Checked = setting.IsTP11_1_2;
+			this.ckTP11_1_3.Checked = setting.IsTP11_1_3;
 			this.TabSelect(this.DefaultTab);
 			this.LoadFlg = true;
 		}
@@ -117,6 +127,9 @@ namespace Hand.Fendevio.Sozok31
 			setting.IsTEZ020_T_P_1_1 = this.ckTEZ020_Page.Checked;
 			setting.IsKSA010_T_P_3_1 = this.ckKSA010_Page.Checked;
 			setting.IsTPZ1_1_2 = this.ckTPZ1_1_2.Checked;
+			setting.IsTP11_1_1 = this.ckTP11_1_1.Checked;
+			setting.IsTP11_1_2 = this.ckTP11_1_2.Checked;
+			setting.IsTP11_1_3 = this.ckTP11_1_3.Checked;
 		}
 
 		/// <summary>名前（相続税 / 贈与税）のタブを選ぶ</summary>
