@@ -704,7 +704,7 @@ namespace Hand.Fendevio.Sozok31
 
             private void ConfigSet()
             {
-                Hand.Fendevio.MahoujinCommon2.ConfigSettingSozok configset = ConfigManager.GetInstance().Setting.SozokSetting;
+                Hand.Fendevio.FendevioCommon2.ConfigSettingSozok configset = ConfigManager.GetInstance().Setting.SozokSetting;
 
                 camelIsTP1_2_2 = configset.IsTP1_2_2;
                 camelIsTP1_2_3 = configset.IsTP1_2_3;

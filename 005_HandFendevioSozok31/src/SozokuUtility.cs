@@ -83,6 +83,36 @@ namespace Hand.Fendevio.Sozok31
         }
 
         /// <summary>
+        /// 割合（分割割合など）を小数 digits_ 桁（切り捨て）の文字にする。0 のときは zeroPrint_ なら「0.00」の形、でなければ空文字。
+        /// 数でなければそのまま
+        /// </summary>
+        public static string StringWariai(string value_, int digits_, bool zeroPrint_)
+        {
+            decimal value;
+            if (!decimal.TryParse((value_ ?? string.Empty).Replace(",", string.Empty).Trim(), System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out value))
+            {
+                return value_;
+            }
+            if (value == decimal.Zero && !zeroPrint_)
+            {
+                return string.Empty;
+            }
+            decimal scale = (decimal)Math.Pow(10, Math.Max(digits_, 0));
+            value = decimal.Truncate(value * scale) / scale;
+            return value.ToString(digits_ > 0 ? "0." + new string('0', digits_) : "0", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 2つの値を区切り separator_ でつなぐ（持分「1/2」、単価×数量「1,000×3」）。どちらかが空ならもう一方だけ
+        /// </summary>
+        public static string StringWariai(string value1_, string value2_, string separator_)
+        {
+            string v1 = (value1_ ?? string.Empty).Trim();
+            string v2 = (value2_ ?? string.Empty).Trim();
+            return (v1 != string.Empty && v2 != string.Empty) ? v1 + separator_ + v2 : v1 + v2;
+        }
+
+        /// <summary>
         /// 印字欄に入る長さ（length_ 文字）に数の文字列を縮める：長いときは小数部の後ろを切り捨てる（整数部は切らない）。
         /// minus_ なら負の数の符号を除き、outrec_ の IsMinus で示す
         /// </summary>

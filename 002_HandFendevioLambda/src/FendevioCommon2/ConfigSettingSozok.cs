@@ -12,6 +12,12 @@ namespace Hand.Fendevio.FendevioCommon2 {
 		public bool IsTP3_1_1 { get; set; }
 		/// <summary>第15表の印字の設定 15-1-1</summary>
 		public bool IsTP15_1_1 { get; set; }
+		/// <summary>TEZ020（相続税の申告のお知らせ）の印字の設定 1-2-2～1-2-4</summary>
+		public bool IsTP1_2_2 { get; set; }
+		public bool IsTP1_2_3 { get; set; }
+		public bool IsTP1_2_4 { get; set; }
+		/// <summary>TEZ020：税理士の電話番号を印字する</summary>
+		public bool IsTP1_2_5 { get; set; } = true;
 		/// <summary>第11表：持分割合を数量の欄に印字する</summary>
 		public bool IsTP11_1_1 { get; set; }
 		/// <summary>第11表：持分（持分1/2）を印字する</summary>

@@ -27,6 +27,7 @@ namespace Hand.Fendevio.Sozok31
 		public CheckBox ckTEZ020_Page = new CheckBox();
 		public CheckBox ckKSA010_Page = new CheckBox();
 		public CheckBox ckTPZ1_1_2 = new CheckBox();
+		public CheckBox ckTP1_2_5 = new CheckBox();
 		public CheckBox ckTP11_1_1 = new CheckBox();
 		public CheckBox ckTP11_1_2 = new CheckBox();
 		public CheckBox ckTP11_1_3 = new CheckBox();
@@ -46,7 +47,8 @@ namespace Hand.Fendevio.Sozok31
 				Check(this.ckTP3_1_1, "第3表：財産を取得しない相続人も印字する"),
 				Check(this.ckTP15_1_1, "第15表：財産を取得しない相続人も印字する"));
 			AddGroup(this.tabSozok, "第1表の機密の項目", ref y,
-				Check(this.ckTP1_1_2, "第1表：機密の項目（生年月日・電話番号など）を印字する"));
+				Check(this.ckTP1_1_2, "第1表：機密の項目（生年月日・電話番号など）を印字する"),
+				Check(this.ckTP1_2_5, "TEZ020：税理士の電話番号を印字する"));
 			AddGroup(this.tabSozok, "伏せた個人番号の印刷", ref y,
 				Check(this.ckS01000_Page, "第1表（続）：伏せた個人番号を印刷する"),
 				Check(this.ckS010S0_Page, "第1表（代償分割の対象としない人）：伏せた個人番号を印刷する"),
@@ -105,6 +107,7 @@ namespace Hand.Fendevio.Sozok31
 			this.ckTEZ020_Page.Checked = setting.IsTEZ020_T_P_1_1;
 			this.ckKSA010_Page.Checked = setting.IsKSA010_T_P_3_1;
 			this.ckTPZ1_1_2.Checked = setting.IsTPZ1_1_2;
+			this.ckTP1_2_5.Checked = setting.IsTP1_2_5;
 			this.ckTP11_1_1.Checked = setting.IsTP11_1_1;
 			this.ckTP11_1_2.Checked = setting.IsTP11_1_2;
 			this.ckTP11_1_3.Checked = setting.IsTP11_1_3;
@@ -127,6 +130,7 @@ namespace Hand.Fendevio.Sozok31
 			setting.IsTEZ020_T_P_1_1 = this.ckTEZ020_Page.Checked;
 			setting.IsKSA010_T_P_3_1 = this.ckKSA010_Page.Checked;
 			setting.IsTPZ1_1_2 = this.ckTPZ1_1_2.Checked;
+			setting.IsTP1_2_5 = this.ckTP1_2_5.Checked;
 			setting.IsTP11_1_1 = this.ckTP11_1_1.Checked;
 			setting.IsTP11_1_2 = this.ckTP11_1_2.Checked;
 			setting.IsTP11_1_3 = this.ckTP11_1_3.Checked;
