@@ -12,6 +12,18 @@ namespace Hand.Fendevio.FendevioCommon2 {
 		public bool IsTP3_1_1 { get; set; }
 		/// <summary>第15表の印字の設定 15-1-1</summary>
 		public bool IsTP15_1_1 { get; set; }
+		/// <summary>TEZ020（相続税の申告のお知らせ）の印字の設定 1-2-2～1-2-4</summary>
+		public bool IsTP1_2_2 { get; set; }
+		public bool IsTP1_2_3 { get; set; }
+		public bool IsTP1_2_4 { get; set; }
+		/// <summary>TEZ020：税理士の電話番号を印字する</summary>
+		public bool IsTP1_2_5 { get; set; } = true;
+		/// <summary>第11表：持分割合を数量の欄に印字する</summary>
+		public bool IsTP11_1_1 { get; set; }
+		/// <summary>第11表：持分（持分1/2）を印字する</summary>
+		public bool IsTP11_1_2 { get; set; }
+		/// <summary>第11表：明細を別に付けた財産に「～のとおり」を印字する</summary>
+		public bool IsTP11_1_3 { get; set; }
 		/// <summary>贈与税の印字の設定 1-1-2</summary>
 		public bool IsTPZ1_1_2 { get; set; }
 		/// <summary>遺産分割協議書の表題を左に寄せる</summary>
@@ -24,5 +36,9 @@ namespace Hand.Fendevio.FendevioCommon2 {
 		/// <summary>TEZ020・TEZ000 で使う</summary>
 		public bool IsTEZ020_T_P_1_1 { get; set; }
 		public bool IsKSA010_T_P_3_1 { get; set; }
+		/// <summary>相続税の帳票の税理士欄の印字パターン（1～4。帳票の項目は「税理士パターン12」のように印字するパターンを持つ）</summary>
+		public int ZeirishiPrintPattern { get; set; } = 1;
+		/// <summary>贈与税の帳票の税理士欄の印字パターン（1～4）</summary>
+		public int ZeirishiPrintPatternZouyo { get; set; } = 1;
 	}
 }
