@@ -11,10 +11,6 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using laCheckBox = Hand.Fendevio.Lambda.Controls.laCheckBox;
 using laComboBox = Hand.Fendevio.Lambda.Controls.laComboBox;
-using laDateTime = Hand.Fendevio.Lambda.Controls.laDateTime;
-using laKensakuBox = Hand.Fendevio.Lambda.Controls.laKensakuBox;
-using laLabel = Hand.Fendevio.Lambda.Controls.laLabel;
-using laNumericUpDown = Hand.Fendevio.Lambda.Controls.laNumericUpDown;
 using laTextBox = Hand.Fendevio.Lambda.Controls.laTextBox;
 
 namespace Hand.Fendevio.Sozok31

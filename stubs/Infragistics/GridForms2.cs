@@ -1,5 +1,7 @@
 // Stand-in for the Infragistics Windows Forms controls (no registry serves them): what the input forms'
-// person lists call on the grid — a row by its position, activating a row, and fixed row heights.
+// person lists call on the grid — a row by its position, activating a row, fixed row heights, and the
+// event after the selected row changed.
+using System;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
@@ -34,6 +36,38 @@ namespace Infragistics.Win.UltraWinGrid
 				row.DataGridView.CurrentCell = cell;
 				return;
 			}
+		}
+	}
+
+	public delegate void AfterSelectChangeEventHandler(object sender, AfterSelectChangeEventArgs e);
+
+	/// <summary>The selection of the grid has changed.</summary>
+	public class AfterSelectChangeEventArgs : EventArgs
+	{
+	}
+
+	public partial class UltraGrid
+	{
+		private AfterSelectChangeEventHandler afterSelectChange;
+
+		/// <summary>Raised after the selected row changed.</summary>
+		public event AfterSelectChangeEventHandler AfterSelectChange
+		{
+			add
+			{
+				if (afterSelectChange == null) View.SelectionChanged += RaiseAfterSelectChange;
+				afterSelectChange += value;
+			}
+			remove
+			{
+				afterSelectChange -= value;
+				if (afterSelectChange == null) View.SelectionChanged -= RaiseAfterSelectChange;
+			}
+		}
+
+		private void RaiseAfterSelectChange(object sender_, EventArgs e_)
+		{
+			if (afterSelectChange != null) afterSelectChange(this, new AfterSelectChangeEventArgs());
 		}
 	}
 }

@@ -54,7 +54,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		}
 	}
 
-	public class UltraTabsCollection
+	public partial class UltraTabsCollection
 	{
 		private readonly UltraTabControl owner;
 		internal readonly List<UltraTab> tabs = new List<UltraTab>();

@@ -1,6 +1,6 @@
 // Stand-in for the Infragistics Windows Forms controls (no registry serves them): what the input forms
 // call on the tab control — the selected tab as a tab (its position and key), also for pages added
-// straight to TabPages.
+// straight to TabPages; a tab by its key.
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinTabControl
@@ -54,6 +54,15 @@ namespace Infragistics.Win.UltraWinTabControl
 		{
 			get { return base.SelectedTab; }
 			set { base.SelectedTab = value; }
+		}
+	}
+
+	public partial class UltraTabsCollection
+	{
+		/// <summary>The tab with the key (null if none).</summary>
+		public UltraTab this[string key_]
+		{
+			get { return tabs.Find(tab_ => tab_.Key == key_); }
 		}
 	}
 }

@@ -254,6 +254,14 @@ namespace Hand.Fendevio.Lambda
 			StateChange();
 		}
 
+		/// <summary>明細 meisai_ だけ描き直して、カーソルのあるセルの値を表示し直す（明細の計算の後）</summary>
+		public void MeisaiReDrawReflesh(Rows meisai_)
+		{
+			meisai_.Invalidate();
+			if (meisai_.Editor is IInputCompo) (meisai_.Editor as IInputCompo).RefreshCell();
+			StateChange();
+		}
+
 		/// <summary>表示の前のスクロールの設定。ダミーのコントロールでスクロールの範囲を決める</summary>
 		public override void ControlScroll()
 		{
