@@ -92,6 +92,46 @@ namespace Sozok31.Tests
 			Assert.Equal(ids.Count, pages.Count);
 		}
 
+		/// <summary>
+		/// 一括印刷の画面を表示せずに動かす：相続税申告書の一覧を作り、印刷の手順を呼ぶ
+		/// </summary>
+		class HakushiDialog : SozokuPrintHakushiDialog
+		{
+			public HandDataGridView List()
+			{
+				SetHandGridView(handDataGridView4, "相続税申告書");
+				return handDataGridView4;
+			}
+
+			public int Print() { return OnPrintOut(); }
+		}
+
+		[Fact]
+		public void BlankFormDialogPrintsOnlyTheFormsTickedInItsLists()
+		{
+			var d = new DataManager();
+			d.DataSet = new DB();
+			d["X_SHINKOKUKUBUN"].S = "確定";
+			var pages = new BitmapPages();
+			var printed = new List<string>();
+			using (var dialog = new HakushiDialog { DataManager = d, PrintController = pages })
+			{
+				foreach (System.Windows.Forms.DataGridViewRow row in dialog.List().Rows)
+				{
+					string id = (string)row.Cells[(int)DataGridCol.ItemKey].Value;
+					row.Cells[(int)DataGridCol.Checkbox].Value = id == "S02000" || id == "S15000";
+				}
+				dialog.onBeforePrint += (ref HandDocument doc, System.Windows.Forms.DataGridView grid) =>
+				{
+					foreach (DrawClass dc in doc.DrawClassList) printed.Add(dc.ID);
+				};
+				Assert.Equal(2, dialog.Print());
+			}
+			// 選んだ2つの帳票だけが、データが無くても1枚ずつ出る
+			Assert.Equal(new[] { "S02000", "S15000" }, printed);
+			Assert.Equal(2, pages.Count);
+		}
+
 		[Fact]
 		public void OcrPrintsTheOcrFormsOfTheTaxAndOnlySchedule11Annex1WhenAmended()
 		{

@@ -37,5 +37,11 @@ namespace Hand.Fendevio.Lambda {
 		NotRequire = デフォルト,
 		/// <summary>手で入力した数値の項目（桁数のチェックの対象）</summary>
 		Num = 入力,
+
+		// 印刷（一括印刷の全選択）での呼び名：計算が表示（Normal）・非表示（Hidden）にする欄
+		/// <summary>表示していて入力する欄</summary>
+		REQUIRED_INPUT = デフォルト,
+		/// <summary>計算が隠した（入力しない）欄</summary>
+		INPUT_READ_ONLY = 非表示,
 	}
 }

@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Lambda.Print;
-using Hand.Fendevio.MyNumberControl;
 using Hand.Fendevio.Sozok31.Print;
-using Hand.Fendevio.SchemaCheck_Sozok;
 using System.Drawing;
 
 namespace Hand.Fendevio.Sozok31

@@ -24,8 +24,16 @@ namespace Infragistics.Win.Misc
 		public Appearance Appearance
 		{
 			get { return appearance; }
-			set { appearance = value ?? new Appearance(); appearance.ApplyTo(this); }
+			set
+			{
+				appearance = value ?? new Appearance();
+				appearance.ApplyTo(this);
+				if (appearance.TextAlign.HasValue) TextAlign = appearance.TextAlign.Value;
+			}
 		}
+
+		/// <summary>Whether an application style would override the appearance; the stand-in has none.</summary>
+		public bool UseAppStyling { get; set; }
 
 		/// <summary>Space around the text: Width left and right, Height top and bottom.</summary>
 		public new Size Padding

@@ -13,7 +13,7 @@ namespace Infragistics.Win.UltraWinTabs
 namespace Infragistics.Win.UltraWinTabControl
 {
 	/// <summary>The page of one tab.</summary>
-	public class UltraTabPageControl : TabPage
+	public partial class UltraTabPageControl : TabPage
 	{
 	}
 

@@ -52,6 +52,14 @@ namespace Infragistics.Win.UltraWinToolTip
 		public UltraToolTipManager() { }
 		public UltraToolTipManager(IContainer container_) { container_.Add(this); }
 
+		/// <summary>Whether the tips show at all.</summary>
+		public bool Enabled
+		{
+			get { return enabled; }
+			set { enabled = value; foreach (ToolTip tip in tips.Values) tip.Active = value; }
+		}
+		private bool enabled = true;
+
 		/// <summary>Shows the tip info when the mouse rests on the control.</summary>
 		public void SetUltraToolTip(Control control_, UltraToolTipInfo info_)
 		{
@@ -59,6 +67,7 @@ namespace Infragistics.Win.UltraWinToolTip
 			if (!tips.TryGetValue(control_, out tip))
 			{
 				tip = new ToolTip();
+				tip.Active = enabled;
 				tips.Add(control_, tip);
 			}
 			info_.shownOn.Add(new KeyValuePair<ToolTip, Control>(tip, control_));

@@ -26,6 +26,14 @@ namespace Hand.Fendevio.FendevioCommon2 {
 		public bool IsTP11_1_3 { get; set; }
 		/// <summary>贈与税の印字の設定 1-1-2</summary>
 		public bool IsTPZ1_1_2 { get; set; }
+		/// <summary>一括印刷：税理士情報の帳票を依頼者（相続人・受贈者）毎に並べる</summary>
+		public bool IsPrintZeirishiSortByIraisha { get; set; }
+		/// <summary>一括印刷：相続税申告書の一覧で財産リストを印刷しない</summary>
+		public bool IsPrintSinExceptZaisan { get; set; }
+		/// <summary>一括印刷：相続税申告書の控用（第1表・第8の8表・第11表付表1・第15表・財産リスト）を印刷しない</summary>
+		public bool IsPrintSinExceptHikae { get; set; }
+		/// <summary>一括印刷：贈与税の帳票を受贈者毎に並べる</summary>
+		public bool IsPrintZouyoSortByZyuzosha { get; set; }
 		/// <summary>遺産分割協議書の表題を左に寄せる</summary>
 		public bool IsPrintIsanbuTitleLeft { get; set; }
 		/// <summary>印刷プレビューで選んでいた帳票</summary>

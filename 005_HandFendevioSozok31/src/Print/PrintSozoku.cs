@@ -99,10 +99,23 @@ namespace Hand.Fendevio.Sozok31.Print
 		}
 
 		/// <summary>
-		/// 白紙印刷：申告区分に合う相続税申告書の各帳票を、データのあるなしに関わらず白紙に印刷する
+		/// 白紙印刷：帳票を選ぶ画面（PrintHakushiDialog）を開き、選んだ帳票を白紙に印刷する。
+		/// 画面のクラスがまだ無いビルドでは、申告区分に合う相続税申告書の各帳票を、データのあるなしに関わらず白紙に印刷する
 		/// </summary>
 		public void Hakushi()
 		{
+			// 画面のクラスは Load の印刷クラスと同じく名前で探す（PrintSZAIRI を使うので、それがビルドに入るまでは無い）
+			Type type = typeof(PrintSozoku).Assembly.GetType("Hand.Fendevio.Sozok31.PrintHakushiDialog");
+			if (type != null)
+			{
+				using (SozokuPrintHakushiDialog dialog = (SozokuPrintHakushiDialog)Activator.CreateInstance(type))
+				{
+					dialog.DataManager = dataManager;
+					dialog.PrintController = PrintController;
+					dialog.ShowDialog(IsFormMain);
+				}
+				return;
+			}
 			bool syusei = dataManager["X_SHINKOKUKUBUN"].S == "修正";
 			List<string> ids = new List<string>();
 			foreach (string id in 白紙相続税)
