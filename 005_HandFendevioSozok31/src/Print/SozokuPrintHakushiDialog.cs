@@ -59,6 +59,9 @@ namespace Hand.Fendevio.Sozok31.Print
 		#region コントロール
 		protected UltraTabControl tabPrint = new UltraTabControl();
 		protected UltraTabPageControl tabPagePrint = new UltraTabPageControl();
+		/// <summary>
+		/// ヘッダー・フッターの設定の頁（白紙印刷では印字しないので出さない）
+		/// </summary>
 		protected UltraTabPageControl HeaderFooter = new UltraTabPageControl();
 		protected UltraTabControl tabPrintList = new UltraTabControl();
 		protected UltraTabPageControl tabPage1 = new UltraTabPageControl();
@@ -191,16 +194,11 @@ namespace Hand.Fendevio.Sozok31.Print
 			panelPrinter.Controls.AddRange(new Control[] { labelPrinter, comboBoxPrinters, groupBoxCopies, userControlPrintCopiesCommon });
 			tabPagePrint.Controls.Add(panel3);
 			tabPagePrint.Controls.Add(panelPrinter);
-			HeaderFooter.Controls.Add(new Label { Text = "ヘッダー・フッターは印字しません", Dock = DockStyle.Fill });
 			tabPrint.Controls.Add(tabPagePrint);
-			tabPrint.Controls.Add(HeaderFooter);
 			UltraTab tabPrintTab = new UltraTab();
 			tabPrintTab.TabPage = tabPagePrint;
-			UltraTab headerFooterTab = new UltraTab();
-			headerFooterTab.TabPage = HeaderFooter;
-			tabPrint.Tabs.AddRange(new UltraTab[] { tabPrintTab, headerFooterTab });
+			tabPrint.Tabs.AddRange(new UltraTab[] { tabPrintTab });
 			tabPagePrint.Tab.Text = "印刷";
-			HeaderFooter.Tab.Text = "ヘッダー・フッター";
 			tabPrint.Dock = DockStyle.Fill;
 
 			panel2.Dock = DockStyle.Bottom;
