@@ -72,6 +72,11 @@ namespace Hand.Fendevio.Sozok31.Print
 		/// </summary>
 		public static SozokuPrintClass Load(string id_, DataManager dm_)
 		{
+			// 一括印刷の一覧の ID は書式の ID に「_T」（提出用）・「_H」（控用）・「_C」（カラー）を付けたもの：その書式で印刷する
+			if (id_.Length == 8 && id_[6] == '_')
+			{
+				id_ = id_.Substring(0, 6);
+			}
 			string className = (id_ == "ISANCL" || id_ == "ISANCR") ? "PrintISANBU" : "Print" + id_;
 			Type type = typeof(PrintSozoku).Assembly.GetType("Hand.Fendevio.Sozok31." + className);
 			SozokuPrintClass spc;

@@ -530,6 +530,8 @@ namespace Hand.Fendevio.Sozok31.Print
 						foreach (DrawClass dc in spc.DrawClasses)
 						{
 							dc.TargetFlags = targetflags;
+							// 「_C」の付いた帳票はカラーの書式で印刷する
+							dc.IsColorForm = dc.IsColorForm || id.EndsWith("_C");
 							doc.DrawClassList.Add(dc);
 						}
 					}
