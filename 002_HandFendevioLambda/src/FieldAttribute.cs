@@ -26,6 +26,24 @@ namespace Hand.Fendevio.Lambda {
 		Infor = 淡色化,
 		Hidden = 非表示,
 
+		// 計算（CalculateS11F10 など）での一文字の呼び名
+		/// <summary>計算した値を表示する欄（使う）</summary>
+		C = 計算,
+		/// <summary>表示だけの欄（使わない。入力欄から戻るとき値を消す）</summary>
+		D = 淡色化,
+		/// <summary>入力する欄</summary>
+		I = 入力,
+		/// <summary>計算を上書きして入力した欄（計算はその値を残す）</summary>
+		N = 上書入力,
+		/// <summary>計算を上書きして入力した欄（計算が書き換えない）</summary>
+		Readonly = 上書入力,
+
+		// 上書きモード（F9）での呼び名
+		/// <summary>計算を上書きして入力している（上書きモードがオン）</summary>
+		OVERWRITE = 上書入力,
+		/// <summary>上書きできる計算の欄（上書きモードがオフ）</summary>
+		MODIFIED_OVER = 上書計算,
+
 		// 電子申告チェック（SchemaCheck）での呼び名
 		/// <summary>手で入力した項目（リアル時間チェックの対象）</summary>
 		M = 入力,

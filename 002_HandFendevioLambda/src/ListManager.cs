@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Text;
+using Hand.Fendevio.Lambda.LISTDB;
 
 namespace Hand.Fendevio.Lambda {
 	/// <summary>
@@ -40,6 +41,79 @@ namespace Hand.Fendevio.Lambda {
 				if ((string)row["FIELDNAME"] == fieldName_ && ((row["LISTNAME"] as string) ?? string.Empty) == (listName_ ?? string.Empty)) return row;
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// 項目名とリスト名のリストの行を返す。マスタに無ければ null
+		/// </summary>
+		public static LISTTABLERow SelectDataRow(string fieldName_, string listName_) {
+			DataRow row = SelectRow(fieldName_, listName_);
+			return (row == null) ? null : new LISTTABLERow(row);
+		}
+
+		/// <summary>
+		/// 前の版で保存したマスタを今の形にする（無い設定を既定値で埋めて保存する）
+		/// </summary>
+		public static void UpdateListInfo() {
+			foreach (DataRow row in ListTable.Rows) {
+				foreach (DataColumn column in ListTable.Columns) {
+					if (row[column] == DBNull.Value && column.DefaultValue != DBNull.Value) row[column] = column.DefaultValue;
+				}
+			}
+			if (listData.HasChanges()) listData.WriteXml(FileName, XmlWriteMode.IgnoreSchema);
+			listData.AcceptChanges();
+		}
+
+		/// <summary>
+		/// 改正に合わせて選択肢を直し、保存する。リストは項目名（FIELDNAME）で指す。
+		/// removeNames_[i] のリストから removes_[i] の表示を消し、addNames_[i] のリストに adds_[i] が無ければ末尾に足し、
+		/// replaceNames_[i] のリストの befores_[i][j] の表示を afters_[i][j] に置き換える
+		/// </summary>
+		public static void UpdateListInfo(string[] removeNames_, string[][] removes_, string[] addNames_, string[][] adds_,
+			string[] replaceNames_, string[][] befores_, string[][] afters_) {
+			for (int i = 0; i < removeNames_.Length; i++) {
+				EditItems(removeNames_[i], delegate(System.Collections.Generic.List<string[]> items) {
+					items.RemoveAll(item => Array.IndexOf(removes_[i], item[0]) >= 0);
+				});
+			}
+			for (int i = 0; i < addNames_.Length; i++) {
+				EditItems(addNames_[i], delegate(System.Collections.Generic.List<string[]> items) {
+					foreach (string add in adds_[i]) {
+						if (!items.Exists(item => item[0] == add)) items.Add(new string[] { add, add });
+					}
+				});
+			}
+			for (int i = 0; i < replaceNames_.Length; i++) {
+				EditItems(replaceNames_[i], delegate(System.Collections.Generic.List<string[]> items) {
+					foreach (string[] item in items) {
+						int j = Array.IndexOf(befores_[i], item[0]);
+						if (j >= 0) item[0] = afters_[i][j];
+					}
+				});
+			}
+			UpdateListInfo();
+		}
+
+		/// <summary>項目名のリスト（リスト名はすべて）の選択肢 {表示, 内部値} を edit_ で直す</summary>
+		private static void EditItems(string fieldName_, Action<System.Collections.Generic.List<string[]>> edit_) {
+			foreach (DataRow row in ListTable.Rows) {
+				if ((row["FIELDNAME"] as string) != fieldName_) continue;
+				string text = (row["ITEMS"] as string) ?? string.Empty;
+				System.Collections.Generic.List<string[]> items = new System.Collections.Generic.List<string[]>();
+				if (text.Length > 0) {
+					foreach (string line in text.Split('\n')) {
+						string[] pair = line.Split('\t');
+						items.Add(new string[] { pair[0], (pair.Length > 1) ? pair[1] : pair[0] });
+					}
+				}
+				edit_(items);
+				StringBuilder sb = new StringBuilder();
+				foreach (string[] item in items) {
+					if (sb.Length > 0) sb.Append('\n');
+					sb.Append(item[0]).Append('\t').Append(item[1]);
+				}
+				if (sb.ToString() != text) row["ITEMS"] = sb.ToString();
+			}
 		}
 
 		/// <summary>

@@ -101,12 +101,12 @@ namespace Hand.Fendevio.Sozok31
 
                 // Only SELECT1 rows whose C1 is 2 are printed, in C2 order. C233 of each such row
                 // is the key that links the header and detail tables.
-                foreach (DataRow dataRow1 in ((DB)DataManager.T).SELECT1.Select(DB.SELECT1.C1Column.ColumnName + "=2", DB.SELECT1.C2Column.ColumnName))
+                foreach (DataRow dataRow1 in ((DB)DataManager.T).SELECT1.Select(((DB)DataManager.T).SELECT1.C1Column.ColumnName + "=2", ((DB)DataManager.T).SELECT1.C2Column.ColumnName))
                 {
                     selectRow1 = (DB.SELECT1Row)dataRow1;
                     dataRowS11F231 = CalculateCommon.IsS11F231Row(DataManager, selectRow1.C233);
-                    dataRowS11F232T = ((DB)DataManager.T).S11F232.Select(DB.S11F232.C1Column.ColumnName + "=" + selectRow1.C233.ToString()
-                        + " AND " + DB.S11F232.F1Column.ColumnName + "=true", DB.S11F232.C2Column.ColumnName);
+                    dataRowS11F232T = ((DB)DataManager.T).S11F232.Select(((DB)DataManager.T).S11F232.C1Column.ColumnName + "=" + selectRow1.C233.ToString()
+                        + " AND " + ((DB)DataManager.T).S11F232.F1Column.ColumnName + "=true", ((DB)DataManager.T).S11F232.C2Column.ColumnName);
                     // PageHantei is given two lines per page and the detail count. The result
                     // sizes both the header and detail arrays for this heir.
                     page = PrintSozokuCommonCls.PageHantei(PAGE_S11F232, dataRowS11F232T.Length);
@@ -138,8 +138,8 @@ namespace Hand.Fendevio.Sozok31
                             else
                             {
                                 rows[0][n] = camelDataTableS11F231.NewRow();
-                                rows[0][n][DB.S11F231.C10Column.ColumnName] = dataRowS11F231.C10;
-                                rows[0][n][DB.S11F231.C11Column.ColumnName] = dataRowS11F231.C11;
+                                rows[0][n][((DB)DataManager.T).S11F231.C10Column.ColumnName] = dataRowS11F231.C10;
+                                rows[0][n][((DB)DataManager.T).S11F231.C11Column.ColumnName] = dataRowS11F231.C11;
                             }
                             n++;
                         }
@@ -224,8 +224,8 @@ namespace Hand.Fendevio.Sozok31
                 DataManager.InvokeEvent = false;
 
                 dataRowS11F231 = CalculateCommon.IsS11F231Row(DataManager, Key_);
-                dataRowS11F232 = ((DB)DataManager.T).S11F232.Select(DB.S11F232.C1Column.ColumnName + "=" + Key_.ToString()
-                    + " AND " + DB.S11F232.F1Column.ColumnName + "=true", DB.S11F232.C2Column.ColumnName);
+                dataRowS11F232 = ((DB)DataManager.T).S11F232.Select(((DB)DataManager.T).S11F232.C1Column.ColumnName + "=" + Key_.ToString()
+                    + " AND " + ((DB)DataManager.T).S11F232.F1Column.ColumnName + "=true", ((DB)DataManager.T).S11F232.C2Column.ColumnName);
                 page = PrintSozokuCommonCls.PageHantei(PAGE_S11F232, dataRowS11F232.Length);
 
                 if (dataRowS11F231 != null)
@@ -248,8 +248,8 @@ namespace Hand.Fendevio.Sozok31
                         else
                         {
                             rows[0][n] = camelDataTableS11F231.NewRow();
-                            rows[0][n][DB.S11F231.C10Column.ColumnName] = dataRowS11F231.C10;
-                            rows[0][n][DB.S11F231.C11Column.ColumnName] = dataRowS11F231.C11;
+                            rows[0][n][((DB)DataManager.T).S11F231.C10Column.ColumnName] = dataRowS11F231.C10;
+                            rows[0][n][((DB)DataManager.T).S11F231.C11Column.ColumnName] = dataRowS11F231.C11;
                         }
                         n++;
                     }

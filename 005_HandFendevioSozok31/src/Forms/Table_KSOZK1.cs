@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Data;
 using Hand.Fendevio.Lambda;
 
 namespace Hand.Fendevio.Sozok31
@@ -24,5 +26,16 @@ namespace Hand.Fendevio.Sozok31
 
 		/// <summary>表示している相続人の氏名</summary>
 		public string IsName { get; set; }
+
+		/// <summary>相続人（KSOZK11 の C1≠0 の行）の氏名（C11）を C1 の順に返す。氏名の無い行は除く</summary>
+		public static List<string> GetSozokNameList(DataManager D)
+		{
+			List<string> names = new List<string>();
+			foreach (DataRow row in ((DB)D.T).KSOZK11.Select("C1<>0 AND C11<>''", "C1"))
+			{
+				names.Add((string)row["C11"]);
+			}
+			return names;
+		}
 	}
 }
