@@ -230,5 +230,216 @@ namespace Hand.Fendevio.Sozok31
                 D.InvokeEvent = InvokeEvent_old;
             }
         }
+    
+
+        /// <summary>
+        /// 作業表 TableName_ の行をすべて消す（再計算のイベントは起こさない）
+        /// </summary>
+        private static void ClearWorkTable(DataManager D, string TableName_)
+        {
+            bool InvokeEvent_old = D.InvokeEvent;
+            try
+            {
+                D.InvokeEvent = false;
+                (D.T as DB).Tables[TableName_].Clear();
+            }
+            finally
+            {
+                D.InvokeEvent = InvokeEvent_old;
+            }
+        }
+
+        /// <summary>財産の選択作業表（WSELTB1）を空にする</summary>
+        public static void WSELTB1_Clear(DataManager D)
+        {
+            ClearWorkTable(D, "WSELTB1");
+        }
+
+        /// <summary>共有財産の取得者の作業表（WZAKYO1）を空にする</summary>
+        public static void Clear_WZAKYO1(DataManager D)
+        {
+            ClearWorkTable(D, "WZAKYO1");
+        }
+
+        /// <summary>共有一括入力の作業表（WKYOIK1）を空にする</summary>
+        public static void Clear_WKYOIK1(DataManager D)
+        {
+            ClearWorkTable(D, "WKYOIK1");
+        }
+
+        /// <summary>
+        /// 選択画面の作業表（WSELTB1）を作る。第11表付表2の3（Type_=2）は一の宅地 Key_（0 は新しい一の宅地）、
+        /// 第12表（Type_=4）は特例農地を書く相続人の番号 Key_ で作る
+        /// </summary>
+        public static void MakeWorkTable_WSELTB1(DataManager D, int Key_, int Type_)
+        {
+            MakeWorkTable_WSELTB1(D, string.Empty, Key_, Type_);
+        }
+
+        /// <summary>
+        /// 選択画面の作業表（WSELTB1）を作る。行は財産（C1＝財産リストの C1）ごとで、C2＝1 が選んだ財産。
+        /// Type_（SozokCommonCls.ZaisanSelectFormType）：1 小規模宅地等（宅地。選択済みは C201、C4＝前から選択済み）、
+        /// 2 一の宅地（宅地。C5＝2 がこの一の宅地 Key_ に入れられる財産、C2＝1 が Key_ に入っている財産、C4＝どこかの一の宅地に入っている）、
+        /// 3 特定計画山林（山林。選択済みは C401、C4＝前から選択済み）、
+        /// 4 特例農地（田・畑を相続人 Key_（SZAKYO1.C101）が取得する行。選択済みは SZAKYO1.C1200）。
+        /// C202・C204 は財産リストの小規模宅地等の区分と面積、C211 は財産リストの並び
+        /// </summary>
+        public static void MakeWorkTable_WSELTB1(DataManager D, string ID_, int Key_, int Type_)
+        {
+            DB db = D.T as DB;
+            DB.WSELTB1Row work = null;
+            string where = string.Empty;
+            int viewIndex = 0;
+            bool InvokeEvent_old = D.InvokeEvent;
+            try
+            {
+                D.InvokeEvent = false;
+                db.WSELTB1.Clear();
+                switch (Type_)
+                {
+                    case 1:
+                    case 2:
+                        where = "C2=1 AND C101='宅地'";
+                        break;
+                    case 3:
+                        where = "C2=1 AND C101='山林'";
+                        break;
+                    case 4:
+                        where = "C2=1 AND (C101='田' OR C101='畑')";
+                        break;
+                    default:
+                        return;
+                }
+                foreach (DB.SZAIRI1Row SZAIRI1Row_ in db.SZAIRI1.Select(where + " AND C1<>0", "C2, C3"))
+                {
+                    decimal selected = 0;
+                    bool done = false;
+                    int group = 2;
+                    switch (Type_)
+                    {
+                        case 1:
+                            selected = SZAIRI1Row_.C201;
+                            done = SZAIRI1Row_.C201 == 1;
+                            break;
+                        case 2:
+                            selected = (Key_ != 0 && SZAIRI1Row_.C233 == Key_) ? 1 : 0;
+                            done = SZAIRI1Row_.C231 == 1;
+                            group = (SZAIRI1Row_.C233 == 0 || SZAIRI1Row_.C233 == Key_) ? 2 : 0;
+                            break;
+                        case 3:
+                            selected = SZAIRI1Row_.C401;
+                            done = SZAIRI1Row_.C401 == 1;
+                            break;
+                        case 4:
+                            DataRow[] rows = db.SZAKYO1.Select("C2=" + SZAIRI1Row_.C1.ToString() + " AND C101=" + Key_.ToString());
+                            if (rows.Length == 0) continue;
+                            selected = (rows[0] as DB.SZAKYO1Row).C1200;
+                            done = selected == 1;
+                            break;
+                    }
+                    viewIndex++;
+                    work = db.WSELTB1.NewWSELTB1Row();
+                    work.VIEWIDX = viewIndex;
+                    work.C1 = SZAIRI1Row_.C1;
+                    work.C2 = selected;
+                    work.C4 = done;
+                    work.C5 = group;
+                    work.C202 = SZAIRI1Row_.C202;
+                    work.C204 = SZAIRI1Row_.C204;
+                    work.C211 = viewIndex;
+                    db.WSELTB1.AddWSELTB1Row(work);
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                D.InvokeEvent = InvokeEvent_old;
+            }
+        }
+
+        /// <summary>
+        /// 財産 C1_ の取得者（SZAKYO1 の C2＝C1_ の行、C5 の順）を作業表 WZAKYO1 に写す。
+        /// 写すのは両方の表にある列で、VIEWIDX は元の行のまま（書き戻しで元の行を引く）。Jyoken_ は CalculateCommon.HanteiJyoken の判定
+        /// </summary>
+        public static void MakeWorkTable_WZAKYO1(DataManager D, int C1_, string Jyoken_)
+        {
+            DB db = D.T as DB;
+            bool InvokeEvent_old = D.InvokeEvent;
+            try
+            {
+                D.InvokeEvent = false;
+                db.WZAKYO1.Clear();
+                foreach (DataRow row in db.SZAKYO1.Select("C2=" + C1_.ToString(), "C5"))
+                {
+                    DataRow work = db.WZAKYO1.NewRow();
+                    foreach (DataColumn column in db.WZAKYO1.Columns)
+                    {
+                        if (db.SZAKYO1.Columns.Contains(column.ColumnName)) work[column] = row[column.ColumnName];
+                    }
+                    db.WZAKYO1.Rows.Add(work);
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                D.InvokeEvent = InvokeEvent_old;
+            }
+        }
+
+        /// <summary>
+        /// 共有一括入力の作業表（WKYOIK1）を作る：一括入力で変えた財産を再計算するための印の行（C4＝1 で再計算、C1 は並べ替えない計算）
+        /// </summary>
+        public static void MakeWorkTable_WKYOIK1(DataManager D)
+        {
+            DB db = D.T as DB;
+            bool InvokeEvent_old = D.InvokeEvent;
+            try
+            {
+                D.InvokeEvent = false;
+                db.WKYOIK1.Clear();
+                DB.WKYOIK1Row work = db.WKYOIK1.NewWKYOIK1Row();
+                work.VIEWIDX = 1;
+                work.C1 = false;
+                work.C4 = 0;
+                db.WKYOIK1.AddWKYOIK1Row(work);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                D.InvokeEvent = InvokeEvent_old;
+            }
+        }
+
+        /// <summary>
+        /// 財産リストの種類 C2_ の位置 C3_ に空の財産を入れる（後ろの財産の C3 は呼出し元がずらしてある）。
+        /// 内部コード C1 は入力のあったときに MakeDefult_SZAIRI1 が振る
+        /// </summary>
+        public static void SZAIRI1Row_EditInsertNew(DataManager D, int C2_, int C3_)
+        {
+            DB db = D.T as DB;
+            object max = null;
+            try
+            {
+                DB.SZAIRI1Row row = db.SZAIRI1.NewSZAIRI1Row();
+                max = db.SZAIRI1.Compute("MAX(VIEWIDX)", null);
+                row.VIEWIDX = max is DBNull ? 1 : (int)max + 1;
+                row.C2 = C2_;
+                row.C3 = C3_;
+                db.SZAIRI1.AddSZAIRI1Row(row);
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
     }
 }

@@ -33,5 +33,148 @@ namespace Hand.Fendevio.Sozok31
                 throw ex;
             }
         }
+    
+
+        /// <summary>
+        /// 第12表の特例農地の選択（作業表 WSELTB1、C2＝1 が選んだ財産）を、相続人 C101_ が取得する行（SZAKYO1 の C2＝財産、C101＝相続人）の
+        /// 特例農地の印（C1200）に書き戻す
+        /// </summary>
+        public static void WSELTB1_TO_SZAKYO1_POST(DataManager D, int C101_)
+        {
+            DB db = D.T as DB;
+            try
+            {
+                foreach (DB.WSELTB1Row work in db.WSELTB1.Select(string.Empty, "VIEWIDX"))
+                {
+                    foreach (DB.SZAKYO1Row SZAKYO1Row_ in db.SZAKYO1.Select("C2=" + work.C1.ToString() + " AND C101=" + C101_.ToString()))
+                    {
+                        decimal selected = work.C2 == 1 ? 1 : 0;
+                        if (SZAKYO1Row_.C1200 != selected) SZAKYO1Row_.C1200 = selected;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// 共有財産の取得者の作業表（WZAKYO1）を財産 C1_ の取得者（SZAKYO1）に書き戻す。入力できない判定（Jyoken_＝"C"）なら戻さない。
+        /// 作業表の並びで C5 を振り直し、VIEWIDX が元の行に当たる行は両方にある列を写し、当たらない行は取得者の行を足し、
+        /// 作業表から消えた取得者の行は消す
+        /// </summary>
+        public static void WZAKYO1_TO_SZAKYO1_POST(DataManager D, int C1_, string Jyoken_)
+        {
+            DB db = D.T as DB;
+            object max = null;
+            int order = 0;
+            System.Collections.Generic.List<DataRow> kept = new System.Collections.Generic.List<DataRow>();
+            try
+            {
+                if (Jyoken_ == "C") return;
+                DataRow[] olds = db.SZAKYO1.Select("C2=" + C1_.ToString());
+                foreach (DataRow work in db.WZAKYO1.Select(string.Empty, "VIEWIDX"))
+                {
+                    DataRow row = Array.Find(olds, r => (int)r["VIEWIDX"] == (int)work["VIEWIDX"]);
+                    if (row == null)
+                    {
+                        row = db.SZAKYO1.NewRow();
+                        max = db.SZAKYO1.Compute("MAX(VIEWIDX)", null);
+                        row["VIEWIDX"] = max is DBNull ? 1 : (int)max + 1;
+                        max = db.SZAKYO1.Compute("MAX(C1)", null);
+                        row["C1"] = max is DBNull ? 1 : (int)max + 1;
+                        row["C2"] = C1_;
+                        db.SZAKYO1.Rows.Add(row);
+                    }
+                    row.BeginEdit();
+                    foreach (DataColumn column in db.WZAKYO1.Columns)
+                    {
+                        if (column.ColumnName != "VIEWIDX" && db.SZAKYO1.Columns.Contains(column.ColumnName)
+                            && !object.Equals(row[column.ColumnName], work[column])) row[column.ColumnName] = work[column];
+                    }
+                    order++;
+                    if ((int)row["C5"] != order) row["C5"] = order;
+                    row.EndEdit();
+                    kept.Add(row);
+                }
+                foreach (DataRow old in olds)
+                {
+                    if (!kept.Contains(old)) db.SZAKYO1.Rows.Remove(old);
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// 共有一括入力を OK で閉じたとき、作業表（WKYOIK1）の行に再計算の印（C4＝1）を付ける。
+        /// 呼出し元は C4＝1 の行ごとに財産リストを計算し直す
+        /// </summary>
+        public static void WKYOIK_POST(DataManager D)
+        {
+            try
+            {
+                foreach (DB.WKYOIK1Row work in (D.T as DB).WKYOIK1.Select())
+                {
+                    work.C4 = 1;
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// 被相続人の持分の画面の値を財産（財産リストの C1＝SZAIRI_T_1_1_1）に書き戻す：
+        /// 持分の分子 SZAIRI_T_1_1_5→C171、分母 SZAIRI_T_1_1_6→C172、持分に応じた価額 SZAIRI_T_1_1_7→C173（上書きの属性 A_C173 も）
+        /// </summary>
+        public static void HISOZOK_POST(DataManager D)
+        {
+            DB.SZAIRI1Row SZAIRI1Row_ = null;
+            try
+            {
+                SZAIRI1Row_ = CalculateCommon.IsSZAIRI1Row(D, (int)D["SZAIRI_T_1_1_1"].C);
+                if (SZAIRI1Row_ == null) return;
+                SZAIRI1Row_.BeginEdit();
+                SZAIRI1Row_.C171 = D["SZAIRI_T_1_1_5"].S;
+                SZAIRI1Row_.C172 = D["SZAIRI_T_1_1_6"].S;
+                SZAIRI1Row_.A_C173 = (byte)D["SZAIRI_T_1_1_7"].A;
+                SZAIRI1Row_.C173 = D["SZAIRI_T_1_1_7"].S;
+                SZAIRI1Row_.EndEdit();
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// e-Tax 送信専用金融機関情報の画面の値（Table_SZAIRI.KinyuKikanSetting が写した SZAIRI_T_2_1_1～6）を、
+        /// 財産（財産リストの C1＝SZAIRI_T_2_1_1）の C132～C136 に書き戻す
+        /// </summary>
+        public static void KISOZOK_POST(DataManager D)
+        {
+            DB.SZAIRI1Row SZAIRI1Row_ = null;
+            try
+            {
+                SZAIRI1Row_ = CalculateCommon.IsSZAIRI1Row(D, (int)D["SZAIRI_T_2_1_1"].C);
+                if (SZAIRI1Row_ == null) return;
+                SZAIRI1Row_.BeginEdit();
+                SZAIRI1Row_.C132 = D["SZAIRI_T_2_1_2"].S;
+                SZAIRI1Row_.C133 = D["SZAIRI_T_2_1_3"].S;
+                SZAIRI1Row_.C134 = D["SZAIRI_T_2_1_4"].S;
+                SZAIRI1Row_.C135 = D["SZAIRI_T_2_1_5"].S;
+                SZAIRI1Row_.C136 = D["SZAIRI_T_2_1_6"].S;
+                SZAIRI1Row_.EndEdit();
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
     }
 }
