@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.FendevioCommon2;
 using Infragistics.Win.UltraWinToolbars;

@@ -8,6 +8,7 @@ using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Sozok31.FormSelect;
 using Hand.Fendevio.Sozok31.FormSelectSub;
 using Hand.Fendevio.Sozok31.FormSub;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Sozok31.Print;
 using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.Sozok31.FormSelect;
 using Hand.Fendevio.Sozok31.FormSelectSub;
