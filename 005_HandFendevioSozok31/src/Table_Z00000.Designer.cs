@@ -182,8 +182,8 @@ namespace Hand.Fendevio.Sozok31
             this.ultraTabControl1.Tabs.AddRange(tabs);
             this.panel1.Controls.Add(this.ultraTabControl1);
             this.laTextBox1 = new laTextBox(); this.laTextBox1.Name = "laTextBox1"; this.laTextBox1.Visible = false; this.Controls.Add(this.laTextBox1);
-            this.laButton1 = new laButton(); this.laButton1.Name = "laButton1"; this.laButton1.Text = "…"; this.Controls.Add(this.laButton1);
-            this.laButton3 = new laButton(); this.laButton3.Name = "laButton3"; this.laButton3.Text = "…"; this.Controls.Add(this.laButton3);
+            this.laButton1 = new laButton(); this.laButton1.Name = "laButton1"; this.laButton1.Text = "…"; this.rowList2.meisai.Controls.Add(this.laButton1);
+            this.laButton3 = new laButton(); this.laButton3.Name = "laButton3"; this.laButton3.Text = "…"; this.rowList10.meisai.Controls.Add(this.laButton3);
             this.panel1.Dock = DockStyle.Fill;
             this.ClientSize = new Size(820, 560);
             this.Name = "Table_Z00000";
