@@ -91,13 +91,14 @@ namespace Hand.Fendevio.Sozok31
         }
 
         /// <summary>
-        /// 表組 kind_（1 取得財産 KSA0102、2 第二表の取得財産 KSA0202、3 特例の取得財産 KSA0103）の
-        /// rownum_ 番目のレコードの C500 に、種類・細目のコード一覧で選んだコードを入力として書く（表の変更が計算を呼ぶ）
+        /// 表組 kind_（1 取得財産 KSA0102 の rowList2、3 特例の取得財産 KSA0103 の rowList10）の rownum_ 番目の
+        /// レコードの C500 に、種類・細目のコード一覧で選んだコードを入力として書く（表の変更が計算を呼ぶ）。
+        /// fno_ はボタンを押したときの項目（その表の C501）
         /// </summary>
         private void SetC500(string fno_, int rownum_, int c500_, int kind_)
         {
-            RowList rowList = kind_ == 1 ? rowList2 : (kind_ == 2 ? rowList5 : rowList10);
-            string field = kind_ == 1 ? "KSA010_D_2_C500" : (kind_ == 2 ? "KSA020_D_2_C500" : "KSA010_D_3_C500");
+            RowList rowList = kind_ == 1 ? rowList2 : rowList10;
+            string field = kind_ == 1 ? "KSA010_D_2_C500" : "KSA010_D_3_C500";
             if (rowList.DataRows == null || rownum_ < 0 || rownum_ >= rowList.DataRows.Length) return;
             new DataItem(D, field, rowList.DataRows[rownum_], "C500").SC = c500_.ToString();
             this.ReDraw();
