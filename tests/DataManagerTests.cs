@@ -148,5 +148,18 @@ namespace Sozok31.Tests
 			Assert.Equal(6, d["TEST_LIST_F"].L[null].Length);
 			File.Delete(ListManager.FileName);
 		}
+
+		[Fact]
+		public void ListUpdateRemovesAddsAndRenamesChoices()
+		{
+			ListManager.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			var d = NewCase(new List<EventArgs>());
+			ListManager.SetList(d, "TEST_UPD_F", "L", new[,] { { "", "" }, { "自用地", "1" }, { "農 産 物", "2" } });
+			ListManager.UpdateListInfo(new[] { "TEST_UPD_F" }, new[] { new[] { "自用地" } }, new[] { "TEST_UPD_F" }, new[] { new[] { "家庭用財産", "" } },
+				new[] { "TEST_UPD_F" }, new[] { new[] { "農 産 物" } }, new[] { new[] { "農 産 物 等" } });
+			Assert.Equal(new[,] { { "", "" }, { "農 産 物 等", "2" }, { "家庭用財産", "家庭用財産" } }, ListManager.GetList(d, "TEST_UPD_F", "L"));
+			Assert.Equal("TEST_UPD_F", ListManager.SelectDataRow("TEST_UPD_F", "L").FIELDNAME);
+			File.Delete(ListManager.FileName);
+		}
 	}
 }

@@ -61,7 +61,7 @@ namespace Hand.Fendevio.Sozok31
 
         /// <summary>
         /// 共有財産の取得者の作業表（WZAKYO1）を財産 C1_ の取得者（SZAKYO1）に書き戻す。入力できない判定（Jyoken_＝"C"）なら戻さない。
-        /// 作業表の並びで C5 を振り直し、VIEWIDX が元の行に当たる行は両方にある列を写し、当たらない行は取得者の行を足し、
+        /// 作業表の行の順（写した取得者、足した行の順）で C5 を振り直し、VIEWIDX が元の行に当たる行は両方にある列（VIEWIDX・C1・C2・C5 を除く）を写し、当たらない行は取得者の行を足し、
         /// 作業表から消えた取得者の行は消す
         /// </summary>
         public static void WZAKYO1_TO_SZAKYO1_POST(DataManager D, int C1_, string Jyoken_)
@@ -74,9 +74,9 @@ namespace Hand.Fendevio.Sozok31
             {
                 if (Jyoken_ == "C") return;
                 DataRow[] olds = db.SZAKYO1.Select("C2=" + C1_.ToString());
-                foreach (DataRow work in db.WZAKYO1.Select(string.Empty, "VIEWIDX"))
+                foreach (DataRow work in db.WZAKYO1.Select())
                 {
-                    DataRow row = Array.Find(olds, r => (int)r["VIEWIDX"] == (int)work["VIEWIDX"]);
+                    DataRow row = Array.Find(olds, r => object.Equals(r["VIEWIDX"], work["VIEWIDX"]));
                     if (row == null)
                     {
                         row = db.SZAKYO1.NewRow();
@@ -90,7 +90,8 @@ namespace Hand.Fendevio.Sozok31
                     row.BeginEdit();
                     foreach (DataColumn column in db.WZAKYO1.Columns)
                     {
-                        if (column.ColumnName != "VIEWIDX" && db.SZAKYO1.Columns.Contains(column.ColumnName)
+                        // 行の番号（VIEWIDX）、取得者の内部コード（C1）、財産（C2）、順（C5）はこちらで決める
+                        if (Array.IndexOf(new string[] { "VIEWIDX", "C1", "C2", "C5" }, column.ColumnName) < 0 && db.SZAKYO1.Columns.Contains(column.ColumnName)
                             && !object.Equals(row[column.ColumnName], work[column])) row[column.ColumnName] = work[column];
                     }
                     order++;

@@ -3,11 +3,12 @@ using Hand.Fendevio.Lambda;
 namespace Hand.Fendevio.Sozok31
 {
 	/// <summary>
-	/// SZAKYO の画面（SZAKYO の表を表組で入力する）
+	/// 財産リスト-共有分割財産の画面。財産の取得者の作業表（WZAKYO1、開く前に CalculateDefault.MakeWorkTable_WZAKYO1 が
+	/// SZAKYO1 から写す）を表組で入力し、閉じた後に呼出し元が SZAKYO1 に書き戻す
 	/// </summary>
 	public class Table_SZAKYO : FormMDIBaseTable
 	{
-		public Table_SZAKYO(DataManager D) : base(D, "SZAKYO", "SZAKYO")
+		public Table_SZAKYO(DataManager D) : base(D, "WZAKYO", "SZAKYO")
 		{
 		}
 
