@@ -177,5 +177,78 @@ namespace Hand.Fendevio.Sozok31
                 throw ex;
             }
         }
+    
+
+        /// <summary>
+        /// 認定承継会社（S082A01：C11＝相続人の明細、C20＝その中の順、C21＝会社のキー）の登録の書き戻し。Mode_：
+        /// 0 新規・1 変更（登録画面で足した行に C21 と順 C20 を振る）、2 削除（会社 C21_ を消し、残りの順を詰める）、
+        /// 3 上へ・4 下へ（会社 C21_（順 C20_）と同じ明細の前・後ろの会社の順を入れ替える）
+        /// </summary>
+        public static void S082A0_POST(DataManager D, int Mode_, int C21_, int C20_)
+        {
+            RegisteredRowPost(D, "S082A01", Mode_, C21_, C20_);
+        }
+
+        /// <summary>第８の２表の認定承継会社（S0822A1）の登録の書き戻し（S082A0_POST と同じ）</summary>
+        public static void S0822A_POST(DataManager D, int Mode_, int C21_, int C20_)
+        {
+            RegisteredRowPost(D, "S0822A1", Mode_, C21_, C20_);
+        }
+
+        /// <summary>第８の５表の認定医療法人（S085A01）の登録の書き戻し（S082A0_POST と同じ）</summary>
+        public static void S085A0_POST(DataManager D, int Mode_, int C21_, int C20_)
+        {
+            RegisteredRowPost(D, "S085A01", Mode_, C21_, C20_);
+        }
+
+        private static void RegisteredRowPost(DataManager D, string TableName_, int Mode_, int C21_, int C20_)
+        {
+            DataTable table = (D.T as DB).Tables[TableName_];
+            DataRow[] rows = null;
+            object max = null;
+            try
+            {
+                switch (Mode_)
+                {
+                    case 0:
+                    case 1:
+                        foreach (DataRow row in table.Select("C21=0", "VIEWIDX"))
+                        {
+                            max = table.Compute("MAX(C21)", null);
+                            row["C21"] = max is DBNull ? 1 : (int)max + 1;
+                            max = table.Compute("MAX(C20)", "C11=" + row["C11"].ToString() + " AND C21<>" + row["C21"].ToString());
+                            row["C20"] = max is DBNull ? 1 : (int)max + 1;
+                        }
+                        break;
+                    case 2:
+                        rows = table.Select("C21=" + C21_.ToString());
+                        if (rows.Length == 0) return;
+                        string group = "C11=" + rows[0]["C11"].ToString();
+                        foreach (DataRow row in rows) table.Rows.Remove(row);
+                        int order = 0;
+                        foreach (DataRow row in table.Select(group, "C20"))
+                        {
+                            order++;
+                            if ((int)row["C20"] != order) row["C20"] = order;
+                        }
+                        break;
+                    case 3:
+                    case 4:
+                        rows = table.Select("C21=" + C21_.ToString());
+                        if (rows.Length == 0) return;
+                        DataRow[] others = table.Select("C11=" + rows[0]["C11"].ToString() + (Mode_ == 3 ? " AND C20<" : " AND C20>") + C20_.ToString(),
+                            Mode_ == 3 ? "C20 DESC" : "C20");
+                        if (others.Length == 0) return;
+                        int otherOrder = (int)others[0]["C20"];
+                        others[0]["C20"] = C20_;
+                        rows[0]["C20"] = otherOrder;
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+        }
     }
 }
