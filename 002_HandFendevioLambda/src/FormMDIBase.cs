@@ -331,6 +331,13 @@ namespace Hand.Fendevio.Lambda
 		{
 		}
 
+		/// <summary>画面がアクティブになった（メイン画面が子画面を切り替えたときにも呼ぶ）：メニューとボタンの状態をこの画面に合わせる</summary>
+		public virtual void FormMDIBase_Activated(object sender, EventArgs e)
+		{
+			StateChange();
+			if (ChangeSaveState != null) ChangeSaveState();
+		}
+
 		/// <summary>カーソルがセルに入った</summary>
 		public virtual void FormMDIBase_EnterCell(object sender)
 		{

@@ -13,7 +13,7 @@ namespace Hand.Fendevio.Lambda
 	/// 最初のセルへの移動をこの順に行う。IsCode は画面が表示している人（相続人など）のコード。
 	/// 人ごとの画面は左の一覧（ultraGrid1）で人を選び、入力の表組は右のパネル（panel1）に置く。
 	/// </summary>
-	public partial class FormMDIBaseSozokBase : FormDataSelectBase
+	public partial class FormMDIBaseSozokBase : FormSozokReCalculateBase
 	{
 		/// <summary>人の一覧（一覧を持つ画面が設定して表示する）</summary>
 		protected UltraGrid ultraGrid1;
@@ -68,9 +68,6 @@ namespace Hand.Fendevio.Lambda
 			MoveFirst();
 			StateChange();
 		}
-
-		/// <summary>選んでいるタブの番号（タブのある画面がタブを替えたときに覚える。メイン画面がメニューを合わせる）</summary>
-		public virtual int IsSelectTab { get; set; }
 
 		/// <summary>選んでいるタブのキー</summary>
 		public string IsSelectTabKey { get; set; }

@@ -65,11 +65,14 @@ namespace Hand.Fendevio.Lambda
 			}
 		}
 
+		/// <summary>メイン画面が上書きボタンの状態をこの画面に合わせて書いている間 true（その間の F9 は切り替えない）</summary>
+		public bool SettingFlg { get; set; }
+
 		/// <summary>F9：カーソルのある項目の属性を attr_ にする（上書き入力と計算の切替え）</summary>
 		public void On_chkF9(FieldAttribute attr_)
 		{
 			string fno = GetActiveFldNo();
-			if (fno.Length == 0 || D == null || D.IsReadOnly) return;
+			if (SettingFlg || fno.Length == 0 || D == null || D.IsReadOnly) return;
 			LeaveCell();
 			D[fno].A = attr_;
 			ReDraw();
