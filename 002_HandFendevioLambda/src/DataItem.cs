@@ -312,9 +312,13 @@ namespace Hand.Fendevio.Lambda {
 		/// <summary>
 		/// A new wrapper is made on each access. It is keyed by field name, not by this item.
 		/// </summary>
+		/// <summary>項目の選択肢（行の無い選択肢は string[,] との間で代入できる）</summary>
 		public ListWrapper L {
 			get {
 				return new ListWrapper(owner, fieldName);
+			}
+			set {
+				new ListWrapper(owner, fieldName)[null] = value;
 			}
 		}
 
@@ -407,8 +411,25 @@ namespace Hand.Fendevio.Lambda {
 			_fieldName = FieldName_;
 		}
 
+		// 項目につながない選択肢（string[,] から代入するとき）
+		private string[,] _list;
+		private ListWrapper(string[,] list_) {
+			_list = list_;
+		}
+
+		/// <summary>行の無い選択肢（this[null]）</summary>
+		public static implicit operator string[,](ListWrapper list_) {
+			return list_[null];
+		}
+
+		/// <summary>DataItem.L に代入する選択肢</summary>
+		public static implicit operator ListWrapper(string[,] list_) {
+			return new ListWrapper(list_);
+		}
+
 		public string[,] this[DataRow row_] {
 			get {
+				if(_owner == null) return _list;
 				if(_owner.getListNameProc != null) {
 					_isDenshi = false;
 					_listName = _owner.getListNameProc(_owner, _fieldName, row_, ref _isDenshi);
