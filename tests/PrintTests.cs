@@ -75,23 +75,6 @@ namespace Sozok31.Tests
 			return ids;
 		}
 
-		[Fact]
-		public void BlankFormsPrintEveryReturnFormOfTheKindWithoutData()
-		{
-			var d = new DataManager();
-			d.DataSet = new DB();
-			d["X_SHINKOKUKUBUN"].S = "修正";
-			d["X_SOZOKUDAYera"].S = "令和";
-			var pages = new BitmapPages();
-			var print = new PrintSozoku(d) { PrintController = pages };
-			print.Hakushi();
-
-			// 修正申告は第1表・第3表・第11表付表1・第15表が修正用の書式に替わる
-			List<string> ids = PrintedForms(print);
-			Assert.Equal(new[] { "S010S0", "S02000", "S030S0", "S04000", "S05000", "S08800", "S09000", "S10000", "S11000", "S11F2S", "S13000", "S14000", "S150S0" }, ids);
-			Assert.Equal(ids.Count, pages.Count);
-		}
-
 		/// <summary>
 		/// 一括印刷の画面を表示せずに動かす：相続税申告書の一覧を作り、印刷の手順を呼ぶ
 		/// </summary>

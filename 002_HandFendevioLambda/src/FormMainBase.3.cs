@@ -780,7 +780,7 @@ namespace Hand.Fendevio.Lambda
 		/// 区分の帳票（データの MainMenu、無ければプログラムのもので、表示するもの）をメニュー（ポップアップ caption_）と
 		/// ツリー（区分の節）に並び順で置く。データが無ければ消すだけ。
 		/// </summary>
-		protected void SetMenuList(string kubun_, string caption_)
+		public void SetMenuList(string kubun_, string caption_)
 		{
 			this.MenuClear(kubun_, caption_);
 			if (!this._dataManager.IsDataAlive) return;

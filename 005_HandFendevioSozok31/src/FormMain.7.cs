@@ -19,6 +19,7 @@ using System.Net.Sockets;
 using Hand.Fendevio.Lambda;
 using Hand;
 using Hand.Fendevio.Sozok31.FormDebug;
+using Hand.Fendevio.Sozok31.FormSub;
 
 namespace Hand.Fendevio.Sozok31
 {

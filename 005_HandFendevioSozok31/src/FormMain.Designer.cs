@@ -230,7 +230,7 @@ namespace Hand.Fendevio.Sozok31
             dataManager1.Modified = false;
             dataManager1.myHash = null;
             dataManager1.OldTSetVersionUpType = Hand.Fendevio.Lambda.OldTSetVersionUpType.Confirm;
-            dataManager1.Operation = Hand.Fendevio.Lambda.MahoujinOperationType.None;
+            dataManager1.Operation = Hand.Fendevio.Lambda.FendevioOperationType.なし;
             dataManager1.Product = (Hand.Fendevio.FendevioCommon2.ProductType)Hand.Fendevio.MahoujinCommon2.ProductType.None;
             dataManager1.ProductID = "";
             dataManager1.ProgressDialog2 = null;
