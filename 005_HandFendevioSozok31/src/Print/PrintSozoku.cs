@@ -29,11 +29,6 @@ namespace Hand.Fendevio.Sozok31.Print
 		/// </summary>
 		private static readonly string[] OCR贈与税 = { "KSA010", "KSA011", "KSA020", "KSA030" };
 
-		/// <summary>
-		/// 白紙印刷の帳票（相続税申告書）。修正申告では S010S0・S030S0・S11F2S・S150S0 に替わる
-		/// </summary>
-		private static readonly string[] 白紙相続税 = { "S01000", "S02000", "S03000", "S04000", "S05000", "S08800", "S09000", "S10000", "S11000", "S11F21", "S13000", "S14000", "S15000" };
-
 		private DataManager dataManager;
 
 		public PrintSozoku(DataManager dm_)
@@ -104,41 +99,16 @@ namespace Hand.Fendevio.Sozok31.Print
 		}
 
 		/// <summary>
-		/// 白紙印刷：帳票を選ぶ画面（PrintHakushiDialog）を開き、選んだ帳票を白紙に印刷する。
-		/// 画面のクラスがまだ無いビルドでは、申告区分に合う相続税申告書の各帳票を、データのあるなしに関わらず白紙に印刷する
+		/// 白紙印刷：帳票を選ぶ画面（PrintHakushiDialog）を開き、選んだ帳票を白紙に印刷する
 		/// </summary>
 		public void Hakushi()
 		{
-			// 画面のクラスは Load の印刷クラスと同じく名前で探す（PrintSZAIRI を使うので、それがビルドに入るまでは無い）
-			Type type = typeof(PrintSozoku).Assembly.GetType("Hand.Fendevio.Sozok31.PrintHakushiDialog");
-			if (type != null)
+			using (PrintHakushiDialog dialog = new PrintHakushiDialog())
 			{
-				using (SozokuPrintHakushiDialog dialog = (SozokuPrintHakushiDialog)Activator.CreateInstance(type))
-				{
-					dialog.DataManager = dataManager;
-					dialog.PrintController = PrintController;
-					dialog.ShowDialog(IsFormMain);
-				}
-				return;
+				dialog.DataManager = dataManager;
+				dialog.PrintController = PrintController;
+				dialog.ShowDialog(IsFormMain);
 			}
-			bool syusei = dataManager["X_SHINKOKUKUBUN"].S == "修正";
-			List<string> ids = new List<string>();
-			foreach (string id in 白紙相続税)
-			{
-				if (syusei && (id == "S01000" || id == "S03000" || id == "S15000"))
-				{
-					ids.Add(id.Substring(0, 4) + "S0");
-				}
-				else if (syusei && id == "S11F21")
-				{
-					ids.Add("S11F2S");
-				}
-				else
-				{
-					ids.Add(id);
-				}
-			}
-			PrintOut(ids, PrintByFormType.白紙印刷, "白紙印刷");
 		}
 
 		/// <summary>
