@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Sozok31;
 using Xunit;
@@ -77,6 +78,69 @@ namespace Sozok31.Tests
 			// 配偶者の税額軽減：7,814,600 × 5,000 万 ÷ 100,765,000 ＝ 3,877,636 円、納付は 100 円未満切捨て
 			Assert.Equal(3877636m, First(d, 2).C302);
 			Assert.Equal(29600m, First(d, 2).C701);
+		}
+
+		static string Cells(DataTable t_, string column_)
+		{
+			return string.Join(",", t_.Select("", "VIEWIDX").Select(r => r[column_]));
+		}
+
+		[Fact]
+		public void HeirRowTablesFollowTheHeirsAndKeepWhatTheUserTypedIn()
+		{
+			var d = Case(db =>
+			{
+				Add(db.CRZ3101, "VIEWIDX", 1, "C1", 5, "C2", 9);
+				Add(db.KZTPS21, "VIEWIDX", 1, "C2", 3, "A_C27", (byte)3, "C27", "手入力");
+				Add(db.KZYUZO1, "VIEWIDX", 1, "C1", 4, "C2", 7);
+				Add(db.KZTPZ11, "VIEWIDX", 1, "C2", 7);
+			});
+			var t = (DB)d.DataSet;
+			// 債務控除の入力チェック：相続人ごとの行に相続人の番号、相続人でない C2=9 の行は消える
+			Assert.Equal("1,2", Cells(t.CRZ3101, "C1"));
+			d["X_ZEIMUSHOzeimushoNM"].S = "麹町";
+			CalculateMain.IsCalculateGroup = 10;
+			CalculateMain.AllExecute(d, EventArgs.Empty);
+			CalculateMain.ExecuteKZYUZO1(d, 7);
+			// 添付書面：作成者欄は「（税務署名）税務署長」、利用者が入れた欄（A_=3）は残す
+			Assert.Equal("2,1", Cells(t.KZTPS21, "C1"));
+			Assert.Equal("手入力,麹町税務署長", Cells(t.KZTPS21, "C27"));
+			Assert.Equal("4/麹町税務署長", t.KZTPZ11[0].C1 + "/" + t.KZTPZ11[0].C27);
+		}
+
+		[Fact]
+		public void RetirementAllowancesAreSharedByTheAmountsReceived()
+		{
+			var d = Case(db =>
+			{
+				Add(db.S090001, "VIEWIDX", 1, "C17", 4000000m, "C19", 2);
+				Add(db.S090001, "VIEWIDX", 2, "C17", 2000000m, "C19", 3);
+				Add(db.S100001, "VIEWIDX", 1, "C19", 12000000m, "C21", 2);
+				Add(db.S100001, "VIEWIDX", 2, "C19", 3000000m, "C21", 3);
+			});
+			// 第９表：600 万円は限度額 500 万円×2 人の内で全額非課税
+			Assert.Equal(6000000m, d["S09000_T_2_2_1"].C);
+			Assert.Equal(0m, d["S09000_T_2_3_1"].C);
+			// 第１０表：1,500 万円のうち子は 1,000 万×300 万÷1,500 万＝200 万円、配偶者は残り 800 万円
+			Assert.Equal("8000000,2000000", Cells(((DB)d.DataSet).S100002, "C14"));
+			Assert.Equal(5000000m, d["S10000_T_2_3_1"].C);
+		}
+
+		[Fact]
+		public void StockDeferralSchedulesDropFormerApplicantsAndTakeHeirAndCompany()
+		{
+			var d = Case(db =>
+			{
+				db.KSOZK11.Select("C2=3")[0]["C51"] = (byte)0;
+				Add(db.S0822A1, "VIEWIDX", 1, "C11", 3, "C21", 5, "C22", "甲株式会社");
+				Add(db.S082221, "VIEWIDX", 1, "C11", 2, "C21", 5);
+				Add(db.S082221, "VIEWIDX", 2, "C11", 3, "C21", 5);
+			});
+			d.ForcedInvokeCalculate("S06000");
+			// 適用者（C51=0）でない相続人の行は消え、残る行に相続人と会社を引く
+			var t = ((DB)d.DataSet).S082221;
+			Assert.Equal("2/相続　一郎/1/甲株式会社", t[0].C10 + "/" + t[0].C12 + "/" + t[0].C20 + "/" + t[0].C22);
+			Assert.Equal(1, t.Count);
 		}
 	}
 }

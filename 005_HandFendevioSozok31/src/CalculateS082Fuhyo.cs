@@ -1,0 +1,98 @@
+using System;
+using System.Data;
+using Hand.Fendevio.Lambda;
+using DB = Hand.Fendevio.Sozok31.DB;
+
+namespace Hand.Fendevio.Sozok31
+{
+	/// <summary>
+	/// 第８の２表の付表１～３（S082F11～S082F31）と第８の２の２表の付表１・２（S082211・S082221）の計算。
+	/// 行は相続人（C11）と会社（C21、会社の登録表の C21）の組ごとにあり、S085F1 と同じく
+	/// 納税猶予の適用者（KSOZK11 の適用欄が 0）でなくなった相続人の行を削除し、相続人欄（C10～C12）と
+	/// 会社欄（C20～C22）を引き直す。付表の金額はすべて入力値で、他の表から計算で求める欄はない。
+	/// </summary>
+	public abstract class CalculateS082Fuhyo : ICalculate
+	{
+		private string camelFormName;
+		// 付表・会社の登録表・KSOZK11 の適用欄
+		private string camelTableName;
+		private string camelKaisyaTableName;
+		private string camelTekiyoColumn;
+
+		protected CalculateS082Fuhyo(string formName_, string tableName_, string kaisyaTableName_, string tekiyoColumn_)
+		{
+			camelFormName = formName_;
+			camelTableName = tableName_;
+			camelKaisyaTableName = kaisyaTableName_;
+			camelTekiyoColumn = tekiyoColumn_;
+		}
+
+		public string FormName
+		{
+			get
+			{
+				return camelFormName;
+			}
+		}
+
+		public void Calculate(DataManager D, EventArgs eventArgs_)
+		{
+			DataTable table = (D.T as DB).Tables[camelTableName];
+			DataRow[] rows = null;
+			string filter1 = string.Empty;
+			try
+			{
+				foreach (DataRow item in (D.T as DB).KSOZK11.Select(camelTekiyoColumn + "=0", "C1"))
+				{
+					filter1 += " AND C11<>" + ((DB.KSOZK11Row)item).C2.ToString();
+				}
+				foreach (DataRow item in table.Select("C11<>0" + filter1))
+				{
+					table.Rows.Remove(item);
+				}
+				rows = table.Select(string.Empty, "VIEWIDX");
+				for (int i = 0; i < rows.Length; i++)
+				{
+					this.Calculate(D, eventArgs_, (int)rows[i]["C11"], (int)rows[i]["C21"]);
+				}
+			}
+			catch (Exception ex)
+			{
+				throw ex;
+			}
+		}
+
+		/// <summary>
+		/// 相続人 Key1_・会社 Key2_ の行の相続人欄と会社欄を引き直す
+		/// </summary>
+		public void Calculate(DataManager D, EventArgs eventArgs_, int Key1_, int Key2_)
+		{
+			DataRow[] rows = null;
+			DataRow[] rowsWork = null;
+			DataRow rowWork = null;
+			DB.KSOZK11Row rowKSOZK11 = null;
+			try
+			{
+				rows = (D.T as DB).Tables[camelTableName].Select("C11=" + Key1_.ToString() + " AND C21=" + Key2_.ToString());
+				if (rows.Length != 1)
+				{
+					return;
+				}
+				rowKSOZK11 = CalculateCommon.IsKSOZK11Row(D, Key1_);
+				// 会社は登録が１行だけのときに引く（CalculateCommon.IsS0822A1Row などと同じ）
+				rowsWork = (D.T as DB).Tables[camelKaisyaTableName].Select("C21=" + Key2_.ToString());
+				rowWork = rowsWork.Length == 1 ? rowsWork[0] : null;
+				rows[0].BeginEdit();
+				rows[0]["C10"] = rowKSOZK11 != null ? rowKSOZK11.C1 : 0;
+				rows[0]["C12"] = rowKSOZK11 != null ? rowKSOZK11.C11 : string.Empty;
+				rows[0]["C20"] = rowWork != null ? rowWork["C20"] : 0;
+				rows[0]["C22"] = rowWork != null ? rowWork["C22"] : string.Empty;
+				rows[0].EndEdit();
+			}
+			catch (Exception ex)
+			{
+				throw ex;
+			}
+		}
+	}
+}
