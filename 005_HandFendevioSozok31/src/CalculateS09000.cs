@@ -14,30 +14,13 @@ namespace Hand.Fendevio.Sozok31
 		{
 		}
 
-		// 第１０表（CalculateS10000）も同じ計算をする。表は FormName に "1"（明細）・"2"（受取人ごと）を付けたもの、
-		// 明細の欄は金額 C(n)、受取人の番号・内部コード・氏名 C(n+1)～C(n+3)、元号 C(n+4)（日付 C(n+5) から）
-		private string camelFormName = "S09000";
-		private int camelColumn = 17;
-
-		protected CalculateS09000(string formName_, int column_)
-		{
-			camelFormName = formName_;
-			camelColumn = column_;
-		}
-
-		/// <summary>明細の n_ 番目の欄の名前（0 が金額）</summary>
-		private string C(int n_)
-		{
-			return "C" + (camelColumn + n_).ToString();
-		}
-
 		#region プロパティ
 
 		public string FormName
 		{
 			get
 			{
-				return camelFormName;
+				return "S09000";
 			}
 		}
 
@@ -56,10 +39,8 @@ namespace Hand.Fendevio.Sozok31
 			int intTempC18 = 0;
 			DataRow[] rows = null;
 			DB.KSOZK11Row row1 = null;
-			DataRow row2 = null;
-			DataRow row3 = null;
-			DataTable table1 = (D.T as DB).Tables[camelFormName + "1"];
-			DataTable table2 = (D.T as DB).Tables[camelFormName + "2"];
+			DB.S090001Row row2 = null;
+			DB.S090002Row row3 = null;
 
 			try
 			{
@@ -67,112 +48,112 @@ namespace Hand.Fendevio.Sozok31
 
 				//被相続人数・（被相続人数×５，０００，０００円）
 				objData = (D.T as DB).KSOZK11.Compute("COUNT(VIEWIDX)", "F1=true");
-				D[camelFormName + "_T_1_1_1"].I = objData is System.DBNull ? 0 : (int)objData;
-				D[camelFormName + "_T_1_1_2"].D = (double)(D[camelFormName + "_T_1_1_1"].I * 5000000);
+				D["S09000_T_1_1_1"].I = objData is System.DBNull ? 0 : (int)objData;
+				D["S09000_T_1_1_2"].D = (double)(D["S09000_T_1_1_1"].I * 5000000);
 
-				foreach (DataRow item in table1.Select(string.Empty, "VIEWIDX"))
+				foreach (DataRow item in (D.T as DB).S090001.Select(string.Empty, "VIEWIDX"))
 				{
-					row2 = item;
-					row1 = CalculateCommon.IsKSOZK11Row(D, (int)row2[C(2)]);
+					row2 = item as DB.S090001Row;
+					row1 = CalculateCommon.IsKSOZK11Row(D, row2.C19);
 					if (row1 != null)
 					{
-						row2[C(1)] = row1.C1;
-						row2[C(2)] = row1.C2;
-						row2[C(3)] = row1.C11;
+						row2.C18 = row1.C1;
+						row2.C19 = row1.C2;
+						row2.C20 = row1.C11;
 					}
 					else
 					{
-						row2[C(1)] = 0;
-						row2[C(2)] = 0;
-						row2[C(3)] = string.Empty;
+						row2.C18 = 0;
+						row2.C19 = 0;
+						row2.C20 = string.Empty;
 					}
 					// C21 is recomputed from C22 on every pass.
-					row2[C(4)] = Utility.GengoNo((string)row2[C(5)]);
+					row2.C21 = Utility.GengoNo(row2.C22);
 				}
 
-				table2.Rows.Clear();
+				(D.T as DB).S090002.Rows.Clear();
 				// One S090002 row is made for each distinct non-zero C18, reusing rows by VIEWIDX
 				// so that the order follows C18.
-				rows = table1.DefaultView.ToTable(true, C(1)).Select(C(1) + "<>0", C(1));
+				rows = (D.T as DB).S090001.DefaultView.ToTable(true, "C18").Select("C18<>0", "C18");
 				for (int j = 0; j < rows.Length; j++)
 				{
-					row1 = CalculateCommon.IsKSOZK11Row(D, (int)rows[j][C(1)], 0);
+					row1 = CalculateCommon.IsKSOZK11Row(D, (int)rows[j]["C18"], 0);
 					if (row1 != null)
 					{
 						row3 = IsS090002Row(D, intViewIdx);
-						row3["C10"] = row1.C1;
-						row3["C11"] = row1.C2;
-						row3["C12"] = row1.C11;
-						row3["F1"] = row1.F3;
+						row3.C10 = row1.C1;
+						row3.C11 = row1.C2;
+						row3.C12 = row1.C11;
+						row3.F1 = row1.F3;
 
 						// C13 totals C17 over every detail row of the heir; only rows with F1
 						// count toward the total that is compared with the allowance.
-						objData = table1.Compute("SUM(" + C(0) + ")", C(2) + "=" + row1.C2.ToString());
+						objData = (D.T as DB).S090001.Compute("SUM(C17)", "C19=" + row1.C2.ToString());
 
-						row3["C13"] = objData is System.DBNull ? 0 : (decimal)objData;
-						if ((bool)row3["F1"] == true)
+						row3.C13 = objData is System.DBNull ? 0 : (decimal)objData;
+						if (row3.F1 == true)
 						{
-							dcmT_2_1_2_Total += (decimal)row3["C13"];
+							dcmT_2_1_2_Total += row3.C13;
 						}
 						intViewIdx++;
 					}
 				}
 
-				D[camelFormName + "_T_2_1_1"].C = dcmT_2_1_2_Total;
+				D["S09000_T_2_1_1"].C = dcmT_2_1_2_Total;
 
 				// The heir with the smallest C10 among the F1 rows takes the remainder, so the
 				// shares add up exactly to the allowance despite rounding.
-				objData = table2.Compute("MIN(C10)", "F1=true");
+				objData = (D.T as DB).S090002.Compute("MIN(C10)", "F1=true");
 				intTempC18 = objData is System.DBNull ? 0 : (int)objData;
 
 				// Descending order handles the remainder heir last, after the other shares have
 				// been added to dcmT_2_1_17_Total.
-				rows = table2.Select("C10<>0", "C10 DESC");
+				rows = (D.T as DB).S090002.Select("C10<>0", "C10 DESC");
 				for (int j = 0; j < rows.Length; j++)
 				{
-					row3 = rows[j];
+					row3 = rows[j] as DB.S090002Row;
 
-					if ((bool)row3["F1"] == true)
+					if (row3.F1 == true)
 					{
-						if (D[camelFormName + "_T_1_1_2"].C < D[camelFormName + "_T_2_1_1"].C)
+						if (D["S09000_T_1_1_2"].C < D["S09000_T_2_1_1"].C)
 						{
 							if ((int)rows[j]["C10"] == intTempC18)
 							{
-								row3["C14"] = D[camelFormName + "_T_1_1_2"].C - dcmT_2_1_17_Total;
+								row3.C14 = D["S09000_T_1_1_2"].C - dcmT_2_1_17_Total;
 							}
 							else
 							{
 								// When the total exceeds the allowance, each share is allowance
 								// times C13 over total, rounded; e.g. 15,000,000 times 6,000,000
 								// over 20,000,000 gives 4,500,000.
-								row3["C14"] = D[camelFormName + "_T_2_1_1"].C == 0 ? 0 : Utility.Round((D[camelFormName + "_T_1_1_2"].C * (decimal)row3["C13"]) / D[camelFormName + "_T_2_1_1"].C, 0);
-								dcmT_2_1_17_Total += (decimal)row3["C14"];
+								row3.C14 = D["S09000_T_2_1_1"].C == 0 ? 0 : Utility.Round((D["S09000_T_1_1_2"].C * row3.C13) / D["S09000_T_2_1_1"].C, 0);
+								dcmT_2_1_17_Total += row3.C14;
 							}
 						}
 						else
 						{
 							// When the total is within the allowance, the whole C13 is tax-free.
-							row3["C14"] = row3["C13"];
+							row3.C14 = row3.C13;
 						}
 					}
 					else
 					{
-						row3["C14"] = 0;
+						row3.C14 = 0;
 					}
 
-					row3["C15"] = (decimal)row3["C13"] - (decimal)row3["C14"];
+					row3.C15 = row3.C13 - row3.C14;
 
-					if ((bool)row3["F1"] == true)
+					if (row3.F1 == true)
 					{
-						dcmT_2_2_17_Total += (decimal)row3["C14"];
+						dcmT_2_2_17_Total += row3.C14;
 					}
-					if ((bool)row3["F1"] == true)
+					if (row3.F1 == true)
 					{
-						dcmT_2_3_17_Total += (decimal)row3["C15"];
+						dcmT_2_3_17_Total += row3.C15;
 					}
 				}
-				D[camelFormName + "_T_2_2_1"].C = dcmT_2_2_17_Total;
-				D[camelFormName + "_T_2_3_1"].C = dcmT_2_3_17_Total;
+				D["S09000_T_2_2_1"].C = dcmT_2_2_17_Total;
+				D["S09000_T_2_3_1"].C = dcmT_2_3_17_Total;
 			}
 			catch (Exception e) { throw e; }
 		}
@@ -184,39 +165,38 @@ namespace Hand.Fendevio.Sozok31
 			string filter1 = string.Empty;
 			DB.KSOZK11Row rowKSOZK11 = null;
 			DataRow[] rows = null;
-			DataTable table1 = (D.T as DB).Tables[camelFormName + "1"];
 			try
 			{
 
 				foreach (DataRow item in (D.T as DB).KSOZK11.Select("C1<>0"))
 				{
 					rowKSOZK11 = item as DB.KSOZK11Row;
-					filter1 += filter1 == string.Empty ? C(2) + "<>" + rowKSOZK11.C2.ToString() : " AND " + C(2) + "<>" + rowKSOZK11.C2.ToString();
+					filter1 += filter1 == string.Empty ? "C19<>" + rowKSOZK11.C2.ToString() : " AND C19<>" + rowKSOZK11.C2.ToString();
 				}
 
 				// Detail rows whose C19 is neither 0 nor a current heir key (from heirs with C1
 				// non-zero) lose their heir link.
-				filter1 += filter1 != string.Empty ? " AND " + C(2) + "<>0" : C(2) + "<>0";
-				foreach (DataRow item in table1.Select(filter1))
+				filter1 += filter1 != string.Empty ? " AND C19<>0" : "C19<>0";
+				foreach (DataRow item in (D.T as DB).S090001.Select(filter1))
 				{
-					DataRow row1 = item;
+					DB.S090001Row row1 = item as DB.S090001Row;
 
-					row1[C(1)] = (int)0;
-					row1[C(2)] = (int)0;
-					row1[C(3)] = string.Empty;
+					row1.C18 = (int)0;
+					row1.C19 = (int)0;
+					row1.C20 = string.Empty;
 				}
 
-				foreach (DataRow item in (D.T as DB).Tables[camelFormName + "2"].Select("C10<>0"))
+				foreach (DataRow item in (D.T as DB).S090002.Select("C10<>0"))
 				{
-					DataRow row = item;
+					DB.S090002Row row = item as DB.S090002Row;
 
-					row["C10"] = (int)0;
-					row["C11"] = (int)0;
-					row["C12"] = string.Empty;
-					row["C13"] = (decimal)0;
-					row["C14"] = (decimal)0;
-					row["C15"] = (decimal)0;
-					row["F1"] = true;
+					row.C10 = (int)0;
+					row.C11 = (int)0;
+					row.C12 = string.Empty;
+					row.C13 = (decimal)0;
+					row.C14 = (decimal)0;
+					row.C15 = (decimal)0;
+					row.F1 = true;
 				}
 			}
 			catch
@@ -227,23 +207,22 @@ namespace Hand.Fendevio.Sozok31
 		/// Returns the S090002 row at this VIEWIDX, creating and adding it if absent; null is
 		/// returned only if the lookup throws.
 		/// </summary>
-		private DataRow IsS090002Row(DataManager D, int VIEWIDX_)
+		private DB.S090002Row IsS090002Row(DataManager D, int VIEWIDX_)
 		{
 			DataRow[] rows = null;
-			DataRow row = null;
-			DataTable table2 = (D.T as DB).Tables[camelFormName + "2"];
+			DB.S090002Row row = null;
 			try
 			{
-				rows = table2.Select("VIEWIDX=" + VIEWIDX_.ToString());
+				rows = (D.T as DB).S090002.Select("VIEWIDX=" + VIEWIDX_.ToString());
 				if (rows.Length > 0)
 				{
-					row = rows[0];
+					row = rows[0] as DB.S090002Row;
 				}
 				else
 				{
-					row = table2.NewRow();
-					row["VIEWIDX"] = VIEWIDX_;
-					table2.Rows.Add(row);
+					row = (D.T as DB).S090002.NewS090002Row();
+					row.VIEWIDX = VIEWIDX_;
+					((D.T as DB).S090002).AddS090002Row(row);
 				}
 			}
 			catch { }
