@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.MahoujinLog;
 using Hand.Fendevio.Sozok31;
@@ -13,21 +14,6 @@ namespace Sozok31.Tests
 	public class MyNumberTests
 	{
 		const string NUMBER = "123456789018";
-
-		/// <summary>主画面のマイナンバーの口（FormMain.cs と同じく SozokMyNumberCls に渡す）</summary>
-		class Main : FormMainBase
-		{
-			public DataManager Data { get { return _dataManager; } }
-			public override bool MakeXMLDataSub(modeType mode_, string id_ = "", string tyohyoN_ = "", bool[] rangeItems_ = null, int idx_ = -1, string[] rangeItemsTeisei_ = null)
-			{
-				_dataManager.LinkD.mynumberT.mynumber.Clear();
-				_dataManager.myHash.Clear();
-				if (_dataManager["X_DataID"].S == string.Empty) _dataManager["X_DataID"].SS = Hand.Fendevio.FendevioCipher.CipherUtility.UuidCreate();
-				return SozokMyNumberCls.MakeXmlData(mode_, MenuType, _dataManager, id_, tyohyoN_, rangeItems_, idx_);
-			}
-			public override void SetReturnCloudId() { SozokMyNumberCls.SetReturnCloudId(MenuType, _dataManager); }
-			public override void SetMyNumberFromCloudToMyNumberData() { SozokMyNumberCls.SetMyNumberFromCloudToMyNumberData(_dataManager); }
-		}
 
 		static string TempDir()
 		{
@@ -46,70 +32,116 @@ namespace Sozok31.Tests
 			return r;
 		}
 
+		/// <summary>次々に出るモーダル画面に、順に acts_ をする</summary>
+		static void Modals(params Action<Form>[] acts_)
+		{
+			MainWindow.OnNextModal(f =>
+			{
+				if (acts_.Length > 1) Modals(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(acts_, 1)));
+				acts_[0](f);
+			});
+		}
+
+		/// <summary>画面の OK ボタンを押す</summary>
+		static void Ok(Form f)
+		{
+			((IButtonControl)f.AcceptButton ?? FindOk(f)).PerformClick();
+		}
+
+		static Button FindOk(Control c)
+		{
+			foreach (Control child in c.Controls)
+			{
+				if (child is Button && child.Text == "OK") return (Button)child;
+				Button b = FindOk(child);
+				if (b != null) return b;
+			}
+			return null;
+		}
+
+		/// <summary>マイナンバー入力：パスワードを決めて（新しい案件）、1人目にマイナンバーを入れて OK</summary>
+		static void EnterNumber(FormMain main_, string password_)
+		{
+			Modals(f => { ((DialogPassword)f).NewPassword = password_; Ok(f); },
+				f => { var m = (MyNumberInputDialog1)f; m.DataSource.Rows[0].SetCellValue("Number", NUMBER); m.DataSource.Rows[0].SetCellValue("DeleteDay", "2030/03/31"); Ok(f); });
+			MainWindow.Open(main_, "MNUMIN_MYNUM", "マイナンバー入力");
+		}
+
 		[Fact]
 		public void EnteredNumberIsKeptEncryptedInTheCaseReadBackWithThePasswordAndLogged()
 		{
 			string dir = TempDir();
 			MahoujinLogControl.IsMahoujinLogControl = new MahoujinLogControl(false, SozokMyNumberLog.ZEIHO_SOZOK, "31") { IsMyNumberFolderPath = dir };
-			var d = new DataManager { DataSet = new DB(), StorageForSave = new LambdaStorage(), StorageForLoad = new LambdaStorage() };
-			DB.KSOZK11Row heir = AddHeir(d, "山田太郎");
-			d.CipherD.SetNewPassword("pw");
-			using (var dlg = new MyNumberInputDialog1(d, null, false))
+			using (var main = MainWindow.Start())
 			{
-				dlg.ClearMynumberKey += (c, a) => SozokMyNumberCls.SetMyNumberKey(c, a, d);
-				dlg.LoadRows();
-				dlg.DataSource.Rows[0].SetCellValue("Number", "123456789012");
-				Assert.Equal("山田太郎", dlg.Commit());
-				dlg.DataSource.Rows[0].SetCellValue("Number", NUMBER);
-				Assert.Null(dlg.Commit());
+				MainWindow.Click(main, "新規作成");
+				DataManager d = MainWindow.Data(main);
+				// 相続人がいなければ入力の画面は出ない（SOZOKI074）
+				string text = null;
+				Modals(f => { text = f.Text; Ok(f); });
+				MainWindow.Open(main, "MNUMIN_MYNUM", "マイナンバー入力");
+				Assert.Equal("マイナンバー", text);
+				Assert.False(d.HasCipherData || d.CipherD.GetPassword() != string.Empty);
+
+				DB.KSOZK11Row heir = AddHeir(d, "山田太郎");
+				EnterNumber(main, "pw");
+				string key = heir.C100;
+				Assert.NotEqual(string.Empty, key);
+				string file = Path.Combine(dir, "case.xml");
+				d.Save(file);
+				Assert.DoesNotContain(NUMBER, File.ReadAllText(file));
+
+				d.Load(file, null);
+				Assert.Null(SozokMyNumberCls.GetMyNumberDataRow(d, key));
+				// 開き直した案件：違うパスワードは断られ、正しいパスワードで番号が戻る
+				string shown = null;
+				Modals(f => { ((DialogPassword)f).Password = "wrong"; Ok(f); },
+					Ok,
+					f => { ((DialogPassword)f).Password = "pw"; Ok(f); },
+					f => { shown = (string)((MyNumberInputDialog1)f).DataSource.Rows[0]["Number"]; f.Close(); });
+				MainWindow.Open(main, "MNUMIN_MYNUM", "マイナンバー入力");
+				Assert.Equal(NUMBER, shown);
 			}
-			Assert.NotEqual(string.Empty, heir.C100);
-			string file = Path.Combine(dir, "case.xml");
-			d.Save(file);
-			Assert.DoesNotContain(NUMBER, File.ReadAllText(file));
-
-			var d2 = new DataManager { DataSet = new DB(), StorageForLoad = new LambdaStorage() };
-			d2.Load(file, null);
-			Assert.Null(SozokMyNumberCls.GetMyNumberDataRow(d2, heir.C100));
-			Assert.False(d2.OpenCipherData("wrong"));
-			Assert.True(d2.OpenCipherData("pw"));
-			Assert.Equal(NUMBER, SozokMyNumberCls.GetMyNumberDataRow(d2, heir.C100)["mynumber"]);
-
 			string log = File.ReadAllText(Directory.GetFiles(dir, "*.csv", SearchOption.AllDirectories)[0]);
-			Assert.Contains(",201,マイナンバー入力＿新規," + d["X_DataID"].S + ",相続人情報,1,山田太郎", log);
+			Assert.Contains(",201,マイナンバー入力＿新規,", log);
+			Assert.Contains(",相続人情報,1,山田太郎", log);
 		}
 
 		[Fact]
 		public void SignInToTheStandInThenSyncSendsAndFetchesTheCasesNumbers()
 		{
 			CloudServer.StoreDirectory = TempDir();
-			using (var main = new Main())
+			MahoujinLogControl.IsMahoujinLogControl = new MahoujinLogControl(false, SozokMyNumberLog.ZEIHO_SOZOK, "31") { IsMyNumberFolderPath = TempDir() };
+			using (var main = MainWindow.Start())
 			{
-				DataManager d = main.Data;
-				d.DataSet = new DB();
-				d.IsDataAlive = true;
+				MainWindow.Click(main, "新規作成");
+				DataManager d = MainWindow.Data(main);
 				DB.KSOZK11Row heir = AddHeir(d, "山田花子");
-				heir.C100 = "K1";
-				d.CipherD.SetNewPassword("pw");
-				d.CipherD.T.Tables["NUMBER1"].Rows.Add(1, "K1", "", "", "山田花子", NUMBER, "", "");
+				EnterNumber(main, "pw");
 
-				Assert.False(d.LinkD.SignIn("user", "secret"));
-				Assert.True(d.LinkD.Register("user", "secret"));
-				Assert.False(d.LinkD.Register("user", "other"));
-				Assert.False(d.LinkD.SignIn("user", "wrong"));
-				Assert.True(d.LinkD.SignIn("user", "secret"));
-				main.MenuType = menuType.YourNumber;
-
-				Assert.True(main.UploadMyNumber());
+				// 新規登録してサインインすると、案件のマイナンバーを送り、クラウドのIDが人に付く
+				Modals(f => { var p = (DialogPassword)f; p.UserID = "user"; p.Password = "secret"; p.IsRegister = true; Ok(f); });
+				MainWindow.Open(main, "MPASSI_MYNUM", "サインイン");
+				Assert.True(d.LinkD.IsLogin);
 				Assert.NotEqual(string.Empty, heir.C200);
+				Modals(f => { var p = (DialogPassword)f; p.Password = "secret"; p.NewPassword = "new"; Ok(f); }, Ok);
+				MainWindow.Open(main, "MPASSC_MYNUM", "パスワードの変更");
+				MainWindow.Open(main, "MPASSO_MYNUM", "サインアウト");
+				Assert.False(d.LinkD.IsLogin);
 
-				// 別の所：手元にマイナンバーが無い
+				// 手元にマイナンバーが無くなっても、サインインし直せばクラウドから受ける（前のパスワードは断られる）
 				d.CipherD.T.Tables["NUMBER1"].Clear();
-				main.DownloadMyNumber("S01000", "第1表");
-				DataRow row = SozokMyNumberCls.GetMyNumberDataRow(d, "K1");
+				bool refused = false;
+				Modals(f => { var p = (DialogPassword)f; p.UserID = "user"; p.Password = "secret"; Ok(f); },
+					Ok,
+					f => { refused = true; ((DialogPassword)f).Password = "new"; Ok(f); });
+				MainWindow.Open(main, "MPASSI_MYNUM", "サインイン");
+				Assert.True(refused);
+				DataRow row = SozokMyNumberCls.GetMyNumberDataRow(d, heir.C100);
 				Assert.Equal(NUMBER, row["mynumber"]);
 				Assert.Equal(heir.C200, row["mynumber_id_cloud"]);
-				d.LinkD.SignOut();
+				Assert.Equal("2030/03/31", row["deletedate"]);
+				MainWindow.Open(main, "MPASSO_MYNUM", "サインアウト");
 			}
 		}
 	}

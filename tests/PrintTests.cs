@@ -203,7 +203,7 @@ namespace Sozok31.Tests
 			// パスワードが開かれていなければ番号は引けない
 			Assert.Equal(string.Empty, PrintSozokuCommonCls.GetMyNumber_Sozok(rec, d, 0));
 			d.CipherD.SetNewPassword("pw");
-			d.CipherD.T.Tables["NUMBER1"].Rows.Add(1, "K1", "", "", "山田花子", "123456789018", "", "");
+			d.CipherD.T.Tables["NUMBER1"].Rows.Add(1, "K1", "", "", "山田花子", "123456789018", "");
 			string number = PrintSozokuCommonCls.GetMyNumber_Sozok(rec, d, 0);
 			var setting = ConfigManager.GetInstance().Setting.SozokSetting;
 			bool old = setting.IsS01000_T_P_2_1;

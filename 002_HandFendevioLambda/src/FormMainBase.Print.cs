@@ -9,12 +9,12 @@ namespace Hand.Fendevio.Lambda
 	{
 		/// <summary>
 		/// 印刷プレビューで印字設定を変えたときの注意。注意を出す帳票（MessageShowCautionJyoken）で、
-		/// 伏せた文字を印刷する設定に変えた（isInjiSettingChange_）ときだけ確かめる。
+		/// 印字設定を変えて（isInjiSettingChange_）伏せた文字を印刷する設定（GetMynumberMaskIsPrint）になったときだけ確かめる。
 		/// 続けるなら true（プレビューを描き直す）、やめるなら false（プレビューを閉じる）
 		/// </summary>
 		public bool MessageShowCautionPrintPreview(string id_, string tyohyoN_, int rowIndex_, bool isPrint_, bool isInjiSettingChange_)
 		{
-			if (!isInjiSettingChange_ || !this.MessageShowCautionJyoken(id_, tyohyoN_, true))
+			if (!isInjiSettingChange_ || !this.MessageShowCautionJyoken(id_, tyohyoN_, true) || !this.GetMynumberMaskIsPrint(id_))
 			{
 				return true;
 			}

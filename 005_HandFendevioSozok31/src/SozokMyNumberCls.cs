@@ -320,7 +320,7 @@ namespace Hand.Fendevio.Sozok31
                         nRow["data_id"] = data_id;
                         nRow["name"] = kvp.Value[2];
                         nRow["mynumber"] = kvp.Value[0];
-                        nRow["delete_date"] = kvp.Value[1];
+                        nRow["deletedate"] = kvp.Value[1];
                         nRow.EndEdit();
                         t.Rows.Add(nRow);
                     }

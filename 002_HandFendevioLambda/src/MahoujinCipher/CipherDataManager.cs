@@ -24,7 +24,7 @@ namespace Hand.Fendevio.MahoujinCipher {
 		public CipherDataManager() {
 			DataTable t = dataSet.Tables.Add("NUMBER1");
 			t.Columns.Add("VIEWIDX", typeof(int)).DefaultValue = 0;
-			foreach (string c in new string[] { "mynumber_id", "mynumber_id_cloud", "data_id", "name", "mynumber", "deletedate", "delete_date" }) {
+			foreach (string c in new string[] { "mynumber_id", "mynumber_id_cloud", "data_id", "name", "mynumber", "deletedate" }) {
 				t.Columns.Add(c, typeof(string)).DefaultValue = string.Empty;
 			}
 		}
