@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.MahoujinLog;
@@ -37,7 +38,7 @@ namespace Sozok31.Tests
 		{
 			MainWindow.OnNextModal(f =>
 			{
-				if (acts_.Length > 1) Modals(System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Skip(acts_, 1)));
+				if (acts_.Length > 1) Modals(acts_.Skip(1).ToArray());
 				acts_[0](f);
 			});
 		}
@@ -65,6 +66,15 @@ namespace Sozok31.Tests
 			Modals(f => { ((DialogPassword)f).NewPassword = password_; Ok(f); },
 				f => { var m = (MyNumberInputDialog1)f; m.DataSource.Rows[0].SetCellValue("Number", NUMBER); m.DataSource.Rows[0].SetCellValue("DeleteDay", "2030/03/31"); Ok(f); });
 			MainWindow.Open(main_, "MNUMIN_MYNUM", "マイナンバー入力");
+		}
+
+		[Fact]
+		public void OnlyTwelveDigitsWithTheirCheckDigitAreAMyNumber()
+		{
+			Assert.True(MyNumberInputDialog1.IsMyNumber(NUMBER));
+			Assert.False(MyNumberInputDialog1.IsMyNumber("123456789012"));
+			Assert.False(MyNumberInputDialog1.IsMyNumber("12345678901"));
+			Assert.False(MyNumberInputDialog1.IsMyNumber("12345678901a"));
 		}
 
 		[Fact]
