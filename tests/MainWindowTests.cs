@@ -12,12 +12,9 @@ namespace Sozok31.Tests
 	{
 		class Main : FormMainBase
 		{
-			public string SaveTo;
 			public DataManager Data { get { return _dataManager; } }
 			public Main() { Toolbars.ToolClick += (s, e) => ultraToolbarsManager1_ToolClick(s, e); }
 			public void Click(string key_) { ultraToolbarsManager1_ToolClick(this, new ToolClickEventArgs(Toolbars.Tools[key_], null)); }
-			public bool Open(string path_) { return FileOpenProc(path_); }
-			protected override string GetSaveFileName(string title_) { return SaveTo; }
 			public int Made;
 			public DataTable MenuData { get { return mainMenuDataSet.Tables["MainMenu"]; } }
 			public void Menu(string kubun_, string caption_) { AddToolPopup(2, caption_, caption_, true); SetMenuList(kubun_, caption_); }
@@ -30,40 +27,6 @@ namespace Sozok31.Tests
 		{
 			public string IsFilePath { get; set; }
 			protected override void OnShown(EventArgs e) { base.OnShown(e); DialogResult = System.Windows.Forms.DialogResult.OK; }
-		}
-
-		/// <summary>次に出る確認のメッセージで button_ を押す</summary>
-		static void Answer(string button_)
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
-					foreach (System.Windows.Forms.Control c in f.Controls)
-						if (f.Modal && c is System.Windows.Forms.Button && c.Text == button_) { timer.Dispose(); ((System.Windows.Forms.Button)c).PerformClick(); return; }
-			};
-			timer.Start();
-		}
-
-		[Fact]
-		public void ClosingAChangedCaseAsksToSaveItFirst()
-		{
-			using (var main = new Main())
-			{
-				main.Data.DataSet = new DataSet("DB");
-				main.Show();
-				main.Click("新規作成");
-				main.Data["X_Name"].SC = "相続 太郎";
-
-				// キャンセル：データは開いたまま。いいえ：保存しないで閉じる
-				Answer("キャンセル");
-				main.Click("データを閉じる");
-				Assert.True(main.Data.IsDataAlive);
-				Answer("いいえ");
-				main.Click("データを閉じる");
-				Assert.False(main.Data.IsDataAlive);
-				Assert.Equal(string.Empty, main.Data.FilePath);
-			}
 		}
 
 		[Fact]
@@ -105,45 +68,20 @@ namespace Sozok31.Tests
 		}
 
 		[Fact]
-		public void ANewCaseIsEnteredSavedClosedAndOpenedAgain()
+		public void APreviousYearsCaseIsReadConvertedAndLeftWithoutAName()
 		{
 			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
 			try
 			{
+				var d = new DataManager { StorageForSave = new LambdaStorage(), DataSet = new DataSet("DB") };
+				d["X_Name"].S = "相続 太郎";
+				d.Save(file);
 				using (var main = new Main())
 				{
-					var ds = new DataSet("DB");
-					ds.Tables.Add("S010001").Columns.Add("C1", typeof(string));
-					main.Data.DataSet = ds;
-					main.Data.DBChangeEventEntry();
-
-					main.Click("新規作成");
-					Assert.True(main.Data.IsDataAlive);
-					Assert.Equal(string.Empty, main.Data.FilePath);
-					main.Data["X_Name"].S = "相続 太郎";
-					ds.Tables["S010001"].Rows.Add("土地");
-					Assert.True(main.Data.Modified);
-
-					// 名前の無いデータの保存は保存先を選ぶ。やめれば保存しない
-					main.Click("保存");
-					Assert.True(main.Data.Modified);
-					main.SaveTo = file;
-					main.Click("保存");
-					Assert.False(main.Data.Modified);
-					Assert.Equal(file, main.Data.FilePath);
-
-					main.Click("データを閉じる");
-					Assert.False(main.Data.IsDataAlive);
-					Assert.Equal(string.Empty, main.Data["X_Name"].S);
-					Assert.Empty(ds.Tables["S010001"].Rows);
-
-					Assert.True(main.Open(file));
-					Assert.Equal("相続 太郎", main.Data["X_Name"].S);
-					Assert.Equal("土地", ds.Tables["S010001"].Rows[0]["C1"]);
-					Assert.False(main.Data.Modified);
+					main.Data.DataSet = new DataSet("DB");
+					main.Show();
 
 					// 前年度データの読込：読んで変換し、名前の無い新しいデータにする（元のファイルはそのまま）
-					main.Show();
 					Assert.True(main.Convert(file, D => D["X_Name"].S = D["X_Name"].S + "（変換）"));
 					Assert.Equal("相続 太郎（変換）", main.Data["X_Name"].S);
 					Assert.Equal(string.Empty, main.Data.FilePath);

@@ -1,3 +1,9 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.Sozok31;
 using Xunit;
 
@@ -6,6 +12,21 @@ namespace Sozok31.Tests
 	[Collection("WinForms")]
 	public class ProgramTests
 	{
+		/// <summary>保存先を選ぶ画面（SaveFileDialog）でファイル名を打って保存を押す</summary>
+		static void SaveFileDialogAnswer(Form dialog_, string path_)
+		{
+			void Type(Control parent_)
+			{
+				foreach (Control c in parent_.Controls)
+				{
+					if (c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = path_;
+					Type(c);
+				}
+			}
+			Type(dialog_);
+			((Button)dialog_.AcceptButton).PerformClick();
+		}
+
 		[Fact]
 		public void TheMainWindowStartsAndMakesANewCase()
 		{
@@ -16,6 +37,164 @@ namespace Sozok31.Tests
 				Assert.True(MainWindow.Data(main).IsDataAlive);
 				// 新しいデータは基本情報の画面を開く
 				Assert.IsType<Table_HKIHON>(main.ActiveMdiChild);
+			}
+		}
+
+		[Fact]
+		public void ANewCaseIsTypedInSavedClosedAndOpenedAgain()
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+			try
+			{
+				using (var main = MainWindow.Start())
+				{
+					MainWindow.Click(main, "新規作成");
+					Assert.False(main.Toolbars.Tools["保存"].SharedProps.Enabled);
+					// 基本情報の所轄税務署の欄に打って、セルを出る
+					Row row = ((FormMDIBase)main.ActiveMdiChild).Row;
+					row.MoveFieldNo("X_ZEIMUSHOzeimushoNM");
+					((TextBox)row.Editor).Text = "麹町";
+					row.ExecuteLeaveCell();
+					Assert.Equal("麹町", MainWindow.Data(main)["X_ZEIMUSHOzeimushoNM"].S);
+					Assert.True(main.Toolbars.Tools["保存"].SharedProps.Enabled);
+
+					// 名前の無いデータは保存先を選んで保存する
+					MainWindow.OnNextModal(f => SaveFileDialogAnswer(f, file));
+					MainWindow.Click(main, "保存");
+					Assert.True(File.Exists(file));
+					Assert.False(MainWindow.Data(main).Modified);
+
+					MainWindow.Click(main, "データを閉じる");
+					Assert.False(MainWindow.Data(main).IsDataAlive);
+					Assert.Equal("", MainWindow.Data(main)["X_ZEIMUSHOzeimushoNM"].S ?? "");
+
+					MainWindow.OnNextModal(f => { ((FormOpen)f).IsFilePath = file; f.DialogResult = DialogResult.OK; });
+					MainWindow.Click(main, "開く");
+					Assert.Equal("麹町", MainWindow.Data(main)["X_ZEIMUSHOzeimushoNM"].S);
+					Assert.IsType<Table_HKIHON>(main.ActiveMdiChild);
+				}
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+
+		/// <summary>次に出るメッセージで text_ のボタンを押す</summary>
+		static void Answer(string text_)
+		{
+			MainWindow.OnNextModal(f =>
+			{
+				foreach (Control c in f.Controls)
+					if (c is Button && c.Text == text_) ((Button)c).PerformClick();
+			});
+		}
+
+		[Fact]
+		public void ClosingAChangedCaseAsksToSaveIt()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				MainWindow.Data(main)["X_ZEIMUSHOzeimushoNM"].SC = "麹町";
+
+				// キャンセル：データも親画面も開いたまま
+				Answer("キャンセル");
+				MainWindow.Click(main, "データを閉じる");
+				Assert.True(MainWindow.Data(main).IsDataAlive);
+				Answer("キャンセル");
+				MainWindow.Click(main, "閉じる");
+				Assert.True(main.Visible);
+
+				// いいえ：保存しないで閉じる
+				Answer("いいえ");
+				MainWindow.Click(main, "閉じる");
+				Assert.True(main.IsDisposed);
+			}
+		}
+
+		[Fact]
+		public void AFormOpensFromTheTreeAndTheRecordToolsMoveBetweenHeirs()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				MainWindow.Open(main, "S01000_SHINK", "第1表");
+				Assert.IsType<Table_S01000>(main.ActiveMdiChild);
+				Assert.Same(main, main.ActiveMdiChild.MdiParent);
+
+				// 相続人の画面は選択画面で選んだ人を出し、次へ・前へ・データ一覧で人を替える
+				var heirs = MainWindow.Data(main).DataSet.Tables["KSOZK11"];
+				heirs.Rows.Add(0, 1, 1, 0m, null, "相続 花子");
+				heirs.Rows.Add(1, 2, 2, 0m, null, "相続 一郎");
+				MainWindow.OnNextModal(f => ((Button)f.AcceptButton).PerformClick());
+				MainWindow.Open(main, "KSOZK1_KIHON", "相続人");
+				Assert.Equal(1, ((Table_KSOZK1)main.ActiveMdiChild).IsKey);
+				MainWindow.Click(main, "T次へ");
+				Assert.Equal(2, ((Table_KSOZK1)main.ActiveMdiChild).IsKey);
+				Assert.False(main.Toolbars.Tools["T次へ"].SharedProps.Enabled);
+				MainWindow.Click(main, "T前へ");
+				Assert.Equal(1, ((Table_KSOZK1)main.ActiveMdiChild).IsKey);
+
+				MainWindow.OnNextModal(f =>
+				{
+					var list = f.Controls.OfType<DataGridView>().First();
+					list.CurrentCell = list.Rows[1].Cells[0];
+					((Button)f.AcceptButton).PerformClick();
+				});
+				MainWindow.Click(main, "Tデータ一覧");
+				Assert.Equal(2, ((Table_KSOZK1)main.ActiveMdiChild).IsKey);
+				Assert.Single(main.MdiChildren.OfType<Table_KSOZK1>());
+			}
+		}
+
+		[Fact]
+		public void CutAndPasteMoveTextBetweenCells()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				Row row = ((FormMDIBase)main.ActiveMdiChild).Row;
+				row.MoveFieldNo("X_ZEIMUSHOzeimushoNM");
+				((TextBox)row.Editor).Text = "麹町";
+				((TextBox)row.Editor).SelectAll();
+				MainWindow.Click(main, "切り取り");
+				row.ExecuteLeaveCell();
+				row.MoveFieldNo("X_ZEIRISHINM");
+				MainWindow.Click(main, "貼り付け");
+				row.ExecuteLeaveCell();
+				Assert.Equal("", MainWindow.Data(main)["X_ZEIMUSHOzeimushoNM"].S ?? "");
+				Assert.Equal("麹町", MainWindow.Data(main)["X_ZEIRISHINM"].S);
+			}
+		}
+
+		[Fact]
+		public void TheRowToolsInsertPasteAndDeleteRowsOfTheAssetList()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				var assets = ((DB)MainWindow.Data(main).T).SZAIRI1;
+				foreach (int n in new[] { 1, 2 })
+				{
+					var r = assets.NewSZAIRI1Row();
+					r.VIEWIDX = n; r.C1 = n; r.C2 = 1; r.C3 = n; r.C111 = "土地" + n;
+					assets.AddSZAIRI1Row(r);
+				}
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				var form = (FormMDIBase)main.ActiveMdiChild;
+				Func<string> list = () => string.Join(",", assets.Select("", "C3").Select(r => r["C111"]));
+
+				// 1行目をコピーし、2行目の前に挿入した行に貼り付けて、消す
+				((Rows)form.Row).MoveFieldNo("SZAIRI_D_1_C111", 0);
+				MainWindow.Click(main, "行のコピー");
+				((Rows)form.Row).MoveFieldNo("SZAIRI_D_1_C111", 1);
+				MainWindow.Click(main, "行の挿入");
+				Assert.Equal("土地1,,土地2", list());
+				MainWindow.Click(main, "行の貼付け");
+				Assert.Equal("土地1,土地1,土地2", list());
+				MainWindow.Click(main, "行の削除");
+				Assert.Equal("土地1,土地2", list());
 			}
 		}
 	}

@@ -11,8 +11,10 @@ namespace Hand.Fendevio.Lambda
 		削除,
 		上へ移動,
 		下へ移動,
-		上げる,
-		下げる,
+		/// <summary>上へ移動と同じ（製品の行の編集はこの名前で受ける）</summary>
+		上げる = 上へ移動,
+		/// <summary>下へ移動と同じ</summary>
+		下げる = 下へ移動,
 		Delete,
 	}
 }

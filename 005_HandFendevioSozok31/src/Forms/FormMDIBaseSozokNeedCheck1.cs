@@ -3,10 +3,10 @@ using Hand.Fendevio.Lambda;
 namespace Hand.Fendevio.Sozok31
 {
 	/// <summary>
-	/// 画面を離れるときだけ検証する画面（財産リストなど）の基本クラス。メイン画面は画面を替える・
+	/// 画面を離れるときだけ検証する、明細の行を編集する画面（財産リストなど）の基本クラス。メイン画面は画面を替える・
 	/// 閉じる前に入力を確定し、IsNeedCheck_Deactivate が true（誤りあり）なら留まる。
 	/// </summary>
-	public class FormMDIBaseSozokNeedCheck1 : FormMDIBaseSozokBase
+	public class FormMDIBaseSozokNeedCheck1 : FormMDIBaseSozok1
 	{
 		public FormMDIBaseSozokNeedCheck1()
 		{
