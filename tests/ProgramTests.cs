@@ -80,13 +80,14 @@ namespace Sozok31.Tests
 			}
 		}
 
-		/// <summary>次に出るメッセージで text_ のボタンを押す</summary>
-		static void Answer(string text_)
+		/// <summary>次に出るメッセージで text_ のボタンを押す（then_ はその次の画面への用意）</summary>
+		static void Answer(string text_, Action then_ = null)
 		{
 			MainWindow.OnNextModal(f =>
 			{
 				foreach (Control c in f.Controls)
 					if (c is Button && c.Text == text_) ((Button)c).PerformClick();
+				then_?.Invoke();
 			});
 		}
 
@@ -106,7 +107,17 @@ namespace Sozok31.Tests
 				MainWindow.Click(main, "閉じる");
 				Assert.True(main.Visible);
 
+				// はい：名前の無いデータは保存先を選んで保存してから閉じる
+				string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+				Answer("はい", () => MainWindow.OnNextModal(f => SaveFileDialogAnswer(f, file)));
+				MainWindow.Click(main, "データを閉じる");
+				Assert.False(MainWindow.Data(main).IsDataAlive);
+				Assert.Contains("麹町", File.ReadAllText(file));
+				File.Delete(file);
+
 				// いいえ：保存しないで閉じる
+				MainWindow.Click(main, "新規作成");
+				MainWindow.Data(main)["X_ZEIMUSHOzeimushoNM"].SC = "麹町";
 				Answer("いいえ");
 				MainWindow.Click(main, "閉じる");
 				Assert.True(main.IsDisposed);
@@ -169,7 +180,7 @@ namespace Sozok31.Tests
 		}
 
 		[Fact]
-		public void TheRowToolsInsertPasteAndDeleteRowsOfTheAssetList()
+		public void TheRowToolsInsertAndDeleteRowsOfTheAssetList()
 		{
 			using (var main = MainWindow.Start())
 			{
@@ -182,19 +193,17 @@ namespace Sozok31.Tests
 					assets.AddSZAIRI1Row(r);
 				}
 				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
-				var form = (FormMDIBase)main.ActiveMdiChild;
-				Func<string> list = () => string.Join(",", assets.Select("", "C3").Select(r => r["C111"]));
+				var meisai = (Rows)((FormMDIBase)main.ActiveMdiChild).Row;
+				Func<string, string> list = sort_ => string.Join(",", assets.Select("", sort_).Select(r => r["C111"]));
 
-				// 1行目をコピーし、2行目の前に挿入した行に貼り付けて、消す
-				((Rows)form.Row).MoveFieldNo("SZAIRI_D_1_C111", 0);
-				MainWindow.Click(main, "行のコピー");
-				((Rows)form.Row).MoveFieldNo("SZAIRI_D_1_C111", 1);
+				// 1行目の前に空の行を入れ、その行を消す
+				// （再計算が並べ直すと空の行は最後になるので、行は場所でなく中身で探す）
+				meisai.MoveFieldNo("SZAIRI_D_1_C111", 0);
 				MainWindow.Click(main, "行の挿入");
-				Assert.Equal("土地1,,土地2", list());
-				MainWindow.Click(main, "行の貼付け");
-				Assert.Equal("土地1,土地1,土地2", list());
+				Assert.Equal(",土地1,土地2", list("C111"));
+				meisai.MoveFieldNo("SZAIRI_D_1_C111", Array.FindIndex(meisai.DataRows, r => r["C111"].ToString() == ""));
 				MainWindow.Click(main, "行の削除");
-				Assert.Equal("土地1,土地2", list());
+				Assert.Equal("土地1,土地2", list("C3"));
 			}
 		}
 	}

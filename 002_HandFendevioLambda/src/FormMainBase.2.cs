@@ -219,7 +219,8 @@ namespace Hand.Fendevio.Lambda
 		#region 読込・保存・再計算
 
 		/// <summary>
-		/// データが変更されていれば保存するか確認する。はい：保存、いいえ：保存しない、キャンセル：false。
+		/// データが変更されていれば保存するか確認する。はい：保存（名前の無いデータは保存先を選ぶ。やめたら false）、
+		/// いいえ：保存しない、キャンセル：false。
 		/// </summary>
 		/// <param name="messageNo_">確認メッセージの番号（"M" + 番号）</param>
 		/// <param name="operationName_">これから行う操作の名前（メッセージの {0}）</param>
@@ -229,10 +230,7 @@ namespace Hand.Fendevio.Lambda
 			string answer = this.messageManagerLambda.MessageShow("M" + messageNo_, new string[] { operationName_ }, this);
 			if (answer == "Yes")
 			{
-				if (string.IsNullOrEmpty(this._dataManager.FilePath)) return false;
-				this._dataManager.StorageForSave = this._dataManager.StorageForSave ?? this.lambdaStorage;
-				this._dataManager.Save(this._dataManager.FilePath);
-				return true;
+				return this.SaveProc(false);
 			}
 			return answer == "No";
 		}

@@ -518,14 +518,17 @@ namespace Hand.Fendevio.Lambda
 			copyTableName = row.Table.TableName;
 		}
 
-		/// <summary>覚えた行の値をカーソルのある明細の行に貼り付ける（VIEWIDX と NoPasteField の列は除く）</summary>
+		/// <summary>
+		/// 覚えた行の値をカーソルのある明細の行に貼り付ける（VIEWIDX と NoPasteField の列は除く）。
+		/// 入力中のセルは貼り付けた値を出し直す（前の値を書き戻さない）
+		/// </summary>
 		public virtual void EditPaste(DataManager D, FormMDIBase mdi_)
 		{
 			DataRow row = mdi_.GetActiveRow();
 			if (row == null || copyValues == null || copyTableName != row.Table.TableName) return;
 			PasteValues(row, "VIEWIDX");
 			D.ForcedInvokeCalculate(GetFormId(row.Table.TableName));
-			ReDraw();
+			ReDrawReflesh();
 		}
 
 		/// <summary>
@@ -538,7 +541,7 @@ namespace Hand.Fendevio.Lambda
 			if (Array.IndexOf(row.Table.Select(where_), row) < 0) return;
 			PasteValues(row, orderColumn_);
 			D.ForcedInvokeCalculate(GetFormId(row.Table.TableName));
-			ReDraw();
+			ReDrawReflesh();
 		}
 
 		private void PasteValues(DataRow row_, string orderColumn_)

@@ -10,10 +10,18 @@ namespace Hand.Fendevio.Sozok31
 	{
 		public FormMDIBaseSozokNeedCheck1()
 		{
+			SetNoPasteField();
 		}
 
 		public FormMDIBaseSozokNeedCheck1(DataManager D_) : base(D_)
 		{
+			SetNoPasteField();
+		}
+
+		/// <summary>行の貼付けは財産の番号（C1、ほかの表がつながるキー）・種類（C2）・順番（C3）を上書きしない</summary>
+		private void SetNoPasteField()
+		{
+			NoPasteField.AddRange(new string[] { "C1", "C2", "C3" });
 		}
 
 		/// <summary>明細の行をコピーできる（カーソルのある行がある）</summary>
