@@ -180,7 +180,7 @@ namespace Sozok31.Tests
 		}
 
 		[Fact]
-		public void TheRowToolsInsertAndDeleteRowsOfTheAssetList()
+		public void TheRowToolsMoveInsertAndDeleteRowsOfTheAssetList()
 		{
 			using (var main = MainWindow.Start())
 			{
@@ -196,9 +196,14 @@ namespace Sozok31.Tests
 				var meisai = (Rows)((FormMDIBase)main.ActiveMdiChild).Row;
 				Func<string, string> list = sort_ => string.Join(",", assets.Select("", sort_).Select(r => r["C111"]));
 
-				// 1行目の前に空の行を入れ、その行を消す
+				// 1行目を下へ移して戻し、その前に空の行を入れて、その行を消す
 				// （再計算が並べ直すと空の行は最後になるので、行は場所でなく中身で探す）
 				meisai.MoveFieldNo("SZAIRI_D_1_C111", 0);
+				MainWindow.Click(main, "下へ移動");
+				Assert.Equal("土地2,土地1", list("C3"));
+				Assert.Equal("土地1", meisai.DataRows[meisai.CurrentRowNum]["C111"]);
+				MainWindow.Click(main, "上へ移動");
+				Assert.Equal("土地1,土地2", list("C3"));
 				MainWindow.Click(main, "行の挿入");
 				Assert.Equal(",土地1,土地2", list("C111"));
 				meisai.MoveFieldNo("SZAIRI_D_1_C111", Array.FindIndex(meisai.DataRows, r => r["C111"].ToString() == ""));

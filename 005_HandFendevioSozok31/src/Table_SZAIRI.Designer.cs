@@ -170,6 +170,44 @@ namespace Hand.Fendevio.Sozok31
             CalculateDefault.SZAIRI1Row_EditInsertNew(D, c2, c3);
         }
 
+        /// <summary>カーソルのある財産を同じ種類の中で1つ上へ（C3 を前の財産と入れ替える）</summary>
+        public override void EditUp(DataManager D, FormMDIBase mdi_)
+        {
+            SwapOrder(D, mdi_, -1);
+        }
+
+        /// <summary>カーソルのある財産を同じ種類の中で1つ下へ</summary>
+        public override void EditDown(DataManager D, FormMDIBase mdi_)
+        {
+            SwapOrder(D, mdi_, 1);
+        }
+
+        /// <summary>同じ種類（C2）で順番（C3）が step_ だけ離れた財産と順番を入れ替え、移した財産にカーソルを置く</summary>
+        private void SwapOrder(DataManager D, FormMDIBase mdi_, int step_)
+        {
+            DataRow row = IsActiveRow;
+            if (row == null || D.IsReadOnly) return;
+            string fno = mdi_.GetActiveFldNo();
+            int rowIndex = mdi_.GetActiveRowIndex();
+            int c3 = (int)row["C3"];
+            DataRow[] other = (D.T as DB).SZAIRI1.Select("C2=" + row["C2"].ToString() + " AND C3=" + (c3 + step_).ToString());
+            if (other.Length != 1) return;
+            // 入れ替えの途中（同じ順番が2つある間）は計算しない
+            bool invokeEvent = D.InvokeEvent;
+            D.InvokeEvent = false;
+            try
+            {
+                row["C3"] = other[0]["C3"];
+                other[0]["C3"] = c3;
+            }
+            finally
+            {
+                D.InvokeEvent = invokeEvent;
+            }
+            if (step_ < 0) AfterUpRow(D, mdi_, IsActiveRowList, rowIndex, fno, "SZAIRI");
+            else AfterDownRow(D, mdi_, IsActiveRowList, rowIndex, fno, "SZAIRI");
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null)) components.Dispose();
