@@ -3,17 +3,25 @@ using Hand.Fendevio.Lambda;
 namespace Hand.Fendevio.Sozok31
 {
 	/// <summary>
-	/// 画面を離れるときだけ検証する画面（財産リストなど）の基本クラス。メイン画面は画面を替える・
+	/// 画面を離れるときだけ検証する、明細の行を編集する画面（財産リストなど）の基本クラス。メイン画面は画面を替える・
 	/// 閉じる前に入力を確定し、IsNeedCheck_Deactivate が true（誤りあり）なら留まる。
 	/// </summary>
-	public class FormMDIBaseSozokNeedCheck1 : FormMDIBaseSozokBase
+	public class FormMDIBaseSozokNeedCheck1 : FormMDIBaseSozok1
 	{
 		public FormMDIBaseSozokNeedCheck1()
 		{
+			SetNoPasteField();
 		}
 
 		public FormMDIBaseSozokNeedCheck1(DataManager D_) : base(D_)
 		{
+			SetNoPasteField();
+		}
+
+		/// <summary>行の貼付けは財産の番号（C1、ほかの表がつながるキー）・種類（C2）・順番（C3）を上書きしない</summary>
+		private void SetNoPasteField()
+		{
+			NoPasteField.AddRange(new string[] { "C1", "C2", "C3" });
 		}
 
 		/// <summary>明細の行をコピーできる（カーソルのある行がある）</summary>
