@@ -211,5 +211,26 @@ namespace Sozok31.Tests
 				Assert.Equal("土地1,土地2", list("C3"));
 			}
 		}
+
+		[Fact]
+		public void TheAssetListIsRenumberedByItsCalculationGroupAfterARowIsDeleted()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				var assets = ((DB)MainWindow.Data(main).T).SZAIRI1;
+				foreach (int n in new[] { 1, 2, 3 })
+				{
+					var r = assets.NewSZAIRI1Row();
+					r.VIEWIDX = n; r.C1 = n; r.C2 = 1; r.C3 = n; r.C111 = "土地" + n;
+					assets.AddSZAIRI1Row(r);
+				}
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				((Rows)((FormMDIBase)main.ActiveMdiChild).Row).MoveFieldNo("SZAIRI_D_1_C111", 0);
+				MainWindow.Click(main, "行の削除");
+				// 行の変更で計算群3（財産リストから）が計算し、財産の順番を振り直す
+				Assert.Equal("1土地2,2土地3", string.Join(",", assets.Select("", "C3").Select(r => r["C3"] + r["C111"].ToString())));
+			}
+		}
 	}
 }

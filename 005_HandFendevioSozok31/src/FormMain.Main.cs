@@ -5,7 +5,7 @@ namespace Hand.Fendevio.Sozok31
 {
 	/// <summary>
 	/// 親画面の基本クラス（FormMainBase）が帳票を出す・帳票メニューを作る・新しいデータの初期値を入れるときに、
-	/// この製品の処理（MakeMdiBase・SettingMdi・MenuItemSet・DefaultValueSetProc）を呼ぶつなぎ
+	/// この製品の処理（MakeMdiBase・SettingMdi・MenuItemSet・Make_CalculateGroup・DefaultValueSetProc）を呼ぶつなぎ
 	/// </summary>
 	public partial class FormMain : FormMainBase
 	{
@@ -33,9 +33,10 @@ namespace Hand.Fendevio.Sozok31
 			return mdi;
 		}
 
-		/// <summary>帳票メニューをデータに合わせて作り直す</summary>
+		/// <summary>帳票メニューをデータに合わせて作り直す（新規作成・読込の後）。再計算の計算群もこのデータに作る</summary>
 		protected override void MenuListSet()
 		{
+			if (_dataManager.IsDataAlive) CalculateMain.Make_CalculateGroup(_dataManager);
 			MenuItemInit();
 			MenuItemSet();
 		}
