@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -230,6 +231,27 @@ namespace Sozok31.Tests
 				MainWindow.Click(main, "行の削除");
 				// 行の変更で計算群3（財産リストから）が計算し、財産の順番を振り直す
 				Assert.Equal("1土地2,2土地3", string.Join(",", assets.Select("", "C3").Select(r => r["C3"] + r["C111"].ToString())));
+			}
+		}
+
+		[Fact]
+		public void TheRowToolsDeleteARowOfATableForm()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				var rows = MainWindow.Data(main).DataSet.Tables["S090001"];
+				foreach (int n in new[] { 1, 2 })
+				{
+					DataRow r = rows.NewRow();
+					r["VIEWIDX"] = n;
+					rows.Rows.Add(r);
+				}
+				MainWindow.Open(main, "S09000_SHINK", "第9表");
+				// 表組の画面（第9表）の明細の行も、メニューの行の削除で消える
+				int count = rows.Select().Length;
+				MainWindow.Click(main, "行の削除");
+				Assert.Equal(count - 1, rows.Select().Length);
 			}
 		}
 	}

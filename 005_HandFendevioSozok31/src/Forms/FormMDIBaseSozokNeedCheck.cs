@@ -5,8 +5,9 @@ namespace Hand.Fendevio.Lambda
 	/// <summary>
 	/// 離れる前に入力の検証が要る画面の基本クラス。メイン画面は画面を替える・閉じる前に
 	/// IsNeedCheck（離れるとき IsNeedCheck_Deactivate）を呼び、true（誤りあり）なら留まる。
+	/// 明細の行の編集もメイン画面のメニューから受ける（FormMain.RowEdit は表組の画面を FormMDIBaseSozok1 として扱う）。
 	/// </summary>
-	public class FormMDIBaseSozokNeedCheck : FormMDIBaseSozokBase
+	public class FormMDIBaseSozokNeedCheck : FormMDIBaseSozok1
 	{
 		/// <summary>画面が非アクティブになり、検証がまだ済んでいない</summary>
 		public bool deactiveCheck;
