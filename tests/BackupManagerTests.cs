@@ -19,7 +19,7 @@ namespace Sozok31.Tests
 		}
 
 		[Fact]
-		public void ACaseFolderIsBackedUpAndRestored()
+		public void TheLogNamesTheCaseAndAnExistingCopyIsNotOverwritten()
 		{
 			string root = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 			string cases = Directory.CreateDirectory(Path.Combine(root, "data")).FullName;
@@ -45,11 +45,6 @@ namespace Sozok31.Tests
 				// 同じファイルがあれば「上書きしない」ではコピーしない
 				b = Copy(true, cases, backup, file);
 				Assert.Equal("同じデータが存在したのでバックアップしませんでした", b.NewLogDB.LOGLST[0].RESULT);
-
-				File.Delete(file);
-				b = Copy(false, backup, cases, Path.Combine(backup, "case1.xml"));
-				Assert.Equal("リストアしました", b.NewLogDB.LOGLST[0].RESULT);
-				Assert.True(File.Exists(file));
 			}
 			finally
 			{

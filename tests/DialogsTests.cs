@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.MahoujinCommon2;
@@ -9,15 +11,46 @@ using Xunit;
 
 namespace Sozok31.Tests
 {
+	/// <summary>メインメニューのダイアログを、親画面のツールから動かす</summary>
 	[Collection("WinForms")]
-	public class DialogsTests
+	public class DialogsTests : IDisposable
 	{
-		static string NewCase(string dir, string name, string number)
+		readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+		readonly ConfigSerializeClass setting = ConfigManager.GetInstance().Setting;
+		readonly List<Timer> timers = new List<Timer>();
+
+		public DialogsTests()
+		{
+			setting.FileName = Path.Combine(dir, "Config.setting");
+		}
+
+		/// <summary>
+		/// ツールを押す。前のテストの画面が残した知らせ（次のモーダルの画面をすぐ閉じる）は、先に空のモーダルの画面で捨てる
+		/// </summary>
+		static void Click(FormMain main_, string key_)
+		{
+			using (var drain = new Form { ShowInTaskbar = false })
+			{
+				drain.Shown += (s, e) => drain.Close();
+				drain.ShowDialog();
+			}
+			MainWindow.Click(main_, key_);
+		}
+
+		public void Dispose()
+		{
+			// 出なかった画面を待つタイマーは止める。設定は初めの状態に戻す（設定ファイルは書かない）
+			timers.ForEach(t => t.Dispose());
+			ConfigManager.GetInstance().SettingReset();
+			Directory.Delete(dir, true);
+		}
+
+		string NewCase(string name, string number)
 		{
 			var d = new DataManager { StorageForSave = new LambdaStorage(), DataSet = new DataSet("DB") };
 			d["X_Number"].S = number;
 			d["X_STATUS"].S = DataStatusType.データ入力中.ToString();
-			string file = Path.Combine(dir, name);
+			string file = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "data")).FullName, name);
 			d.Save(file);
 			return file;
 		}
@@ -29,157 +62,208 @@ namespace Sozok31.Tests
 			return d;
 		}
 
-		[Fact]
-		public void ACaseIsBackedUpThenRestoredAndBothAreLogged()
+		/// <summary>親画面を出す。データのフォルダは最近開いたデータのフォルダ（file_ のフォルダ）</summary>
+		FormMain Start(string file_)
 		{
-			string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
-			string cases = Directory.CreateDirectory(Path.Combine(root, "data")).FullName;
-			string backup = Directory.CreateDirectory(Path.Combine(root, "backup")).FullName;
-			File.Delete(FormBackupLog.LogFileName);
-			try
+			setting.OpenFileLogAdd(file_);
+			return MainWindow.Start();
+		}
+
+		/// <summary>次に出る T の画面（いちばん上のもの）に act_ をする</summary>
+		void On<T>(Action<T> act_) where T : Form
+		{
+			var timer = new Timer { Interval = 100 };
+			timers.Add(timer);
+			timer.Tick += (s, e) =>
 			{
-				string file = NewCase(cases, "case1.xml", "0001");
-				File.WriteAllText(Path.Combine(cases, "memo.txt"), "not a case");
-				ConfigManager.GetInstance().Setting.ReplaceType = BackupType.上書きしない;
-				var open = new DataManager { FilePath = file };
+				T top = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && f.Modal);
+				if (top == null) return;
+				timer.Dispose();
+				act_(top);
+			};
+			timer.Start();
+		}
 
-				// バックアップ：元のフォルダ（開いているデータのフォルダ）から検索で選んでコピーする
-				using (var search = new FormSearch())
-				using (var form = new FormBackup(open, new MessageManager(), true) { SearchForm = search, DestFolder = backup })
-				{
-					search.SearchFolder = form.SrcFolder;
-					search.Search();
-					search.DataList.CheckAll(true);
-					Assert.Equal(new[] { file }, search.SelectDatas);
-					form.SelectDatas = search.SelectDatas;
-					Assert.Null(form.CheckInput());
-					Assert.Equal("バックアップしました", form.Execute().LOGLST[0].RESULT);
-				}
-				File.Delete(file);
+		static void Press(Form form_, string text_)
+		{
+			GetAll(form_).OfType<Button>().First(b => b.Text == text_).PerformClick();
+		}
 
-				// リストア：バックアップ先から元のフォルダへ戻す
-				using (var form = new FormBackup(open, new MessageManager(), false) { SrcFolder = backup })
-				{
-					Assert.Equal(cases, form.DestFolder);
-					form.SelectDatas = new List<string> { Path.Combine(backup, "case1.xml") };
-					Assert.Equal("リストアしました", form.Execute().LOGLST[0].RESULT);
-					// 開いているデータが書き換わったか（書き換わったら開き直す）
-					Assert.True(form.IsCopiedTo(file));
-				}
-				Assert.Equal("0001", Open(file)["X_Number"].S);
+		static IEnumerable<Control> GetAll(Control c_)
+		{
+			foreach (Control c in c_.Controls) { yield return c; foreach (Control d in GetAll(c)) yield return d; }
+		}
 
-				BackupDB log = FormBackupLog.ReadLogFile();
-				Assert.Equal(new[] { "バックアップ", "リストア" }, new[] { log.LOGLST[0].SHUBETSU, log.LOGLST[1].SHUBETSU });
-				Assert.Equal("0001", log.LOGLST[1].NO);
-			}
-			finally
-			{
-				Directory.Delete(root, true);
-				File.Delete(FormBackupLog.LogFileName);
-			}
+		/// <summary>バックアップ・リストアの画面で、元のフォルダのデータを全て選んで実行する</summary>
+		void CopyAll(FormBackup form_)
+		{
+			On<FormSearch>(s => { s.DataList.CheckAll(true); Press(s, "OK"); });
+			Press(form_, "データ選択...");
+			On<FormBackupLog>(log => log.Close());
+			Press(form_, "実行");
 		}
 
 		[Fact]
-		public void CasesAreDeletedAndTheirStatusIsChangedInTheFile()
+		public void ACaseIsBackedUpThenRestoredAndBothAreLogged()
 		{
-			string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+			string file = NewCase("case1.xml", "0001"), backup = Directory.CreateDirectory(Path.Combine(dir, "backup")).FullName;
+			File.Delete(FormBackupLog.LogFileName);
+			setting.ReplaceType = BackupType.上書きしない;
+			using (var main = Start(file))
+			{
+				On<FormBackup>(f => { f.DestFolder = backup; CopyAll(f); });
+				Click(main, "バックアップ");
+				File.Delete(file);
+				// リストアは、データのフォルダへ戻す
+				On<FormBackup>(f => { f.SrcFolder = backup; CopyAll(f); });
+				Click(main, "リストア");
+			}
+			Assert.Equal("0001", Open(file)["X_Number"].S);
+			BackupDB log = FormBackupLog.ReadLogFile();
+			File.Delete(FormBackupLog.LogFileName);
+			Assert.Equal(new[] { "バックアップしました", "リストアしました" }, new[] { log.LOGLST[0].RESULT, log.LOGLST[1].RESULT });
+		}
+
+		[Fact]
+		public void ACaseIsDeleted()
+		{
+			string file = NewCase("a.xml", "1");
+			using (var main = Start(file))
+			{
+				On<FormDelete>(f => { f.DataList.CheckAll(true); On<Form>(msg => msg.DialogResult = DialogResult.Yes); Press(f, "削除"); });
+				Click(main, "削除");
+			}
+			Assert.False(File.Exists(file));
+		}
+
+		[Fact]
+		public void AStatusChangeIsSavedInTheCase()
+		{
+			string file = NewCase("a.xml", "1");
+			using (var main = Start(file))
+			{
+				On<FormStatusEdit>(f => { f.DataList.CheckAll(true); f.Status = DataStatusType.確認中; Press(f, "変更"); });
+				Click(main, "ステータス変更");
+			}
+			Assert.Equal("確認中", Open(file)["X_STATUS"].S);
+		}
+
+		[Fact]
+		public void TheTaxAccountantOfTheChosenCasesIsChanged()
+		{
+			string file = NewCase("a.xml", "1"), master = FormZeirishiMaster.MasterFileName;
+			string saved = File.Exists(master) ? File.ReadAllText(master) : null;
 			try
 			{
-				string a = NewCase(dir, "a.xml", "1"), b = NewCase(dir, "b.xml", "2");
-				using (var form = new FormStatusEdit { SearchFolder = dir })
+				using (var main = Start(file))
 				{
-					// 開いているデータは一覧に出さない
-					form.ExcludeDatas.Add(a);
-					form.Search();
-					form.DataList.CheckAll(true);
-					form.Status = DataStatusType.確認中;
-					Assert.Empty(form.StatusChange(form.SelectDatas));
+					On<FormSearch>(s => { s.DataList.CheckAll(true); Press(s, "OK"); });
+					On<FormZeirishiMaster>(m =>
+					{
+						Press(m, "新規");
+						m.Controls.OfType<TextBox>().ElementAt(1).Text = "税理 花子";
+						Press(m, "登録");
+						On<Form>(msg => msg.Close());
+						Press(m, "OK");
+					});
+					Click(main, "税理士基本情報一括変更");
 				}
-				Assert.Equal("確認中", Open(b)["X_STATUS"].S);
-				Assert.Equal("データ入力中", Open(a)["X_STATUS"].S);
-
-				using (var form = new FormDelete { SearchFolder = dir })
-				{
-					form.Search();
-					form.DataList.CheckAll(true);
-					Assert.Empty(form.DeleteDatas(form.SelectDatas));
-				}
-				Assert.Empty(Directory.GetFiles(dir));
+				Assert.Equal("税理 花子", Open(file)["X_ZEIRISHINM"].S);
 			}
 			finally
 			{
-				Directory.Delete(dir, true);
+				if (saved == null) File.Delete(master); else File.WriteAllText(master, saved);
 			}
 		}
 
 		[Fact]
 		public void AnOptionSavedIsReadAtTheNextStart()
 		{
-			ConfigSerializeClass setting = ConfigManager.GetInstance().Setting;
-			int count = setting.BackupLogMaxCount;
-			try
+			using (var main = MainWindow.Start())
 			{
-				using (var form = new FormOptionSetting())
-				{
-					form.BackupLogMaxCount = 321;
-					form.ReplaceType = BackupType.上書きしない;
-					form.SaveSetting();
-				}
-				// 印字設定も同じ設定ファイルに残る
-				using (var inji = new DialogInjiSettei(new DataManager()))
-				{
-					inji.InjiSettei.LoadSetting();
-					inji.InjiSettei.ckS01000_Page.Checked = true;
-					inji.SaveSetting();
-				}
-				var next = new ConfigSerializeClass { FileName = setting.FileName };
-				next.Load(ref next);
-				Assert.Equal(321, next.BackupLogMaxCount);
-				Assert.True(next.SozokSetting.IsS01000_T_P_2_1);
+				On<FormOptionSetting>(f => { f.BackupLogMaxCount = 321; Press(f, "OK"); });
+				Click(main, "設定");
+				Click(main, "新規作成");
+				On<DialogInjiSettei>(f => { f.InjiSettei.ckS01000_Page.Checked = true; Press(f, "OK"); });
+				Click(main, "印字設定");
 			}
-			finally
-			{
-				setting.BackupLogMaxCount = count;
-				setting.SozokSetting.IsS01000_T_P_2_1 = false;
-				File.Delete(setting.FileName);
-			}
+			var next = new ConfigSerializeClass { FileName = setting.FileName };
+			next.Load(ref next);
+			Assert.Equal(321, next.BackupLogMaxCount);
+			Assert.True(next.SozokSetting.IsS01000_T_P_2_1);
 		}
 
 		[Fact]
 		public void AnEditedListItemShowsInTheDropDown()
 		{
-			ListManager.FileName = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			string listFile = ListManager.FileName;
+			ListManager.FileName = Path.Combine(dir, "ListData.xml");
 			try
 			{
-				var d = new DataManager { DataSet = new DataSet("DB") };
-				d.getListNameProc = (DataManager D, string field, DataRow row, ref bool isDenshi) => "L";
-				d.listDeleteClickAfter = (D, field, item) => item != "使用中";
-				d["TEST_EDIT_F"].L[null] = new[,] { { "土地", "1" }, { "建物", "建物" }, { "使用中", "使用中" }, { "固定", "固定" } };
-				using (var form = new FormListEdit(d, "TEST_EDIT_F", "L") { ListData = ListManager.GetList(d, "TEST_EDIT_F", "L") })
+				using (var main = MainWindow.Start())
 				{
-					form.NotDeleteItems = new List<string> { "固定" };
-					Assert.True(form.ChangeItem(1, "家屋"));
-					Assert.True(form.AddItem("借地権"));
-					Assert.True(form.MoveItem(4, -1));
-					Assert.False(form.DeleteItem(2));
-					Assert.False(form.DeleteItem(4));
-					Assert.False(form.ChangeItem(4, "x"));
-					ListManager.SetList(d, "TEST_EDIT_F", "L", form.ListData);
+					Click(main, "新規作成");
+					// 選択肢の先頭は見出し（プルダウンに出さない）
+					MainWindow.Data(main)["X_ZEIRISHIKBN"].L = new[,] { { "", "" }, { "個人", "0" } };
+					var form = (FormMDIBase)main.ActiveMdiChild;
+					form.Row.MoveFieldNo("X_ZEIRISHIKBN");
+					On<FormListEdit>(f => { f.AddItem("税理士法人"); Press(f, "OK"); });
+					Click(main, "項目の編集");
+					form.Row.MoveFieldNo("X_ZEIRISHIKBN");
+					Assert.Equal(new[] { "個人", "税理士法人" }, ((ComboBox)form.Row.Editor).Items.Cast<string>());
 				}
-				string[,] list = d["TEST_EDIT_F"].L[null];
-				Assert.Equal(new[] { "土地", "1", "家屋", "家屋", "使用中", "使用中", "借地権", "借地権", "固定", "固定" }, Flatten(list));
 			}
 			finally
 			{
-				File.Delete(ListManager.FileName);
+				ListManager.FileName = listFile;
 			}
 		}
 
-		static string[] Flatten(string[,] list)
+		[Fact]
+		public void TheListEditorKeepsItemsInUseAndFixedItems()
 		{
-			var items = new List<string>();
-			foreach (string s in list) items.Add(s);
-			return items.ToArray();
+			var d = new DataManager { DataSet = new DataSet("DB") };
+			d.listDeleteClickAfter = (D, field, item) => item != "使用中";
+			using (var form = new FormListEdit(d, "TEST_EDIT_F", "L") { ListData = new[,] { { "土地", "1" }, { "使用中", "使用中" }, { "固定", "固定" } } })
+			{
+				form.NotDeleteItems = new List<string> { "固定" };
+				Assert.False(form.DeleteItem(1));
+				Assert.False(form.DeleteItem(2));
+				Assert.False(form.ChangeItem(2, "x"));
+				Assert.True(form.MoveItem(2, -1));
+				Assert.True(form.DeleteItem(0));
+				Assert.Equal(new[] { "固定", "固定", "使用中", "使用中" }, form.ListData.Cast<string>());
+			}
+		}
+
+		[Fact]
+		public void TheVersionInfoShowsAndGrantsNoLicence()
+		{
+			string text = null;
+			using (var main = MainWindow.Start())
+			{
+				On<FormVersionInfo>(f => { text = string.Join("", GetAll(f).OfType<TextBox>().Select(t => t.Text)); f.Close(); });
+				Click(main, "バージョン情報");
+			}
+			Assert.Contains("Sozoku31.exe", text);
+			Assert.Contains(new LicenseDataManager().StatusText, text);
+		}
+
+		[Fact]
+		public void TheWindowSettingsAreReset()
+		{
+			File.WriteAllText(FormBackupLog.SettingFileName, "<FormBackupLog />");
+			using (var main = Start(NewCase("a.xml", "1")))
+			{
+				setting.ColorIndex = Hand.Fendevio.Lambda.Controls.LaColorIndex.Aqua;
+				Click(main, "画面設定の初期化");
+			}
+			// 設定は初めの値になり（最近開いたデータは残す）、設定ファイルはプログラムのフォルダに書く
+			ConfigSerializeClass reset = ConfigManager.GetInstance().Setting;
+			File.Delete(reset.FileName);
+			Assert.Equal(Hand.Fendevio.Lambda.Controls.LaColorIndex.LightGray, reset.ColorIndex);
+			Assert.Single(reset.OpenFileLog);
+			Assert.False(File.Exists(FormBackupLog.SettingFileName));
 		}
 	}
 }

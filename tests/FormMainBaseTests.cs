@@ -55,6 +55,8 @@ namespace Sozok31.Tests
 					Assert.Equal("相続 太郎", main.Data["X_Name"].S);
 					Assert.True(main.Toolbars.Tools["データを閉じる"].SharedProps.Enabled);
 					Assert.Equal(file, setting.OpenFileLog[0]);
+					// 開いたメニューは閉じておく（親画面を捨てても残り、次のモーダルの画面を閉じてしまう）
+					fileMenu.HideDropDown();
 				}
 			}
 			finally

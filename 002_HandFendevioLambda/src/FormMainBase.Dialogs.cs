@@ -39,9 +39,10 @@ namespace Hand.Fendevio.Lambda
 		{
 			if (!this.SaveWithConfirm("02", text_)) return;
 			formBackup_.Text = text_;
+			// データのフォルダを、バックアップなら元、リストアなら先にする
 			if (string.IsNullOrEmpty(formBackup_.SrcFolder) && string.IsNullOrEmpty(formBackup_.DestFolder))
 			{
-				formBackup_.SrcFolder = this.DataFolder;
+				if (formBackup_.IsBackup) formBackup_.SrcFolder = this.DataFolder; else formBackup_.DestFolder = this.DataFolder;
 			}
 			if (formBackup_.ShowDialog(this) != DialogResult.OK) return;
 			// リストアで開いているデータのファイルが書き換わったら、そのファイルを開き直す（開いていた内容は捨てる）

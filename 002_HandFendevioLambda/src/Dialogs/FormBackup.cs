@@ -94,6 +94,12 @@ namespace Hand.Fendevio.Lambda
 			}
 		}
 
+		/// <summary>true:バックアップ、false:リストア</summary>
+		public bool IsBackup
+		{
+			get { return this.isBackup; }
+		}
+
 		/// <summary>コピー元のフォルダ</summary>
 		public string SrcFolder
 		{
