@@ -237,16 +237,20 @@ namespace Sozok31.Tests
 		}
 
 		[Fact]
-		public void TheVersionInfoShowsAndGrantsNoLicence()
+		public void TheVersionAndSystemInfoShowAndGrantNoLicence()
 		{
-			string text = null;
+			string text = null, sysinfo = null;
 			using (var main = MainWindow.Start())
 			{
 				On<FormVersionInfo>(f => { text = string.Join("", GetAll(f).OfType<TextBox>().Select(t => t.Text)); f.Close(); });
 				Click(main, "バージョン情報");
+				// システム情報：版と環境をメッセージに出す（WMI の無い環境でも）
+				On<Form>(f => { sysinfo = string.Join("", GetAll(f).Select(c => c.Text)); f.Close(); });
+				Click(main, "SystemInfo");
 			}
 			Assert.Contains("Sozoku31.exe", text);
 			Assert.Contains(new LicenseDataManager().StatusText, text);
+			Assert.Contains("Lambda.dll," + FormVersionInfo.LambdaDLLVersion, sysinfo);
 		}
 
 		[Fact]

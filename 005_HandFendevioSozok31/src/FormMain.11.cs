@@ -526,12 +526,19 @@ namespace Hand.Fendevio.Sozok31
 						sysinfo += ".Net Framework," + Environment.Version.ToString() + Environment.NewLine;
 						sysinfo += Environment.NewLine;
 
+						// WMI が使えない環境（Mono）ではプロセッサの行を出さない
+						try
+						{
 						System.Management.ManagementClass mc = new System.Management.ManagementClass("Win32_Processor");
 						// Adds one name and clock speed pair per processor instance.
 						foreach (System.Management.ManagementObject mo in mc.GetInstances())
 						{
 							sysinfo += "Processor Name," + mo["Name"].ToString() + Environment.NewLine;
 							sysinfo += "Processor ClockSpeed," + mo["MaxClockSpeed"].ToString() + Environment.NewLine;
+						}
+						}
+						catch (NotImplementedException)
+						{
 						}
 
 						sysinfo += Environment.NewLine;
