@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
-using Hand.Fendevio.MahoujinCommon2;
 using Hand.Fendevio.Sozok31;
 using Xunit;
 
