@@ -9,6 +9,7 @@ using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.Lambda.DataIntegration;
+using Hand.Fendevio.Sozok31;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
 
@@ -22,7 +23,7 @@ namespace Sozok31.Tests
 		static void WhileModal(Action<Form> act_, Action run_)
 		{
 			var timer = new System.Windows.Forms.Timer { Interval = 200 };
-			timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) act_(f); };
+			timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).Reverse().ToArray()) act_(f); };
 			timer.Start();
 			try { run_(); } finally { timer.Dispose(); }
 		}
@@ -35,14 +36,6 @@ namespace Sozok31.Tests
 		static string Texts(Control c_)
 		{
 			return c_.Text + "\n" + string.Join("\n", c_.Controls.Cast<Control>().Select(Texts));
-		}
-
-		static DataManager NewCase()
-		{
-			var ds = new DataSet();
-			ds.Tables.Add("KSOZK11").Columns.Add("C1");
-			ds.Tables["KSOZK11"].Rows.Add("相続太郎");
-			return new DataManager { DataSet = ds };
 		}
 
 		[Fact]
@@ -66,26 +59,20 @@ namespace Sozok31.Tests
 			Assert.Contains("DDE接続エラー(3)", Assert.Throws<Exception>(() => client.Connect("AcroviewR11", "Control")).Message);
 		}
 
-		[Fact]
-		public void AccountingLinkStoresTheCaseAndReadsItBack()
+		/// <summary>会計データ連動・デバッグのツールはデバッグモードのときだけ：run_ の間デバッグモードにする</summary>
+		static void InDebugMode(Action run_)
 		{
-			DataManager d = NewCase();
-			var tb = new UltraToolbarsManager();
-			tb.Tools.Add(new PopupMenuTool("デバッグ"));
-			tb.Toolbars.AddToolbar("FileToolBar");
-			var di = new DataIntegrationManager(ProductType.相続税申告支援, true, new MessageManager(), tb);
-			di.ToolbarVersionup(tb);
-			// 連動の DLL は exe（ここではテスト）の横にある
-			foreach (string field in new[] { "dicDllFileName", "dicDispDllFileName" })
-			{
-				FieldInfo fi = typeof(DataIntegrationManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
-				fi.SetValue(di, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, (string)fi.GetValue(di)));
-			}
-			di.LoadAssembly();
-			Assert.True(di.IsDataIntegration);
+			ConfigManager.GetInstance().Setting.IsDebugMode = true;
+			try { run_(); } finally { ConfigManager.GetInstance().Setting.IsDebugMode = false; }
+		}
 
+		[Fact]
+		public void AccountingLinkFromTheMenuStoresTheCaseAndReadsItBack()
+		{
 			string user = "u" + Guid.NewGuid().ToString("N"), refused = null;
-			WhileModal(f =>
+			DataTable heirs = null;
+			bool logoutShown = false;
+			InDebugMode(() => WhileModal(f =>
 			{
 				if (f.GetType().Name == "FormLogin")
 				{
@@ -99,32 +86,92 @@ namespace Sozok31.Tests
 				else if (f.GetType().Name == "FormDataList")
 				{
 					Find<Button>(f, "buttonUpload").PerformClick();
-					d.DataSet.Tables["KSOZK11"].Rows[0]["C1"] = "書換";
+					heirs.Rows[0]["C10"] = "書換";
 					Find<Button>(f, "buttonDownload").PerformClick();
 				}
-			}, () => di.DataIntegrationProcess(d, tb));
-
+				else f.Close();  // 連動の DLL はテストホストの横には無い（起動時の読込）
+			}, () =>
+			{
+				using (FormMain main = MainWindow.Start())
+				{
+					// 連動の DLL は exe（ここではテスト）の横にある
+					var di = (DataIntegrationManager)typeof(FormMainBase).GetField("diManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+					foreach (string field in new[] { "dicDllFileName", "dicDispDllFileName" })
+					{
+						FieldInfo fi = typeof(DataIntegrationManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
+						fi.SetValue(di, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, (string)fi.GetValue(di)));
+					}
+					di.LoadAssembly();
+					MainWindow.Click(main, "新規作成");
+					heirs = MainWindow.Data(main).DataSet.Tables["KSOZK11"];
+					heirs.Rows.Add(heirs.NewRow());
+					heirs.Rows[0]["C10"] = "相続太郎";
+					MainWindow.Data(main).Modified = false;
+					MainWindow.Click(main, "会計データ連動");
+					logoutShown = main.Toolbars.Toolbars["LogoutToolbar"].Visible;
+					Assert.Equal("相続太郎", heirs.Rows[0]["C10"]);
+					Assert.True(MainWindow.Data(main).Modified);
+					MainWindow.Click(main, "Logout");
+					Assert.False(main.Toolbars.Toolbars["LogoutToolbar"].Visible);
+					MainWindow.Data(main).Modified = false;
+				}
+			}));
 			Directory.Delete(Path.Combine(FendevioCommonConfigManager.GetInstance().CommonDirectory, "DataIntegrationForCloud", user), true);
 			Assert.NotEmpty(refused);  // 登録していないアカウントは入れない
-			Assert.True(tb.Toolbars["LogoutToolbar"].Visible);
-			Assert.Equal("相続太郎", d.DataSet.Tables["KSOZK11"].Rows[0]["C1"]);
-			Assert.True(d.Modified);
+			Assert.True(logoutShown);
 		}
 
 		[Fact]
-		public void DebugDataCreateFormFillsAColumn()
+		public void DebugDataCreateFromTheMenuFillsAColumn()
 		{
-			DataManager d = NewCase();
-			using (var form = new DebugDataCreateForm(d))
+			DataTable heirs = null;
+			bool done = false;
+			InDebugMode(() => WhileModal(form =>
 			{
-				form.Show();
-				Find<ComboBox>(form, "comboBox1").SelectedItem = "KSOZK11";
-				Find<ComboBox>(form, "comboBox2").SelectedItem = "C1";
-				Find<TextBox>(form, "textBox1").Text = "相続人{0}";
-				Find<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "ultraNumericEditor1").Value = 3;
-				WhileModal(f => f.Close(), () => Find<Button>(form, "button1").PerformClick());  // 「処理完了」
-			}
-			Assert.Equal(new object[] { "相続人1", "相続人2", "相続人3" }, d.DataSet.Tables["KSOZK11"].Rows.Cast<DataRow>().Select(r => r["C1"]).ToArray());
+				if (!(form is DebugDataCreateForm)) form.Close();  // 「処理完了」、起動時の連動 DLL の読込
+				else if (done) form.Close();
+				else if (done = true)
+				{
+					Find<ComboBox>(form, "comboBox1").SelectedItem = "KSOZK11";
+					Find<ComboBox>(form, "comboBox2").SelectedItem = "C10";
+					Find<TextBox>(form, "textBox1").Text = "相続人{0}";
+					Find<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "ultraNumericEditor1").Value = 3;
+					form.BeginInvoke(new Action(Find<Button>(form, "button1").PerformClick));  // タイマーの外で（「処理完了」を閉じられるように）
+				}
+			}, () =>
+			{
+				using (FormMain main = MainWindow.Start())
+				{
+					MainWindow.Click(main, "新規作成");
+					heirs = MainWindow.Data(main).DataSet.Tables["KSOZK11"];
+					MainWindow.Click(main, "ＤＢデータ作成");
+					MainWindow.Data(main).Modified = false;
+				}
+			}));
+			Assert.Equal(new object[] { "相続人1", "相続人2", "相続人3" }, heirs.Rows.Cast<DataRow>().Select(r => r["C10"]).ToArray());
+		}
+
+		[Fact]
+		public void DebugWindowsFromTheMenuShowTheActiveRowAndTheEventLog()
+		{
+			InDebugMode(() => WhileModal(f => f.Close(), () =>
+			{
+				using (FormMain main = MainWindow.Start())
+				{
+					Assert.True(main.Toolbars.Tools["デバッグ"].SharedProps.Visible);
+					MainWindow.Click(main, "新規作成");
+					MainWindow.Click(main, "RowDataMonitor");
+					MainWindow.Click(main, "デバッグ画面");
+					MainWindow.Click(main, "再計算");  // 押したツールは記録に残る
+					using (Form monitor = Application.OpenForms.OfType<Hand.Fendevio.Sozok31.FormDebug.RowDebugForm>().Single())
+					using (Form log = Application.OpenForms.OfType<Hand.Fendevio.Sozok31.FormDebug.FormDebug>().Single())
+					{
+						Assert.StartsWith(main.ActiveMdiChild.Text, monitor.Controls.OfType<Label>().Single().Text);
+						Assert.Contains(log.Controls.OfType<ListBox>().Single().Items.Cast<string>(), s => s.EndsWith("ultraToolbarsManager1_ToolClick  -  再計算"));
+					}
+					MainWindow.Data(main).Modified = false;
+				}
+			}));
 		}
 	}
 }

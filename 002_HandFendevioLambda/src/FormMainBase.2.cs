@@ -63,11 +63,6 @@ namespace Hand.Fendevio.Lambda
 			this._dataManager.StorageForLoad = this.lambdaStorage;
 			this.InitializeComponent();
 			this._dataManager.MessageMan = this.messageManagerLambda;
-			this.diManager = new DataIntegrationManager(this._dataManager.Product, this.configManager.Setting.IsDebugMode, this.messageManagerLambda, this.ultraToolbarsManager1);
-			this.diManager.MainFormBase = this;
-			// 会計データ連動：ツールを加え、連動の DLL を読む（対象でなければどちらも何もしない）
-			this.diManager.ToolbarVersionup(this.ultraToolbarsManager1);
-			this.diManager.LoadAssembly();
 			this.TreeTooltipInitialize();
 		}
 
@@ -90,6 +85,12 @@ namespace Hand.Fendevio.Lambda
 
 		protected override void OnLoad(EventArgs e)
 		{
+			// 会計データ連動は製品ごと：製品はこの画面を継ぐ画面のコンストラクタで決まるので、ここで作る
+			this.diManager = new DataIntegrationManager(this._dataManager.Product, this.configManager.Setting.IsDebugMode, this.messageManagerLambda, this.ultraToolbarsManager1);
+			this.diManager.MainFormBase = this;
+			// ツールを加え、連動の DLL を読む（対象でなければどちらも何もしない）
+			this.diManager.ToolbarVersionup(this.ultraToolbarsManager1);
+			this.diManager.LoadAssembly();
 			base.OnLoad(e);
 			// データが無い状態のメニューにする
 			this.MenuEnableSet();
