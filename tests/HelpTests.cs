@@ -10,7 +10,7 @@ using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.Lambda.DataIntegration;
 using Hand.Fendevio.Sozok31;
-using Infragistics.Win.UltraWinToolbars;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Sozok31.Tests
@@ -39,24 +39,49 @@ namespace Sozok31.Tests
 		}
 
 		[Fact]
-		public void HelpPageAndManual()
+		public void HelpFromTheMenuAndF1OpensTheManualAtTheFormsPage()
 		{
-			// FormMain.GetPasswordDialogHelpPage → SozokHelp.GetHelpPage（知らない名前は 0 = 目次）
-			MethodInfo page = typeof(Hand.Fendevio.Sozok31.DB).Assembly.GetType("Hand.Fendevio.Sozok31.SozokHelp").GetMethod("GetHelpPage", new[] { typeof(string) });
-			Assert.Equal(64, page.Invoke(null, new object[] { "DialogPasswordChange" }));
-			Assert.Equal(0, page.Invoke(null, new object[] { "FormUnknown" }));
-
-			// マニュアル（白紙の代わり）は exe の横。ここの起動パスはテストホストなのでフルパスで渡す。
-			// この機械には Adobe Reader が登録されていないので、そう告げて終わる
-			ShowHelp.pdfName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sozok31.pdf");
+			// この実行のレジストリと DDE のフォルダ（どちらも機械に一つ）を、他の実行と分ける
+			string temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), tmpdir = Environment.GetEnvironmentVariable("TMPDIR");
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(temp, "registry"));
+			Environment.SetEnvironmentVariable("TMPDIR", temp);
+			// PDF の読み手の代わり（stubs/pdfreader）を、ShowHelp が探すところに登録する
+			string reader = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pdfreader"), view = reader + ".view";
+			const string appPath = @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\AcroRd32.exe", version = @"SOFTWARE\Adobe\Acrobat Reader\11.0";
+			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(appPath)) key.SetValue("", reader);
+			Registry.LocalMachine.CreateSubKey(version + "\\InstallPath").Close();
 			string shown = null;
-			WhileModal(f => { shown = Texts(f); f.Close(); }, () => ShowHelp.ShowPDFHelp(64));
-			Assert.Contains("Adobe Readerが見つかりません", shown);
+			try
+			{
+				WhileModal(f => { shown += Texts(f); f.Close(); }, () =>
+				{
+					using (FormMain main = MainWindow.Start())
+					{
+						// マニュアル（白紙の代わり）は exe の横。ここの起動パスはテストホストなのでフルパスで渡す
+						string manual = ShowHelp.pdfName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ShowHelp.pdfName);
+						File.Delete(view);
+						MainWindow.Click(main, "目次");
+						Assert.Equal(manual + "\t1", File.ReadAllText(view).TrimEnd());
 
-			// DDE のサーバは居ない：接続は DMLERR_NO_CONV_ESTABLISHED で失敗する
-			var client = new DdeClient();
-			client.Initialize(0);
-			Assert.Contains("DDE接続エラー(3)", Assert.Throws<Exception>(() => client.Connect("AcroviewR11", "Control")).Message);
+						// F1 は入力画面のページ（SozokHelp が決める）
+						MainWindow.Click(main, "新規作成");
+						Form form = main.ActiveMdiChild;
+						typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.F1) });
+						string[] id = form.Name.Split('_');
+						object page = typeof(FormMain).Assembly.GetType("Hand.Fendevio.Sozok31.SozokHelp").GetMethod("GetHelpPage", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { id[0], id[1], 0 });
+						Assert.Equal(manual + "\t" + page, File.ReadAllText(view).TrimEnd());
+						MainWindow.Data(main).Modified = false;
+					}
+				});
+			}
+			finally
+			{
+				Registry.LocalMachine.DeleteSubKeyTree(appPath);
+				Registry.LocalMachine.DeleteSubKeyTree(version);
+				Environment.SetEnvironmentVariable("TMPDIR", tmpdir);
+				Directory.Delete(temp, true);
+			}
+			Assert.Null(shown);
 		}
 
 		/// <summary>会計データ連動・デバッグのツールはデバッグモードのときだけ：run_ の間デバッグモードにする</summary>
@@ -70,7 +95,7 @@ namespace Sozok31.Tests
 		public void AccountingLinkFromTheMenuStoresTheCaseAndReadsItBack()
 		{
 			string user = "u" + Guid.NewGuid().ToString("N"), refused = null;
-			DataTable heirs = null;
+			DataTable sort = null;
 			bool logoutShown = false;
 			InDebugMode(() => WhileModal(f =>
 			{
@@ -86,7 +111,7 @@ namespace Sozok31.Tests
 				else if (f.GetType().Name == "FormDataList")
 				{
 					Find<Button>(f, "buttonUpload").PerformClick();
-					heirs.Rows[0]["C10"] = "書換";
+					sort.Rows[0]["C2"] = "書換";
 					Find<Button>(f, "buttonDownload").PerformClick();
 				}
 				else f.Close();  // 連動の DLL はテストホストの横には無い（起動時の読込）
@@ -103,13 +128,12 @@ namespace Sozok31.Tests
 					}
 					di.LoadAssembly();
 					MainWindow.Click(main, "新規作成");
-					heirs = MainWindow.Data(main).DataSet.Tables["KSOZK11"];
-					heirs.Rows.Add(heirs.NewRow());
-					heirs.Rows[0]["C10"] = "相続太郎";
+					sort = MainWindow.Data(main).DataSet.Tables["15SORT1"];
+					object value = sort.Rows[0]["C2"];
 					MainWindow.Data(main).Modified = false;
 					MainWindow.Click(main, "会計データ連動");
 					logoutShown = main.Toolbars.Toolbars["LogoutToolbar"].Visible;
-					Assert.Equal("相続太郎", heirs.Rows[0]["C10"]);
+					Assert.Equal(value, sort.Rows[0]["C2"]);
 					Assert.True(MainWindow.Data(main).Modified);
 					MainWindow.Click(main, "Logout");
 					Assert.False(main.Toolbars.Toolbars["LogoutToolbar"].Visible);
@@ -130,8 +154,9 @@ namespace Sozok31.Tests
 			{
 				if (!(form is DebugDataCreateForm)) form.Close();  // 「処理完了」、起動時の連動 DLL の読込
 				else if (done) form.Close();
-				else if (done = true)
+				else
 				{
+					done = true;
 					Find<ComboBox>(form, "comboBox1").SelectedItem = "KSOZK11";
 					Find<ComboBox>(form, "comboBox2").SelectedItem = "C10";
 					Find<TextBox>(form, "textBox1").Text = "相続人{0}";
