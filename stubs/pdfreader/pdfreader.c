@@ -151,6 +151,9 @@ int main(int argc, char **argv)
 	server = socket(AF_UNIX, SOCK_STREAM, 0);
 	if (bind(server, (struct sockaddr *)&addr, sizeof addr) != 0 || listen(server, 4) != 0) return 1;
 
+	/* a window program: it writes nothing to the output of the program that started it */
+	freopen("/dev/null", "w", stdout);
+	freopen("/dev/null", "w", stderr);
 	if (argc > 1 && strlen(argv[1]) < sizeof open_file && access(argv[1], R_OK) == 0) {
 		strcpy(open_file, argv[1]);
 		show(0);
