@@ -45,11 +45,9 @@ namespace Sozok31.Tests
 			string temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), tmpdir = Environment.GetEnvironmentVariable("TMPDIR");
 			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(temp, "registry"));
 			Environment.SetEnvironmentVariable("TMPDIR", temp);
-			// PDF の読み手の代わり（stubs/pdfreader）を、ShowHelp が探すところに登録する
+			// PDF の読み手の代わり（stubs/pdfreader）は、ShowHelp が探すところに登録して見つかる
 			string reader = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pdfreader"), view = reader + ".view";
 			const string appPath = @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\AcroRd32.exe", version = @"SOFTWARE\Adobe\Acrobat Reader\11.0";
-			using (RegistryKey key = Registry.LocalMachine.CreateSubKey(appPath)) key.SetValue("", reader);
-			Registry.LocalMachine.CreateSubKey(version + "\\InstallPath").Close();
 			string shown = null;
 			try
 			{
@@ -59,6 +57,13 @@ namespace Sozok31.Tests
 					{
 						// マニュアル（白紙の代わり）は exe の横。ここの起動パスはテストホストなのでフルパスで渡す
 						string manual = ShowHelp.pdfName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ShowHelp.pdfName);
+						// 読み手が見つからなければ、そう告げる
+						MainWindow.Click(main, "目次");
+						Assert.Contains("Adobe Readerが見つかりません", shown);
+						shown = null;
+
+						using (RegistryKey key = Registry.LocalMachine.CreateSubKey(appPath)) key.SetValue("", reader);
+						Registry.LocalMachine.CreateSubKey(version + "\\InstallPath").Close();
 						File.Delete(view);
 						MainWindow.Click(main, "目次");
 						Assert.Equal(manual + "\t1", File.ReadAllText(view).TrimEnd());
@@ -76,8 +81,8 @@ namespace Sozok31.Tests
 			}
 			finally
 			{
-				Registry.LocalMachine.DeleteSubKeyTree(appPath);
-				Registry.LocalMachine.DeleteSubKeyTree(version);
+				Registry.LocalMachine.DeleteSubKeyTree(appPath, false);
+				Registry.LocalMachine.DeleteSubKeyTree(version, false);
 				Environment.SetEnvironmentVariable("TMPDIR", tmpdir);
 				Directory.Delete(temp, true);
 			}
