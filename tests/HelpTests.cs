@@ -9,7 +9,8 @@ using Hand.Fendevio.FendevioCommon2;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.Lambda.DataIntegration;
-using Infragistics.Win.UltraWinToolbars;
+using Hand.Fendevio.Sozok31;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Sozok31.Tests
@@ -22,7 +23,7 @@ namespace Sozok31.Tests
 		static void WhileModal(Action<Form> act_, Action run_)
 		{
 			var timer = new System.Windows.Forms.Timer { Interval = 200 };
-			timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) act_(f); };
+			timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).Reverse().ToArray()) act_(f); };
 			timer.Start();
 			try { run_(); } finally { timer.Dispose(); }
 		}
@@ -37,55 +38,71 @@ namespace Sozok31.Tests
 			return c_.Text + "\n" + string.Join("\n", c_.Controls.Cast<Control>().Select(Texts));
 		}
 
-		static DataManager NewCase()
-		{
-			var ds = new DataSet();
-			ds.Tables.Add("KSOZK11").Columns.Add("C1");
-			ds.Tables["KSOZK11"].Rows.Add("相続太郎");
-			return new DataManager { DataSet = ds };
-		}
-
 		[Fact]
-		public void HelpPageAndManual()
+		public void HelpFromTheMenuAndF1OpensTheManualAtTheFormsPage()
 		{
-			// FormMain.GetPasswordDialogHelpPage → SozokHelp.GetHelpPage（知らない名前は 0 = 目次）
-			MethodInfo page = typeof(Hand.Fendevio.Sozok31.DB).Assembly.GetType("Hand.Fendevio.Sozok31.SozokHelp").GetMethod("GetHelpPage", new[] { typeof(string) });
-			Assert.Equal(64, page.Invoke(null, new object[] { "DialogPasswordChange" }));
-			Assert.Equal(0, page.Invoke(null, new object[] { "FormUnknown" }));
-
-			// マニュアル（白紙の代わり）は exe の横。ここの起動パスはテストホストなのでフルパスで渡す。
-			// この機械には Adobe Reader が登録されていないので、そう告げて終わる
-			ShowHelp.pdfName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sozok31.pdf");
+			// この実行のレジストリと DDE のフォルダ（どちらも機械に一つ）を、他の実行と分ける
+			string temp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), tmpdir = Environment.GetEnvironmentVariable("TMPDIR");
+			Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(temp, "registry"));
+			Environment.SetEnvironmentVariable("TMPDIR", temp);
+			// PDF の読み手の代わり（stubs/pdfreader）は、ShowHelp が探すところに登録して見つかる
+			string reader = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "pdfreader"), view = reader + ".view";
+			const string appPath = @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\AcroRd32.exe", version = @"SOFTWARE\Adobe\Acrobat Reader\11.0";
 			string shown = null;
-			WhileModal(f => { shown = Texts(f); f.Close(); }, () => ShowHelp.ShowPDFHelp(64));
-			Assert.Contains("Adobe Readerが見つかりません", shown);
+			try
+			{
+				WhileModal(f => { shown += Texts(f); f.Close(); }, () =>
+				{
+					using (FormMain main = MainWindow.Start())
+					{
+						// マニュアル（白紙の代わり）は exe の横。ここの起動パスはテストホストなのでフルパスで渡す
+						string manual = ShowHelp.pdfName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ShowHelp.pdfName);
+						// 読み手が見つからなければ、そう告げる
+						MainWindow.Click(main, "目次");
+						Assert.Contains("Adobe Readerが見つかりません", shown);
+						shown = null;
 
-			// DDE のサーバは居ない：接続は DMLERR_NO_CONV_ESTABLISHED で失敗する
-			var client = new DdeClient();
-			client.Initialize(0);
-			Assert.Contains("DDE接続エラー(3)", Assert.Throws<Exception>(() => client.Connect("AcroviewR11", "Control")).Message);
+						using (RegistryKey key = Registry.LocalMachine.CreateSubKey(appPath)) key.SetValue("", reader);
+						Registry.LocalMachine.CreateSubKey(version + "\\InstallPath").Close();
+						File.Delete(view);
+						MainWindow.Click(main, "目次");
+						Assert.Equal(manual + "\t1", File.ReadAllText(view).TrimEnd());
+
+						// F1 は入力画面のページ（SozokHelp が決める）
+						MainWindow.Click(main, "新規作成");
+						Form form = main.ActiveMdiChild;
+						typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.F1) });
+						string[] id = form.Name.Split('_');
+						object page = typeof(FormMain).Assembly.GetType("Hand.Fendevio.Sozok31.SozokHelp").GetMethod("GetHelpPage", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { id[0], id[1], 0 });
+						Assert.Equal(manual + "\t" + page, File.ReadAllText(view).TrimEnd());
+						MainWindow.Data(main).Modified = false;
+					}
+				});
+			}
+			finally
+			{
+				Registry.LocalMachine.DeleteSubKeyTree(appPath, false);
+				Registry.LocalMachine.DeleteSubKeyTree(version, false);
+				Environment.SetEnvironmentVariable("TMPDIR", tmpdir);
+				Directory.Delete(temp, true);
+			}
+			Assert.Null(shown);
+		}
+
+		/// <summary>会計データ連動・デバッグのツールはデバッグモードのときだけ：run_ の間デバッグモードにする</summary>
+		static void InDebugMode(Action run_)
+		{
+			ConfigManager.GetInstance().Setting.IsDebugMode = true;
+			try { run_(); } finally { ConfigManager.GetInstance().Setting.IsDebugMode = false; }
 		}
 
 		[Fact]
-		public void AccountingLinkStoresTheCaseAndReadsItBack()
+		public void AccountingLinkFromTheMenuStoresTheCaseAndReadsItBack()
 		{
-			DataManager d = NewCase();
-			var tb = new UltraToolbarsManager();
-			tb.Tools.Add(new PopupMenuTool("デバッグ"));
-			tb.Toolbars.AddToolbar("FileToolBar");
-			var di = new DataIntegrationManager(ProductType.相続税申告支援, true, new MessageManager(), tb);
-			di.ToolbarVersionup(tb);
-			// 連動の DLL は exe（ここではテスト）の横にある
-			foreach (string field in new[] { "dicDllFileName", "dicDispDllFileName" })
-			{
-				FieldInfo fi = typeof(DataIntegrationManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
-				fi.SetValue(di, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, (string)fi.GetValue(di)));
-			}
-			di.LoadAssembly();
-			Assert.True(di.IsDataIntegration);
-
 			string user = "u" + Guid.NewGuid().ToString("N"), refused = null;
-			WhileModal(f =>
+			DataTable sort = null;
+			bool logoutShown = false;
+			InDebugMode(() => WhileModal(f =>
 			{
 				if (f.GetType().Name == "FormLogin")
 				{
@@ -99,32 +116,92 @@ namespace Sozok31.Tests
 				else if (f.GetType().Name == "FormDataList")
 				{
 					Find<Button>(f, "buttonUpload").PerformClick();
-					d.DataSet.Tables["KSOZK11"].Rows[0]["C1"] = "書換";
+					sort.Rows[0]["C2"] = "書換";
 					Find<Button>(f, "buttonDownload").PerformClick();
 				}
-			}, () => di.DataIntegrationProcess(d, tb));
-
+				else f.Close();  // 連動の DLL はテストホストの横には無い（起動時の読込）
+			}, () =>
+			{
+				using (FormMain main = MainWindow.Start())
+				{
+					// 連動の DLL は exe（ここではテスト）の横にある
+					var di = (DataIntegrationManager)typeof(FormMainBase).GetField("diManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+					foreach (string field in new[] { "dicDllFileName", "dicDispDllFileName" })
+					{
+						FieldInfo fi = typeof(DataIntegrationManager).GetField(field, BindingFlags.NonPublic | BindingFlags.Instance);
+						fi.SetValue(di, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, (string)fi.GetValue(di)));
+					}
+					di.LoadAssembly();
+					MainWindow.Click(main, "新規作成");
+					sort = MainWindow.Data(main).DataSet.Tables["15SORT1"];
+					object value = sort.Rows[0]["C2"];
+					MainWindow.Data(main).Modified = false;
+					MainWindow.Click(main, "会計データ連動");
+					logoutShown = main.Toolbars.Toolbars["LogoutToolbar"].Visible;
+					Assert.Equal(value, sort.Rows[0]["C2"]);
+					Assert.True(MainWindow.Data(main).Modified);
+					MainWindow.Click(main, "Logout");
+					Assert.False(main.Toolbars.Toolbars["LogoutToolbar"].Visible);
+					MainWindow.Data(main).Modified = false;
+				}
+			}));
 			Directory.Delete(Path.Combine(FendevioCommonConfigManager.GetInstance().CommonDirectory, "DataIntegrationForCloud", user), true);
 			Assert.NotEmpty(refused);  // 登録していないアカウントは入れない
-			Assert.True(tb.Toolbars["LogoutToolbar"].Visible);
-			Assert.Equal("相続太郎", d.DataSet.Tables["KSOZK11"].Rows[0]["C1"]);
-			Assert.True(d.Modified);
+			Assert.True(logoutShown);
 		}
 
 		[Fact]
-		public void DebugDataCreateFormFillsAColumn()
+		public void DebugDataCreateFromTheMenuFillsAColumn()
 		{
-			DataManager d = NewCase();
-			using (var form = new DebugDataCreateForm(d))
+			DataTable heirs = null;
+			bool done = false;
+			InDebugMode(() => WhileModal(form =>
 			{
-				form.Show();
-				Find<ComboBox>(form, "comboBox1").SelectedItem = "KSOZK11";
-				Find<ComboBox>(form, "comboBox2").SelectedItem = "C1";
-				Find<TextBox>(form, "textBox1").Text = "相続人{0}";
-				Find<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "ultraNumericEditor1").Value = 3;
-				WhileModal(f => f.Close(), () => Find<Button>(form, "button1").PerformClick());  // 「処理完了」
-			}
-			Assert.Equal(new object[] { "相続人1", "相続人2", "相続人3" }, d.DataSet.Tables["KSOZK11"].Rows.Cast<DataRow>().Select(r => r["C1"]).ToArray());
+				if (!(form is DebugDataCreateForm)) form.Close();  // 「処理完了」、起動時の連動 DLL の読込
+				else if (done) form.Close();
+				else
+				{
+					done = true;
+					Find<ComboBox>(form, "comboBox1").SelectedItem = "KSOZK11";
+					Find<ComboBox>(form, "comboBox2").SelectedItem = "C10";
+					Find<TextBox>(form, "textBox1").Text = "相続人{0}";
+					Find<Infragistics.Win.UltraWinEditors.UltraNumericEditor>(form, "ultraNumericEditor1").Value = 3;
+					form.BeginInvoke(new Action(Find<Button>(form, "button1").PerformClick));  // タイマーの外で（「処理完了」を閉じられるように）
+				}
+			}, () =>
+			{
+				using (FormMain main = MainWindow.Start())
+				{
+					MainWindow.Click(main, "新規作成");
+					heirs = MainWindow.Data(main).DataSet.Tables["KSOZK11"];
+					MainWindow.Click(main, "ＤＢデータ作成");
+					MainWindow.Data(main).Modified = false;
+				}
+			}));
+			Assert.Equal(new object[] { "相続人1", "相続人2", "相続人3" }, heirs.Rows.Cast<DataRow>().Select(r => r["C10"]).ToArray());
+		}
+
+		[Fact]
+		public void DebugWindowsFromTheMenuShowTheActiveRowAndTheEventLog()
+		{
+			InDebugMode(() => WhileModal(f => f.Close(), () =>
+			{
+				using (FormMain main = MainWindow.Start())
+				{
+					Assert.True(main.Toolbars.Tools["デバッグ"].SharedProps.Visible);
+					MainWindow.Click(main, "新規作成");
+					MainWindow.Click(main, "RowDataMonitor");
+					MainWindow.Click(main, "デバッグ画面");
+					MainWindow.Click(main, "再計算");  // 押したツールは記録に残る
+					using (Form monitor = Application.OpenForms.OfType<Hand.Fendevio.Sozok31.FormDebug.RowDebugForm>().Single())
+					using (Form log = Application.OpenForms.OfType<Hand.Fendevio.Sozok31.FormDebug.FormDebug>().Single())
+					{
+						Assert.StartsWith(main.ActiveMdiChild.Text, monitor.Controls.OfType<Label>().Single().Text);
+						Assert.Contains(log.Controls.OfType<ListBox>().Single().Items.Cast<string>(), s => s.EndsWith("ultraToolbarsManager1_ToolClick  -  再計算"));
+					}
+					MainWindow.Data(main).Modified = false;
+				}
+			}));
 		}
 	}
 }
