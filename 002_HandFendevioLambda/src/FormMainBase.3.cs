@@ -798,13 +798,10 @@ namespace Hand.Fendevio.Lambda
 			rows.Sort((a, b) => Comparer<object>.Default.Compare(a["SORT"] is DBNull ? null : a["SORT"], b["SORT"] is DBNull ? null : b["SORT"]));
 			foreach (DataRow row in rows)
 			{
+				this.SetMenuListRow(row, caption_, node);
 				if (kubun_ == "DENSHI")
 				{
-					this.SetMenuListKubunDenshi(row, caption_);
-				}
-				else
-				{
-					this.SetMenuListRow(row, caption_, node);
+					this.SetMenuListKubunDenshi(row, kubun_);
 				}
 			}
 		}
@@ -828,11 +825,9 @@ namespace Hand.Fendevio.Lambda
 			if (node_ != null && node_.Nodes.IndexOf(key) < 0) node_.Nodes.Add(key, text);
 		}
 
-		/// <summary>電子申告の帳票を置く（製品が上書きする）</summary>
+		/// <summary>電子申告の帳票を置いた後の処理（ParentKey_ はツリーの区分の節のキー。製品が上書きする）</summary>
 		protected virtual void SetMenuListKubunDenshi(DataRow row_, string ParentKey_)
 		{
-			string kubun = row_["KUBUN"].ToString();
-			this.SetMenuListRow(row_, ParentKey_, this.ultraTreeTyohyoMenu.Nodes.IndexOf(kubun) >= 0 ? this.ultraTreeTyohyoMenu.Nodes[kubun] : null);
 		}
 
 		#endregion

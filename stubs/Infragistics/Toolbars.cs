@@ -61,7 +61,16 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				container = value;
 				foreach (UltraToolbar toolbar in Toolbars) AttachStrip(toolbar);
+				if (container != null) container.HandleDestroyed += (s, e) => CloseDropDowns();
 			}
+		}
+
+		/// <summary>A menu opened from the toolbars does not outlive the form that carries them.</summary>
+		private void CloseDropDowns()
+		{
+			foreach (UltraToolbar toolbar in Toolbars)
+				foreach (ToolStripItem item in toolbar.Strip.Items)
+					if (item is ToolStripDropDownItem) ((ToolStripDropDownItem)item).HideDropDown();
 		}
 
 		public event ToolClickEventHandler ToolClick;
