@@ -23,19 +23,6 @@ namespace Sozok31.Tests
 			setting.FileName = Path.Combine(dir, "Config.setting");
 		}
 
-		/// <summary>
-		/// ツールを押す。前のテストの画面が残した知らせ（次のモーダルの画面をすぐ閉じる）は、先に空のモーダルの画面で捨てる
-		/// </summary>
-		static void Click(FormMain main_, string key_)
-		{
-			using (var drain = new Form { ShowInTaskbar = false })
-			{
-				drain.Shown += (s, e) => drain.Close();
-				drain.ShowDialog();
-			}
-			MainWindow.Click(main_, key_);
-		}
-
 		public void Dispose()
 		{
 			// 出なかった画面を待つタイマーは止める。設定は初めの状態に戻す（設定ファイルは書かない）
@@ -111,11 +98,11 @@ namespace Sozok31.Tests
 			using (var main = Start(file))
 			{
 				On<FormBackup>(f => { f.DestFolder = backup; CopyAll(f); });
-				Click(main, "バックアップ");
+				MainWindow.Click(main, "バックアップ");
 				File.Delete(file);
 				// リストアは、データのフォルダへ戻す
 				On<FormBackup>(f => { f.SrcFolder = backup; CopyAll(f); });
-				Click(main, "リストア");
+				MainWindow.Click(main, "リストア");
 			}
 			Assert.Equal("0001", Open(file)["X_Number"].S);
 			BackupDB log = FormBackupLog.ReadLogFile();
@@ -130,7 +117,7 @@ namespace Sozok31.Tests
 			using (var main = Start(file))
 			{
 				On<FormDelete>(f => { f.DataList.CheckAll(true); On<Form>(msg => msg.DialogResult = DialogResult.Yes); Press(f, "削除"); });
-				Click(main, "削除");
+				MainWindow.Click(main, "削除");
 			}
 			Assert.False(File.Exists(file));
 		}
@@ -142,7 +129,7 @@ namespace Sozok31.Tests
 			using (var main = Start(file))
 			{
 				On<FormStatusEdit>(f => { f.DataList.CheckAll(true); f.Status = DataStatusType.確認中; Press(f, "変更"); });
-				Click(main, "ステータス変更");
+				MainWindow.Click(main, "ステータス変更");
 			}
 			Assert.Equal("確認中", Open(file)["X_STATUS"].S);
 		}
@@ -165,7 +152,7 @@ namespace Sozok31.Tests
 						On<Form>(msg => msg.Close());
 						Press(m, "OK");
 					});
-					Click(main, "税理士基本情報一括変更");
+					MainWindow.Click(main, "税理士基本情報一括変更");
 				}
 				Assert.Equal("税理 花子", Open(file)["X_ZEIRISHINM"].S);
 			}
@@ -181,10 +168,10 @@ namespace Sozok31.Tests
 			using (var main = MainWindow.Start())
 			{
 				On<FormOptionSetting>(f => { f.BackupLogMaxCount = 321; Press(f, "OK"); });
-				Click(main, "設定");
-				Click(main, "新規作成");
+				MainWindow.Click(main, "設定");
+				MainWindow.Click(main, "新規作成");
 				On<DialogInjiSettei>(f => { f.InjiSettei.ckS01000_Page.Checked = true; Press(f, "OK"); });
-				Click(main, "印字設定");
+				MainWindow.Click(main, "印字設定");
 			}
 			var next = new ConfigSerializeClass { FileName = setting.FileName };
 			next.Load(ref next);
@@ -201,13 +188,13 @@ namespace Sozok31.Tests
 			{
 				using (var main = MainWindow.Start())
 				{
-					Click(main, "新規作成");
+					MainWindow.Click(main, "新規作成");
 					// 選択肢の先頭は見出し（プルダウンに出さない）
 					MainWindow.Data(main)["X_ZEIRISHIKBN"].L = new[,] { { "", "" }, { "個人", "0" } };
 					var form = (FormMDIBase)main.ActiveMdiChild;
 					form.Row.MoveFieldNo("X_ZEIRISHIKBN");
 					On<FormListEdit>(f => { f.AddItem("税理士法人"); Press(f, "OK"); });
-					Click(main, "項目の編集");
+					MainWindow.Click(main, "項目の編集");
 					form.Row.MoveFieldNo("X_ZEIRISHIKBN");
 					Assert.Equal(new[] { "個人", "税理士法人" }, ((ComboBox)form.Row.Editor).Items.Cast<string>());
 				}
@@ -242,10 +229,10 @@ namespace Sozok31.Tests
 			using (var main = MainWindow.Start())
 			{
 				On<FormVersionInfo>(f => { text = string.Join("", GetAll(f).OfType<TextBox>().Select(t => t.Text)); f.Close(); });
-				Click(main, "バージョン情報");
+				MainWindow.Click(main, "バージョン情報");
 				// システム情報：版と環境をメッセージに出す（WMI の無い環境でも）
 				On<Form>(f => { sysinfo = string.Join("", GetAll(f).Select(c => c.Text)); f.Close(); });
-				Click(main, "SystemInfo");
+				MainWindow.Click(main, "SystemInfo");
 			}
 			Assert.Contains("Sozoku31.exe", text);
 			Assert.Contains(new LicenseDataManager().StatusText, text);
@@ -259,7 +246,7 @@ namespace Sozok31.Tests
 			using (var main = Start(NewCase("a.xml", "1")))
 			{
 				setting.ColorIndex = Hand.Fendevio.Lambda.Controls.LaColorIndex.Aqua;
-				Click(main, "画面設定の初期化");
+				MainWindow.Click(main, "画面設定の初期化");
 			}
 			// 設定は初めの値になり（最近開いたデータは残す）、設定ファイルはプログラムのフォルダに書く
 			ConfigSerializeClass reset = ConfigManager.GetInstance().Setting;
