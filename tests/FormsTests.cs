@@ -55,19 +55,129 @@ namespace Sozok31.Tests
 			return true;
 		}
 
+		// 親画面で新しいデータを作り、相続人（太郎 C2=10・次郎 C2=20）を入れる
+		static DB NewCaseInMain(FormMain main_)
+		{
+			MainWindow.Click(main_, "新規作成");
+			var db = (DB)MainWindow.Data(main_).T;
+			foreach (var c1 in new[] { 1, 2 })
+			{
+				var h = db.KSOZK11.NewKSOZK11Row(); h.C1 = c1; h.C2 = c1 * 10; h.C11 = c1 == 1 ? "太郎" : "次郎"; h.F12 = true; db.KSOZK11.AddKSOZK11Row(h);
+			}
+			return db;
+		}
+
+		// 選択画面で row_ 行目を選ぶ。一覧の column_ 列目の値を返す
+		static object[] Choose(Form dialog_, int row_, int column_)
+		{
+			var grid = Find<DataGridView>(dialog_);
+			var listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column_].Value).ToArray();
+			grid.CurrentCell = grid.Rows[row_].Cells[0];
+			((Button)dialog_.AcceptButton).PerformClick();
+			return listed;
+		}
+
+		// 基本情報（設計した画面・Row）：新しいデータで開き、打った元号がデータに入り、計算が元号の番号を出す
 		[Fact]
-		public void AFormShowsItsTablesAndATypedValueLandsInTheTable()
+		public void TheBasicDataFormTakesATypedValueAndRecalculates()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				var form = Assert.IsType<Table_HKIHON>(main.ActiveMdiChild);
+				form.Refresh();
+				Application.DoEvents();
+				var d = MainWindow.Data(main);
+				int before = d["KKIHON_T_1_1_8"].I;
+				form.Row.MoveFieldNo("X_SOZOKUDAYyy");
+				((Control)form.Row.Editor).Text = "3";
+				form.Row.ExecuteLeaveCell();
+				Assert.Equal("3", d["X_SOZOKUDAYyy"].S);
+				// 計算が相続開始日の年号（令和）のコードを入れる
+				Assert.Equal(0, before);
+				Assert.Equal(5, d["KKIHON_T_1_1_8"].I);
+			}
+		}
+
+		// 相続人等：選択画面が相続人を並べ、選んだ相続人の画面（表組の基本の画面）が開く。打った元号から計算が元号の番号を出す
+		[Fact]
+		public void TheHeirDialogListsTheHeirsAndTheFormOpensOnTheChosenOne()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				object[] listed = null;
+				MainWindow.OnNextModal(f => listed = Choose(f, 1, 1));
+				MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+				Assert.Equal(new object[] { "太郎", "次郎" }, listed);
+				var form = Assert.IsType<Table_KSOZK1>(main.ActiveMdiChild);
+				Assert.Equal(20, form.IsKey);
+				form.Refresh();
+				Application.DoEvents();
+
+				Assert.True(Type(Find<DataGridView>(form), 0, "C12", "昭和"));
+				Assert.Equal("昭和", db.KSOZK11.Select("C2=20")[0]["C12"]);
+				Assert.Equal(3m, db.KSOZK11.Select("C2=20")[0]["C7"]);
+			}
+		}
+
+		// 評価明細書（サブ画面を作る FormMain.5）：選んだ明細書の画面が開き、打った受遺者の番号から計算が受遺者のキーを出す
+		[Fact]
+		public void AValuationSheetOpensOnTheChosenRecordAndRecalculates()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				var z = db.KZYUZO1.NewKZYUZO1Row(); z.C1 = 1; z.C2 = 7; z.C91 = 1; db.KZYUZO1.AddKZYUZO1Row(z);
+				foreach (var c1 in new[] { 1, 2 })
+				{
+					var h = db.HTOTI11.NewHTOTI11Row(); h.C1 = c1; h.VIEWIDX = c1; h.C10000 = 1; db.HTOTI11.AddHTOTI11Row(h);
+				}
+				object[] listed = null;
+				MainWindow.OnNextModal(f => listed = Choose(f, 1, 0));
+				MainWindow.Open(main, "HTOTI1_HYOKA", "土地及び土地の上に存する権利の評価明細書");
+				Assert.Equal(new object[] { 1, 2 }, listed);
+				var form = Assert.IsType<Hand.Fendevio.Sozok31.FormSub.Table_HTOTI1>(main.ActiveMdiChild);
+				Assert.Equal(2, form.IsKey);
+				form.Refresh();
+				Application.DoEvents();
+
+				Assert.True(Type(Find<DataGridView>(form), 0, "C10100", "1 甲"));
+				Assert.Equal(7, db.HTOTI11.Select("C1=2")[0]["C10002"]);
+				Assert.Equal(0, db.HTOTI11.Select("C1=1")[0]["C10002"]);
+			}
+		}
+
+		// 取引相場のない株式：選択画面の新規で明細書の表ごとに同じ番号の行ができ、計算が通り、設計した画面が開く
+		[Fact]
+		public void ANewUnlistedShareSheetOpensItsDesignedForm()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				MainWindow.OnNextModal(f =>
+				{
+					Find<FlowLayoutPanel>(f).Controls.Cast<Button>().First(b => b.Text.StartsWith("新規")).PerformClick();
+					Choose(f, 0, 0);
+				});
+				MainWindow.Open(main, "HHZ000_HYOKA", "取引相場のない株式（出資）の評価明細書");
+				var form = Assert.IsType<Hand.Fendevio.Sozok31.FormSub.Table_HHZ000>(main.ActiveMdiChild);
+				form.Refresh();
+				Application.DoEvents();
+				Assert.Equal(1, db.HHZ0KN1.Rows.Count);
+				Assert.Equal(1, db.HHZ0801.Select("C1=1").Length);
+			}
+		}
+
+		// 計算の項目は入力できない。上書計算の項目に入力すると上書入力になる
+		[Fact]
+		public void ACalculatedColumnTakesInputOnlyWhenOverwritable()
 		{
 			var d = NewCase();
 			using (var form = new Table_S01000(d))
 			{
 				form.Show();
 				var grid = Find<DataGridView>(form);
-				Assert.True(Type(grid, 0, "C11", "申告者"));
-				Assert.Equal("申告者", d.DataSet.Tables["S010001"].Rows[0]["C11"]);
-				Assert.True(calculated > 0);
-
-				// 計算の項目は入力できない。上書計算の項目に入力すると上書入力になる
 				Assert.False(Type(grid, 0, "C12", "5"));
 				d.DataSet.Tables["S010001"].Rows[0]["A_C12"] = (byte)FieldAttribute.上書計算;
 				Assert.True(Type(grid, 0, "C12", "5"));
@@ -96,8 +206,9 @@ namespace Sozok31.Tests
 			}
 		}
 
+		// 相続人の選択画面の「上へ」は順番（C1）を入れ替える
 		[Fact]
-		public void TheHeirDialogListsTheHeirsAndReturnsTheChosenOne()
+		public void TheHeirDialogMovesAnHeirUp()
 		{
 			var d = NewCase();
 			using (var dialog = new FormKSozokSelect(d, "KSOZK1", 1))
@@ -105,21 +216,9 @@ namespace Sozok31.Tests
 				string movedFor = null;
 				dialog.Before_UpDown += id => movedFor = id;
 				dialog.Show();
-				var grid = Find<DataGridView>(dialog);
-				Assert.Equal(new object[] { "太郎", "次郎" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).ToArray());
-				Assert.Equal(1, grid.CurrentRow.Index);
-
-				// 上へ：順番（C1）を入れ替える
 				Find<FlowLayoutPanel>(dialog).Controls.Cast<Button>().First(b => b.Text.StartsWith("上へ")).PerformClick();
 				Assert.Equal("KSOZK1", movedFor);
 				Assert.Equal(1, d.DataSet.Tables["KSOZK11"].Select("C2=20")[0]["C1"]);
-
-				grid.CurrentCell = grid.Rows[1].Cells[0];
-				((Button)dialog.AcceptButton).PerformClick();
-				Assert.Equal(DialogResult.OK, dialog.DialogResult);
-				Assert.Equal(10, dialog.IsC2);
-				Assert.Equal("太郎", dialog.IsC11);
-				Assert.Equal(2, dialog.IsC1);
 			}
 		}
 

@@ -51,7 +51,17 @@ namespace Hand.Fendevio.Lambda
 		/// <summary>入力したとき注意を出す帳票のID</summary>
 		protected List<string> cautionIDList = new List<string>();
 		/// <summary>製品の計算（データの変更を受けて計算する）</summary>
-		protected CalcManager InstanceOfCalcManager { get; set; }
+		protected CalcManager InstanceOfCalcManager
+		{
+			get { return this.camelCalcManager; }
+			set
+			{
+				// 計算のエラーは親画面のメッセージで出す
+				this.camelCalcManager = value;
+				if (value != null) value.MessageMan = this.messageManagerLambda;
+			}
+		}
+		private CalcManager camelCalcManager;
 		/// <summary>ライセンス情報の型（製品が決める）</summary>
 		protected Type licenseDataManagerType = typeof(LicenseDataManager);
 		private LicenseDataManager camelLicenseDataManager;

@@ -15,5 +15,39 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			// 土地・家屋・農地の明細は小規模宅地等の画面に使われる
 			if (IsGroup_ >= 1 && IsGroup_ <= 3) SetCloseCases(35);
 		}
+
+		/// <summary>
+		/// 取引相場のない株式の明細書は、明細書の表ごとに同じ番号（C1）の行を持つ（計算はその行を揃えて読む）。
+		/// 一覧の表（HHZ0101）とそれらの表に行を足してから計算する
+		/// </summary>
+		protected override void NewRow()
+		{
+			if (IsID != "HHZ000" || ListTable == null)
+			{
+				base.NewRow();
+				return;
+			}
+			object max = ListTable.Compute("MAX(C1)", string.Empty);
+			int c1 = (max is System.DBNull) ? 1 : System.Convert.ToInt32(max) + 1;
+			bool invoke = D.InvokeEvent;
+			D.InvokeEvent = false;
+			try
+			{
+				foreach (string name in new string[] { "HHZ0KN1", "HTOTIK1", "HHZ0101", "HHZ0121", "HHZ0201", "HHZ0301", "HHZ0401", "HHZ0501", "HHZ0601", "HHZ0701", "HHZ0801" })
+				{
+					System.Data.DataTable table = D.DataSet.Tables[name];
+					System.Data.DataRow row = table.NewRow();
+					row["C1"] = c1;
+					if (table.Columns.Contains("VIEWIDX")) row["VIEWIDX"] = c1;
+					table.Rows.Add(row);
+				}
+			}
+			finally
+			{
+				D.InvokeEvent = invoke;
+			}
+			RaiseDBRowEdit();
+			ListReDraw(ListRows.Length - 1);
+		}
 	}
 }

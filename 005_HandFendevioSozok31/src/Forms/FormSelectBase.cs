@@ -386,7 +386,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		}
 
 		/// <summary>行を編集したので再計算が要ると知らせる。知らせる先が無ければここで計算する</summary>
-		private void RaiseDBRowEdit()
+		protected void RaiseDBRowEdit()
 		{
 			if (DBRowEdit_Recalculation != null) DBRowEdit_Recalculation(IsID);
 			else if (RecalculationProc != null) RecalculationProc();
