@@ -148,9 +148,9 @@ namespace Sozok31.Tests
 			}
 		}
 
-		// 取引相場のない株式：選択画面の新規で明細書の表ごとに同じ番号の行ができ、計算が通り、設計した画面が開く
+		// 評価明細書の選択画面の新規：取引相場のない株式は明細書の表ごとに同じ番号の行ができ、計算が通り、設計した画面が開く
 		[Fact]
-		public void ANewUnlistedShareSheetOpensItsDesignedForm()
+		public void ANewValuationSheetFromTheDialogOpensItsForm()
 		{
 			using (var main = MainWindow.Start())
 			{
@@ -166,6 +166,16 @@ namespace Sozok31.Tests
 				Application.DoEvents();
 				Assert.Equal(1, db.HHZ0KN1.Rows.Count);
 				Assert.Equal(1, db.HHZ0801.Select("C1=1").Length);
+
+				// 定期金の明細書は番号の列が無く、表示順で開く
+				MainWindow.OnNextModal(f =>
+				{
+					Find<FlowLayoutPanel>(f).Controls.Cast<Button>().First(b => b.Text.StartsWith("新規")).PerformClick();
+					Choose(f, 0, 0);
+				});
+				MainWindow.Open(main, "HTEIKI_HYOKA", "定期金に関する権利の評価明細書");
+				Assert.Equal(1, Assert.IsType<Hand.Fendevio.Sozok31.FormSub.Table_HTEIKI>(main.ActiveMdiChild).IsKey);
+				Assert.Equal(1, db.HTEIKI1.Rows.Count);
 			}
 		}
 
