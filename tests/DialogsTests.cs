@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
+using Hand.Fendevio.MahoujinLog;
 using Hand.Fendevio.Sozok31;
 using Xunit;
 
@@ -95,6 +96,8 @@ namespace Sozok31.Tests
 			string file = NewCase("case1.xml", "0001"), backup = Directory.CreateDirectory(Path.Combine(dir, "backup")).FullName;
 			File.Delete(FormBackupLog.LogFileName);
 			setting.ReplaceType = BackupType.上書きしない;
+			string myLog = Directory.CreateDirectory(Path.Combine(dir, "mylog")).FullName;
+			MahoujinLogControl.IsMahoujinLogControl = new MahoujinLogControl(false, SozokMyNumberLog.ZEIHO_SOZOK, "31") { IsMyNumberFolderPath = myLog };
 			using (var main = Start(file))
 			{
 				On<FormBackup>(f => { f.DestFolder = backup; CopyAll(f); });
@@ -108,6 +111,12 @@ namespace Sozok31.Tests
 			BackupDB log = FormBackupLog.ReadLogFile();
 			File.Delete(FormBackupLog.LogFileName);
 			Assert.Equal(new[] { "バックアップしました", "リストアしました" }, new[] { log.LOGLST[0].RESULT, log.LOGLST[1].RESULT });
+			// マイナンバーのログにも、バックアップとリストアがそのデータの行を持って残る
+			string mine = string.Concat(Directory.GetFiles(myLog, "*.csv", SearchOption.AllDirectories).Select(File.ReadAllText));
+			MahoujinLogControl.IsMahoujinLogControl = null;
+			Assert.Contains(",301,初期設定＿バックアップ実施,", mine);
+			Assert.Contains(",302,初期設定＿リストア実施,", mine);
+			Assert.Contains("リストアしました,相続税,0001,,case1.xml", mine);
 		}
 
 		[Fact]

@@ -45,12 +45,20 @@ namespace Hand.Fendevio.Lambda
 				if (formBackup_.IsBackup) formBackup_.SrcFolder = this.DataFolder; else formBackup_.DestFolder = this.DataFolder;
 			}
 			if (formBackup_.ShowDialog(this) != DialogResult.OK) return;
+			this.AfterBackupRestore(formBackup_);
 			// リストアで開いているデータのファイルが書き換わったら、そのファイルを開き直す（開いていた内容は捨てる）
 			if (this._dataManager.IsDataAlive && formBackup_.IsCopiedTo(this._dataManager.FilePath))
 			{
 				this._dataManager.Modified = false;
 				this.FileOpenProc(this._dataManager.FilePath, this._dataManager.IsReadOnly);
 			}
+		}
+
+		/// <summary>
+		/// バックアップ・リストアを実行した後（結果は formBackup_.Result）。製品がマイナンバーのログを書く
+		/// </summary>
+		protected virtual void AfterBackupRestore(FormBackup formBackup_)
+		{
 		}
 
 		/// <summary>

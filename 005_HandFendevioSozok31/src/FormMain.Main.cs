@@ -4,8 +4,8 @@ using Hand.Fendevio.Lambda;
 namespace Hand.Fendevio.Sozok31
 {
 	/// <summary>
-	/// 親画面の基本クラス（FormMainBase）が帳票を出す・帳票メニューを作る・新しいデータの初期値を入れるときに、
-	/// この製品の処理（MakeMdiBase・SettingMdi・MenuItemSet・Make_CalculateGroup・DefaultValueSetProc）を呼ぶつなぎ
+	/// 親画面の基本クラス（FormMainBase）が帳票を出す・帳票メニューを作る・新しいデータの初期値を入れる・バックアップ・リストアをしたときに、
+	/// この製品の処理（MakeMdiBase・SettingMdi・MenuItemSet・Make_CalculateGroup・DefaultValueSetProc・SozokMyNumberLog）を呼ぶつなぎ
 	/// </summary>
 	public partial class FormMain : FormMainBase
 	{
@@ -39,6 +39,12 @@ namespace Hand.Fendevio.Sozok31
 			if (_dataManager.IsDataAlive) CalculateMain.Make_CalculateGroup(_dataManager);
 			MenuItemInit();
 			MenuItemSet();
+		}
+
+		/// <summary>バックアップ・リストアしたデータをマイナンバーのログに書く</summary>
+		protected override void AfterBackupRestore(FormBackup formBackup_)
+		{
+			SozokMyNumberLog.WriteBackupRestoreLog(formBackup_);
 		}
 
 		/// <summary>新しいデータに、表示する帳票の初期値を入れる</summary>

@@ -6,6 +6,7 @@ using Hand.Fendevio.Lambda.Print;
 using Hand.Fendevio.MahoujinCipher;
 using Hand.Fendevio.MahoujinCommon2;
 using Hand.Fendevio.MahoujinLog;
+using Infragistics.Win.UltraWinDataSource;
 
 namespace Hand.Fendevio.Sozok31
 {
@@ -44,6 +45,29 @@ namespace Hand.Fendevio.Sozok31
                 }
                 return MahoujinLogControl.IsMahoujinLogControl;
             }
+        }
+
+        /// <summary>
+        /// バックアップ・リストアしたデータ（LOGLST の1行が1件）をログに書く。
+        /// 登録数とクラウドは案件のパスワードで暗号化したデータの中にあって読めないので、空にする
+        /// </summary>
+        public static void WriteBackupRestoreLog(FormBackup formBackup_)
+        {
+            UltraDataSource uds = new UltraDataSource();
+            foreach (string key in new string[] { "Result", "Zeimoku", "NozeishaNo", "NozeishaName", "FileName", "TourokuSu", "Cloud" })
+            {
+                uds.Band.Columns.AddRange(new object[] { new UltraDataColumn(key) { DataType = typeof(string) } });
+            }
+            foreach (BackupDB.LOGLSTRow row in formBackup_.Result.LOGLST.Rows)
+            {
+                UltraDataRow r = uds.Rows.Add();
+                r.SetCellValue("Result", row.RESULT);
+                r.SetCellValue("Zeimoku", "相続税");
+                r.SetCellValue("NozeishaNo", row.NO);
+                r.SetCellValue("NozeishaName", row.NAME);
+                r.SetCellValue("FileName", row.FILENAME);
+            }
+            LogControl.ExecWriteMyNumberBackupRestoreLog(uds, formBackup_.SrcFolder, formBackup_.DestFolder, formBackup_.IsBackup);
         }
 
         /// <summary>
