@@ -1,4 +1,6 @@
+using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
@@ -75,6 +77,36 @@ namespace Sozok31.Tests
 			grid.CurrentCell = grid.Rows[row_].Cells[0];
 			((Button)dialog_.AcceptButton).PerformClick();
 			return listed;
+		}
+
+		// 名称マスタ（exe の横の ListData.xml）：基本情報の元号のプルダウンに元号が並び、選んだ元号がデータに入る
+		[Fact]
+		public void TheEraDropDownOfTheBasicDataFormOffersTheShippedEras()
+		{
+			string listFile = ListManager.FileName, copy = Path.GetTempFileName();
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ListData.xml"), copy, true);
+			ListManager.FileName = copy;
+			try
+			{
+				using (var main = MainWindow.Start())
+				{
+					MainWindow.Click(main, "新規作成");
+					var form = Assert.IsType<Table_HKIHON>(main.ActiveMdiChild);
+					form.Row.MoveFieldNo("X_SOZOKUDAYera");
+					var combo = (ComboBox)form.Row.Editor;
+					Assert.Equal(new[] { "明治", "大正", "昭和", "平成", "令和" }, combo.Items.Cast<string>());
+					// 新しいデータは令和：平成を選ぶと平成が入る
+					Assert.Equal("令和", combo.SelectedItem);
+					combo.SelectedItem = "平成";
+					form.Row.ExecuteLeaveCell();
+					Assert.Equal("平成", MainWindow.Data(main)["X_SOZOKUDAYera"].S);
+				}
+			}
+			finally
+			{
+				ListManager.FileName = listFile;
+				File.Delete(copy);
+			}
 		}
 
 		// 基本情報（設計した画面・Row）：新しいデータで開き、打った元号がデータに入り、計算が元号の番号を出す

@@ -12,6 +12,8 @@ namespace Hand.Fendevio.Lambda {
 	public static class ListManager {
 		private const string TABLE = "LIST";
 		private static DataSet listData;
+		/// <summary>listData を読んだファイル（FileName が変われば読み直す）</summary>
+		private static string listFile;
 
 		/// <summary>
 		/// マスタのファイル
@@ -20,7 +22,8 @@ namespace Hand.Fendevio.Lambda {
 
 		private static DataTable ListTable {
 			get {
-				if (listData == null) {
+				if (listData == null || listFile != FileName) {
+					listFile = FileName;
 					listData = new DataSet("ListData");
 					DataTable t = listData.Tables.Add(TABLE);
 					t.Columns.Add("FIELDNAME", typeof(string));
