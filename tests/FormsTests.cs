@@ -81,7 +81,7 @@ namespace Sozok31.Tests
 
 		// 名称マスタ（exe の横の ListData.xml）：基本情報の元号のプルダウンに元号が並び、選んだ元号がデータに入る
 		[Fact]
-		public void TheEraDropDownOfTheBasicDataFormOffersTheShippedEras()
+		public void TheDropDownsOfTheBasicDataFormOfferTheShippedListsAndStoreTheirValues()
 		{
 			string listFile = ListManager.FileName, copy = Path.GetTempFileName();
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ListData.xml"), copy, true);
@@ -100,6 +100,13 @@ namespace Sozok31.Tests
 					combo.SelectedItem = "平成";
 					form.Row.ExecuteLeaveCell();
 					Assert.Equal("平成", MainWindow.Data(main)["X_SOZOKUDAYera"].S);
+					// 税理士区分は名称を出し、内部値（個人 0・法人 1）を入れる
+					form.Row.MoveFieldNo("X_ZEIRISHIKBN");
+					combo = (ComboBox)form.Row.Editor;
+					Assert.Equal("個人", combo.SelectedItem);
+					combo.SelectedItem = "法人";
+					form.Row.ExecuteLeaveCell();
+					Assert.Equal(1, MainWindow.Data(main)["X_ZEIRISHIKBN"].I);
 				}
 			}
 			finally

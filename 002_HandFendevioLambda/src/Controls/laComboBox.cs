@@ -7,12 +7,13 @@ namespace Hand.Fendevio.Lambda.Controls
 {
     /// <summary>
     /// 行の上のリストセルを編集するコンボボックス。リストは項目のリスト（1行目は現在値、2行目以降が
-    /// 選択肢）から作り、選んだ名称を項目に書く。
+    /// 選択肢）から作り、選んだものの内部値（無ければ名称）を項目に書く。
     /// </summary>
     public class laComboBox : ComboBox, IInputCompo
     {
         private Cell cell;
         private DataItem dataItem;
+        private System.Collections.Generic.List<string> values = new System.Collections.Generic.List<string>();
 
         public laComboBox()
         {
@@ -73,7 +74,7 @@ namespace Hand.Fendevio.Lambda.Controls
             if (!this.IsInput || cell == null || dataItem == null) return;
             this.IsInput = false;
             if (this.SelectedIndex < 0) return;
-            string value = this.Items[this.SelectedIndex].ToString();
+            string value = values[this.SelectedIndex];
             if (value == (dataItem.S ?? string.Empty)) return;
             Row row = GetRow();
             if (row == null)
@@ -93,12 +94,14 @@ namespace Hand.Fendevio.Lambda.Controls
         {
             if (cell == null || dataItem == null) return;
             this.Items.Clear();
+            values.Clear();
             string[,] list = dataItem.L[null];
             for (int index = 1; index < list.GetLength(0); index++)
             {
                 this.Items.Add(list[index, 0] ?? string.Empty);
+                values.Add(string.IsNullOrEmpty(list[index, 1]) ? list[index, 0] ?? string.Empty : list[index, 1]);
             }
-            this.SelectedIndex = this.Items.IndexOf(dataItem.S ?? string.Empty);
+            this.SelectedIndex = values.IndexOf(dataItem.S ?? string.Empty);
             if (this.Parent != null) this.Parent.Invalidate();
         }
 
