@@ -1,4 +1,8 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
@@ -75,44 +79,199 @@ namespace Sozok31.Tests
 			return ids;
 		}
 
-		/// <summary>
-		/// 一括印刷の画面を表示せずに動かす：相続税申告書の一覧を作り、印刷の手順を呼ぶ
-		/// </summary>
-		class HakushiDialog : SozokuPrintHakushiDialog
+		// 親画面から：新しいデータ（相続人2人）を作る
+		static FormMain NewCaseInMain()
 		{
-			public HandDataGridView List()
+			var main = MainWindow.Start();
+			MainWindow.Click(main, "新規作成");
+			var db = (DB)MainWindow.Data(main).T;
+			foreach (var c1 in new[] { 1, 2 })
 			{
-				SetHandGridView(handDataGridView4, "相続税申告書");
-				return handDataGridView4;
+				var h = db.KSOZK11.NewKSOZK11Row(); h.C1 = c1; h.C2 = c1 * 10; h.C11 = c1 == 1 ? "太郎" : "次郎"; h.F12 = true; db.KSOZK11.AddKSOZK11Row(h);
 			}
-
-			public int Print() { return OnPrintOut(); }
+			return main;
 		}
 
-		[Fact]
-		public void BlankFormDialogPrintsOnlyTheFormsTickedInItsLists()
+		// プリンタ（CUPS の PDF）の最後の印刷ジョブの番号
+		static int LastJob()
 		{
-			var d = new DataManager();
-			d.DataSet = new DB();
-			d["X_SHINKOKUKUBUN"].S = "確定";
-			var pages = new BitmapPages();
-			var printed = new List<string>();
-			using (var dialog = new HakushiDialog { DataManager = d, PrintController = pages })
+			var p = Process.Start(new ProcessStartInfo("lpstat", "-W all -o PDF") { RedirectStandardOutput = true, UseShellExecute = false });
+			string jobs = p.StandardOutput.ReadToEnd();
+			p.WaitForExit();
+			return jobs.Split('\n').Where(l => l.StartsWith("PDF-")).Select(l => int.Parse(l.Substring(4).Split(' ')[0])).DefaultIfEmpty(0).Max();
+		}
+
+		// 次に出るプレビューの帳票 ID・頁数・印字した「欄=値」を drawn_ に入れ、act_ をしてから閉じる
+		static void OnNextPreview(List<string> drawn_, Action<Hand.Fendevio.Sozok31.PrintPreviewDialog> act_ = null)
+		{
+			MainWindow.OnNextModal(f =>
 			{
-				foreach (System.Windows.Forms.DataGridViewRow row in dialog.List().Rows)
+				var preview = (Hand.Fendevio.Sozok31.PrintPreviewDialog)f;
+				drawn_.Add(preview.ID + " " + preview.MaxPageNo);
+				foreach (DrawClass dc in preview.Document.DrawClassList)
 				{
-					string id = (string)row.Cells[(int)DataGridCol.ItemKey].Value;
-					row.Cells[(int)DataGridCol.Checkbox].Value = id == "S02000" || id == "S15000";
+					dc.onJudgeJyoken += (ref OutRecClass o, DataManager d, int r) => drawn_.Add(o.FieldName + "=" + o.Text[0]);
 				}
-				dialog.onBeforePrint += (ref HandDocument doc, System.Windows.Forms.DataGridView grid) =>
-				{
-					foreach (DrawClass dc in doc.DrawClassList) printed.Add(dc.ID);
-				};
-				Assert.Equal(2, dialog.Print());
+				preview.Document.PrintController = new BitmapPages();
+				preview.Document.Print();
+				if (act_ != null) act_(preview);
+				preview.Close();
+			});
+		}
+
+		static T Find<T>(Control parent_, Func<T, bool> is_) where T : Control
+		{
+			foreach (Control c in parent_.Controls)
+			{
+				if (c is T && is_((T)c)) return (T)c;
+				T found = Find<T>(c, is_);
+				if (found != null) return found;
 			}
-			// 選んだ2つの帳票だけが、データが無くても1枚ずつ出る
-			Assert.Equal(new[] { "S02000", "S15000" }, printed);
-			Assert.Equal(2, pages.Count);
+			return null;
+		}
+
+		// owner_ の上に次に出る画面（モーダルの中から出るもの）に act_ をする
+		static void Later(Form owner_, Action<Form> act_)
+		{
+			Action look = null;
+			look = () =>
+			{
+				var forms = Application.OpenForms.Cast<Form>().ToList();
+				Form f = forms.Skip(forms.IndexOf(owner_) + 1).FirstOrDefault(o => o.Modal && o.Visible);
+				if (f == null) owner_.BeginInvoke(look); else act_(f);
+			};
+			owner_.BeginInvoke(look);
+		}
+
+		// 印刷プレビュー：作業中の帳票（第1表）の頁に計算した値が出て、プレビューの印刷でプリンタ（CUPS）へ出る
+		[Fact]
+		public void ThePreviewOfTheActiveFormShowsTheCaseAndPrintsToThePrinter()
+		{
+			using (var main = NewCaseInMain())
+			{
+				MainWindow.Open(main, "S01000_SHINK", "相続税の申告書（第１表）");
+				MainWindow.Click(main, "再計算");
+				int job = LastJob();
+				var drawn = new List<string>();
+				OnNextPreview(drawn, preview =>
+				{
+					Later(preview, k => Find<Button>(k, b => b.Text == "印刷(&P)").PerformClick());
+					Find<ToolStrip>(preview, t => true).Items.Cast<ToolStripItem>().First(i => i.Text == "印刷(&P)").PerformClick();
+				});
+				MainWindow.Click(main, "印刷プレビュー");
+				Assert.Equal("S01000 1", drawn[0]);
+				// 法定相続人2人の基礎控除 3,000万円＋600万円×2
+				Assert.Contains("S01000_T_1_2_1=2", drawn);
+				Assert.Contains("S01000_T_1_2_2=42000000", drawn);
+				Assert.True(LastJob() > job);
+			}
+		}
+
+		// 白紙印刷：一括印刷の画面でチェックした帳票だけが、データが無くても1枚ずつプリンタへ出る
+		[Fact]
+		public void BlankFormPrintPrintsTheTickedFormsToThePrinter()
+		{
+			using (var main = NewCaseInMain())
+			{
+				int job = LastJob();
+				var printed = new List<string>();
+				MainWindow.OnNextModal(f =>
+				{
+					var dialog = (PrintHakushiDialog)f;
+					var grid = Find<HandDataGridView>(dialog, g => g.Parent is TabPage && ((TabPage)g.Parent).Text == "相続税申告書");
+					foreach (DataGridViewRow row in grid.Rows)
+					{
+						string id = (string)row.Cells[(int)DataGridCol.ItemKey].Value;
+						row.Cells[(int)DataGridCol.Checkbox].Value = id == "S02000" || id == "S15000";
+					}
+					dialog.onBeforePrint += (ref HandDocument doc, DataGridView g) =>
+					{
+						foreach (DrawClass dc in doc.DrawClassList) printed.Add(dc.ID);
+					};
+					Find<Button>(dialog, b => b.Text == "印刷(&P)").PerformClick();
+					dialog.Close();
+				});
+				MainWindow.Click(main, "白紙印刷");
+				Assert.Equal(new[] { "S02000", "S15000" }, printed);
+				Assert.True(LastJob() > job);
+			}
+		}
+
+		// OCR 印刷：贈与税は受贈者が居なければ止める（SOZOKI044）。相続税は再計算してプリンタへ出る
+		[Fact]
+		public void OcrPrintStopsWithoutRecipientsAndPrintsTheInheritanceForms()
+		{
+			using (var main = NewCaseInMain())
+			{
+				int job = LastJob();
+				string message = null;
+				MainWindow.OnNextModal(f => { message = f.Text; f.Close(); });
+				MainWindow.Click(main, "OCR印刷（贈与税）");
+				Assert.Equal("受贈者情報", message);
+				Assert.Equal(job, LastJob());
+				MainWindow.Click(main, "OCR印刷（相続税）");
+				Assert.True(LastJob() > job);
+				Assert.Equal(42000000m, MainWindow.Data(main)["S01000_T_1_2_2"].C);
+			}
+		}
+
+		// 遺産分割協議書印刷：再計算して表題と一覧をプリンタへ出す
+		[Fact]
+		public void AgreementPrintGoesToThePrinter()
+		{
+			using (var main = NewCaseInMain())
+			{
+				int job = LastJob();
+				MainWindow.Click(main, "遺産分割協議書印刷");
+				Assert.True(LastJob() > job);
+			}
+		}
+
+		// 帳票のボタン・メニューからのプレビュー：（C1）判定（取引相場のない株式の法定相続情報のタブ）、
+		// 相続税の総額（第５表の付表用）、小規模宅地等の選択
+		[Fact]
+		public void TheFormsOwnPreviewButtonsShowTheirSheets()
+		{
+			using (var main = NewCaseInMain())
+			{
+				var drawn = new List<string>();
+				MainWindow.OnNextModal(f =>
+				{
+					Find<Button>(f, b => b.Text.StartsWith("新規")).PerformClick();
+					f.DialogResult = DialogResult.OK;
+				});
+				MainWindow.Open(main, "HHZ000_HYOKA", "取引相場のない株式（出資）の評価明細書");
+				Find<TabControl>(main.ActiveMdiChild, t => true).SelectedIndex = 4;
+				OnNextPreview(drawn);
+				MainWindow.Click(main, "Tテキスト出力");
+				Assert.Equal("HHZ0C1", drawn[0].Split(' ')[0]);
+
+				drawn.Clear();
+				MainWindow.Open(main, "S050F0_SHINK", "相続税の総額の計算書");
+				MainWindow.OnNextModal(f =>
+				{
+					Later(f, p => { drawn.Add(((Hand.Fendevio.Sozok31.PrintPreviewDialog)p).ID); p.Close(); });
+					Find<Button>(f, b => b.Text == "印刷プレビュー(&P)").PerformClick();
+					f.Close();
+				});
+				MainWindow.Click(main, "Tテキスト出力");
+				Assert.Equal(new[] { "S050F1" }, drawn);
+
+				drawn.Clear();
+				MainWindow.OnNextModal(f =>
+				{
+					Later(f, s =>
+					{
+						Later(s, p => { drawn.Add(((Hand.Fendevio.Sozok31.PrintPreviewDialog)p).ID); p.Close(); });
+						Find<Button>(s, b => b.Text == "プレビュー(&P)").PerformClick();
+						s.Close();
+					});
+					Find<Button>(f, b => b.Text.StartsWith("新規")).PerformClick();
+					f.Close();
+				});
+				MainWindow.Open(main, "S11F21_SHINK", "小規模宅地等についての課税価格の計算明細書");
+				Assert.Equal(new[] { "S11F2X" }, drawn);
+			}
 		}
 
 		[Fact]
@@ -166,30 +325,6 @@ namespace Sozok31.Tests
 		}
 	
 		[Fact]
-		public void PreviewShowsTheFormsPagesInThePreviewWindow()
-		{
-			int pages = 0;
-			string id = null;
-			var timer = new System.Windows.Forms.Timer { Interval = 1500 };
-			timer.Tick += (s, e) =>
-			{
-				timer.Stop();
-				foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
-				{
-					var preview = f as Hand.Fendevio.Sozok31.PrintPreviewDialog;
-					if (preview == null) continue;
-					pages = preview.MaxPageNo;
-					id = preview.ID;
-					preview.Close();
-					break;
-				}
-			};
-			timer.Start();
-			new PrintSozoku(NewCase()).Preview("S08221", -1);
-			Assert.Equal("S08221", id);
-			Assert.Equal(2, pages);
-		}
-			[Fact]
 		public void MyNumberPrintsAsItIsOnlyWhenTheSettingSaysAndNeverOnTheCustomersCopy()
 		{
 			var d = new DataManager();
