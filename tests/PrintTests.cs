@@ -167,6 +167,22 @@ namespace Sozok31.Tests
 			}
 		}
 
+		// 贈与税の申告書は選んでいるタブの表（第三表は KSA030）をプレビューする
+		[Fact]
+		public void TheGiftTaxPreviewShowsTheTabsTable()
+		{
+			using (var main = NewCaseInMain())
+			{
+				MainWindow.OnNextModal(f => { Find<Button>(f, b => b.Text.StartsWith("新規")).PerformClick(); f.DialogResult = DialogResult.OK; });
+				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
+				Find<TabControl>(main.ActiveMdiChild, t => true).SelectedIndex = 3;
+				var drawn = new List<string>();
+				OnNextPreview(drawn);
+				MainWindow.Click(main, "印刷プレビュー");
+				Assert.Equal("KSA030", drawn[0].Split(' ')[0]);
+			}
+		}
+
 		// 白紙印刷：一括印刷の画面でチェックした帳票だけが、データが無くても1枚ずつプリンタへ出る
 		[Fact]
 		public void BlankFormPrintPrintsTheTickedFormsToThePrinter()

@@ -12,7 +12,7 @@ namespace Hand.Fendevio.Sozok31
     /// <summary>
     /// 贈与税の申告書（Z00000）の画面の部品の組立て：受贈者（KSA0101 の C2）ごとに、第一表（KSA010：
     /// rowList1 本表・rowList2 取得財産・rowList10 特例の取得財産）、第一表の二（KSA011：rowList3）、
-    /// 第二表（KSA020：rowList4 贈与者ごと・rowList5 取得財産）、第四表（KSA030：rowList6・rowList7）の4つのタブ。
+    /// 第二表（KSA020：rowList4 贈与者ごと・rowList5 取得財産）、第三表（KSA030：rowList6・rowList7）の4つのタブ。
     /// 入力のコントロールは画面に置く（行がセルに入るときに探して使う）。セルは .resx にある分だけ足す。
     /// </summary>
     public partial class Table_Z00000
@@ -145,7 +145,7 @@ namespace Hand.Fendevio.Sozok31
             return rowList;
         }
 
-        private UltraTabPageControl NewTab(UltraTab[] tabs_, int index_, string key_, params RowList[] rowLists_)
+        private UltraTabPageControl NewTab(UltraTab[] tabs_, int index_, string key_, string text_, params RowList[] rowLists_)
         {
             UltraTabPageControl page = new UltraTabPageControl();
             page.AutoScroll = true;
@@ -153,7 +153,7 @@ namespace Hand.Fendevio.Sozok31
             tabs_[index_] = new UltraTab();
             tabs_[index_].Key = key_;
             tabs_[index_].TabPage = page;
-            tabs_[index_].Text = key_;
+            tabs_[index_].Text = text_;
             return page;
         }
 
@@ -176,12 +176,13 @@ namespace Hand.Fendevio.Sozok31
             this.rowList6 = NewRowList(resources, "rowList6", 0, 160);
             this.rowList7 = NewRowList(resources, "rowList7", 160, 320);
             UltraTab[] tabs = new UltraTab[4];
-            this.ultraTabPageControl1 = NewTab(tabs, 0, "KSA010", this.rowList1, this.rowList2, this.rowList10);
-            this.ultraTabPageControl2 = NewTab(tabs, 1, "KSA011", this.rowList3);
-            this.ultraTabPageControl3 = NewTab(tabs, 2, "KSA020", this.rowList4, this.rowList5);
-            this.ultraTabPageControl4 = NewTab(tabs, 3, "KSA030", this.rowList6, this.rowList7);
+            this.ultraTabPageControl1 = NewTab(tabs, 0, "KSA010", "第一表", this.rowList1, this.rowList2, this.rowList10);
+            this.ultraTabPageControl2 = NewTab(tabs, 1, "KSA011", "第一表の二", this.rowList3);
+            this.ultraTabPageControl3 = NewTab(tabs, 2, "KSA020", "第二表", this.rowList4, this.rowList5);
+            this.ultraTabPageControl4 = NewTab(tabs, 3, "KSA030", "第三表", this.rowList6, this.rowList7);
             this.ultraTabControl1.Tabs.AddRange(tabs);
-            this.panel1.Controls.Add(this.ultraTabControl1);
+            // メイン画面は画面の直下のタブ（その見出し）で印刷プレビューの表を決める
+            this.Controls.Add(this.ultraTabControl1);
             this.laTextBox1 = new laTextBox(); this.laTextBox1.Name = "laTextBox1"; this.laTextBox1.Visible = false; this.Controls.Add(this.laTextBox1);
             this.laButton1 = new laButton(); this.laButton1.Name = "laButton1"; this.laButton1.Text = "…"; this.rowList2.meisai.Controls.Add(this.laButton1);
             this.laButton3 = new laButton(); this.laButton3.Name = "laButton3"; this.laButton3.Text = "…"; this.rowList10.meisai.Controls.Add(this.laButton3);
