@@ -231,20 +231,6 @@ namespace Sozok31.Tests
 			}
 		}
 
-		// 遺産分割協議書印刷：再計算して表題と一覧をプリンタへ出す
-		[Fact]
-		public void AgreementPrintGoesToThePrinter()
-		{
-			using (var main = NewCaseInMain())
-			{
-				int job = LastJob();
-				MainWindow.Click(main, "遺産分割協議書印刷");
-				Assert.True(LastJob() > job);
-			}
-		}
-
-		// 帳票のボタン・メニューからのプレビュー：（C1）判定（取引相場のない株式の法定相続情報のタブ）、
-		// 相続税の総額（第５表の付表用）、小規模宅地等の選択
 		[Fact]
 		public void TheFormsOwnPreviewButtonsShowTheirSheets()
 		{
@@ -316,30 +302,37 @@ namespace Sozok31.Tests
 			Assert.Equal(new[] { "S11F21" }, PrintedForms(print));
 		}
 	
+		// 遺産分割協議書印刷：印刷の画面で選んだ側（設定に残る）に表題の頁、続いて一覧がプリンタへ出る
 		[Fact]
-		public void AgreementPrintsTheTitleOnTheSideTheSettingGivesThenTheList()
+		public void AgreementPrintPrintsTheTitleOnTheChosenSideThenTheList()
 		{
-			var d = new DataManager();
-			var db = new DB();
-			d.DataSet = db;
-			db.ISANBU1.AddISANBU1Row(db.ISANBU1.NewISANBU1Row());
-			var print = new PrintSozoku(d) { PrintController = new BitmapPages() };
-			bool left = ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft;
+			var setting = ConfigManager.GetInstance().Setting.SozokSetting;
+			bool left = setting.IsPrintIsanbuTitleLeft;
+			setting.IsPrintIsanbuTitleLeft = false;
 			try
 			{
-				ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft = true;
-				print.Isanbu();
-				Assert.Equal(new[] { "ISANCL", "ISANBU" }, PrintedForms(print));
-				ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft = false;
-				print.Isanbu();
-				Assert.Equal(new[] { "ISANCR", "ISANBU" }, PrintedForms(print));
+				using (var main = NewCaseInMain())
+				{
+					int job = LastJob();
+					var printed = new List<string>();
+					MainWindow.OnNextModal(f =>
+					{
+						Find<CheckBox>(f, c => true).Checked = true;
+						Find<Button>(f, b => b.Text == "印刷(&P)").PerformClick();
+						foreach (DrawClass dc in ((PrintIsanbuDialog)f).Document.DrawClassList) if (!printed.Contains(dc.ID)) printed.Add(dc.ID);
+					});
+					MainWindow.Click(main, "遺産分割協議書印刷");
+					Assert.Equal(new[] { "ISANCL", "ISANBU" }, printed.Take(2));
+					Assert.True(setting.IsPrintIsanbuTitleLeft);
+					Assert.True(LastJob() > job);
+				}
 			}
 			finally
 			{
-				ConfigManager.GetInstance().Setting.SozokSetting.IsPrintIsanbuTitleLeft = left;
+				setting.IsPrintIsanbuTitleLeft = left;
 			}
 		}
-	
+
 		[Fact]
 		public void MyNumberPrintsAsItIsOnlyWhenTheSettingSaysAndNeverOnTheCustomersCopy()
 		{

@@ -160,13 +160,20 @@ namespace Hand.Fendevio.Sozok31.Print
 		}
 
 		/// <summary>
-		/// 遺産分割協議書印刷：表題の頁（設定により左頁 ISANCL か右頁 ISANCR）、一覧の頁を印刷する
+		/// 遺産分割協議書印刷：印刷の画面（PrintIsanbuDialog、用紙はプレビューと同じ B4）でプリンタ・表題の側（左頁 ISANCL か右頁 ISANCR）・部数を選び、
+		/// OK で表題の頁と一覧の頁を印刷する
 		/// </summary>
 		public void Isanbu()
 		{
-			SozokuPrintClass spc = Load("ISANBU", dataManager);
-			spc.SetSelectedItems();
-			Print(CreateDocument(new SozokuPrintClass[] { spc }, "遺産分割協議書"));
+			using (PrintIsanbuDialog dialog = new PrintIsanbuDialog())
+			{
+				dialog.DataManager = dataManager;
+				dialog.Printer = new PrinterManager(PrintMode.ZOKUGARA_B);
+				if (dialog.ShowDialog(IsFormMain) == DialogResult.OK)
+				{
+					SozokMyNumberLog.WritePrintLog(dialog.Document, dataManager);
+				}
+			}
 		}
 
 		#region 内部処理
