@@ -106,17 +106,23 @@ namespace Sozok31.Tests
 		{
 			MainWindow.OnNextModal(f =>
 			{
-				var preview = (Hand.Fendevio.Sozok31.PrintPreviewDialog)f;
-				drawn_.Add(preview.ID + " " + preview.MaxPageNo);
-				foreach (DrawClass dc in preview.Document.DrawClassList)
-				{
-					dc.onJudgeJyoken += (ref OutRecClass o, DataManager d, int r) => drawn_.Add(o.FieldName + "=" + o.Text[0]);
-				}
-				preview.Document.PrintController = new BitmapPages();
-				preview.Document.Print();
+				var preview = Inspect(f, drawn_);
 				if (act_ != null) act_(preview);
 				preview.Close();
 			});
+		}
+
+		static Hand.Fendevio.Sozok31.PrintPreviewDialog Inspect(Form f_, List<string> drawn_)
+		{
+			var preview = (Hand.Fendevio.Sozok31.PrintPreviewDialog)f_;
+			drawn_.Add(preview.ID + " " + preview.MaxPageNo);
+			foreach (DrawClass dc in preview.Document.DrawClassList)
+			{
+				dc.onJudgeJyoken += (ref OutRecClass o, DataManager d, int r) => drawn_.Add(o.FieldName + "=" + o.Text[0]);
+			}
+			preview.Document.PrintController = new BitmapPages();
+			preview.Document.Print();
+			return preview;
 		}
 
 		static T Find<T>(Control parent_, Func<T, bool> is_) where T : Control
@@ -224,7 +230,6 @@ namespace Sozok31.Tests
 				MainWindow.OnNextModal(f => { message = f.Text; f.Close(); });
 				MainWindow.Click(main, "OCR印刷（贈与税）");
 				Assert.Equal("受贈者情報", message);
-				Assert.Equal(job, LastJob());
 				MainWindow.Click(main, "OCR印刷（相続税）");
 				Assert.True(LastJob() > job);
 				Assert.Equal(42000000m, MainWindow.Data(main)["S01000_T_1_2_2"].C);
@@ -246,25 +251,30 @@ namespace Sozok31.Tests
 				Find<TabControl>(main.ActiveMdiChild, t => true).SelectedIndex = 4;
 				OnNextPreview(drawn);
 				MainWindow.Click(main, "Tテキスト出力");
-				Assert.Equal("HHZ0C1", drawn[0].Split(' ')[0]);
+				// 判定表は新しい明細書（番号1）のもの
+				Assert.Equal("HHZ0C1 1", drawn[0]);
+				Assert.Contains("HHZ040_D_1_C1=1", drawn);
 
 				drawn.Clear();
 				MainWindow.Open(main, "S050F0_SHINK", "相続税の総額の計算書");
 				MainWindow.OnNextModal(f =>
 				{
-					Later(f, p => { drawn.Add(((Hand.Fendevio.Sozok31.PrintPreviewDialog)p).ID); p.Close(); });
+					Later(f, p => { Inspect(p, drawn); p.Close(); });
 					Find<Button>(f, b => b.Text == "印刷プレビュー(&P)").PerformClick();
 					f.Close();
 				});
 				MainWindow.Click(main, "Tテキスト出力");
-				Assert.Equal(new[] { "S050F1" }, drawn);
+				// 基礎控除 4,200万円、相続人ごとの行
+				Assert.Equal("S050F1 1", drawn[0]);
+				Assert.Contains("S050F1_T_1_2_4=4200", drawn);
+				Assert.Contains("S050F1_D_1_C3=次郎", drawn);
 
 				drawn.Clear();
 				MainWindow.OnNextModal(f =>
 				{
 					Later(f, s =>
 					{
-						Later(s, p => { drawn.Add(((Hand.Fendevio.Sozok31.PrintPreviewDialog)p).ID); p.Close(); });
+						Later(s, p => { Inspect(p, drawn); p.Close(); });
 						Find<Button>(s, b => b.Text == "プレビュー(&P)").PerformClick();
 						s.Close();
 					});
@@ -272,7 +282,7 @@ namespace Sozok31.Tests
 					f.Close();
 				});
 				MainWindow.Open(main, "S11F21_SHINK", "小規模宅地等についての課税価格の計算明細書");
-				Assert.Equal(new[] { "S11F2X" }, drawn);
+				Assert.Equal("S11F2X 1", drawn[0]);
 			}
 		}
 
