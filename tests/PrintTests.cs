@@ -144,7 +144,8 @@ namespace Sozok31.Tests
 			{
 				var forms = Application.OpenForms.Cast<Form>().ToList();
 				Form f = forms.Skip(forms.IndexOf(owner_) + 1).FirstOrDefault(o => o.Modal && o.Visible);
-				if (f == null) owner_.BeginInvoke(look); else act_(f);
+				// 待つ間は別のスレッドから少し後に頼む（すぐ頼み直すと DoEvents が終わらない）
+				if (f == null) System.Threading.Tasks.Task.Delay(50).ContinueWith(t => owner_.BeginInvoke(look)); else act_(f);
 			};
 			owner_.BeginInvoke(look);
 		}
@@ -159,10 +160,15 @@ namespace Sozok31.Tests
 				MainWindow.Click(main, "再計算");
 				int job = LastJob();
 				var drawn = new List<string>();
+				bool settings = false;
 				OnNextPreview(drawn, preview =>
 				{
+					var tools = Find<ToolStrip>(preview, t => true).Items.Cast<ToolStripItem>();
 					Later(preview, k => Find<Button>(k, b => b.Text == "印刷(&P)").PerformClick());
-					Find<ToolStrip>(preview, t => true).Items.Cast<ToolStripItem>().First(i => i.Text == "印刷(&P)").PerformClick();
+					tools.First(i => i.Text == "印刷(&P)").PerformClick();
+					// プレビューの印字設定ボタンは印字設定の画面を開く
+					Later(preview, k => { settings = k is DialogInjiSettei; k.DialogResult = DialogResult.OK; });
+					tools.First(i => i.Text == "印字設定(&Q)").PerformClick();
 				});
 				MainWindow.Click(main, "印刷プレビュー");
 				Assert.Equal("S01000 1", drawn[0]);
@@ -170,6 +176,7 @@ namespace Sozok31.Tests
 				Assert.Contains("S01000_T_1_2_1=2", drawn);
 				Assert.Contains("S01000_T_1_2_2=42000000", drawn);
 				Assert.True(LastJob() > job);
+				Assert.True(settings);
 			}
 		}
 
