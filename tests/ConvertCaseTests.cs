@@ -1,14 +1,23 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Sozok31;
 using Xunit;
 
 namespace Sozok31.Tests
 {
+	[Collection("WinForms")]
 	public class ConvertCaseTests
 	{
+		// 元にするデータを選ぶ画面（FormConvert）にファイルを入れて OK を押す
+		static void PickFile(Form dialog_, string file_)
+		{
+			((FormConvert)dialog_).IsFilePath = file_;
+			((Button)dialog_.AcceptButton).PerformClick();
+		}
+
 		// このプログラムの案件（FormMain と同じ版・データセット・読込後の変換）
 		static DataManager NewCase()
 		{
@@ -57,9 +66,13 @@ namespace Sozok31.Tests
 			});
 			try
 			{
-				var d = NewCase();
-				d.Load(file, null);
-				ConvertMain.NewHenkan(d);
+				using (var main = MainWindow.Start())
+				{
+				// 前年度データの読込（データ変換）で前年度のファイルを選ぶ
+				MainWindow.OnNextModal(f => PickFile(f, file));
+				MainWindow.Click(main, "データ変換");
+				DataManager d = MainWindow.Data(main);
+				Assert.Equal("", d.FilePath);
 
 				Assert.Equal("2019", d["X_Nendo"].S);
 				Assert.Equal("3.0", d["X_Version"].S);
@@ -74,6 +87,7 @@ namespace Sozok31.Tests
 				Assert.Equal("Ｕ", ((DB)d.T).HTOTI11[0].C411);
 				Assert.True(((DB)d.T)._15SORT1.Rows.Count > 0);
 				Assert.True(d.T.Tables["MainMenu"].Rows.Count > 0);
+				}
 			}
 			finally
 			{
@@ -131,9 +145,17 @@ namespace Sozok31.Tests
 			d["X_SHINKOKUKUBUN"].S = "確定";
 			d["X_TEISYUTSUDAYyy"].S = "2";
 			d["S01000_T_1_2_2"].S = "50000000";
-
-			ConvertMain.Syusei(d);
-
+			string file = Path.GetTempFileName();
+			d.Save(file);
+			using (var main = MainWindow.Start())
+			{
+			// 修正申告データ作成で申告済みのファイルを選ぶ
+			MainWindow.OnNextModal(f => PickFile(f, file));
+			MainWindow.Click(main, "修正申告データ作成");
+			File.Delete(file);
+			d = MainWindow.Data(main);
+			db = (DB)d.T;
+			Assert.Equal("", d.FilePath);
 			Assert.Equal("修正", d["X_SHINKOKUKUBUN"].S);
 			Assert.Equal(DataStatusType.OPEN.ToString(), d["X_STATUS"].S);
 			Assert.Equal(0, d["X_TEISYUTSUDAYyy"].I);
@@ -147,9 +169,12 @@ namespace Sozok31.Tests
 			Assert.Equal(50000000m, sum.C1202);
 
 			// 修正申告をもう一度修正すると、今の額が修正前の欄に移る
+			d.InvokeEvent = false;
 			heir.C101 = 48000000m;
 			ConvertMain.Syusei(d);
+			d.InvokeEvent = true;
 			Assert.Equal(48000000m, heir.C1101);
+			}
 		}
 	}
 }
