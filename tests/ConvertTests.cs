@@ -10,8 +10,83 @@ using Xunit;
 
 namespace Sozok31.Tests
 {
+	[Collection("WinForms")]
 	public class ConvertTests
 	{
+		[Fact]
+		public void TheDivisionSheetIsWrittenOutAndTakenBackInFromItsMenu()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			try
+			{
+				using (var main = MainWindow.Start())
+				{
+					MainWindow.Click(main, "新規作成");
+					MainWindow.Open(main, "ISANBU_OTHER", "遺産分割シート");
+					DataTable t = MainWindow.Data(main).T.Tables["ISANBU1"];
+					t.Columns.Add("C1", typeof(string));
+					DataRow land = t.Rows.Add(1, "土地");
+
+					// テキスト出力：出力先とファイル名を入れて OK、出力した旨のメッセージを閉じる
+					MainWindow.OnNextModal(f =>
+					{
+						FindControl<TextBox>(f).Text = dir;
+						FindControl<TextBox>(f, "遺産分割シート.csv").Text = "bunkatsu.csv";
+						var message = new Timer { Interval = 200 };
+						message.Tick += (s, e) =>
+						{
+							foreach (Form m in Application.OpenForms)
+								if (m.Modal && m.Visible && m != f) { message.Dispose(); FindControl<Button>(m).PerformClick(); return; }
+						};
+						message.Start();
+						f.BeginInvoke((Action)(() => ((Button)f.AcceptButton).PerformClick()));
+					});
+					MainWindow.Click(main, "Tテキスト出力");
+					string file = Path.Combine(dir, "bunkatsu.csv");
+					Assert.True(File.Exists(file));
+
+					// データ受入：そのファイルを選ぶと、シートの内容がファイルの内容に置き換わる
+					land["C1"] = "消える";
+					MainWindow.OnNextModal(f =>
+					{
+						FindControl<TextBox>(f).Text = file;
+						((Button)f.AcceptButton).PerformClick();
+					});
+					MainWindow.Click(main, "Tデータ受入");
+					Assert.Equal(new object[] { "土地" }, t.Select("C1 <> ''").Select(r => r["C1"]).ToArray());
+					MainWindow.Data(main).Modified = false;
+				}
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Theory]
+		[InlineData("S050F0_SHINK", "Tテキスト出力", typeof(Hand.Fendevio.Sozok31.FormSub.Table_S05FHO))]
+		[InlineData("S12000_SHINK", "Tデータ受入", typeof(Hand.Fendevio.Sozok31.FormSelectSub.FormS12000Select1))]
+		[InlineData("S084F1_SHINK", "Tデータ受入", typeof(Hand.Fendevio.Sozok31.FormSelectSub.FormS084F0Select1))]
+		[InlineData("S08500_SHINK", "Tテキスト出力", typeof(Hand.Fendevio.Sozok31.FormSelect.FormNinteiIryoHojinSelect))]
+		[InlineData("SZAIRI_SHINK", "Tデータ受入", typeof(FormUkeire))]
+		[InlineData("CRZ310_OTHER", "Tデータ受入", typeof(FormUkeireQuestion))]
+		public void ASheetsOwnToolOpensItsSubForm(string form_, string tool_, Type sub_)
+		{
+			// 相続税の総額・特例農地選択・特例施業対象山林の転記・認定医療法人・データ受入は、その帳票のツールで画面を出す
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				MainWindow.Open(main, form_, form_);
+				Type shown = null;
+				MainWindow.OnNextModal(f => { shown = f.GetType(); f.DialogResult = DialogResult.Cancel; f.Close(); });
+				MainWindow.Click(main, tool_);
+				Assert.Equal(sub_, shown);
+				Assert.Equal(form_, main.ActiveMdiChild.Name);
+				MainWindow.Data(main).Modified = false;
+			}
+		}
+
 		[Fact]
 		public void TheDivisionSheetGoesOutAsTextAndComesBackIn()
 		{
