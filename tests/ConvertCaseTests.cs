@@ -68,25 +68,25 @@ namespace Sozok31.Tests
 			{
 				using (var main = MainWindow.Start())
 				{
-				// 前年度データの読込（データ変換）で前年度のファイルを選ぶ
-				MainWindow.OnNextModal(f => PickFile(f, file));
-				MainWindow.Click(main, "データ変換");
-				DataManager d = MainWindow.Data(main);
-				Assert.Equal("", d.FilePath);
+					// 前年度データの読込（データ変換）で前年度のファイルを選ぶ
+					MainWindow.OnNextModal(f => PickFile(f, file));
+					MainWindow.Click(main, "データ変換");
+					DataManager d = MainWindow.Data(main);
+					Assert.Equal("", d.FilePath);
 
-				Assert.Equal("2019", d["X_Nendo"].S);
-				Assert.Equal("3.0", d["X_Version"].S);
-				Assert.Equal(DataStatusType.Working.ToString(), d["X_STATUS"].S);
-				// 平成31年6月の相続開始日は令和元年に
-				Assert.Equal(Utility.GengoString(5), d["X_SOZOKUDAYera"].S);
-				Assert.Equal("1", d["X_SOZOKUDAYyy"].S);
-				DB.SZAIRI1Row zai = ((DB)d.T).SZAIRI1[0];
-				Assert.Equal("商\u3000\u3000\u3000\u3000品", zai.C101);
-				Assert.Equal(1200000m, zai.C121);
-				Assert.Equal(1m, ((DB)d.T).HTOTI11[0].C13);
-				Assert.Equal("Ｕ", ((DB)d.T).HTOTI11[0].C411);
-				Assert.True(((DB)d.T)._15SORT1.Rows.Count > 0);
-				Assert.True(d.T.Tables["MainMenu"].Rows.Count > 0);
+					Assert.Equal("2019", d["X_Nendo"].S);
+					Assert.Equal("3.0", d["X_Version"].S);
+					Assert.Equal(DataStatusType.Working.ToString(), d["X_STATUS"].S);
+					// 平成31年6月の相続開始日は令和元年に
+					Assert.Equal(Utility.GengoString(5), d["X_SOZOKUDAYera"].S);
+					Assert.Equal("1", d["X_SOZOKUDAYyy"].S);
+					DB.SZAIRI1Row zai = ((DB)d.T).SZAIRI1[0];
+					Assert.Equal("商\u3000\u3000\u3000\u3000品", zai.C101);
+					Assert.Equal(1200000m, zai.C121);
+					Assert.Equal(1m, ((DB)d.T).HTOTI11[0].C13);
+					Assert.Equal("Ｕ", ((DB)d.T).HTOTI11[0].C411);
+					Assert.True(((DB)d.T)._15SORT1.Rows.Count > 0);
+					Assert.True(d.T.Tables["MainMenu"].Rows.Count > 0);
 				}
 			}
 			finally
@@ -149,31 +149,31 @@ namespace Sozok31.Tests
 			d.Save(file);
 			using (var main = MainWindow.Start())
 			{
-			// 修正申告データ作成で申告済みのファイルを選ぶ
-			MainWindow.OnNextModal(f => PickFile(f, file));
-			MainWindow.Click(main, "修正申告データ作成");
-			File.Delete(file);
-			d = MainWindow.Data(main);
-			db = (DB)d.T;
-			Assert.Equal("", d.FilePath);
-			Assert.Equal("修正", d["X_SHINKOKUKUBUN"].S);
-			Assert.Equal(DataStatusType.OPEN.ToString(), d["X_STATUS"].S);
-			Assert.Equal(0, d["X_TEISYUTSUDAYyy"].I);
-			// 相続人の修正前の欄に申告済みの額、合計の行は VIEWIDX 1
-			DB.S010S01Row heir = (DB.S010S01Row)db.S010S01.Select("C2=7")[0];
-			Assert.Equal(2, heir.VIEWIDX);
-			Assert.Equal(50000000m, heir.C1101);
-			Assert.Equal(1200000m, heir.C1611);
-			DB.S010S01Row sum = (DB.S010S01Row)db.S010S01.Select("C1=0")[0];
-			Assert.Equal(1, sum.VIEWIDX);
-			Assert.Equal(50000000m, sum.C1202);
+				// 修正申告データ作成で申告済みのファイルを選ぶ
+				MainWindow.OnNextModal(f => PickFile(f, file));
+				MainWindow.Click(main, "修正申告データ作成");
+				File.Delete(file);
+				d = MainWindow.Data(main);
+				db = (DB)d.T;
+				Assert.Equal("", d.FilePath);
+				Assert.Equal("修正", d["X_SHINKOKUKUBUN"].S);
+				Assert.Equal(DataStatusType.OPEN.ToString(), d["X_STATUS"].S);
+				Assert.Equal(0, d["X_TEISYUTSUDAYyy"].I);
+				// 相続人の修正前の欄に申告済みの額、合計の行は VIEWIDX 1
+				DB.S010S01Row heir = (DB.S010S01Row)db.S010S01.Select("C2=7")[0];
+				Assert.Equal(2, heir.VIEWIDX);
+				Assert.Equal(50000000m, heir.C1101);
+				Assert.Equal(1200000m, heir.C1611);
+				DB.S010S01Row sum = (DB.S010S01Row)db.S010S01.Select("C1=0")[0];
+				Assert.Equal(1, sum.VIEWIDX);
+				Assert.Equal(50000000m, sum.C1202);
 
-			// 修正申告をもう一度修正すると、今の額が修正前の欄に移る
-			d.InvokeEvent = false;
-			heir.C101 = 48000000m;
-			ConvertMain.Syusei(d);
-			d.InvokeEvent = true;
-			Assert.Equal(48000000m, heir.C1101);
+				// 修正申告をもう一度修正すると、今の額が修正前の欄に移る
+				d.InvokeEvent = false;
+				heir.C101 = 48000000m;
+				ConvertMain.Syusei(d);
+				d.InvokeEvent = true;
+				Assert.Equal(48000000m, heir.C1101);
 			}
 		}
 	}
