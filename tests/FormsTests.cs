@@ -48,6 +48,17 @@ namespace Sozok31.Tests
 			return null;
 		}
 
+		static Button Find<T>(Control parent_, string text_) where T : Button
+		{
+			foreach (Control c in parent_.Controls)
+			{
+				if (c is Button && c.Text == text_ && c.Visible) return (Button)c;
+				Button found = Find<T>(c, text_);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
 		static bool Type(DataGridView grid_, int row_, string column_, string text_)
 		{
 			grid_.CurrentCell = grid_.Rows[row_].Cells[column_];
@@ -340,6 +351,29 @@ namespace Sozok31.Tests
 				form.EditDelete(d, form);
 				Assert.Equal(new object[] { 20, 0 }, meisai.DataRows.Select(r => r["C2"]).ToArray());
 				Assert.Equal(new object[] { 1, 2 }, meisai.DataRows.Select(r => r["VIEWIDX"]).ToArray());
+			}
+		}
+			// 財産リストのボタン（共有一括入力・共有・被相続人の持分・預貯金）はそれぞれの画面をダイアログで開く（MakeSubMdiBase）
+		[Fact]
+		public void TheAssetListButtonsOpenTheirSubScreens()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				var r = db.SZAIRI1.NewSZAIRI1Row();
+				r.VIEWIDX = 1; r.C1 = 1; r.C2 = 1; r.C3 = 1; r.C111 = "土地1";
+				db.SZAIRI1.AddSZAIRI1Row(r);
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				var form = (FormMDIBase)main.ActiveMdiChild;
+				((Hand.Fendevio.Lambda.Controls.Rows)form.Row).MoveFieldNo("SZAIRI_D_1_C111", 0);
+				var opened = "";
+				foreach (var text in new[] { "共有一括入力", "共有", "被相続人の持分", "預貯金" })
+				{
+					MainWindow.OnNextModal(f => { opened += f.GetType().Name + ","; f.DialogResult = DialogResult.Cancel; });
+					Find<Button>(form, text).PerformClick();
+					Application.DoEvents();
+				}
+				Assert.Equal("Table_SZAIKA,Table_SZAKYO,Table_SZAHIS,Table_SZAKIN,", opened);
 			}
 		}
 	}

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Lambda.Controls;
@@ -252,6 +253,128 @@ namespace Sozok31.Tests
 				int count = rows.Select().Length;
 				MainWindow.Click(main, "行の削除");
 				Assert.Equal(count - 1, rows.Select().Length);
+			}
+		}
+			// 開始画面（起動時）と ファイル ＞ 最近開いたデータ：最近のデータを選ぶと開く
+		[Fact]
+		public void ARecentCaseOpensFromTheOpeningPageAndFromTheFileMenu()
+		{
+			var setting = ConfigManager.GetInstance().Setting;
+			var log = new System.Collections.Generic.List<string>(setting.OpenFileLog);
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+			try
+			{
+				var d = new DataManager { StorageForSave = new LambdaStorage(), DataSet = new DB() };
+				d["X_ZEIMUSHOzeimushoNM"].S = "麹町";
+				d.Save(file);
+				setting.OpenFileLog.Clear();
+				setting.OpenFileLog.Add(file);
+				using (var main = new FormMain())
+				{
+					setting.IsStartPageShow = true;
+					MainWindow.OnNextModal(f =>
+					{
+						var list = f.Controls.OfType<ListBox>().First();
+						list.SelectedIndex = 0;
+						f.Controls.OfType<Button>().First(b => b.Text == "選んだデータを開く").PerformClick();
+					});
+					main.Show();
+					Application.DoEvents();
+					setting.IsStartPageShow = false;
+					Assert.Equal(file, MainWindow.Data(main).FilePath);
+					Assert.Equal("麹町", MainWindow.Data(main)["X_ZEIMUSHOzeimushoNM"].S);
+
+					MainWindow.Click(main, "データを閉じる");
+					var fileMenu = (ToolStripMenuItem)main.MainMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "ファイル");
+					fileMenu.ShowDropDown();
+					fileMenu.DropDownItems.Cast<ToolStripItem>().OfType<ToolStripMenuItem>().First(i => i.Text == "最近開いたデータ").ShowDropDown();
+					// 一覧の選ばれている行で Enter
+					var recent = (UserControlDataList)typeof(FormMainBase).GetField("UCDataListRecentOpen", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+					typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+						.Invoke(recent.ultraGridDataList, new object[] { new KeyEventArgs(Keys.Return) });
+					fileMenu.HideDropDown();
+					Assert.Equal("麹町", MainWindow.Data(main)["X_ZEIMUSHOzeimushoNM"].S);
+					Assert.True(main.Toolbars.Tools["データを閉じる"].SharedProps.Enabled);
+				}
+			}
+			finally
+			{
+				setting.IsStartPageShow = false;
+				setting.OpenFileLog.Clear();
+				setting.OpenFileLog.AddRange(log);
+				File.Delete(file);
+			}
+		}
+
+		// メモ（編集 ＞ メモ）に打ったメモは案件に入り、別名で保存したファイルに残る
+		[Fact]
+		public void AMemoIsKeptInTheCaseSavedUnderAnotherName()
+		{
+			var setting = ConfigManager.GetInstance().Setting;
+			var log = new System.Collections.Generic.List<string>(setting.OpenFileLog);
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml"), other = file.Replace(".xml", "b.xml");
+			try
+			{
+				using (var main = MainWindow.Start())
+				{
+					MainWindow.Click(main, "新規作成");
+					MainWindow.Click(main, "メモ");
+					Row row = Assert.IsType<Table_MEMO>(main.ActiveMdiChild).Row;
+					row.MoveFieldNo("X_MEMO");
+					((TextBox)row.Editor).Text = "遺言書あり";
+					row.ExecuteLeaveCell();
+					Assert.Equal("遺言書あり", MainWindow.Data(main)["X_MEMO"].S);
+					MainWindow.OnNextModal(f => SaveFileDialogAnswer(f, file));
+					MainWindow.Click(main, "保存");
+					MainWindow.OnNextModal(f => SaveFileDialogAnswer(f, other));
+					MainWindow.Click(main, "別名で保存する");
+					Assert.Equal(other, MainWindow.Data(main).FilePath);
+					Assert.Contains("遺言書あり", File.ReadAllText(other));
+				}
+			}
+			finally
+			{
+				setting.OpenFileLog.Clear();
+				setting.OpenFileLog.AddRange(log);
+				File.Delete(file);
+				File.Delete(other);
+			}
+		}
+
+		// タブ表示は画面が開いていると切り替えない（SOZOKI055）。断った後も次のツールは動く
+		[Fact]
+		public void TheTabbedModeDoesNotChangeWhileFormsAreOpen()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				var tab = (Infragistics.Win.UltraWinToolbars.StateButtonTool)main.Toolbars.Tools["タブ表示"];
+				bool refused = false;
+				MainWindow.OnNextModal(f => { refused = true; ((Button)f.AcceptButton ?? f.Controls.OfType<Button>().First()).PerformClick(); });
+				tab.Checked = false;
+				Application.DoEvents();
+				Assert.True(refused);
+				Assert.True(tab.Checked);
+				MainWindow.Click(main, "メモ");
+				Assert.IsType<Table_MEMO>(main.ActiveMdiChild);
+			}
+		}
+
+		// 財産リストは F5 でも、右クリックのメニューからでも開く
+		[Fact]
+		public void F5AndTheContextMenuOpenTheAssetList()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(main, new object[] { new KeyEventArgs(Keys.F5) });
+				Application.DoEvents();
+				Assert.IsType<Table_SZAIRI>(main.ActiveMdiChild).Close();
+				var menu = (ContextMenuStrip)typeof(FormMainBase).GetField("contextMenuStrip1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+				menu.Items["財産リスト"].PerformClick();
+				Application.DoEvents();
+				Assert.IsType<Table_SZAIRI>(main.ActiveMdiChild);
 			}
 		}
 	}

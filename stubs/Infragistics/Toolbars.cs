@@ -309,8 +309,12 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (SharedProps.isChecked == value) return;
 				SharedProps.isChecked = value;
 				SharedProps.Refresh();
-				if (manager != null || SharedProps.instances.Count > 0)
-					(manager ?? SharedProps.instances[0].manager).OnToolValueChanged(this);
+				// A change of the state, by a click or by the program, raises ToolClick (the program
+				// swallows the click its own change makes where it must)
+				UltraToolbarsManager owner = manager ?? (SharedProps.instances.Count > 0 ? SharedProps.instances[0].manager : null);
+				if (owner == null) return;
+				owner.OnToolValueChanged(this);
+				owner.OnToolClick(this);
 			}
 		}
 
@@ -322,7 +326,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal override void OnItemClick()
 		{
 			Checked = !Checked;
-			base.OnItemClick();
 		}
 
 		internal override void RefreshItem()
