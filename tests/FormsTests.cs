@@ -48,12 +48,13 @@ namespace Sozok31.Tests
 			return null;
 		}
 
-		static Button Find<T>(Control parent_, string text_) where T : Button
+		// 見えているボタン（文字で探す）
+		static Button FindButton(Control parent_, string text_)
 		{
 			foreach (Control c in parent_.Controls)
 			{
 				if (c is Button && c.Text == text_ && c.Visible) return (Button)c;
-				Button found = Find<T>(c, text_);
+				Button found = FindButton(c, text_);
 				if (found != null) return found;
 			}
 			return null;
@@ -370,10 +371,37 @@ namespace Sozok31.Tests
 				foreach (var text in new[] { "共有一括入力", "共有", "被相続人の持分", "預貯金" })
 				{
 					MainWindow.OnNextModal(f => { opened += f.GetType().Name + ","; f.DialogResult = DialogResult.Cancel; });
-					Find<Button>(form, text).PerformClick();
+					FindButton(form, text).PerformClick();
 					Application.DoEvents();
 				}
 				Assert.Equal("Table_SZAIKA,Table_SZAKYO,Table_SZAHIS,Table_SZAKIN,", opened);
+			}
+		}
+			// 納税猶予の付表（第８の２表の付表１）は、選択画面の新規で会社を登録すると開く
+		[Fact]
+		public void ATaxDeferralFormOpensOnceACompanyIsRegisteredThroughItsDialog()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				MainWindow.OnNextModal(f =>
+				{
+					// 新規は登録画面をモーダルで開く：入力はその画面の中から（BeginInvoke）。相続人（C11）と付表（C57）を打って登録する
+					f.BeginInvoke((Action)(() =>
+					{
+						var registration = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
+						var grid = Find<DataGridView>(registration);
+						Assert.True(Type(grid, grid.NewRowIndex, "C11", "10"));
+						// （新しい行は最初の入力で表に入る）
+						Assert.True(Type(grid, grid.Rows.Cast<DataGridViewRow>().First(r => "10".Equals(r.Cells["C11"].Value?.ToString())).Index, "C57", "付表１"));
+						FindButton(registration, "登録(&O)").PerformClick();
+					}));
+					FindButton(f, "新規(&N)").PerformClick();
+					f.DialogResult = DialogResult.Cancel;
+				});
+				MainWindow.Open(main, "S082F1_SHINK", "第８の２表の付表１");
+				Assert.IsType<Hand.Fendevio.Sozok31.FormSub.Table_S082F1>(main.ActiveMdiChild);
+				Assert.Equal(1, db.S082F11.Select("C11=10").Length);
 			}
 		}
 	}

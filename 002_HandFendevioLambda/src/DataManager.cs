@@ -288,7 +288,8 @@ namespace Hand.Fendevio.Lambda {
 		/// InvokeEvent に関わらず計算し、再計算ボタンを消す
 		/// </summary>
 		public void ForcedInvokeCalculate() {
-			ForcedInvokeCalculate(EventArgs.Empty);
+			// 項目 X_Calculate の変更として知らせる：計算（CalcManager）は待っている計算群を残して全計算する
+			ForcedInvokeCalculate(new DataItemEventArgs(EventType.値, "X_Calculate", null));
 		}
 
 		/// <summary>

@@ -9,7 +9,7 @@ namespace Hand.Fendevio.Sozok31
 	/// 第８の２表の付表１～３（S082F11～S082F31）と第８の２の２表の付表１・２（S082211・S082221）の計算。
 	/// 行は相続人（C11）と会社（C21、会社の登録表の C21）の組ごとにあり、S085F1 と同じく
 	/// 納税猶予の適用者（KSOZK11 の適用欄が 0）でなくなった相続人の行を削除し、相続人欄（C10～C12）と
-	/// 会社欄（C20～C22）を引き直す。付表の金額はすべて入力値で、他の表から計算で求める欄はない。
+	/// 会社欄（C20～C22）を引き直す。会社の登録表でこの付表に登録した組の行はここで足す。付表の金額はすべて入力値で、他の表から計算で求める欄はない。
 	/// </summary>
 	public abstract class CalculateS082Fuhyo : ICalculate
 	{
@@ -27,6 +27,14 @@ namespace Hand.Fendevio.Sozok31
 			camelTekiyoColumn = tekiyoColumn_;
 		}
 
+		/// <summary>会社の登録表の C57 に入る付表の名前（帳票IDの末尾の番号：S082F1・S08221 は付表１）</summary>
+		private string FuhyoName
+		{
+			get
+			{
+				return "付表" + (char)('０' + (camelFormName[camelFormName.Length - 1] - '0'));
+			}
+		}
 		public string FormName
 		{
 			get
@@ -45,6 +53,17 @@ namespace Hand.Fendevio.Sozok31
 				foreach (DataRow item in (D.T as DB).KSOZK11.Select(camelTekiyoColumn + "=0", "C1"))
 				{
 					filter1 += " AND C11<>" + ((DB.KSOZK11Row)item).C2.ToString();
+				}
+				// 会社の登録表でこの付表（C57）に登録した相続人と会社の組で、まだ行の無いものの行を足す
+				foreach (DataRow item in (D.T as DB).Tables[camelKaisyaTableName].Select("C57='" + FuhyoName + "' AND C11<>0 AND C21<>0", "C11,C20"))
+				{
+					if (table.Select("C11=" + item["C11"].ToString() + " AND C21=" + item["C21"].ToString()).Length > 0) continue;
+					DataRow row = table.NewRow();
+					object max = table.Compute("MAX(VIEWIDX)", null);
+					row["VIEWIDX"] = max is DBNull ? 1 : (int)max + 1;
+					row["C11"] = item["C11"];
+					row["C21"] = item["C21"];
+					table.Rows.Add(row);
 				}
 				foreach (DataRow item in table.Select("C11<>0" + filter1))
 				{
