@@ -404,5 +404,31 @@ namespace Sozok31.Tests
 				Assert.Equal(1, db.S082F11.Select("C11=10").Length);
 			}
 		}
+			// 第11表の付表１（小規模宅地等）：選択画面の新規で宅地を選んで作成すると、その宅地の付表が開く
+		[Fact]
+		public void TheSmallLotFormOpensOnALotChosenThroughItsDialog()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				var r = db.SZAIRI1.NewSZAIRI1Row();
+				r.VIEWIDX = 1; r.C1 = 1; r.C2 = 1; r.C3 = 1; r.C101 = "宅地";
+				db.SZAIRI1.AddSZAIRI1Row(r);
+				MainWindow.OnNextModal(f =>
+				{
+					// 新規は財産を選ぶ画面をモーダルで開く：その画面の中で宅地に印を付けて作成する（BeginInvoke）
+					f.BeginInvoke((Action)(() =>
+					{
+						var grid = Application.OpenForms.Cast<Form>().Last(x => x.Modal).Controls.OfType<DataGridView>().First();
+						grid.Rows[0].Cells[0].Value = true;
+						FindButton(grid.Parent, "作成(&M)").PerformClick();
+					}));
+					FindButton(f, "新規(&N)").PerformClick();
+				});
+				MainWindow.Open(main, "S11F21_SHINK", "小規模宅地等についての課税価格の計算明細書");
+				Assert.IsType<Table_S11F21>(main.ActiveMdiChild);
+				Assert.Equal(1, Convert.ToInt32(db.SZAIRI1.Rows[0]["C201"]));
+			}
+		}
 	}
 }
