@@ -48,6 +48,18 @@ namespace Sozok31.Tests
 			return null;
 		}
 
+		// 見えているボタン（文字で探す）
+		static Button FindButton(Control parent_, string text_)
+		{
+			foreach (Control c in parent_.Controls)
+			{
+				if (c is Button && c.Text == text_ && c.Visible) return (Button)c;
+				Button found = FindButton(c, text_);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
 		static bool Type(DataGridView grid_, int row_, string column_, string text_)
 		{
 			grid_.CurrentCell = grid_.Rows[row_].Cells[column_];
@@ -340,6 +352,82 @@ namespace Sozok31.Tests
 				form.EditDelete(d, form);
 				Assert.Equal(new object[] { 20, 0 }, meisai.DataRows.Select(r => r["C2"]).ToArray());
 				Assert.Equal(new object[] { 1, 2 }, meisai.DataRows.Select(r => r["VIEWIDX"]).ToArray());
+			}
+		}
+			// 財産リストのボタン（共有一括入力・共有・被相続人の持分・預貯金）はそれぞれの画面をダイアログで開く（MakeSubMdiBase）
+		[Fact]
+		public void TheAssetListButtonsOpenTheirSubScreens()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				var r = db.SZAIRI1.NewSZAIRI1Row();
+				r.VIEWIDX = 1; r.C1 = 1; r.C2 = 1; r.C3 = 1; r.C111 = "土地1";
+				db.SZAIRI1.AddSZAIRI1Row(r);
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				var form = (FormMDIBase)main.ActiveMdiChild;
+				((Hand.Fendevio.Lambda.Controls.Rows)form.Row).MoveFieldNo("SZAIRI_D_1_C111", 0);
+				var opened = "";
+				foreach (var text in new[] { "共有一括入力", "共有", "被相続人の持分", "預貯金" })
+				{
+					MainWindow.OnNextModal(f => { opened += f.GetType().Name + ","; f.DialogResult = DialogResult.Cancel; });
+					FindButton(form, text).PerformClick();
+					Application.DoEvents();
+				}
+				Assert.Equal("Table_SZAIKA,Table_SZAKYO,Table_SZAHIS,Table_SZAKIN,", opened);
+			}
+		}
+			// 納税猶予の付表（第８の２表の付表１）は、選択画面の新規で会社を登録すると開く
+		[Fact]
+		public void ATaxDeferralFormOpensOnceACompanyIsRegisteredThroughItsDialog()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				MainWindow.OnNextModal(f =>
+				{
+					// 新規は登録画面をモーダルで開く：入力はその画面の中から（BeginInvoke）。相続人（C11）と付表（C57）を打って登録する
+					f.BeginInvoke((Action)(() =>
+					{
+						var registration = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
+						var grid = Find<DataGridView>(registration);
+						Assert.True(Type(grid, grid.NewRowIndex, "C11", "10"));
+						// （新しい行は最初の入力で表に入る）
+						Assert.True(Type(grid, grid.Rows.Cast<DataGridViewRow>().First(r => "10".Equals(r.Cells["C11"].Value?.ToString())).Index, "C57", "付表１"));
+						FindButton(registration, "登録(&O)").PerformClick();
+					}));
+					FindButton(f, "新規(&N)").PerformClick();
+					f.DialogResult = DialogResult.Cancel;
+				});
+				MainWindow.Open(main, "S082F1_SHINK", "第８の２表の付表１");
+				Assert.IsType<Hand.Fendevio.Sozok31.FormSub.Table_S082F1>(main.ActiveMdiChild);
+				Assert.Equal(1, db.S082F11.Select("C11=10").Length);
+			}
+		}
+			// 第11表の付表１（小規模宅地等）：選択画面の新規で宅地を選んで作成すると、その宅地の付表が開く
+		[Fact]
+		public void TheSmallLotFormOpensOnALotChosenThroughItsDialog()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				var r = db.SZAIRI1.NewSZAIRI1Row();
+				r.VIEWIDX = 1; r.C1 = 1; r.C2 = 1; r.C3 = 1; r.C101 = "宅地";
+				db.SZAIRI1.AddSZAIRI1Row(r);
+				MainWindow.OnNextModal(f =>
+				{
+					// 新規は財産を選ぶ画面をモーダルで開く：その画面の中で宅地に印を付けて作成する（BeginInvoke）
+					f.BeginInvoke((Action)(() =>
+					{
+						var grid = Application.OpenForms.Cast<Form>().Last(x => x.Modal).Controls.OfType<DataGridView>().First();
+						grid.Rows[0].Cells[0].Value = true;
+						FindButton(grid.Parent, "作成(&M)").PerformClick();
+					}));
+					FindButton(f, "新規(&N)").PerformClick();
+				});
+				MainWindow.Open(main, "S11F21_SHINK", "小規模宅地等についての課税価格の計算明細書");
+				Assert.IsType<Table_S11F21>(main.ActiveMdiChild);
+				Assert.Equal(1, Convert.ToInt32(db.SZAIRI1.Rows[0]["C201"]));
 			}
 		}
 	}
