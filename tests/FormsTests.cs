@@ -354,7 +354,7 @@ namespace Sozok31.Tests
 				Assert.Equal(new object[] { 1, 2 }, meisai.DataRows.Select(r => r["VIEWIDX"]).ToArray());
 			}
 		}
-			// 財産リストのボタン（共有一括入力・共有・被相続人の持分・預貯金）はそれぞれの画面をダイアログで開く（MakeSubMdiBase）
+		// 財産リストのボタン（共有一括入力・共有・被相続人の持分・預貯金）はそれぞれの画面をダイアログで開く（MakeSubMdiBase）
 		[Fact]
 		public void TheAssetListButtonsOpenTheirSubScreens()
 		{
@@ -377,7 +377,7 @@ namespace Sozok31.Tests
 				Assert.Equal("Table_SZAIKA,Table_SZAKYO,Table_SZAHIS,Table_SZAKIN,", opened);
 			}
 		}
-			// 納税猶予の付表（第８の２表の付表１）は、選択画面の新規で会社を登録すると開く
+		// 納税猶予の付表（第８の２表の付表１）は、選択画面の新規で会社を登録すると開く
 		[Fact]
 		public void ATaxDeferralFormOpensOnceACompanyIsRegisteredThroughItsDialog()
 		{
@@ -404,7 +404,7 @@ namespace Sozok31.Tests
 				Assert.Equal(1, db.S082F11.Select("C11=10").Length);
 			}
 		}
-			// 第11表の付表１（小規模宅地等）：選択画面の新規で宅地を選んで作成すると、その宅地の付表が開く
+		// 第11表の付表１（小規模宅地等）：選択画面の新規で宅地を選んで作成すると、その宅地の付表が開く
 		[Fact]
 		public void TheSmallLotFormOpensOnALotChosenThroughItsDialog()
 		{

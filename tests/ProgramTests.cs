@@ -255,7 +255,7 @@ namespace Sozok31.Tests
 				Assert.Equal(count - 1, rows.Select().Length);
 			}
 		}
-			// 開始画面（起動時）と ファイル ＞ 最近開いたデータ：最近のデータを選ぶと開く
+		// 開始画面（起動時）と ファイル ＞ 最近開いたデータ：最近のデータを選ぶと開く
 		[Fact]
 		public void ARecentCaseOpensFromTheOpeningPageAndFromTheFileMenu()
 		{
