@@ -214,6 +214,39 @@ namespace Hand.Fendevio.Sozok31
             base.Dispose(disposing);
         }
 
+        /// <summary>財産の種類 no_（1〜8）のタブ：ボタンの並び・「選択分のみ」・明細（セルはリソースの rowList(no_).*）。財産リストの2つの版が使う</summary>
+        internal static UltraTab MakeAssetTab(int no_, string text_, ComponentResourceManager resources_, out UltraTabPageControl page_, out RowList rowList_, out ButtonList buttonList_, out CheckBox checkBox_)
+        {
+            page_ = new UltraTabPageControl();
+            rowList_ = new RowList();
+            buttonList_ = new ButtonList();
+            checkBox_ = new CheckBox();
+            buttonList_.Name = "buttonList2" + no_.ToString();
+            buttonList_.Location = new Point(0, 0);
+            buttonList_.Size = new Size(560, 28);
+            checkBox_.Name = "checkBox" + no_.ToString();
+            checkBox_.Text = "選択分のみ";
+            checkBox_.Location = new Point(570, 4);
+            checkBox_.AutoSize = true;
+            string name = "rowList" + no_.ToString();
+            rowList_.Name = name;
+            rowList_.Location = new Point(0, 32);
+            rowList_.Size = new Size(900, 520);
+            rowList_.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            rowList_.GridType = MeisaiType.Normal;
+            for (int index = 0; resources_.GetObject(name + ".HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
+                rowList_.HeaderFixedCells.Add((FixedCell)resources_.GetObject(name + ".HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())));
+            for (int index = 0; resources_.GetObject(name + ".MeisaiCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
+                rowList_.MeisaiCells.Add((Cell)resources_.GetObject(name + ".MeisaiCells" + (index == 0 ? string.Empty : index.ToString())));
+            page_.Controls.Add(buttonList_);
+            page_.Controls.Add(checkBox_);
+            page_.Controls.Add(rowList_);
+            UltraTab tab = new UltraTab();
+            tab.TabPage = page_;
+            tab.Text = text_;
+            return tab;
+        }
+
         private void InitializeComponent()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(Table_SZAIRI));
@@ -235,214 +268,14 @@ namespace Hand.Fendevio.Sozok31
             this.ultraTabControl1.Name = "ultraTabControl1";
             this.ultraTabControl1.Dock = DockStyle.Fill;
             UltraTab[] tabs = new UltraTab[8];
-            this.ultraTabPageControl1 = new UltraTabPageControl();
-            this.rowList1 = new RowList();
-            this.buttonList21 = new ButtonList();
-            this.checkBox1 = new CheckBox();
-            this.buttonList21.Name = "buttonList21";
-            this.buttonList21.Location = new Point(0, 0);
-            this.buttonList21.Size = new Size(560, 28);
-            this.checkBox1.Name = "checkBox1";
-            this.checkBox1.Text = "選択分のみ";
-            this.checkBox1.Location = new Point(570, 4);
-            this.checkBox1.AutoSize = true;
-            this.rowList1.Name = "rowList1";
-            this.rowList1.Location = new Point(0, 32);
-            this.rowList1.Size = new Size(900, 520);
-            this.rowList1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.rowList1.GridType = MeisaiType.Normal;
-            for (int index = 0; resources.GetObject("rowList1.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList1.HeaderFixedCells.Add((FixedCell)resources.GetObject("rowList1.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())));
-            for (int index = 0; resources.GetObject("rowList1.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList1.MeisaiCells.Add((Cell)resources.GetObject("rowList1.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())));
-            this.ultraTabPageControl1.Controls.Add(this.buttonList21);
-            this.ultraTabPageControl1.Controls.Add(this.checkBox1);
-            this.ultraTabPageControl1.Controls.Add(this.rowList1);
-            tabs[0] = new UltraTab();
-            tabs[0].TabPage = this.ultraTabPageControl1;
-            tabs[0].Text = "土地";
-            this.ultraTabPageControl2 = new UltraTabPageControl();
-            this.rowList2 = new RowList();
-            this.buttonList22 = new ButtonList();
-            this.checkBox2 = new CheckBox();
-            this.buttonList22.Name = "buttonList22";
-            this.buttonList22.Location = new Point(0, 0);
-            this.buttonList22.Size = new Size(560, 28);
-            this.checkBox2.Name = "checkBox2";
-            this.checkBox2.Text = "選択分のみ";
-            this.checkBox2.Location = new Point(570, 4);
-            this.checkBox2.AutoSize = true;
-            this.rowList2.Name = "rowList2";
-            this.rowList2.Location = new Point(0, 32);
-            this.rowList2.Size = new Size(900, 520);
-            this.rowList2.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.rowList2.GridType = MeisaiType.Normal;
-            for (int index = 0; resources.GetObject("rowList2.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList2.HeaderFixedCells.Add((FixedCell)resources.GetObject("rowList2.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())));
-            for (int index = 0; resources.GetObject("rowList2.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList2.MeisaiCells.Add((Cell)resources.GetObject("rowList2.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())));
-            this.ultraTabPageControl2.Controls.Add(this.buttonList22);
-            this.ultraTabPageControl2.Controls.Add(this.checkBox2);
-            this.ultraTabPageControl2.Controls.Add(this.rowList2);
-            tabs[1] = new UltraTab();
-            tabs[1].TabPage = this.ultraTabPageControl2;
-            tabs[1].Text = "家屋";
-            this.ultraTabPageControl3 = new UltraTabPageControl();
-            this.rowList3 = new RowList();
-            this.buttonList23 = new ButtonList();
-            this.checkBox3 = new CheckBox();
-            this.buttonList23.Name = "buttonList23";
-            this.buttonList23.Location = new Point(0, 0);
-            this.buttonList23.Size = new Size(560, 28);
-            this.checkBox3.Name = "checkBox3";
-            this.checkBox3.Text = "選択分のみ";
-            this.checkBox3.Location = new Point(570, 4);
-            this.checkBox3.AutoSize = true;
-            this.rowList3.Name = "rowList3";
-            this.rowList3.Location = new Point(0, 32);
-            this.rowList3.Size = new Size(900, 520);
-            this.rowList3.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.rowList3.GridType = MeisaiType.Normal;
-            for (int index = 0; resources.GetObject("rowList3.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList3.HeaderFixedCells.Add((FixedCell)resources.GetObject("rowList3.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())));
-            for (int index = 0; resources.GetObject("rowList3.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList3.MeisaiCells.Add((Cell)resources.GetObject("rowList3.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())));
-            this.ultraTabPageControl3.Controls.Add(this.buttonList23);
-            this.ultraTabPageControl3.Controls.Add(this.checkBox3);
-            this.ultraTabPageControl3.Controls.Add(this.rowList3);
-            tabs[2] = new UltraTab();
-            tabs[2].TabPage = this.ultraTabPageControl3;
-            tabs[2].Text = "事業（農業）用財産";
-            this.ultraTabPageControl4 = new UltraTabPageControl();
-            this.rowList4 = new RowList();
-            this.buttonList24 = new ButtonList();
-            this.checkBox4 = new CheckBox();
-            this.buttonList24.Name = "buttonList24";
-            this.buttonList24.Location = new Point(0, 0);
-            this.buttonList24.Size = new Size(560, 28);
-            this.checkBox4.Name = "checkBox4";
-            this.checkBox4.Text = "選択分のみ";
-            this.checkBox4.Location = new Point(570, 4);
-            this.checkBox4.AutoSize = true;
-            this.rowList4.Name = "rowList4";
-            this.rowList4.Location = new Point(0, 32);
-            this.rowList4.Size = new Size(900, 520);
-            this.rowList4.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.rowList4.GridType = MeisaiType.Normal;
-            for (int index = 0; resources.GetObject("rowList4.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList4.HeaderFixedCells.Add((FixedCell)resources.GetObject("rowList4.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())));
-            for (int index = 0; resources.GetObject("rowList4.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList4.MeisaiCells.Add((Cell)resources.GetObject("rowList4.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())));
-            this.ultraTabPageControl4.Controls.Add(this.buttonList24);
-            this.ultraTabPageControl4.Controls.Add(this.checkBox4);
-            this.ultraTabPageControl4.Controls.Add(this.rowList4);
-            tabs[3] = new UltraTab();
-            tabs[3].TabPage = this.ultraTabPageControl4;
-            tabs[3].Text = "有価証券";
-            this.ultraTabPageControl5 = new UltraTabPageControl();
-            this.rowList5 = new RowList();
-            this.buttonList25 = new ButtonList();
-            this.checkBox5 = new CheckBox();
-            this.buttonList25.Name = "buttonList25";
-            this.buttonList25.Location = new Point(0, 0);
-            this.buttonList25.Size = new Size(560, 28);
-            this.checkBox5.Name = "checkBox5";
-            this.checkBox5.Text = "選択分のみ";
-            this.checkBox5.Location = new Point(570, 4);
-            this.checkBox5.AutoSize = true;
-            this.rowList5.Name = "rowList5";
-            this.rowList5.Location = new Point(0, 32);
-            this.rowList5.Size = new Size(900, 520);
-            this.rowList5.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.rowList5.GridType = MeisaiType.Normal;
-            for (int index = 0; resources.GetObject("rowList5.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList5.HeaderFixedCells.Add((FixedCell)resources.GetObject("rowList5.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())));
-            for (int index = 0; resources.GetObject("rowList5.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList5.MeisaiCells.Add((Cell)resources.GetObject("rowList5.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())));
-            this.ultraTabPageControl5.Controls.Add(this.buttonList25);
-            this.ultraTabPageControl5.Controls.Add(this.checkBox5);
-            this.ultraTabPageControl5.Controls.Add(this.rowList5);
-            tabs[4] = new UltraTab();
-            tabs[4].TabPage = this.ultraTabPageControl5;
-            tabs[4].Text = "現金・預貯金等";
-            this.ultraTabPageControl6 = new UltraTabPageControl();
-            this.rowList6 = new RowList();
-            this.buttonList26 = new ButtonList();
-            this.checkBox6 = new CheckBox();
-            this.buttonList26.Name = "buttonList26";
-            this.buttonList26.Location = new Point(0, 0);
-            this.buttonList26.Size = new Size(560, 28);
-            this.checkBox6.Name = "checkBox6";
-            this.checkBox6.Text = "選択分のみ";
-            this.checkBox6.Location = new Point(570, 4);
-            this.checkBox6.AutoSize = true;
-            this.rowList6.Name = "rowList6";
-            this.rowList6.Location = new Point(0, 32);
-            this.rowList6.Size = new Size(900, 520);
-            this.rowList6.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.rowList6.GridType = MeisaiType.Normal;
-            for (int index = 0; resources.GetObject("rowList6.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList6.HeaderFixedCells.Add((FixedCell)resources.GetObject("rowList6.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())));
-            for (int index = 0; resources.GetObject("rowList6.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList6.MeisaiCells.Add((Cell)resources.GetObject("rowList6.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())));
-            this.ultraTabPageControl6.Controls.Add(this.buttonList26);
-            this.ultraTabPageControl6.Controls.Add(this.checkBox6);
-            this.ultraTabPageControl6.Controls.Add(this.rowList6);
-            tabs[5] = new UltraTab();
-            tabs[5].TabPage = this.ultraTabPageControl6;
-            tabs[5].Text = "家庭用財産";
-            this.ultraTabPageControl7 = new UltraTabPageControl();
-            this.rowList7 = new RowList();
-            this.buttonList27 = new ButtonList();
-            this.checkBox7 = new CheckBox();
-            this.buttonList27.Name = "buttonList27";
-            this.buttonList27.Location = new Point(0, 0);
-            this.buttonList27.Size = new Size(560, 28);
-            this.checkBox7.Name = "checkBox7";
-            this.checkBox7.Text = "選択分のみ";
-            this.checkBox7.Location = new Point(570, 4);
-            this.checkBox7.AutoSize = true;
-            this.rowList7.Name = "rowList7";
-            this.rowList7.Location = new Point(0, 32);
-            this.rowList7.Size = new Size(900, 520);
-            this.rowList7.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.rowList7.GridType = MeisaiType.Normal;
-            for (int index = 0; resources.GetObject("rowList7.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList7.HeaderFixedCells.Add((FixedCell)resources.GetObject("rowList7.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())));
-            for (int index = 0; resources.GetObject("rowList7.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList7.MeisaiCells.Add((Cell)resources.GetObject("rowList7.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())));
-            this.ultraTabPageControl7.Controls.Add(this.buttonList27);
-            this.ultraTabPageControl7.Controls.Add(this.checkBox7);
-            this.ultraTabPageControl7.Controls.Add(this.rowList7);
-            tabs[6] = new UltraTab();
-            tabs[6].TabPage = this.ultraTabPageControl7;
-            tabs[6].Text = "その他の財産";
-            this.ultraTabPageControl8 = new UltraTabPageControl();
-            this.rowList8 = new RowList();
-            this.buttonList28 = new ButtonList();
-            this.checkBox8 = new CheckBox();
-            this.buttonList28.Name = "buttonList28";
-            this.buttonList28.Location = new Point(0, 0);
-            this.buttonList28.Size = new Size(560, 28);
-            this.checkBox8.Name = "checkBox8";
-            this.checkBox8.Text = "選択分のみ";
-            this.checkBox8.Location = new Point(570, 4);
-            this.checkBox8.AutoSize = true;
-            this.rowList8.Name = "rowList8";
-            this.rowList8.Location = new Point(0, 32);
-            this.rowList8.Size = new Size(900, 520);
-            this.rowList8.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.rowList8.GridType = MeisaiType.Normal;
-            for (int index = 0; resources.GetObject("rowList8.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList8.HeaderFixedCells.Add((FixedCell)resources.GetObject("rowList8.HeaderFixedCells" + (index == 0 ? string.Empty : index.ToString())));
-            for (int index = 0; resources.GetObject("rowList8.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())) != null; index++)
-                this.rowList8.MeisaiCells.Add((Cell)resources.GetObject("rowList8.MeisaiCells" + (index == 0 ? string.Empty : index.ToString())));
-            this.ultraTabPageControl8.Controls.Add(this.buttonList28);
-            this.ultraTabPageControl8.Controls.Add(this.checkBox8);
-            this.ultraTabPageControl8.Controls.Add(this.rowList8);
-            tabs[7] = new UltraTab();
-            tabs[7].TabPage = this.ultraTabPageControl8;
-            tabs[7].Text = "債務・葬式費用";
+            tabs[0] = MakeAssetTab(1, "土地", resources, out this.ultraTabPageControl1, out this.rowList1, out this.buttonList21, out this.checkBox1);
+            tabs[1] = MakeAssetTab(2, "家屋", resources, out this.ultraTabPageControl2, out this.rowList2, out this.buttonList22, out this.checkBox2);
+            tabs[2] = MakeAssetTab(3, "事業（農業）用財産", resources, out this.ultraTabPageControl3, out this.rowList3, out this.buttonList23, out this.checkBox3);
+            tabs[3] = MakeAssetTab(4, "有価証券", resources, out this.ultraTabPageControl4, out this.rowList4, out this.buttonList24, out this.checkBox4);
+            tabs[4] = MakeAssetTab(5, "現金・預貯金等", resources, out this.ultraTabPageControl5, out this.rowList5, out this.buttonList25, out this.checkBox5);
+            tabs[5] = MakeAssetTab(6, "家庭用財産", resources, out this.ultraTabPageControl6, out this.rowList6, out this.buttonList26, out this.checkBox6);
+            tabs[6] = MakeAssetTab(7, "その他の財産", resources, out this.ultraTabPageControl7, out this.rowList7, out this.buttonList27, out this.checkBox7);
+            tabs[7] = MakeAssetTab(8, "債務・葬式費用", resources, out this.ultraTabPageControl8, out this.rowList8, out this.buttonList28, out this.checkBox8);
             this.ultraTabControl1.Tabs.AddRange(tabs);
             this.Controls.Add(this.ultraTabControl1);
             this.Controls.Add(this.laTextBox1);
