@@ -68,10 +68,16 @@ namespace Sozok31.Tests
 						MainWindow.Click(main, "目次");
 						Assert.Equal(manual + "\t1", File.ReadAllText(view).TrimEnd());
 
-						// F1 は入力画面のページ（SozokHelp が決める）
+						// 入力画面の欄で押した F1 は、その画面のページ（SozokHelp が決める）
 						MainWindow.Click(main, "新規作成");
 						Form form = main.ActiveMdiChild;
-						typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { new KeyEventArgs(Keys.F1) });
+						Row row = ((FormMDIBase)form).Row;
+						row.MoveFieldNo("X_ZEIMUSHOzeimushoNM");
+						// 欄にキーを押したときのメッセージ（WM_KEYDOWN）を、メッセージループと同じに渡す
+						Message f1 = Message.Create(((Control)row.Editor).Handle, 0x100, (IntPtr)Keys.F1, IntPtr.Zero);
+						if (!((Control)row.Editor).PreProcessMessage(ref f1))
+							typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(row.Editor, new object[] { f1 });
+						Application.DoEvents();
 						string[] id = form.Name.Split('_');
 						object page = typeof(FormMain).Assembly.GetType("Hand.Fendevio.Sozok31.SozokHelp").GetMethod("GetHelpPage", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { id[0], id[1], 0 });
 						Assert.Equal(manual + "\t" + page, File.ReadAllText(view).TrimEnd());

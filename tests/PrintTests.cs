@@ -226,6 +226,55 @@ namespace Sozok31.Tests
 			}
 		}
 
+		// 専用の印刷クラスの無い帳票（第7表）は値のある行を1行1頁で、値のある行が無ければ1頁だけ印刷する
+		[Fact]
+		public void AFormWithoutItsOwnPrintClassPrintsTheRowsHoldingData()
+		{
+			using (var main = NewCaseInMain())
+			{
+				var rows = ((DB)MainWindow.Data(main).T).S070001;
+				foreach (int filled in new[] { 0, 2 })
+				{
+					for (int i = 0; i < filled; i++) rows[i * 13].C13 = 1000000m;  // 1つ目のタブの1行目、2つ目のタブの2行目
+					var pages = new BitmapPages();
+					MainWindow.OnNextModal(f =>
+					{
+						var dialog = (PrintHakushiDialog)f;
+						dialog.PrintController = pages;
+						var grid = Find<HandDataGridView>(dialog, g => g.Parent is TabPage && ((TabPage)g.Parent).Text == "相続税申告書");
+						foreach (DataGridViewRow row in grid.Rows) row.Cells[(int)DataGridCol.Checkbox].Value = (string)row.Cells[(int)DataGridCol.ItemKey].Value == "S07000";
+						Find<Button>(dialog, b => b.Text == "印刷(&P)").PerformClick();
+						dialog.Close();
+					});
+					MainWindow.Click(main, "白紙印刷");
+					Assert.Equal(Math.Max(filled, 1), pages.Count);
+				}
+			}
+		}
+
+		// 印刷（ツールバーとファイルのメニュー）は印刷のツールをまとめたメニュー：選んだツールが動く
+		[Fact]
+		public void ThePrintMenuHoldsThePrintToolsAndRunsThem()
+		{
+			using (var main = NewCaseInMain())
+			{
+				var items = main.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).ToList();
+				var file = (ToolStripMenuItem)items.Single(i => i.Text == "ファイル");
+				var menus = new[] { file.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "印刷"), items.Single(i => i.Text == "印刷") };
+				foreach (ToolStripDropDownItem menu in menus)
+				{
+					Assert.True(menu.Enabled);
+					Assert.Equal(new[] { "印刷プレビュー", "白紙印刷", "OCR印刷（相続税）", "OCR印刷（贈与税）", "遺産分割協議書印刷", "印字設定" },
+						menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+				}
+				Form shown = null;
+				MainWindow.OnNextModal(f => { shown = f; f.Close(); });
+				((ToolStripDropDownItem)menus[1]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "白紙印刷").PerformClick();
+				Application.DoEvents();
+				Assert.IsType<PrintHakushiDialog>(shown);
+			}
+		}
+
 		// OCR 印刷：贈与税は受贈者が居なければ止める（SOZOKI044）。相続税は再計算してプリンタへ出る
 		[Fact]
 		public void OcrPrintStopsWithoutRecipientsAndPrintsTheInheritanceForms()

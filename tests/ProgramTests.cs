@@ -377,5 +377,29 @@ namespace Sozok31.Tests
 				Assert.IsType<Table_SZAIRI>(main.ActiveMdiChild);
 			}
 		}
+
+		// デバッグのメニューは、設定ファイル（Config.setting）に IsDebugMode を書いて起動したときに出る
+		[Fact]
+		public void TheDebugMenuShowsWhenConfigSettingSaysDebugMode()
+		{
+			ConfigManager config = ConfigManager.GetInstance();
+			ConfigSerializeClass kept = config.Setting;
+			string file = kept.FileName, text = File.Exists(file) ? File.ReadAllText(file) : null;
+			try
+			{
+				kept.Save<ConfigSerializeClass>();
+				File.WriteAllText(file, File.ReadAllText(file).Replace("<IsDebugMode>false</IsDebugMode>", "<IsDebugMode>true</IsDebugMode>"));
+				// 設定はプログラムの起動で一度読む：新しい起動にする
+				typeof(FormMainBase).GetField("isConfigLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
+				MainWindow.OnNextModal(f => f.Close());  // 連動の DLL はテストホストの横には無い（起動時の読込）
+				using (var main = MainWindow.Start())
+					Assert.True(main.Toolbars.Tools["デバッグ"].SharedProps.Visible);
+			}
+			finally
+			{
+				config.Setting = kept;
+				if (text == null) File.Delete(file); else File.WriteAllText(file, text);
+			}
+		}
 	}
 }

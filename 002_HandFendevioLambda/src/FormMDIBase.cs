@@ -19,9 +19,11 @@ namespace Hand.Fendevio.Lambda
 
 		public FormMDIBase()
 		{
+			// 欄で押したキー（F1 のヘルプなど）も画面の KeyDown に届ける
+			this.KeyPreview = true;
 		}
 
-		public FormMDIBase(DataManager D_)
+		public FormMDIBase(DataManager D_) : this()
 		{
 			this.d = D_;
 		}

@@ -341,12 +341,12 @@ namespace Hand.Fendevio.Lambda
 			StateButtonTool tabTool = new StateButtonTool("タブ表示");
 			tabTool.Checked = true;
 			this.ultraToolbarsManager1.Tools.AddRange(new ToolBase[] {
-				new PopupMenuTool("ファイル"), new PopupMenuTool("編集"), new PopupMenuTool("表示"),
+				new PopupMenuTool("ファイル"), new PopupMenuTool("編集"), new PopupMenuTool("表示"), new PopupMenuTool("印刷"),
 				new PopupMenuTool("行の編集"), new PopupMenuTool("列の編集"), new PopupMenuTool("デバッグ"),
 				recentTool, overWriteTool, tabTool,
 				new LabelTool("法人No"), new LabelTool("法人名"), new LabelTool("区分"), new LabelTool("申告の種類"), new LabelTool("事業年度"),
 				new LabelTool("読み取り専用モード"), new LabelTool("DBPageNo") });
-			foreach (string key in new string[] { "保存", "別名で保存する", "データを閉じる", "読込", "印刷", "印刷プレビュー", "白紙印刷", "メモ",
+			foreach (string key in new string[] { "保存", "別名で保存する", "データを閉じる", "読込", "印刷プレビュー", "白紙印刷", "メモ",
 				"帳票メニューの設定", "切り取り", "コピー", "貼り付け", "項目の編集",
 				"行の挿入", "行の削除", "行のコピー", "行の貼付け", "上へ移動", "下へ移動",
 				"列の挿入", "列の削除", "列のコピー", "列の貼付け", "左へ移動", "右へ移動", "再計算", "DBPrev", "DBNext" })
@@ -356,10 +356,10 @@ namespace Hand.Fendevio.Lambda
 			foreach (ToolBase tool in this.ultraToolbarsManager1.Tools) tool.SharedProps.Caption = tool.Key;
 			this.ultraToolbarsManager1.Tools["読み取り専用モード"].SharedProps.Caption = "読み取り専用";
 			this.ultraToolbarsManager1.Tools["読み取り専用モード"].SharedProps.Visible = false;
-			this.ultraToolbarsManager1.Tools["デバッグ"].SharedProps.Visible = this.configManager.Setting.IsDebugMode;
 			AddTools("行の編集", "行の挿入", "行の削除", "行のコピー", "行の貼付け", "上へ移動", "下へ移動");
 			AddTools("列の編集", "列の挿入", "列の削除", "列のコピー", "列の貼付け", "左へ移動", "右へ移動");
-			AddTools("ファイル", "最近開いたデータ", "保存", "別名で保存する", "データを閉じる", "読込", "印刷", "印刷プレビュー", "白紙印刷");
+			AddTools("印刷", "印刷プレビュー", "白紙印刷");
+			AddTools("ファイル", "最近開いたデータ", "保存", "別名で保存する", "データを閉じる", "読込", "印刷");
 			AddTools("編集", "切り取り", "コピー", "貼り付け", "上書き", "項目の編集", "行の編集", "列の編集", "メモ");
 			AddTools("表示", "タブ表示", "帳票メニューの設定");
 

@@ -173,7 +173,8 @@ namespace Hand.Fendevio.Lambda
 			this.AddToolsToPopup("ファイル", -1, "データ変換", "修正申告データ作成", "バックアップ", "リストア", "削除", "ステータス変更",
 				"税理士基本情報一括変更", "データ繰越", "データ繰越Old", "データ繰越New", "データ繰越B", "予定申告データ作成", "予定申告データ作成Old",
 				"予定申告データ作成New", "予定申告データ作成B", "納付書伝送ファイル作成", "テキストファイルの出力",
-				"OCR印刷", "OCR印刷（相続税）", "OCR印刷（贈与税）", "遺産分割協議書印刷", "あて名印刷", "印字設定", "閉じる");
+				"OCR印刷", "あて名印刷", "閉じる");
+			this.AddToolsToPopup("印刷", -1, "OCR印刷（相続税）", "OCR印刷（贈与税）", "遺産分割協議書印刷", "印字設定");
 			this.AddToolsToPopup("Mデータ選択", -1, "M最初", "M前へ", "M次へ", "M最後", "Mデータ一覧");
 			this.AddToolsToPopup("Mデータ処理", -1, "Mデータ受入", "Mテキスト出力");
 			this.AddToolsToPopup("編集", -1, "Mデータ選択", "Mデータ処理");
@@ -197,6 +198,8 @@ namespace Hand.Fendevio.Lambda
 			this.ResumeLayout(false);
 
 			this._isStartCheckOK = this.StartCheck();
+			// デバッグのメニューは読んだ設定（Config.setting）で出す
+			this.ultraToolbarsManager1.Tools["デバッグ"].SharedProps.Visible = this.configManager.Setting.IsDebugMode;
 		}
 
 		private void AddToolIfMissing(ToolBase tool_, string caption_)

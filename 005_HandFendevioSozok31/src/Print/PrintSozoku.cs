@@ -63,7 +63,7 @@ namespace Hand.Fendevio.Sozok31.Print
 
 		/// <summary>
 		/// 帳票 ID の印刷クラス（Print＜ID＞、遺産分割協議書の ISANCL・ISANCR は PrintISANBU）を作る。
-		/// 専用の印刷クラスの無い帳票は、その ID の描画クラス1つの印刷クラスにする（明細の表 ID＋1 があればその行を1行1頁）。
+		/// 専用の印刷クラスの無い帳票は、その ID の描画クラス1つの印刷クラスにする（明細の表 ID＋1 があれば値のある行を1行1頁、無ければ1頁）。
 		/// </summary>
 		public static SozokuPrintClass Load(string id_, DataManager dm_)
 		{
@@ -88,11 +88,12 @@ namespace Hand.Fendevio.Sozok31.Print
 			{
 				spc = new SozokuPrintClass(id_, dm_);
 				spc.DrawClasses.Add(new SozokuDrawClass(id_, "SozokPrn31.dll", dm_));
-				// 明細の表（ID＋1）があれば1行1頁で印刷する
+				// 明細の表（ID＋1）があれば値のある行を1行1頁で印刷する（第７表の行は前もってタブ C1・表示位置 C5 を持つ）
 				if (((System.Data.DataSet)dm_.T).Tables.Contains(id_ + "1"))
 				{
 					spc.DBID = id_ + "1";
 					spc.SortCol = "VIEWIDX";
+					spc.EmptyRowExclusion = id_ == "S07000" ? new string[] { "C1", "C5" } : new string[0];
 				}
 			}
 			return spc;

@@ -56,7 +56,7 @@ namespace Hand.Fendevio.Sozok31
 				if (v == null || v is DBNull) continue;
 				if (v is string && (string)v == string.Empty) continue;
 				if (v is bool && !(bool)v) continue;
-				if ((v is decimal || v is int || v is long || v is double || v is short) && Convert.ToDecimal(v) == 0) continue;
+				if ((v is decimal || v is int || v is long || v is double || v is short || v is byte) && Convert.ToDecimal(v) == 0) continue;
 				return false;
 			}
 			return true;

@@ -34,6 +34,11 @@ namespace Hand.Fendevio.Sozok31.Print
 		public string SortCol { get; set; }
 
 		/// <summary>
+		/// null でなければ、この列と VIEWIDX の他に値の無い行は印刷しない
+		/// </summary>
+		public string[] EmptyRowExclusion { get; set; }
+
+		/// <summary>
 		/// 印刷の種類
 		/// </summary>
 		public PrintByFormType PrintBy { get; set; }
@@ -167,6 +172,7 @@ namespace Hand.Fendevio.Sozok31.Print
 				}
 				dc.DataRows = new DataRow[1][];
 				dc.DataRows[0] = ((DataSet)DataManager.T).Tables[DBID].Select(condition_, sort_ ?? string.Empty);
+				if (EmptyRowExclusion != null) PrintSozokuCommonCls.TrimEmptyRow(ref dc.DataRows[0], ((DataSet)DataManager.T).Tables[DBID], EmptyRowExclusion);
 				dc.SetMaxPageNo(dc.DataRows[0].Length);
 			}
 		}
