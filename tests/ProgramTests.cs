@@ -393,7 +393,11 @@ namespace Sozok31.Tests
 				typeof(FormMainBase).GetField("isConfigLoaded", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false);
 				MainWindow.OnNextModal(f => f.Close());  // 連動の DLL はテストホストの横には無い（起動時の読込）
 				using (var main = MainWindow.Start())
-					Assert.True(main.Toolbars.Tools["デバッグ"].SharedProps.Visible);
+				{
+					var debug = (Infragistics.Win.UltraWinToolbars.PopupMenuTool)main.Toolbars.Tools["デバッグ"];
+					Assert.True(debug.SharedProps.Visible);
+					Assert.True(debug.Tools.Exists("会計データ連動"));
+				}
 			}
 			finally
 			{

@@ -153,7 +153,7 @@ namespace Hand.Fendevio.Lambda
 			// ツール（FormMainBase.2.cs に無いもの）
 			foreach (string key in new string[] { "新規作成", "開く", "閉じる", "データ変換", "修正申告データ作成", "バックアップ", "リストア",
 				"削除", "ステータス変更", "税理士基本情報一括変更", "OCR印刷", "OCR印刷（相続税）", "OCR印刷（贈与税）", "遺産分割協議書印刷",
-				"あて名印刷", "テキストファイルの出力", "印字設定", "設定", "バージョン情報", "目次", "会計データ連動", "Logout",
+				"あて名印刷", "テキストファイルの出力", "印字設定", "設定", "バージョン情報", "目次", "Logout",
 				"T最初", "T前へ", "T次へ", "T最後", "Tデータ一覧", "Tデータ受入", "Tテキスト出力",
 				"M最初", "M前へ", "M次へ", "M最後", "Mデータ一覧", "Mデータ受入", "Mテキスト出力",
 				"RowDataMonitor", "ＤＢデータ作成", "デバッグ画面", "SystemInfo", "DCHECK",
@@ -178,7 +178,7 @@ namespace Hand.Fendevio.Lambda
 			this.AddToolsToPopup("Mデータ選択", -1, "M最初", "M前へ", "M次へ", "M最後", "Mデータ一覧");
 			this.AddToolsToPopup("Mデータ処理", -1, "Mデータ受入", "Mテキスト出力");
 			this.AddToolsToPopup("編集", -1, "Mデータ選択", "Mデータ処理");
-			this.AddToolsToPopup("ツール", -1, "処理選択", "設定", "会計データ連動", "Logout");
+			this.AddToolsToPopup("ツール", -1, "処理選択", "設定", "Logout");
 			this.AddToolsToPopup("表示", -1, "画面設定の初期化");
 			this.AddToolsToPopup("ヘルプ", -1, "目次", "バージョン情報", "SystemInfo");
 			this.AddToolsToPopup("デバッグ", -1, "RowDataMonitor", "ＤＢデータ作成", "デバッグ画面");
