@@ -319,11 +319,10 @@ namespace Sozok31.Tests
 				{
 					MainWindow.Click(main, "新規作成");
 					MainWindow.Click(main, "メモ");
-					Row row = Assert.IsType<Table_MEMO>(main.ActiveMdiChild).Row;
-					row.MoveFieldNo("X_MEMO");
-					((TextBox)row.Editor).Text = "遺言書あり";
-					row.ExecuteLeaveCell();
-					Assert.Equal("遺言書あり", MainWindow.Data(main)["X_MEMO"].S);
+					// 出ているメモの欄をクリックして打つ（保存がセルを出る）
+					var memo = (TextBox)Assert.IsType<Table_MEMO>(main.ActiveMdiChild).Row.Editor;
+					memo.Select();
+					memo.Text = "遺言書あり";
 					MainWindow.OnNextModal(f => SaveFileDialogAnswer(f, file));
 					MainWindow.Click(main, "保存");
 					MainWindow.OnNextModal(f => SaveFileDialogAnswer(f, other));

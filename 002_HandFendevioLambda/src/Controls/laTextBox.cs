@@ -155,6 +155,13 @@ namespace Hand.Fendevio.Lambda.Controls
             return base.IsInputKey(keyData);
         }
 
+        protected override void OnEnter(EventArgs e)
+        {
+            // 出たまま残ったテキストボックスをクリックしたときも、そのセルに入り直す
+            if (!this.IsInput && cell != null && dataItem != null) this.IsInput = true;
+            base.OnEnter(e);
+        }
+
         protected override void OnLeave(EventArgs e)
         {
             this.LeaveCell();
