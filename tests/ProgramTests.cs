@@ -200,10 +200,16 @@ namespace Sozok31.Tests
 
 				// 1行目を下へ移して戻し、その前に空の行を入れて、その行を消す
 				// （再計算が並べ直すと空の行は最後になるので、行は場所でなく中身で探す）
+				// 移動のツールはカーソルの行が動けるほうだけ使える
+				Func<string, bool> enabled = key_ => main.Toolbars.Tools[key_].SharedProps.Enabled;
 				meisai.MoveFieldNo("SZAIRI_D_1_C111", 0);
+				Assert.False(enabled("上へ移動"));
+				Assert.True(enabled("下へ移動"));
 				MainWindow.Click(main, "下へ移動");
 				Assert.Equal("土地2,土地1", list("C3"));
 				Assert.Equal("土地1", meisai.DataRows[meisai.CurrentRowNum]["C111"]);
+				Assert.True(enabled("上へ移動"));
+				Assert.False(enabled("下へ移動"));
 				MainWindow.Click(main, "上へ移動");
 				Assert.Equal("土地1,土地2", list("C3"));
 				MainWindow.Click(main, "行の挿入");

@@ -207,7 +207,7 @@ namespace Hand.Fendevio.Lambda
 			if (ChangePageState != null) ChangePageState(new PageState());
 		}
 
-		/// <summary>行の編集でいまできること。明細の行（Rows）の上なら行の挿入・削除・コピー・貼付けができる</summary>
+		/// <summary>行の編集でいまできること。明細の行（Rows）の上なら行の挿入・削除・コピー・貼付けと、最初の行でなければ上へ、最後の行でなければ下への移動ができる</summary>
 		protected virtual RowEditState ChangeRowEditStateEx()
 		{
 			RowEditState state = new RowEditState();
@@ -218,6 +218,8 @@ namespace Hand.Fendevio.Lambda
 				state.IsDelete = true;
 				state.IsCopy = true;
 				state.IsPaste = true;
+				state.IsTop = !GetIsFirstRow();
+				state.IsBottom = !GetIsFinalRow();
 			}
 			return state;
 		}
