@@ -32,9 +32,9 @@ namespace Sozok31.Tests
 			Directory.Delete(dir, true);
 		}
 
-		string NewCase(string name, string number)
+		string NewCase(string name, string number, DataSet data = null)
 		{
-			var d = new DataManager { StorageForSave = new LambdaStorage(), DataSet = new DataSet("DB") };
+			var d = new DataManager { StorageForSave = new LambdaStorage(), DataSet = data ?? new DataSet("DB") };
 			d["X_Number"].S = number;
 			d["X_STATUS"].S = DataStatusType.データ入力中.ToString();
 			string file = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "data")).FullName, name);
@@ -42,9 +42,9 @@ namespace Sozok31.Tests
 			return file;
 		}
 
-		static DataManager Open(string file)
+		static DataManager Open(string file, DataSet data = null)
 		{
-			var d = new DataManager { StorageForLoad = new LambdaStorage(), DataSet = new DataSet() };
+			var d = new DataManager { StorageForLoad = new LambdaStorage(), DataSet = data ?? new DataSet() };
 			d.Load(file, null);
 			return d;
 		}
@@ -146,7 +146,10 @@ namespace Sozok31.Tests
 		[Fact]
 		public void TheTaxAccountantOfTheChosenCasesIsChanged()
 		{
-			string file = NewCase("a.xml", "1"), master = FormZeirishiMaster.MasterFileName;
+			// 相続人が一人の案件：その代理権限証書と33条の2の書面には、計算が税理士名を写す
+			var db = new DB();
+			var heir = db.KSOZK11.NewKSOZK11Row(); heir.C1 = 1; heir.C2 = 10; db.KSOZK11.AddKSOZK11Row(heir);
+			string file = NewCase("a.xml", "1", db), master = FormZeirishiMaster.MasterFileName;
 			string saved = File.Exists(master) ? File.ReadAllText(master) : null;
 			try
 			{
@@ -164,6 +167,9 @@ namespace Sozok31.Tests
 					MainWindow.Click(main, "税理士基本情報一括変更");
 				}
 				Assert.Equal("税理 花子", Open(file)["X_ZEIRISHINM"].S);
+				var changed = (DB)Open(file, new DB()).T;
+				Assert.Equal("税理 花子", changed.KZDIRS1[0].C15);
+				Assert.Equal("税理 花子", changed.KZTPS11[0].C28);
 			}
 			finally
 			{

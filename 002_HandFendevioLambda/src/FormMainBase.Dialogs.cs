@@ -76,7 +76,7 @@ namespace Hand.Fendevio.Lambda
 		}
 
 		/// <summary>
-		/// 税理士基本情報一括変更。データを選び、税理士情報マスターで選んだ税理士の情報をそのデータに書く。
+		/// 税理士基本情報一括変更。データを選び、税理士情報マスターで選んだ税理士の情報をそのデータに書き、その写し（部分計算）を計算する。
 		/// 開いているデータは一覧に出さない。
 		/// </summary>
 		/// <param name="formSearch_">データを選ぶ画面</param>
@@ -93,7 +93,7 @@ namespace Hand.Fendevio.Lambda
 			{
 				master.Text = "変更する税理士の選択";
 				if (master.ShowDialog(this) != DialogResult.OK || master.SelectedItems == null) return;
-				Dictionary<string, string> errors = FormZeirishiMaster.ZeirishiIkkatuSet(formSearch_.SelectDatas, master.SelectedItems);
+				Dictionary<string, string> errors = FormZeirishiMaster.ZeirishiIkkatuSet(formSearch_.SelectDatas, master.SelectedItems, this._dataManager);
 				if (errors.Count == 0)
 				{
 					MessageBox.Show(this, formSearch_.SelectDatas.Count.ToString() + " 件のデータの税理士の情報を変更しました。", formSearch_.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);

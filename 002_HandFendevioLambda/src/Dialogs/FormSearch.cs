@@ -164,15 +164,22 @@ namespace Hand.Fendevio.Lambda
 		}
 
 		/// <summary>
-		/// 案件データのファイルの項目を書き換える（表のデータはそのまま、版の項目も変えない）
+		/// 案件データのファイルの項目を書き換える（版の項目は変えない）。main_ があれば、その DataSet の形で読み、
+		/// その部分計算（calculatePartExecute）で表の写しを直す。無ければ表のデータはそのまま
 		/// </summary>
-		public static void SetItems(string path_, IDictionary<string, string> items_)
+		public static void SetItems(string path_, IDictionary<string, string> items_, DataManager main_ = null)
 		{
 			DataManager d = new DataManager();
-			d.DataSet = new System.Data.DataSet();
+			d.DataSet = (main_ == null) ? new System.Data.DataSet() : main_.DataSet.Clone();
 			LambdaStorage storage = new LambdaStorage();
 			storage.Load(d, path_, DBType.dbXML);
 			foreach (KeyValuePair<string, string> item in items_) d[item.Key].ESS = item.Value;
+			if (main_ != null)
+			{
+				d.calculatePartExecute = main_.calculatePartExecute;
+				d.AllCalculate = false;
+				d.ForcedInvokeCalculate();
+			}
 			storage.Save(d, path_, DBType.dbXML);
 		}
 

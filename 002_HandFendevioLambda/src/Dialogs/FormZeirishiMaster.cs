@@ -126,16 +126,16 @@ namespace Hand.Fendevio.Lambda
 		}
 
 		/// <summary>
-		/// 選んだデータの税理士の情報を書き換えて保存する。変えられなかったファイルとその理由を返す
+		/// 選んだデータの税理士の情報を書き換え、main_ の部分計算をして保存する。変えられなかったファイルとその理由を返す
 		/// </summary>
-		public static Dictionary<string, string> ZeirishiIkkatuSet(List<string> datas_, Dictionary<string, string> items_)
+		public static Dictionary<string, string> ZeirishiIkkatuSet(List<string> datas_, Dictionary<string, string> items_, DataManager main_)
 		{
 			Dictionary<string, string> errors = new Dictionary<string, string>();
 			foreach (string data in datas_)
 			{
 				try
 				{
-					FormSearch.SetItems(data, items_);
+					FormSearch.SetItems(data, items_, main_);
 				}
 				catch (Exception ex)
 				{
