@@ -718,6 +718,7 @@ namespace Hand.Fendevio.Lambda
 
             // 選択されたファイル名を取り出す
             string fullPathName = this.UCDataListRecentOpen.SelectDatas[0];
+            bool opened = false;
 
             // 開かれたデータでもう一度選ばれたので、メニューを閉じるだけの終了にする
             if (fullPathName == _dataManager.FilePath)
@@ -755,6 +756,7 @@ namespace Hand.Fendevio.Lambda
                 // necessarily the path that was clicked.
                 this.configManager.Setting.OpenFileLogAdd(this._dataManager.FilePath);
                 this._dataManager.IsSaveSameDirectory = CurrentDirecotryConfirmType.確認なし;
+                opened = true;
             }
             catch (LambdaException le)
             {
@@ -777,6 +779,15 @@ namespace Hand.Fendevio.Lambda
             }
 
             
+            // 開いたデータを出し（読めなかったデータは使わない）、メニューを閉じる（FileOpenSub と同じ）
+            if (!opened)
+            {
+                this._dataManager.IsDataAlive = false;
+                this._dataManager.FilePath = string.Empty;
+            }
+            this.MenuListSet();
+            this.JohoBarChange(this, EventArgs.Empty);
+            (this.ultraToolbarsManager1.Tools["ファイル"] as PopupMenuTool).ClosePopup();
             // メニューの状態を変更
             this.MenuEnableSet();
         }
