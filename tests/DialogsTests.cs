@@ -194,24 +194,29 @@ namespace Sozok31.Tests
 			Assert.True(next.SozokSetting.IsS01000_T_P_2_1);
 		}
 
+		// 財産リストの細目（種類ごとのリスト）は項目の編集で直せ、足した細目がプルダウンに出る
 		[Fact]
 		public void AnEditedListItemShowsInTheDropDown()
 		{
 			string listFile = ListManager.FileName;
 			ListManager.FileName = Path.Combine(dir, "ListData.xml");
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ListData.xml"), ListManager.FileName);
 			try
 			{
 				using (var main = MainWindow.Start())
 				{
 					MainWindow.Click(main, "新規作成");
-					// 選択肢の先頭は見出し（プルダウンに出さない）
-					MainWindow.Data(main)["X_ZEIRISHIKBN"].L = new[,] { { "", "" }, { "個人", "0" } };
+					var assets = ((DB)MainWindow.Data(main).T).SZAIRI1;
+					var r = assets.NewSZAIRI1Row(); r.VIEWIDX = 1; r.C1 = 1; r.C2 = 1; r.C3 = 1; assets.AddSZAIRI1Row(r);
+					MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
 					var form = (FormMDIBase)main.ActiveMdiChild;
-					form.Row.MoveFieldNo("X_ZEIRISHIKBN");
-					On<FormListEdit>(f => { f.AddItem("税理士法人"); Press(f, "OK"); });
+					((Hand.Fendevio.Lambda.Controls.Rows)form.Row).MoveFieldNo("SZAIRI_D_1_C101", 0);
+					Assert.Equal(new[] { "　　 田", "　　 畑", "宅　　　　地", "山　　　　林", "その他の土地" }, ((ComboBox)form.Row.Editor).Items.Cast<string>());
+					Assert.True(main.Toolbars.Tools["項目の編集"].SharedProps.Enabled);
+					On<FormListEdit>(f => { f.AddItem("原　　　　野"); Press(f, "OK"); });
 					MainWindow.Click(main, "項目の編集");
-					form.Row.MoveFieldNo("X_ZEIRISHIKBN");
-					Assert.Equal(new[] { "個人", "税理士法人" }, ((ComboBox)form.Row.Editor).Items.Cast<string>());
+					((Hand.Fendevio.Lambda.Controls.Rows)form.Row).MoveFieldNo("SZAIRI_D_1_C101", 0);
+					Assert.Equal("原　　　　野", ((ComboBox)form.Row.Editor).Items.Cast<string>().Last());
 				}
 			}
 			finally

@@ -95,7 +95,9 @@ namespace Hand.Fendevio.Lambda.Controls
             if (cell == null || dataItem == null) return;
             this.Items.Clear();
             values.Clear();
-            string[,] list = dataItem.L[null];
+            // 明細の上では、カーソルのレコードで選択肢（リスト名）が決まる
+            Rows rows = GetRow() as Rows;
+            string[,] list = dataItem.L[(rows == null || rows.CurrentRowNum < 0 || rows.CurrentRowNum >= rows.RowsCount) ? null : rows.DataRows[rows.CurrentRowNum]];
             for (int index = 1; index < list.GetLength(0); index++)
             {
                 this.Items.Add(list[index, 0] ?? string.Empty);
