@@ -779,7 +779,7 @@ namespace Hand.Fendevio.Lambda
             }
 
             
-            // 開いたデータを出し（読めなかったデータは使わない）、メニューを閉じる（FileOpenSub と同じ）
+            // 開いたデータを出し（読めなかったデータは使わない）、一覧を閉じる（FileOpenSub と同じ）
             if (!opened)
             {
                 this._dataManager.IsDataAlive = false;
@@ -787,7 +787,7 @@ namespace Hand.Fendevio.Lambda
             }
             this.MenuListSet();
             this.JohoBarChange(this, EventArgs.Empty);
-            (this.ultraToolbarsManager1.Tools["ファイル"] as PopupMenuTool).ClosePopup();
+            (this.ultraToolbarsManager1.Tools["最近開いたデータ"] as PopupControlContainerTool).ClosePopup();
             // メニューの状態を変更
             this.MenuEnableSet();
         }
