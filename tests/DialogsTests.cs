@@ -32,9 +32,9 @@ namespace Sozok31.Tests
 			Directory.Delete(dir, true);
 		}
 
-		string NewCase(string name, string number)
+		string NewCase(string name, string number, DataSet data = null)
 		{
-			var d = new DataManager { StorageForSave = new LambdaStorage(), DataSet = new DataSet("DB") };
+			var d = new DataManager { StorageForSave = new LambdaStorage(), DataSet = data ?? new DataSet("DB") };
 			d["X_Number"].S = number;
 			d["X_STATUS"].S = DataStatusType.データ入力中.ToString();
 			string file = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "data")).FullName, name);
@@ -42,9 +42,9 @@ namespace Sozok31.Tests
 			return file;
 		}
 
-		static DataManager Open(string file)
+		static DataManager Open(string file, DataSet data = null)
 		{
-			var d = new DataManager { StorageForLoad = new LambdaStorage(), DataSet = new DataSet() };
+			var d = new DataManager { StorageForLoad = new LambdaStorage(), DataSet = data ?? new DataSet() };
 			d.Load(file, null);
 			return d;
 		}
@@ -146,7 +146,10 @@ namespace Sozok31.Tests
 		[Fact]
 		public void TheTaxAccountantOfTheChosenCasesIsChanged()
 		{
-			string file = NewCase("a.xml", "1"), master = FormZeirishiMaster.MasterFileName;
+			// 相続人が一人の案件：その代理権限証書と33条の2の書面には、計算が税理士名を写す
+			var db = new DB();
+			var heir = db.KSOZK11.NewKSOZK11Row(); heir.C1 = 1; heir.C2 = 10; db.KSOZK11.AddKSOZK11Row(heir);
+			string file = NewCase("a.xml", "1", db), master = FormZeirishiMaster.MasterFileName;
 			string saved = File.Exists(master) ? File.ReadAllText(master) : null;
 			try
 			{
@@ -164,6 +167,9 @@ namespace Sozok31.Tests
 					MainWindow.Click(main, "税理士基本情報一括変更");
 				}
 				Assert.Equal("税理 花子", Open(file)["X_ZEIRISHINM"].S);
+				var changed = (DB)Open(file, new DB()).T;
+				Assert.Equal("税理 花子", changed.KZDIRS1[0].C15);
+				Assert.Equal("税理 花子", changed.KZTPS11[0].C28);
 			}
 			finally
 			{
@@ -188,24 +194,29 @@ namespace Sozok31.Tests
 			Assert.True(next.SozokSetting.IsS01000_T_P_2_1);
 		}
 
+		// 財産リストの細目（種類ごとのリスト）は項目の編集で直せ、足した細目がプルダウンに出る
 		[Fact]
 		public void AnEditedListItemShowsInTheDropDown()
 		{
 			string listFile = ListManager.FileName;
 			ListManager.FileName = Path.Combine(dir, "ListData.xml");
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ListData.xml"), ListManager.FileName);
 			try
 			{
 				using (var main = MainWindow.Start())
 				{
 					MainWindow.Click(main, "新規作成");
-					// 選択肢の先頭は見出し（プルダウンに出さない）
-					MainWindow.Data(main)["X_ZEIRISHIKBN"].L = new[,] { { "", "" }, { "個人", "0" } };
+					var assets = ((DB)MainWindow.Data(main).T).SZAIRI1;
+					var r = assets.NewSZAIRI1Row(); r.VIEWIDX = 1; r.C1 = 1; r.C2 = 1; r.C3 = 1; assets.AddSZAIRI1Row(r);
+					MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
 					var form = (FormMDIBase)main.ActiveMdiChild;
-					form.Row.MoveFieldNo("X_ZEIRISHIKBN");
-					On<FormListEdit>(f => { f.AddItem("税理士法人"); Press(f, "OK"); });
+					((Hand.Fendevio.Lambda.Controls.Rows)form.Row).MoveFieldNo("SZAIRI_D_1_C101", 0);
+					Assert.Equal(new[] { "　　 田", "　　 畑", "宅　　　　地", "山　　　　林", "その他の土地" }, ((ComboBox)form.Row.Editor).Items.Cast<string>());
+					Assert.True(main.Toolbars.Tools["項目の編集"].SharedProps.Enabled);
+					On<FormListEdit>(f => { f.AddItem("原　　　　野"); Press(f, "OK"); });
 					MainWindow.Click(main, "項目の編集");
-					form.Row.MoveFieldNo("X_ZEIRISHIKBN");
-					Assert.Equal(new[] { "個人", "税理士法人" }, ((ComboBox)form.Row.Editor).Items.Cast<string>());
+					((Hand.Fendevio.Lambda.Controls.Rows)form.Row).MoveFieldNo("SZAIRI_D_1_C101", 0);
+					Assert.Equal("原　　　　野", ((ComboBox)form.Row.Editor).Items.Cast<string>().Last());
 				}
 			}
 			finally
