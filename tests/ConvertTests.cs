@@ -24,9 +24,16 @@ namespace Sozok31.Tests
 				{
 					MainWindow.Click(main, "新規作成");
 					MainWindow.Open(main, "ISANBU_OTHER", "遺産分割シート");
-					DataTable t = MainWindow.Data(main).T.Tables["ISANBU1"];
-					t.Columns.Add("C1", typeof(string));
-					DataRow land = t.Rows.Add(1, "土地");
+					// 一覧（財産・価額・取得者）に2行、手数料一覧に1行を入力する
+					var sheet = (FormMDIBaseTable)main.ActiveMdiChild;
+					DataGridView list = FindControl<DataGridView>(sheet);
+					TypeRow(list, 0, "土地", "30000000", "太郎");
+					TypeRow(list, 1, "預金, \"普通\"", "1500000", "次郎");
+					sheet.IsSelectTab = 1;
+					Application.DoEvents();
+					DataGridView fees = (DataGridView)((TabControl)list.Parent.Parent).TabPages[1].Controls[0];
+					TypeRow(fees, 0, "登記手数料", "50000");
+					DataSet ds = MainWindow.Data(main).DataSet;
 
 					// テキスト出力：出力先とファイル名を入れて OK、出力した旨のメッセージを閉じる
 					MainWindow.OnNextModal(f =>
@@ -44,23 +51,44 @@ namespace Sozok31.Tests
 					});
 					MainWindow.Click(main, "Tテキスト出力");
 					string file = Path.Combine(dir, "bunkatsu.csv");
-					Assert.True(File.Exists(file));
 
-					// データ受入：そのファイルを選ぶと、シートの内容がファイルの内容に置き換わる
-					land["C1"] = "消える";
+					// 入力を消してから、データ受入でそのファイルを選ぶと、入力した行（空の行は書かれない）が表の先頭に戻る
+					TypeRow(fees, 0, "", "0");
+					sheet.IsSelectTab = 0;
+					TypeRow(list, 0, "", "0", "");
+					TypeRow(list, 1, "消える", "1", "");
 					MainWindow.OnNextModal(f =>
 					{
 						FindControl<TextBox>(f).Text = file;
 						((Button)f.AcceptButton).PerformClick();
 					});
 					MainWindow.Click(main, "Tデータ受入");
-					Assert.Equal(new object[] { "土地" }, t.Select("C1 <> ''").Select(r => r["C1"]).ToArray());
+					Assert.Equal(new object[] { "土地", 30000000m, "太郎", "預金, \"普通\"", 1500000m, "次郎" },
+						list.Rows.Cast<DataGridViewRow>().Take(2).SelectMany(r => new[] { r.Cells["C1"].Value, r.Cells["C2"].Value, r.Cells["C3"].Value }).ToArray());
+					Assert.Equal(new object[] { "登記手数料", 50000m }, ds.Tables["ISANBU2"].Select("C1 <> ''").SelectMany(r => new[] { r["C1"], r["C2"] }).ToArray());
+
+					// 知らない表のファイルは受け入れず、表は変わらない
+					File.WriteAllText(file, "ZZZ\r\nC1\r\n1\r\n", FormTextOut.TextEncoding);
+					Assert.Throws<LambdaException>(() => FormTextIN.InputText(MainWindow.Data(main), file));
+					Assert.Equal(2, ds.Tables["ISANBU1"].Select("C1 <> ''").Length);
 					MainWindow.Data(main).Modified = false;
 				}
 			}
 			finally
 			{
 				Directory.Delete(dir, true);
+			}
+		}
+
+		// グリッドの行 row_ の入力欄（C1, C2, …）に順に入力する
+		static void TypeRow(DataGridView grid_, int row_, params string[] texts_)
+		{
+			for (int i = 0; i < texts_.Length; i++)
+			{
+				grid_.CurrentCell = grid_.Rows[row_].Cells["C" + (i + 1)];
+				Assert.True(grid_.BeginEdit(true));
+				grid_.EditingControl.Text = texts_[i];
+				grid_.EndEdit();
 			}
 		}
 
@@ -84,48 +112,6 @@ namespace Sozok31.Tests
 				Assert.Equal(sub_, shown);
 				Assert.Equal(form_, main.ActiveMdiChild.Name);
 				MainWindow.Data(main).Modified = false;
-			}
-		}
-
-		[Fact]
-		public void TheDivisionSheetGoesOutAsTextAndComesBackIn()
-		{
-			var ds = new DataSet("DB");
-			var t = ds.Tables.Add("ISANBU1");
-			t.Columns.Add("VIEWIDX", typeof(int));
-			t.Columns.Add("C1", typeof(string));
-			t.Columns.Add("C2", typeof(long));
-			t.Columns.Add("A_C2", typeof(byte));
-			t.Rows.Add(2, "預金, \"普通\"", 1500000L, (byte)1);
-			t.Rows.Add(1, "土地", 30000000L, (byte)1);
-			t.Rows.Add(3, "", 0L, (byte)1);
-			var d = new DataManager();
-			d.DataSet = ds;
-			string file = Path.GetTempFileName();
-			try
-			{
-				FormTextOut.OutputText(d, file);
-				t.Rows.Clear();
-				t.Rows.Add(1, "消える行", 1L, (byte)2);
-
-				FormTextIN.InputText(d, file);
-
-				// 空の行は書かれず、行は表示順に並び直る
-				DataRow[] rows = t.Select("", "VIEWIDX");
-				Assert.Equal(2, rows.Length);
-				Assert.Equal("土地", rows[0]["C1"]);
-				Assert.Equal(30000000L, rows[0]["C2"]);
-				Assert.Equal("預金, \"普通\"", rows[1]["C1"]);
-				Assert.Equal(2, rows[1]["VIEWIDX"]);
-
-				// 知らない表のファイルは受け入れず、表は変わらない
-				File.WriteAllText(file, "ZZZ\r\nC1\r\n1\r\n", FormTextOut.TextEncoding);
-				Assert.Throws<LambdaException>(() => FormTextIN.InputText(d, file));
-				Assert.Equal(2, t.Select().Length);
-			}
-			finally
-			{
-				File.Delete(file);
 			}
 		}
 

@@ -199,7 +199,13 @@ namespace Hand.Fendevio.Lambda {
 			InvokeEvent = false;
 			try {
 				while (table.Rows.Count < num_) {
-					table.Rows.Add(table.NewRow());
+					DataRow row = table.NewRow();
+					// 明細の表は表示順（VIEWIDX）を続き番号にして、いまある行の後に並べる
+					if (table.Columns.Contains("VIEWIDX")) {
+						object max = table.Compute("MAX(VIEWIDX)", null);
+						row["VIEWIDX"] = max is DBNull ? 1 : (int)max + 1;
+					}
+					table.Rows.Add(row);
 				}
 			} finally {
 				InvokeEvent = invoke;
