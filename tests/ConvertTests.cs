@@ -71,6 +71,11 @@ namespace Sozok31.Tests
 					File.WriteAllText(file, "ZZZ\r\nC1\r\n1\r\n", FormTextOut.TextEncoding);
 					Assert.Throws<LambdaException>(() => FormTextIN.InputText(MainWindow.Data(main), file));
 					Assert.Equal(2, ds.Tables["ISANBU1"].Select("C1 <> ''").Length);
+
+					// 行の削除（メイン画面の行の編集）：カーソルの行が消え、後ろの行が上がる
+					list.CurrentCell = list.Rows[0].Cells["C1"];
+					MainWindow.Click(main, "行の削除");
+					Assert.Equal("預金, \"普通\"", list.Rows[0].Cells["C1"].Value);
 					MainWindow.Data(main).Modified = false;
 				}
 			}
