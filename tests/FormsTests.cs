@@ -172,6 +172,27 @@ namespace Sozok31.Tests
 			}
 		}
 
+		// 相続人等：表の見出しは列の Caption（氏名・法定相続分）、Caption の無い列は列名のまま
+		[Fact]
+		public void TheHeirFormHeadsItsColumnsWithTheirCaptions()
+		{
+			using (var main = MainWindow.Start())
+			{
+				NewCaseInMain(main);
+				MainWindow.OnNextModal(f => Choose(f, 0, 1));
+				MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+				var form = Assert.IsType<Table_KSOZK1>(main.ActiveMdiChild);
+				form.Refresh();
+				Application.DoEvents();
+
+				var heads = Find<DataGridView>(form).Columns.Cast<DataGridViewColumn>().ToDictionary(c => c.DataPropertyName, c => c.HeaderText);
+				Assert.Equal("氏名", heads["C11"]);
+				Assert.Equal("法定相続分（分子）", heads["C30"]);
+				Assert.Equal("法定相続分（分母）", heads["C31"]);
+				Assert.Equal("C23", heads["C23"]);
+			}
+		}
+
 		// 評価明細書（サブ画面を作る FormMain.5）：選んだ明細書の画面が開き、打った受遺者の番号から計算が受遺者のキーを出す
 		[Fact]
 		public void AValuationSheetOpensOnTheChosenRecordAndRecalculates()

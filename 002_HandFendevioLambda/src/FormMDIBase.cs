@@ -49,6 +49,7 @@ namespace Hand.Fendevio.Lambda
 					row.MDI = this;
 					row.CalcColor = calcColor;
 					row.DataManager = d;
+					if (row is Rows && row.Parent is RowList) ((RowList)row.Parent).SetCaptions(d.DataSet);
 					// 画面に置いたテキスト・リストの入力コントロールはセルに入るまで出さない
 					foreach (Cell cell in row.Cells)
 					{

@@ -117,6 +117,19 @@ namespace Hand.Fendevio.Lambda.Controls
             else footer.SetBounds(scroll.X, meisai.Bottom, size.Width + 1, size.Height + 1);
         }
 
+        /// <summary>見出し・明細の固定セルのうち明細の項目の列名（C101 など）だけのものを、その列の Caption にする（"表_D_n_C列" の表は表名＋n）</summary>
+        public void SetCaptions(DataSet dataSet_)
+        {
+            foreach (Cell cell in meisai.Cells)
+            {
+                string[] parts = cell.FieldName.Split('_');
+                DataTable table = (parts.Length == 4 && parts[1] == "D") ? dataSet_.Tables[parts[0] + parts[2]] : null;
+                if (table == null || !table.Columns.Contains(parts[3])) continue;
+                foreach (FixedCell fixedCell in header.FixedCells) if (fixedCell.Text == parts[3]) fixedCell.Text = table.Columns[parts[3]].Caption;
+                foreach (FixedCell fixedCell in meisai.FixedCells) if (fixedCell.Text == parts[3]) fixedCell.Text = table.Columns[parts[3]].Caption;
+            }
+        }
+
         /// <summary>レコードが替わった後の表示し直し</summary>
         public void ReDraw()
         {

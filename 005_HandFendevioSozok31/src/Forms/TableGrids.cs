@@ -78,12 +78,14 @@ namespace Hand.Fendevio.Sozok31
 			return (keyColumn.Length > 0 && table_.Columns.Contains(keyColumn)) ? keyColumn + "=" + Key.ToString() : string.Empty;
 		}
 
-		/// <summary>属性の列・表示順の列は隠し、キーの列は入力させない</summary>
+		/// <summary>属性の列・表示順の列は隠し、キーの列は入力させない。見出しは列の Caption（無ければ列名）</summary>
 		private void SetColumns(DataGridView grid_)
 		{
+			DataTable table = ((DataView)grid_.DataSource).Table;
 			foreach (DataGridViewColumn column in grid_.Columns)
 			{
 				string name = column.DataPropertyName;
+				if (table.Columns.Contains(name)) column.HeaderText = table.Columns[name].Caption;
 				column.Visible = !(name.StartsWith("A_") || name == "VIEWIDX");
 				column.ReadOnly = name == keyColumn;
 			}

@@ -12,7 +12,7 @@ namespace Hand.Fendevio.Lambda.Print
 	/// 項目の位置は帳票定義 DLL（printdll_）が持つ前提の作りだが、その DLL は無いので、
 	/// 項目は書式の ID から作る：DataManager の項目のうち「ID_」で始まるもの（計算フィールド）と、
 	/// DataRows[k] の各行の列（VIEWIDX・A_ 以外、「表名から末尾1字を除いたタグ名_D_k+1_列名」）を、その順に
-	/// ページ上へ上から流して配置する（計算フィールドは2段、表の列は1レコード毎に4段）。
+	/// ページ上へ上から流して配置する（計算フィールドは2段、表の列は1レコード毎に4段）。見出しは表の列の Caption（無ければ項目名）。
 	/// 印字するのは IsPrint で文字のある項目だけ。見出しに帳票名、脚注に頁番号を印字する。
 	/// </summary>
 	public class DrawClass
@@ -314,7 +314,8 @@ namespace Hand.Fendevio.Lambda.Print
 				float x = 左余白 + (i % columns_) * w;
 				RectangleF cell = new RectangleF(x + r.Range.X, y_ + r.Range.Y, w + r.Range.Width - w, 行高 + r.Range.Height - 行高);
 				float labelWidth = w * 0.4f;
-				DrawAt(g_, r.FieldName.ToString(), small_, labelBrush_, new RectangleF(cell.X, cell.Y, labelWidth, cell.Height), StringAlignment.Near);
+				DataColumn column = (r.Row != null && r.Row.Table.Columns.Contains(r.FieldName.Column)) ? r.Row.Table.Columns[r.FieldName.Column] : null;
+				DrawAt(g_, (column != null && column.Caption != column.ColumnName) ? column.Caption : r.FieldName.ToString(), small_, labelBrush_, new RectangleF(cell.X, cell.Y, labelWidth, cell.Height), StringAlignment.Near);
 				r.Range = new RectangleF(cell.X + labelWidth, cell.Y, Math.Max(cell.Width - labelWidth - 1f, 1f), cell.Height);
 				DrawText(g_, r, font_, Brushes.Black);
 				if (i % columns_ == columns_ - 1 || i == recs_.Count - 1)
