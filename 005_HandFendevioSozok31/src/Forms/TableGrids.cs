@@ -78,7 +78,7 @@ namespace Hand.Fendevio.Sozok31
 			return (keyColumn.Length > 0 && table_.Columns.Contains(keyColumn)) ? keyColumn + "=" + Key.ToString() : string.Empty;
 		}
 
-		/// <summary>属性の列・表示順の列は隠し、キーの列は入力させない。見出しは列の Caption（無ければ列名）</summary>
+		/// <summary>属性の列・表示順の列は隠し、キーの列は入力させない。見出しは列の Caption（無ければ列名）で、見出しが入る幅にする</summary>
 		private void SetColumns(DataGridView grid_)
 		{
 			DataTable table = ((DataView)grid_.DataSource).Table;
@@ -86,6 +86,7 @@ namespace Hand.Fendevio.Sozok31
 			{
 				string name = column.DataPropertyName;
 				if (table.Columns.Contains(name)) column.HeaderText = table.Columns[name].Caption;
+				column.Width = Math.Max(column.Width, TextRenderer.MeasureText(column.HeaderText, grid_.Font).Width + 10);
 				column.Visible = !(name.StartsWith("A_") || name == "VIEWIDX");
 				column.ReadOnly = name == keyColumn;
 			}
