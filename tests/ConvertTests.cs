@@ -33,6 +33,7 @@ namespace Sozok31.Tests
 					Application.DoEvents();
 					DataGridView fees = (DataGridView)((TabControl)list.Parent.Parent).TabPages[1].Controls[0];
 					TypeRow(fees, 0, "登記手数料", "50000");
+					Assert.True(main.Toolbars.Tools["保存"].SharedProps.Enabled);
 					DataSet ds = MainWindow.Data(main).DataSet;
 
 					// テキスト出力：出力先とファイル名を入れて OK、出力した旨のメッセージを閉じる

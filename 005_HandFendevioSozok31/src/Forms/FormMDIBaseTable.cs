@@ -42,7 +42,8 @@ namespace Hand.Fendevio.Sozok31
 				SetSelectTable(first.TableName, keyColumn_, string.Empty, first.Columns.Contains("VIEWIDX") ? "VIEWIDX" : (first.Columns.Contains("C1") ? "C1" : keyColumn_));
 			}
 			this.grids = new TableGrids(D_, this.tabTables, formId_, keyColumn_, key_);
-			this.grids.Edited += (s, e) => ReDraw();
+			// 値を書いた後：表示し直し、保存できる状態をメイン画面に知らせる（セルの入力の FormMDIBase_CalculatedCell と同じ）
+			this.grids.Edited += (s, e) => { ReDraw(); FormMDIBase_CalculatedCell(string.Empty); };
 			this.grids.GridEnter += (s, e) => StateChange();
 			this.D = D_;
 		}
