@@ -412,7 +412,7 @@ namespace Sozok31.Tests
 			{
 				var db = NewCaseInMain(main);
 				var r = db.SZAIRI1.NewSZAIRI1Row();
-				r.VIEWIDX = 1; r.C1 = 1; r.C2 = 1; r.C3 = 1; r.C101 = "宅地";
+				r.VIEWIDX = 1; r.C1 = 1; r.C2 = 1; r.C3 = 1; r.C101 = "宅　　　　地";
 				db.SZAIRI1.AddSZAIRI1Row(r);
 				MainWindow.OnNextModal(f =>
 				{
@@ -428,6 +428,57 @@ namespace Sozok31.Tests
 				MainWindow.Open(main, "S11F21_SHINK", "小規模宅地等についての課税価格の計算明細書");
 				Assert.IsType<Table_S11F21>(main.ActiveMdiChild);
 				Assert.Equal(1, Convert.ToInt32(db.SZAIRI1.Rows[0]["C201"]));
+			}
+		}
+		// 宅地２つ・畑（太郎が取得）・山林・預金の案件（細目は財産リストの名前）
+		static DB NewLandCaseInMain(FormMain main_)
+		{
+			var db = NewCaseInMain(main_);
+			int n = 0;
+			foreach (var kind in new[] { "宅　　　　地", "宅　　　　地", "　　 畑", "山　　　　林", "" })
+			{
+				var r = db.SZAIRI1.NewSZAIRI1Row();
+				r.VIEWIDX = ++n; r.C1 = n; r.C2 = kind == "" ? 5 : 1; r.C3 = n; r.C101 = kind; r.C111 = "財産" + n;
+				db.SZAIRI1.AddSZAIRI1Row(r);
+			}
+			var k = db.SZAKYO1.NewSZAKYO1Row(); k.VIEWIDX = 1; k.C2 = 3; k.C5 = 1; k.C101 = 1; k.C102 = 10; db.SZAKYO1.AddSZAKYO1Row(k);
+			return db;
+		}
+
+		// 財産の選択画面が並べる財産
+		static object[] Listed(Form select_)
+		{
+			return select_.Controls.OfType<DataGridView>().First().Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Name"].Value).ToArray();
+		}
+
+		// 一の宅地（選択画面の新規）は宅地を並べ、特例農地選択（第12表のツール）は取得する相続人の畑を並べる
+		[Fact]
+		public void TheSelectionHelpersListTheLotsAndTheFarmland()
+		{
+			using (var main = MainWindow.Start())
+			{
+				NewLandCaseInMain(main);
+				object[] lots = null;
+				MainWindow.OnNextModal(f =>
+				{
+					f.BeginInvoke((Action)(() =>
+					{
+						var select = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
+						lots = Listed(select);
+						select.Close();
+					}));
+					FindButton(f, "新規(&N)").PerformClick();
+					f.DialogResult = DialogResult.Cancel;
+				});
+				MainWindow.Open(main, "S11F23_SHINK", "小規模宅地等についての課税価格の計算明細書（一の宅地）");
+				Assert.Equal(new object[] { "宅　　　　地 財産1", "宅　　　　地 財産2" }, lots);
+
+				MainWindow.Open(main, "S12000_SHINK", "農地等についての納税猶予の適用を受ける特例農地等の明細書");
+				object[] farmland = null;
+				MainWindow.OnNextModal(f => { farmland = Listed(f); f.Close(); });
+				MainWindow.Click(main, "Tデータ受入");
+				Assert.Equal(new object[] { "畑 財産3" }, farmland);
+				MainWindow.Data(main).Modified = false;
 			}
 		}
 	}

@@ -297,15 +297,16 @@ namespace Hand.Fendevio.Sozok31
                 db.WSELTB1.Clear();
                 switch (Type_)
                 {
+                    // 細目は財産リストの名前のまま（CalculateSZASUM.MeisaiAdd の土地の細目）
                     case 1:
                     case 2:
-                        where = "C2=1 AND C101='宅地'";
+                        where = "C2=1 AND C101='宅　　　　地'";
                         break;
                     case 3:
-                        where = "C2=1 AND C101='山林'";
+                        where = "C2=1 AND C101='山　　　　林'";
                         break;
                     case 4:
-                        where = "C2=1 AND (C101='田' OR C101='畑')";
+                        where = "C2=1 AND (C101='　　 田' OR C101='　　 畑')";
                         break;
                     default:
                         return;

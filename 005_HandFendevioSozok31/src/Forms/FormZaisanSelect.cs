@@ -58,7 +58,8 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		protected override void NewRow()
 		{
 			if (ButtonNewClick == null) return;
-			string no = ButtonNewClick(IsID, type, !isEnable);
+			// 新規は新しい対象を作る（NoSelect_ false：メイン画面が選ぶ財産の作業表を作る。true は一の宅地選択が作業表を作ってから呼ぶとき）
+			string no = ButtonNewClick(IsID, type, false);
 			if (string.IsNullOrEmpty(no))
 			{
 				ListReDraw(IsIndex);
