@@ -481,5 +481,32 @@ namespace Sozok31.Tests
 				MainWindow.Data(main).Modified = false;
 			}
 		}
+		// 選択画面の新規で作った評価明細書（土地）を、財産リストのデータ受入が財産リストに受け入れる
+		[Fact]
+		public void AValuationSheetMadeThroughTheDialogComesIntoTheAssetList()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				MainWindow.OnNextModal(f =>
+				{
+					FindButton(f, "新規(&N)").PerformClick();
+					Choose(f, 0, 0);
+				});
+				MainWindow.Open(main, "HTOTI1_HYOKA", "土地及び土地の上に存する権利の評価明細書");
+				Assert.IsType<Hand.Fendevio.Sozok31.FormSub.Table_HTOTI1>(main.ActiveMdiChild);
+
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				MainWindow.OnNextModal(f =>
+				{
+					f.BeginInvoke((Action)(() => FindButton(Application.OpenForms.Cast<Form>().Last(x => x.Modal), "OK").PerformClick()));
+					FindButton(f, "OK").PerformClick();
+				});
+				MainWindow.Click(main, "Tデータ受入");
+				var row = db.SZAIRI1.Select("C104=1").Cast<DB.SZAIRI1Row>().Single();
+				Assert.Equal(new object[] { 1, 1, "土地等", "土地等 1" }, new object[] { row.C2, row.C103, row.C101, row.C111 });
+				MainWindow.Data(main).Modified = false;
+			}
+		}
 	}
 }

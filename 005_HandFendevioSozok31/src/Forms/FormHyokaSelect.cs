@@ -8,9 +8,13 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 	/// </summary>
 	public class FormHyokaSelect : FormSelectBase
 	{
+		/// <summary>明細書の種類（評価明細書の一覧 HTOTIK1 の C3）</summary>
+		private int group;
+
 		public FormHyokaSelect(DataManager D_, string IsID_, int IsGroup_, int IsIndex_) : base(D_, IsID_, IsIndex_)
 		{
 			this.Text = "評価明細書の選択";
+			this.group = IsGroup_;
 			if (IsID_ == "HTEIKI")
 			{
 				// 定期金の明細書（HTEIKI1）は番号の列を持たない。表示順（VIEWIDX）が明細書の番号
@@ -32,37 +36,62 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		}
 
 		/// <summary>
+		/// 新規の明細書は評価明細書の一覧（HTOTIK1：C1 キー、C2 種類の中の順、C3 種類）にも載せる（データ受入・白紙印刷・
+		/// 取引相場のない株式の画面はこの一覧で明細書を引く）。キーは種類をまたいで重ならない（CalculateHHZ000 は C1 だけで引く）。
 		/// 取引相場のない株式の明細書は、明細書の表ごとに同じ番号（C1）の行を持つ（計算はその行を揃えて読む）。
-		/// 一覧の表（HHZ0101）とそれらの表に行を足してから計算する
+		/// 定期金の明細書（HTEIKI1）は番号の列が無く、表示順で引く
 		/// </summary>
 		protected override void NewRow()
 		{
-			if (IsID != "HHZ000" || ListTable == null)
+			System.Data.DataTable list = D.DataSet.Tables["HTOTIK1"];
+			if (ListTable == null || list == null || group == 0)
 			{
 				base.NewRow();
 				return;
 			}
-			object max = ListTable.Compute("MAX(C1)", string.Empty);
-			int c1 = (max is System.DBNull) ? 1 : System.Convert.ToInt32(max) + 1;
+			int c1 = System.Math.Max(Next(list, "C1", string.Empty), IsID == "HTEIKI" ? 0 : Next(ListTable, "C1", string.Empty));
 			bool invoke = D.InvokeEvent;
 			D.InvokeEvent = false;
 			try
 			{
-				foreach (string name in new string[] { "HHZ0KN1", "HTOTIK1", "HHZ0101", "HHZ0121", "HHZ0201", "HHZ0301", "HHZ0401", "HHZ0501", "HHZ0601", "HHZ0701", "HHZ0801" })
+				System.Data.DataRow row = AddRow(list, c1);
+				row["C2"] = Next(list, "C2", "C3=" + group.ToString());
+				row["C3"] = group;
+				if (IsID != "HTEIKI")
 				{
-					System.Data.DataTable table = D.DataSet.Tables[name];
-					System.Data.DataRow row = table.NewRow();
-					row["C1"] = c1;
-					if (table.Columns.Contains("VIEWIDX")) row["VIEWIDX"] = c1;
-					table.Rows.Add(row);
+					foreach (string name in IsID == "HHZ000" ? new string[] { "HHZ0KN1", "HHZ0101", "HHZ0121", "HHZ0201", "HHZ0301", "HHZ0401", "HHZ0501", "HHZ0601", "HHZ0701", "HHZ0801" } : new string[] { ListTable.TableName })
+					{
+						AddRow(D.DataSet.Tables[name], c1);
+					}
 				}
 			}
 			finally
 			{
 				D.InvokeEvent = invoke;
 			}
+			if (IsID == "HTEIKI")
+			{
+				base.NewRow();
+				return;
+			}
 			RaiseDBRowEdit();
 			ListReDraw(ListRows.Length - 1);
+		}
+
+		/// <summary>表に C1＝c1_（VIEWIDX は最大＋1）の行を足す</summary>
+		private static System.Data.DataRow AddRow(System.Data.DataTable table_, int c1_)
+		{
+			System.Data.DataRow row = table_.NewRow();
+			row["C1"] = c1_;
+			if (table_.Columns.Contains("VIEWIDX")) row["VIEWIDX"] = Next(table_, "VIEWIDX", string.Empty);
+			table_.Rows.Add(row);
+			return row;
+		}
+
+		private static int Next(System.Data.DataTable table_, string column_, string filter_)
+		{
+			object max = table_.Compute("MAX(" + column_ + ")", filter_);
+			return (max is System.DBNull) ? 1 : System.Convert.ToInt32(max) + 1;
 		}
 	}
 }
