@@ -276,12 +276,20 @@ namespace Sozok31.Tests
 				Assert.Contains("S050F1_T_1_2_4=4200", drawn);
 				Assert.Contains("S050F1_D_1_C3=次郎", drawn);
 
+				// 小規模宅地等の選択のプレビューは、印を付けて区分を選んだ宅地を印刷する
 				drawn.Clear();
+				var db = (DB)MainWindow.Data(main).T;
+				var lot = db.SZAIRI1.NewSZAIRI1Row();
+				lot.VIEWIDX = 1; lot.C1 = 1; lot.C2 = 1; lot.C3 = 1; lot.C101 = "宅　　　　地";
+				db.SZAIRI1.AddSZAIRI1Row(lot);
 				MainWindow.OnNextModal(f =>
 				{
 					Later(f, s =>
 					{
 						Later(s, p => { Inspect(p, drawn); p.Close(); });
+						var grid = s.Controls.OfType<DataGridView>().First();
+						grid.Rows[0].Cells["Check"].Value = true;
+						grid.Rows[0].Cells["C202"].Value = "80％特定居住用宅地等";
 						Find<Button>(s, b => b.Text == "プレビュー(&P)").PerformClick();
 						s.Close();
 					});
@@ -290,6 +298,8 @@ namespace Sozok31.Tests
 				});
 				MainWindow.Open(main, "S11F21_SHINK", "小規模宅地等についての課税価格の計算明細書");
 				Assert.Equal("S11F2X 1", drawn[0]);
+				Assert.Contains("WSELTB_D_1_C202=80％特定居住用宅地等", drawn);
+				Assert.Contains("WSELTB_D_1_C1=1", drawn);
 			}
 		}
 

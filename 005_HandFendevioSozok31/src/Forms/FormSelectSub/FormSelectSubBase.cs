@@ -92,9 +92,14 @@ namespace Hand.Fendevio.Sozok31.FormSelectSub
 			foreach (DataRow row in rows)
 			{
 				DataRow zaisan = FindZaisan(row);
-				gridSelect.Rows.Add(IsChecked(row),
+				int index = gridSelect.Rows.Add(IsChecked(row),
 					zaisan == null ? string.Empty : (Convert.ToString(zaisan["C101"]) + " " + Convert.ToString(zaisan["C111"])).Trim(),
 					zaisan == null ? string.Empty : Convert.ToString(zaisan["C118"]));
+				// 作業表の列の名前の列（派生クラスが足す入力の列）は作業表の値
+				foreach (DataGridViewColumn column in gridSelect.Columns)
+				{
+					if (table.Columns.Contains(column.Name)) gridSelect.Rows[index].Cells[column.Index].Value = row[column.Name];
+				}
 			}
 			if (gridSelect.Rows.Count > 0) gridSelect.CurrentCell = gridSelect.Rows[0].Cells[0];
 		}
@@ -125,7 +130,7 @@ namespace Hand.Fendevio.Sozok31.FormSelectSub
 			return Convert.ToDecimal(row_["C2"]) == 1;
 		}
 
-		/// <summary>一覧の選択を作業表の C2（1＝選択、0＝選ばない）に書く</summary>
+		/// <summary>一覧の選択を作業表の C2（1＝選択、0＝選ばない）に、入力の列をその名前の列に書く</summary>
 		protected void WriteChecks()
 		{
 			gridSelect.EndEdit();
@@ -135,6 +140,13 @@ namespace Hand.Fendevio.Sozok31.FormSelectSub
 				if (check != IsChecked(rows[i]))
 				{
 					rows[i]["C2"] = check ? 1 : 0;
+					IsChange = true;
+				}
+				foreach (DataGridViewColumn column in gridSelect.Columns)
+				{
+					object value = gridSelect.Rows[i].Cells[column.Index].Value ?? string.Empty;
+					if (!rows[i].Table.Columns.Contains(column.Name) || value.Equals(rows[i][column.Name])) continue;
+					rows[i][column.Name] = value;
 					IsChange = true;
 				}
 			}
