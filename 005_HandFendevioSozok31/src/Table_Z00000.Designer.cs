@@ -11,7 +11,7 @@ namespace Hand.Fendevio.Sozok31
 {
     /// <summary>
     /// 贈与税の申告書（Z00000）の画面の部品の組立て：受贈者（KSA0101 の C2）ごとに、第一表（KSA010：
-    /// rowList1 本表・rowList2 取得財産・rowList10 特例の取得財産）、第一表の二（KSA011：rowList3）、
+    /// rowList1 本表・rowList2 特例の取得財産（特例税率、C101）・rowList10 一般の取得財産（一般税率、C111）：CalculateZ01000 のとおり）、第一表の二（KSA011：rowList3）、
     /// 第二表（KSA020：rowList4 贈与者ごと・rowList5 取得財産）、第三表（KSA030：rowList6・rowList7）の4つのタブ。
     /// 入力のコントロールは画面に置く（行がセルに入るときに探して使う）。セルは .resx にある分だけ足す。
     /// </summary>
@@ -38,7 +38,7 @@ namespace Hand.Fendevio.Sozok31
         private laButton laButton1;
         private laButton laButton3;
 
-        /// <summary>種類・細目のコード一覧を開いている間 true（取得財産・特例の取得財産のボタン）</summary>
+        /// <summary>種類・細目のコード一覧を開いている間 true（特例の取得財産・一般の取得財産のボタン）</summary>
         private bool camelIsShowForm1;
         private bool camelIsShowForm3;
 
@@ -91,7 +91,7 @@ namespace Hand.Fendevio.Sozok31
         }
 
         /// <summary>
-        /// 表組 kind_（1 取得財産 KSA0102 の rowList2、3 特例の取得財産 KSA0103 の rowList10）の rownum_ 番目の
+        /// 表組 kind_（1 特例の取得財産 KSA0102 の rowList2、3 一般の取得財産 KSA0103 の rowList10）の rownum_ 番目の
         /// レコードの C500 に、種類・細目のコード一覧で選んだコードを入力として書く（表の変更が計算を呼ぶ）。
         /// fno_ はボタンを押したときの項目（その表の C501）
         /// </summary>
