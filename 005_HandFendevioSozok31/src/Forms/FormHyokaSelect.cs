@@ -64,6 +64,8 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 						AddRow(D.DataSet.Tables[name], c1);
 					}
 				}
+				// 取引相場のない株式は新しい明細書を評価しておく（どのタブを出すか HHZ0KN1 の C21～C29 もこの計算が決める）
+				if (IsID == "HHZ000") CalculateMain.ExecuteHyoka(D, c1);
 			}
 			finally
 			{
