@@ -499,8 +499,10 @@ namespace Sozok31.Tests
 				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
 				MainWindow.OnNextModal(f =>
 				{
-					f.BeginInvoke((Action)(() => FindButton(Application.OpenForms.Cast<Form>().Last(x => x.Modal), "OK").PerformClick()));
+					// 受入範囲の画面は OK で閉じる（明細書が無ければ出るメッセージも閉じ、受入の画面も閉じる）
+					f.BeginInvoke((Action)(() => { var m = Application.OpenForms.Cast<Form>().Last(x => x.Modal); (FindButton(m, "OK") ?? new Button()).PerformClick(); m.Close(); }));
 					FindButton(f, "OK").PerformClick();
+					f.Close();
 				});
 				MainWindow.Click(main, "Tデータ受入");
 				var row = db.SZAIRI1.Select("C104=1").Cast<DB.SZAIRI1Row>().Single();
