@@ -455,6 +455,7 @@ namespace Sozok31.Tests
 		static DB NewLandCaseInMain(FormMain main_)
 		{
 			var db = NewCaseInMain(main_);
+			((DB.KSOZK11Row)db.KSOZK11.Select("C1=1")[0]).C39 = 0; // 畑を取得する太郎は農業相続人
 			int n = 0;
 			foreach (var kind in new[] { "宅　　　　地", "宅　　　　地", "　　 畑", "山　　　　林", "" })
 			{
