@@ -224,6 +224,10 @@ namespace Sozok31.Tests
 		[Fact]
 		public void ANewValuationSheetFromTheDialogOpensItsForm()
 		{
+			// 名称マスタは exe の横にあるもの（評価の計算が相続人のリストを読み書きする）
+			string listFile = ListManager.FileName, copy = Path.GetTempFileName();
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ListData.xml"), copy, true);
+			ListManager.FileName = copy;
 			using (var main = MainWindow.Start())
 			{
 				var db = NewCaseInMain(main);
@@ -238,6 +242,8 @@ namespace Sozok31.Tests
 				Application.DoEvents();
 				Assert.Equal(1, db.HHZ0KN1.Rows.Count);
 				Assert.Equal(1, db.HHZ0801.Select("C1=1").Length);
+				// 新しい会社は清算中・休業中などでない：株式のタブ（（C1）判定）が出る
+				Assert.Contains("株式", Find<TabControl>(form).TabPages.Cast<TabPage>().Select(p => p.Text));
 
 				// 定期金の明細書は番号の列が無く、表示順で開く
 				MainWindow.OnNextModal(f =>
@@ -249,6 +255,8 @@ namespace Sozok31.Tests
 				Assert.Equal(1, Assert.IsType<Hand.Fendevio.Sozok31.FormSub.Table_HTEIKI>(main.ActiveMdiChild).IsKey);
 				Assert.Equal(1, db.HTEIKI1.Rows.Count);
 			}
+			ListManager.FileName = listFile;
+			File.Delete(copy);
 		}
 
 		// 計算の項目は入力できない。上書計算の項目に入力すると上書入力になる
