@@ -48,20 +48,6 @@ namespace Sozok31.Tests
 		}
 
 		[Fact]
-		public void RecalculationFillsTheFirstTableFromTheAssetListAndTheHeirs()
-		{
-			var d = Case(null);
-			// 第11表 → 第1表：各人の取得財産 5,000 万円、課税価格の合計 1 億円
-			Assert.Equal(50000000m, First(d, 3).C101);
-			Assert.Equal(100000000m, d["S01000_T_1_1_6"].C);
-			// 第2表：1 億円 －（3,000 万円＋600 万円×2 人）＝ 5,800 万円、1/2 ずつ 2,900 万円 × 15% － 50 万円 ＝ 385 万円
-			Assert.Equal(4200m, d["S02000_T_1_2_4"].C);
-			Assert.Equal(7700000m, d["S01000_T_1_2_3"].C);
-			Assert.Equal(3850000m, First(d, 3).C205);
-			Assert.Equal(3850000m, First(d, 3).C701);
-		}
-
-		[Fact]
 		public void DebtsAndGiftsRoundTheTaxablePriceAndTheSpouseReductionIsLimitedToHerShare()
 		{
 			var d = Case(db =>

@@ -430,5 +430,102 @@ namespace Sozok31.Tests
 				Assert.Equal(1, Convert.ToInt32(db.SZAIRI1.Rows[0]["C201"]));
 			}
 		}
+		// 明細（財産リストなど）のカーソルのある行のセルに打つ
+		static void TypeCell(FormMDIBase form_, string fno_, string text_)
+		{
+			var rows = (Hand.Fendevio.Lambda.Controls.Rows)form_.Row;
+			rows.MoveFieldNo(fno_);
+			((Control)rows.Editor).Text = text_;
+			rows.ExecuteLeaveCell();
+		}
+
+		// 新しいデータに、相続人等（選択画面の新規で2人、法定相続分 1/2 ずつ）と財産リスト（空のタブに行の挿入）をセルから入れる：
+		// 基礎控除 3,000 万円＋600 万円×2 人、課税遺産総額 1 億円－4,200 万円、相続税の総額 2,900 万円×15%－50 万円 の 2 人分。
+		// 土地を 9,000 万円にすると 4,400 万円×20%－200 万円 の 2 人分
+		[Fact]
+		public void HeirsAndAssetsTypedIntoTheirFormsGiveTheTaxOfTheSecondTable()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				var d = MainWindow.Data(main);
+				MainWindow.OnNextModal(f => { var add = FindButton(f, "新規(&N)"); add.PerformClick(); add.PerformClick(); Choose(f, 0, 1); });
+				MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+				foreach (var heir in new[] { new[] { "相続　花子", "妻" }, new[] { "相続　一郎", "長男" } })
+				{
+					var grid = Find<DataGridView>(main.ActiveMdiChild);
+					// 法定相続分は法定相続人（C34）にすると入れられる。相続人の行は表組では足さない
+					Assert.False(Type(grid, 0, "C30", "1"));
+					Assert.True(Type(grid, 0, "C11", heir[0]) && Type(grid, 0, "C26", heir[1]) && Type(grid, 0, "C34", "1"));
+					Assert.True(Type(grid, 0, "C30", "1") && Type(grid, 0, "C31", "2"));
+					Assert.Single(grid.Rows);
+					MainWindow.Click(main, "T次へ");
+				}
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				var list = (Table_SZAIRI)main.ActiveMdiChild;
+				foreach (var asset in new[] { new[] { "0", "土地", "60000000" }, new[] { "3", "株式", "25000000" }, new[] { "4", "預貯金", "15000000" } })
+				{
+					list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[int.Parse(asset[0])];
+					MainWindow.Click(main, "行の挿入");
+					TypeCell(list, "SZAIRI_D_1_C111", asset[1]);
+					TypeCell(list, "SZAIRI_D_1_C124", asset[2]);
+				}
+				Assert.Equal(4200m, d["S02000_T_1_2_4"].C);
+				Assert.Equal(58000000m, d["S02000_T_1_3_1"].C);
+				Assert.Equal(7700000m, d["S02000_T_2_1_1"].C);
+				list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[0];
+				TypeCell(list, "SZAIRI_D_1_C124", "90000000");
+				MainWindow.Click(main, "再計算");
+				Assert.Equal(13600000m, d["S02000_T_2_1_1"].C);
+			}
+		}
+
+		// 財産リストの行の挿入：カーソルの財産の前に空の財産がすぐ出てカーソルが移り、財産ごとに続きの番号（C1）が付く
+		// （番号 0 の行が2つになって計算が止まることはない）
+		[Fact]
+		public void AnInsertedAssetShowsAtOnceBeforeTheCursorWithItsOwnNumber()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				var list = (FormMDIBase)main.ActiveMdiChild;
+				MainWindow.Click(main, "行の挿入");
+				TypeCell(list, "SZAIRI_D_1_C111", "土地1");
+				MainWindow.Click(main, "行の挿入");
+				MainWindow.Click(main, "行の挿入");
+				var rows = (Hand.Fendevio.Lambda.Controls.Rows)list.Row;
+				Func<string, string> shown = column_ => string.Join(",", rows.DataRows.Select(r => r[column_]));
+				Assert.Equal(",,土地1", shown("C111"));
+				Assert.Equal("3,2,1", shown("C1"));
+				// 入力のあった財産を計算する（種類の既定は田）
+				TypeCell(list, "SZAIRI_D_1_C111", "土地3");
+				Assert.Equal("土地3/\u3000\u3000 田", db.SZAIRI1.Select("C1=3")[0]["C111"] + "/" + db.SZAIRI1.Select("C1=3")[0]["C101"]);
+			}
+		}
+
+		// 計算のエラー（番号の同じ財産が2つある古いデータの財産に入力）は計算のメッセージ（M79）で出て、親画面には逃げない
+		[Fact]
+		public void ACalculationErrorIsShownAsTheCalculationsMessage()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				MainWindow.Data(main).InvokeEvent = false;
+				foreach (int n in new[] { 1, 2 })
+				{
+					var r = db.SZAIRI1.NewSZAIRI1Row();
+					r.VIEWIDX = n; r.C2 = 1; r.C3 = n;
+					db.SZAIRI1.AddSZAIRI1Row(r);
+				}
+				MainWindow.Data(main).InvokeEvent = true;
+				string shown = null;
+				MainWindow.OnNextModal(f => { shown = f.Controls.OfType<Label>().First().Text; f.Close(); });
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				TypeCell((FormMDIBase)main.ActiveMdiChild, "SZAIRI_D_1_C111", "土地");
+				Assert.StartsWith("計算中にエラーが起きました", shown);
+				Assert.NotNull(main.ActiveMdiChild);
+			}
+		}
 	}
 }

@@ -270,17 +270,23 @@ namespace Hand.Fendevio.Lambda {
 
 		/// <summary>
 		/// DataChange（CalcManager が受ける）と計算のデリゲートを呼ぶ。DataChange の受け手が InvokeEvent を
-		/// 戻しても、計算のデリゲートは InvokeEvent を止めて呼ぶ
+		/// 戻しても、計算のデリゲートは InvokeEvent を止めて呼ぶ。計算のエラーは CalcManager と同じく M79 で出す
 		/// </summary>
 		private void Calculate(object sender_, EventArgs e_) {
 			if (DataChange != null) {
 				DataChange(sender_, e_);
 				InvokeEvent = false;
 			}
-			if (AllCalculate) {
-				if (calculateAllExecute != null) calculateAllExecute(this, e_);
-			} else {
-				if (calculatePartExecute != null) calculatePartExecute(this, e_);
+			try {
+				if (AllCalculate) {
+					if (calculateAllExecute != null) calculateAllExecute(this, e_);
+				} else {
+					if (calculatePartExecute != null) calculatePartExecute(this, e_);
+				}
+			} catch (Exception ex) {
+				if (MessageMan == null || ex is System.Threading.ThreadAbortException || ex.InnerException is System.Threading.ThreadAbortException) throw;
+				LambdaException le = (ex as LambdaException) ?? new LambdaException("", ex);
+				MessageMan.MessageShow("M79", new string[] { le.Message, le.GetExceptionDetailString() });
 			}
 		}
 

@@ -4,8 +4,8 @@ namespace Hand.Fendevio.Lambda {
 	/// </summary>
 	public enum FieldAttribute : byte {
 		デフォルト = 0,
-		入力,
 		計算,
+		入力,
 		上書入力,
 		上書計算,
 		淡色化,

@@ -317,13 +317,16 @@ namespace Hand.Fendevio.Lambda
 				case "会計データ連動":
 					this.diManager.DataIntegrationProcess(this._dataManager, this.ultraToolbarsManager1);
 					break;
+				case "上書き":
+					// 押したボタンの状態が項目の属性と違えば上書きを切り替える（セルに入って属性に合わせた状態の変更では何もせず、入力を続ける）
+					this.ExecuteF9();
+					return;
 				case "Logout":
 					this.diManager.Logout(this.ultraToolbarsManager1);
 					break;
 				case "切り取り":
 				case "コピー":
 				case "貼り付け":
-				case "上書き":
 				case "項目の編集":
 				case "行の挿入":
 				case "行の削除":

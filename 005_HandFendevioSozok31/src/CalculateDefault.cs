@@ -421,7 +421,7 @@ namespace Hand.Fendevio.Sozok31
 
         /// <summary>
         /// 財産リストの種類 C2_ の位置 C3_ に空の財産を入れる（後ろの財産の C3 は呼出し元がずらしてある）。
-        /// 内部コード C1 は入力のあったときに MakeDefult_SZAIRI1 が振る
+        /// 内部コード C1 は VIEWIDX と同じく最大＋1
         /// </summary>
         public static void SZAIRI1Row_EditInsertNew(DataManager D, int C2_, int C3_)
         {
@@ -432,6 +432,8 @@ namespace Hand.Fendevio.Sozok31
                 DB.SZAIRI1Row row = db.SZAIRI1.NewSZAIRI1Row();
                 max = db.SZAIRI1.Compute("MAX(VIEWIDX)", null);
                 row.VIEWIDX = max is DBNull ? 1 : (int)max + 1;
+                max = db.SZAIRI1.Compute("MAX(C1)", null);
+                row.C1 = max is DBNull ? 1 : (int)max + 1;
                 row.C2 = C2_;
                 row.C3 = C3_;
                 db.SZAIRI1.AddSZAIRI1Row(row);

@@ -159,15 +159,35 @@ namespace Hand.Fendevio.Sozok31
             IsMoveFieldName = string.Empty;
         }
 
-        /// <summary>カーソルのある財産の前に財産を挿入する（同じ種類の後ろの財産の C3 を1つずつずらす）</summary>
+        /// <summary>カーソルのある財産の前に財産を挿入する（同じ種類の後ろの財産の C3 を1つずつずらす）。カーソルがこのタブに無ければ最初に</summary>
         private void EditInsertNew(DataManager D, DataRow row_)
         {
-            if (row_ == null) return;
-            int c2 = (int)row_["C2"];
-            int c3 = (int)row_["C3"];
+            int c2 = ultraTabControl1.SelectedTab.Index + 1;
+            int c3 = (row_ == null || (int)row_["C2"] != c2) ? 1 : (int)row_["C3"];
             DataRow[] rows = (D.T as DB).SZAIRI1.Select("C2=" + c2.ToString() + " AND C3>=" + c3.ToString(), "C3");
             for (int i = 0; i < rows.Length; i++) rows[i]["C3"] = c3 + i + 1;
             CalculateDefault.SZAIRI1Row_EditInsertNew(D, c2, c3);
+        }
+
+        /// <summary>
+        /// 行の挿入：空の財産を（財産の無いタブでも）入れ、すぐ表示して入れた行にカーソルを置く。
+        /// 入れる間は計算しない（空の財産を並べ替えない。入力があれば計算する）
+        /// </summary>
+        public override void EditInsert(DataManager D, FormMDIBase mdi_)
+        {
+            DataRow row = IsActiveRow;
+            int rowIndex = (row == null || (int)row["C2"] != ultraTabControl1.SelectedTab.Index + 1) ? 0 : GetActiveRowIndex();
+            bool invokeEvent = D.InvokeEvent;
+            D.InvokeEvent = false;
+            try
+            {
+                RowAdd(rowIndex, "SZAIRI1", GetActiveFldNo());
+            }
+            finally
+            {
+                D.InvokeEvent = invokeEvent;
+            }
+            AfterInsertRow(D, mdi_, IsActiveRowList, rowIndex, IsFirstFieldNo, "SZAIRI");
         }
 
         /// <summary>カーソルのある財産を同じ種類の中で1つ上へ（C3 を前の財産と入れ替える）</summary>

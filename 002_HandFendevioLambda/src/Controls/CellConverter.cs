@@ -7,7 +7,7 @@ namespace Hand.Fendevio.Lambda.Controls
 {
     /// <summary>
     /// 画面の .resx に書くセルの定義を文字列から読む。
-    /// "項目名,桁,行,幅,高さ[,入力コントロール名[,数値][,計算]]"。コントロールの種類は名前の頭（laComboBox など）で決める（例 "SZAIRI_T_2_1_3,0,0,20,1,laTextBox1,数値"）。
+    /// "項目名,桁,行,幅,高さ[,入力コントロール名[,数値][,計算|上書計算]]"。コントロールの種類は名前の頭（laComboBox など）で決める（例 "SZAIRI_T_2_1_3,0,0,20,1,laTextBox1,数値"）。
     /// 項目名の最後の "_" の後が表の列名（明細なら "S08800_D_1_C11" の C11）。
     /// </summary>
     public class CellConverter : TypeConverter
@@ -42,8 +42,8 @@ namespace Hand.Fendevio.Lambda.Controls
                     cell.ValueType = ValueType.数値;
                     cell.Alignment = ContentAlignment.MiddleRight;
                 }
-                // 計算の項目（入力できない）
-                else if (parts[index].Trim() == "計算") cell.Attribute = FieldAttribute.計算;
+                // 項目の属性：計算（入力できない）、上書計算（上書き（F9）で入力する）
+                else cell.Attribute = (FieldAttribute)Enum.Parse(typeof(FieldAttribute), parts[index].Trim());
             }
             return cell;
         }

@@ -90,6 +90,8 @@ namespace Hand.Fendevio.Lambda.Controls
             }
             if (row.BeforeCalc(cell.FieldName, value))
             {
+                // 上書計算の項目に入力すると上書入力になり、計算はその値を残す（表組の画面と同じ）
+                if ((dataItem.A == FieldAttribute.デフォルト ? cell.Attribute : dataItem.A) == FieldAttribute.上書計算) dataItem.AC = FieldAttribute.上書入力;
                 dataItem.SC = value;
                 row.Calculated(cell.FieldName);
             }

@@ -58,8 +58,8 @@ namespace Hand.Fendevio.Sozok31
 			grid.AutoGenerateColumns = true;
 			grid.RowHeadersVisible = false;
 			grid.AllowUserToDeleteRows = false;
-			// 明細（VIEWIDX のある表）だけ行を足せる
-			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX");
+			// 明細（VIEWIDX のある表）だけ行を足せる。キーで選ぶ画面の最初の表（レコードの表）は足さない（レコードは選択画面の新規で作る）
+			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX") && (keyColumn.Length == 0 || grids.Count > 0);
 			grid.DataSource = new DataView(table, RowFilter(table), table.Columns.Contains("VIEWIDX") ? "VIEWIDX" : string.Empty, DataViewRowState.CurrentRows);
 			grid.DataBindingComplete += (s, e) => SetColumns(grid);
 			grid.CellBeginEdit += Grid_CellBeginEdit;
