@@ -463,6 +463,8 @@ namespace Sozok31.Tests
 				}
 				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
 				var list = (Table_SZAIRI)main.ActiveMdiChild;
+				// 財産の無いタブでも行の挿入ができる
+				Assert.True(main.Toolbars.Tools["行の挿入"].SharedProps.Enabled);
 				foreach (var asset in new[] { new[] { "0", "土地", "60000000" }, new[] { "3", "株式", "25000000" }, new[] { "4", "預貯金", "15000000" } })
 				{
 					list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[int.Parse(asset[0])];

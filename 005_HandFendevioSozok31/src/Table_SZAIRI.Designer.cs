@@ -308,6 +308,8 @@ namespace Hand.Fendevio.Sozok31
             this.Text = "財産リスト";
             this.Load += new EventHandler(this.Table_SZAIRI_Load);
             this.Shown += new EventHandler(this.Table_SZAIRI_Shown);
+            // 財産の無いタブで開いたときも（セルに入らないので）メニューに行の挿入を出す
+            this.Shown += (s, e) => { if (IsActiveRowList.DataRows.Length == 0) StateChange(); };
             this.ResumeLayout(false);
         }
     }

@@ -656,17 +656,17 @@ namespace Hand.Fendevio.Sozok31
             try
             {
                 IsDataSet();
-                // While the filter is on, or when the list is empty, every row command is
-                // disabled. Inserts and deletes on a filtered view are blocked, the same as in
-                // RowAdd.
+                // While the filter is on, every row command is disabled; on an empty list only
+                // the insert (the first asset) is left. Inserts and deletes on a filtered view are
+                // blocked, the same as in RowAdd.
                 if (IsActiveRowList.DataRows.Length == 0 || camelAllChaeckFlg)
                 {
-                    state.IsLength = false;
+                    state.IsLength = state.IsLength && !camelAllChaeckFlg;
                     state.IsSide = false;
                     state.IsTop = false;
                     state.IsBottom = false;
                     state.IsDelete = false;
-                    state.IsInsert = false;
+                    state.IsInsert = state.IsLength;
                     state.IsCopy = false;
                     state.IsPaste = false;
                     return state;
