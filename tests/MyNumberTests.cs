@@ -28,6 +28,8 @@ namespace Sozok31.Tests
 			DB db = (DB)d.T;
 			DB.KSOZK11Row r = db.KSOZK11.NewKSOZK11Row();
 			r.C1 = db.KSOZK11.Rows.Count + 1;
+			// 相続人のキーは選択画面の新規と同じく最大＋1
+			r.C2 = Convert.ToInt32(db.KSOZK11.Compute("MAX(C2)", "")) + 1;
 			r.C11 = name_;
 			db.KSOZK11.AddKSOZK11Row(r);
 			return r;
