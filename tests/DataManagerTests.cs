@@ -40,6 +40,16 @@ namespace Sozok31.Tests
 			d["A"].SS = "7";
 			Assert.Equal(7, d["A"].I);
 
+			// 明細の項目：数の列に数でない値は書かれず前の値のまま、空は列の既定値（型付きの行が読める値）
+			var t = new DataTable("T1");
+			t.Columns.Add("C1", typeof(decimal)).DefaultValue = 0m;
+			DataRow r = t.Rows.Add(5m);
+			var item = new DataItem(d, "T_D_1_C1", r, "C1");
+			item.SS = "abc";
+			Assert.Equal(5m, r["C1"]);
+			item.SS = "";
+			Assert.Equal(0m, r["C1"]);
+
 			d.IsReadOnly = true;
 			d["A"].SS = "8";
 			d["A"].SC = "9";

@@ -39,7 +39,9 @@ namespace Hand.Fendevio.Lambda {
 			}
 			set {
 				if(row == null) { dataValue = value; return; }
-				row[column] = string.IsNullOrEmpty(value) ? DBNull.Value : (object)value;
+				// 空は列の既定値。列の型にならない値（数の列の文字など）は書かず、前の値のまま
+				if(string.IsNullOrEmpty(value)) { row[column] = row.Table.Columns[column].DefaultValue; return; }
+				try { row[column] = value; } catch(ArgumentException) { }
 			}
 		}
 
