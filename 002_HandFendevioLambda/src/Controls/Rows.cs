@@ -73,6 +73,16 @@ namespace Hand.Fendevio.Lambda.Controls
             return new Size((int)Math.Round((IsHorizontal ? offset.Width : unit.Width) * cm.AdjustmentWidth), (int)Math.Round((IsHorizontal ? unit.Height : offset.Height) * cm.AdjustmentHeight));
         }
 
+        /// <summary>
+        /// レコードの数で大きさが変わった。Row の OnSizeChanged は何もしないので、Mono の描画の裏バッファは最初の大きさのまま
+        /// （広がった所が描かれない）：裏バッファを使わずに描き直す
+        /// </summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            SetStyle(ControlStyles.DoubleBuffer, false);
+            Invalidate();
+        }
+
         private void ResizeToRows()
         {
             Size size = GetRowSizeEx();
