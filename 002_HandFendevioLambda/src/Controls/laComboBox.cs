@@ -126,6 +126,13 @@ namespace Hand.Fendevio.Lambda.Controls
             return base.IsInputKey(keyData);
         }
 
+        protected override void OnEnter(EventArgs e)
+        {
+            // 出たまま残ったリストをクリックしたときも、そのセルに入り直す（選んだ値を出るときに書く）
+            if (!this.IsInput && cell != null && dataItem != null) this.IsInput = true;
+            base.OnEnter(e);
+        }
+
         protected override void OnLeave(EventArgs e)
         {
             this.LeaveCell();
