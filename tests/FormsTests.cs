@@ -639,5 +639,42 @@ namespace Sozok31.Tests
 				Assert.NotNull(main.ActiveMdiChild);
 			}
 		}
+	
+
+		// 財産リストの上へ移動は同じ細目の財産とだけ：田 C・宅地 A・宅地 B の B を上へで C, B, A（画面もデータの順 C3 も）、
+		// 田の上へは移れない。再計算の後も、計算が並べ替えた後も、画面はデータの順でカーソルは同じ財産
+		[Fact]
+		public void AnAssetMovesUpWithinItsKindAndTheScreenFollowsTheOrderOfTheData()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseInMain(main);
+				int n = 0;
+				foreach (var kind in new[] { "\u3000\u3000 田", "宅\u3000\u3000\u3000\u3000地", "宅\u3000\u3000\u3000\u3000地" })
+				{
+					var r = db.SZAIRI1.NewSZAIRI1Row();
+					r.VIEWIDX = ++n; r.C1 = n; r.C2 = 1; r.C3 = n; r.C101 = kind; r.C100 = n == 1 ? 1 : 3; r.C111 = "CAB".Substring(n - 1, 1);
+					db.SZAIRI1.AddSZAIRI1Row(r);
+				}
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				var list = (Table_SZAIRI)main.ActiveMdiChild;
+				var rows = (Hand.Fendevio.Lambda.Controls.Rows)list.Row;
+				Func<string> screen = () => string.Join(",", rows.DataRows.Select(r => r["C111"]));
+				Func<string> data = () => string.Join(",", db.SZAIRI1.Select("C2=1", "C3").Select(r => r["C111"]));
+				rows.MoveFieldNo("SZAIRI_D_1_C111", 2);
+				MainWindow.Click(main, "上へ移動");
+				Assert.Equal("C,B,A/C,B,A", screen() + "/" + data());
+				Assert.False(main.Toolbars.Tools["上へ移動"].SharedProps.Enabled);
+				TypeCell(list, "SZAIRI_D_1_C124", "1000");
+				MainWindow.Click(main, "再計算");
+				Assert.Equal("C,B,A/C,B,A/B", screen() + "/" + data() + "/" + list.GetActiveRow()["C111"]);
+				// A の前に挿入して名称を打つと、区分の既定（田）で計算が C の後ろへ並べる
+				rows.MoveFieldNo("SZAIRI_D_1_C111", 2);
+				MainWindow.Click(main, "行の挿入");
+				TypeCell(list, "SZAIRI_D_1_C111", "D");
+				Assert.Equal("C,D,B,A/C,D,B,A/D", screen() + "/" + data() + "/" + list.GetActiveRow()["C111"]);
+			}
+		}
+
 	}
 }

@@ -190,6 +190,15 @@ namespace Hand.Fendevio.Sozok31
             AfterInsertRow(D, mdi_, IsActiveRowList, rowIndex, IsFirstFieldNo, "SZAIRI");
         }
 
+        /// <summary>行の削除：消した後、カーソルの位置（最後を消したならその前）の財産をセルに出す</summary>
+        public override void EditDelete(DataManager D, FormMDIBase mdi_)
+        {
+            int rowIndex = GetActiveRowIndex();
+            string fno = GetActiveFldNo();
+            base.EditDelete(D, mdi_);
+            AfterDeleteRow(D, mdi_, IsActiveRowList, rowIndex, fno, "SZAIRI");
+        }
+
         /// <summary>カーソルのある財産を同じ種類の中で1つ上へ（C3 を前の財産と入れ替える）</summary>
         public override void EditUp(DataManager D, FormMDIBase mdi_)
         {
@@ -210,15 +219,15 @@ namespace Hand.Fendevio.Sozok31
             string fno = mdi_.GetActiveFldNo();
             int rowIndex = mdi_.GetActiveRowIndex();
             int c3 = (int)row["C3"];
-            DataRow[] other = (D.T as DB).SZAIRI1.Select("C2=" + row["C2"].ToString() + " AND C3=" + (c3 + step_).ToString());
-            if (other.Length != 1) return;
+            DataRow other = SameKindNeighbour(row, step_);
+            if (other == null) return;
             // 入れ替えの途中（同じ順番が2つある間）は計算しない
             bool invokeEvent = D.InvokeEvent;
             D.InvokeEvent = false;
             try
             {
-                row["C3"] = other[0]["C3"];
-                other[0]["C3"] = c3;
+                row["C3"] = other["C3"];
+                other["C3"] = c3;
             }
             finally
             {
@@ -226,6 +235,30 @@ namespace Hand.Fendevio.Sozok31
             }
             if (step_ < 0) AfterUpRow(D, mdi_, IsActiveRowList, rowIndex, fno, "SZAIRI");
             else AfterDownRow(D, mdi_, IsActiveRowList, rowIndex, fno, "SZAIRI");
+        }
+
+        /// <summary>
+        /// 同じ種類（C2）で順番（C3）が step_ だけ離れた、同じ細目（C100）で入力の有無も同じ財産（計算はこの順で番号を振り直すので、
+        /// ほかの細目とは入れ替えても戻る）。無ければ null
+        /// </summary>
+        private DataRow SameKindNeighbour(DataRow row_, int step_)
+        {
+            if (row_ == null) return null;
+            bool isEmpty = (D.T as DB).SZAIRI1.Select("C1=" + row_["C1"].ToString() + " AND " + SozokCommonCls.SZAIRI1_Where1).Length > 0;
+            DataRow[] other = (D.T as DB).SZAIRI1.Select("C2=" + row_["C2"].ToString() + " AND C3=" + ((int)row_["C3"] + step_).ToString()
+                + " AND C100=" + row_["C100"].ToString() + " AND " + (isEmpty ? SozokCommonCls.SZAIRI1_Where1 : SozokCommonCls.SZAIRI1_Where));
+            return other.Length == 1 ? other[0] : null;
+        }
+
+        /// <summary>選んでいるタブを読み直し、計算が財産を並べ替えた（C3）ときは、カーソルを同じ財産に置く</summary>
+        private void FollowOrder()
+        {
+            Rows meisai = IsActiveRowList.meisai;
+            DataRow row = GetActiveRow();
+            string fno = GetActiveFldNo();
+            RowReDraw();
+            int index = Array.IndexOf(meisai.DataRows, row);
+            if (index >= 0 && index != meisai.CurrentRowNum && fno.Length > 0) meisai.MoveFieldNo(fno, index);
         }
 
         protected override void Dispose(bool disposing)
@@ -308,8 +341,10 @@ namespace Hand.Fendevio.Sozok31
             this.Text = "財産リスト";
             this.Load += new EventHandler(this.Table_SZAIRI_Load);
             this.Shown += new EventHandler(this.Table_SZAIRI_Shown);
-            // 財産の無いタブで開いたときも（セルに入らないので）メニューに行の挿入を出す
-            this.Shown += (s, e) => { if (IsActiveRowList.DataRows.Length == 0) StateChange(); };
+            // 財産の無いタブで開いたとき・ほかの画面から戻ったときも（セルに入らないので）メニューに行の挿入を出す
+            EventHandler emptyTabState = (s, e) => { if (IsActiveRowList.DataRows.Length == 0) StateChange(); };
+            this.Shown += emptyTabState;
+            this.Activated += emptyTabState;
             this.ResumeLayout(false);
         }
     }

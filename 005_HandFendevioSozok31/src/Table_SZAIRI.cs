@@ -538,8 +538,9 @@ namespace Hand.Fendevio.Sozok31
 
         private void AllDBReDraw()
         {
-            //現在の行番
+            //現在の行番（読み直した後は同じ財産の行番）
             int intBackupRowIdx = GetActiveRowIndex();
+            DataRow backupRow = GetActiveRow();
             //現在の項目番
             string strBackupFNo = GetActiveFldNo();
             string strWhere = this.camelAllChaeckFlg ? " AND C213<>0" : string.Empty;
@@ -562,6 +563,7 @@ namespace Hand.Fendevio.Sozok31
                 this.rowList6.DataRows = ((DB)this.D.T).SZAIRI1.Select("C2=6" + strWhere, "C3");
                 this.rowList7.DataRows = ((DB)this.D.T).SZAIRI1.Select("C2=7" + strWhere, "C3");
                 this.rowList8.DataRows = ((DB)this.D.T).SZAIRI1.Select("C2=8" + strWhere, "C3");
+                if (Array.IndexOf(IsActiveRowList.DataRows, backupRow) >= 0) intBackupRowIdx = Array.IndexOf(IsActiveRowList.DataRows, backupRow);
             }
             finally
             {
@@ -675,6 +677,9 @@ namespace Hand.Fendevio.Sozok31
                 state.IsPaste = this.IsEnablePasteButton;
                 state.IsDelete = this.IsEnableDeleteButton;
                 state.IsCopy = this.IsEnableCopyButton;
+                // 上へ・下へ移動は同じ細目の財産とだけ（ほかの細目とは、計算が元の順に戻す）
+                state.IsTop = state.IsTop && SameKindNeighbour(GetActiveRow(), -1) != null;
+                state.IsBottom = state.IsBottom && SameKindNeighbour(GetActiveRow(), 1) != null;
             }
             catch { }
             return state;
@@ -835,6 +840,8 @@ namespace Hand.Fendevio.Sozok31
         public override void FormMDIBase_CalculatedCell(string fno_)
         {
             base.FormMDIBase_CalculatedCell(fno_);
+            // 計算は財産を細目の順に並べ直す（C3）：画面もその順に
+            FollowOrder();
         }
 
         public override void RowAdd(int index_, string tableId_, string fieldNo_)
