@@ -676,5 +676,25 @@ namespace Sozok31.Tests
 			}
 		}
 
+		// 財産の選択画面（特例農地等）の価額は、財産リストに入れた価額（C124）
+		[Fact]
+		public void TheSelectionDialogShowsTheAmountTypedIntoTheAssetList()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewLandCaseInMain(main);
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				var rows = (Hand.Fendevio.Lambda.Controls.Rows)((FormMDIBase)main.ActiveMdiChild).Row;
+				rows.MoveFieldNo("SZAIRI_D_1_C124", Array.IndexOf(rows.DataRows, db.SZAIRI1.Select("C1=3")[0]));
+				((Control)rows.Editor).Text = "12345678";
+				rows.ExecuteLeaveCell();
+				MainWindow.Open(main, "S12000_SHINK", "農地等についての納税猶予の適用を受ける特例農地等の明細書");
+				object[] amounts = null;
+				MainWindow.OnNextModal(f => { amounts = f.Controls.OfType<DataGridView>().First().Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Kagaku"].Value).ToArray(); f.Close(); });
+				MainWindow.Click(main, "Tデータ受入");
+				Assert.Equal(new object[] { "12,345,678" }, amounts);
+				MainWindow.Data(main).Modified = false;
+			}
+		}
 	}
 }

@@ -8,7 +8,7 @@ namespace Hand.Fendevio.Sozok31.FormSelectSub
 {
 	/// <summary>
 	/// 記入画面から開く財産の選択画面の基本クラス。作業表（WSELTB1：C1 財産の内部コード、C2 選択＝1）の行を
-	/// 財産リスト SZAIRI1（C1 で引く）の細目 C101・名称 C111・価額 C118 と並べ、選択の列で選ばせる。
+	/// 財産リスト SZAIRI1（C1 で引く）の細目 C101・名称 C111・価額 C124 と並べ、選択の列で選ばせる。
 	/// OK で選択を作業表に書き（IsChange＝変えたか）、OnDecide を呼んで閉じる。
 	/// </summary>
 	public class FormSelectSubBase : FormMDIBaseSozokSubForm
@@ -94,7 +94,7 @@ namespace Hand.Fendevio.Sozok31.FormSelectSub
 				DataRow zaisan = FindZaisan(row);
 				int index = gridSelect.Rows.Add(IsChecked(row),
 					zaisan == null ? string.Empty : (Convert.ToString(zaisan["C101"]) + " " + Convert.ToString(zaisan["C111"])).Trim(),
-					zaisan == null ? string.Empty : Convert.ToString(zaisan["C118"]));
+					zaisan == null ? string.Empty : Convert.ToDecimal(zaisan["C124"]).ToString("#,##0"));
 				// 作業表の列の名前の列（派生クラスが足す入力の列）は作業表の値
 				foreach (DataGridViewColumn column in gridSelect.Columns)
 				{
