@@ -639,7 +639,6 @@ namespace Sozok31.Tests
 				Assert.NotNull(main.ActiveMdiChild);
 			}
 		}
-	
 
 		// 財産リストの上へ移動は同じ細目の財産とだけ：田 C・宅地 A・宅地 B の B を上へで C, B, A（画面もデータの順 C3 も）、
 		// 田の上へは移れない。再計算の後も、計算が並べ替えた後も、画面はデータの順でカーソルは同じ財産
