@@ -552,36 +552,43 @@ namespace Sozok31.Tests
 		// 新しいデータに、相続人等（選択画面の新規で2人、法定相続分 1/2 ずつ）と財産リスト（空のタブに行の挿入）をセルから入れる：
 		// 基礎控除 3,000 万円＋600 万円×2 人、課税遺産総額 1 億円－4,200 万円、相続税の総額 2,900 万円×15%－50 万円 の 2 人分。
 		// 土地を 9,000 万円にすると 4,400 万円×20%－200 万円 の 2 人分
+		static DataManager GoalCase(FormMain main)
+		{
+			MainWindow.Click(main, "新規作成");
+			var d = MainWindow.Data(main);
+			MainWindow.OnNextModal(f => { var add = FindButton(f, "新規(&N)"); add.PerformClick(); add.PerformClick(); Choose(f, 0, 1); });
+			MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+			foreach (var heir in new[] { new[] { "相続　花子", "妻" }, new[] { "相続　一郎", "長男" } })
+			{
+				var grid = Find<DataGridView>(main.ActiveMdiChild);
+				// 法定相続分は法定相続人（C34）にすると入れられる。相続人の行は表組では足さない
+				Assert.False(Type(grid, 0, "C30", "1"));
+				Assert.True(Type(grid, 0, "C11", heir[0]) && Type(grid, 0, "C26", heir[1]) && Type(grid, 0, "C34", "1"));
+				Assert.True(Type(grid, 0, "C30", "1") && Type(grid, 0, "C31", "2"));
+				Assert.Single(grid.Rows);
+				MainWindow.Click(main, "T次へ");
+			}
+			MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+			var list = (Table_SZAIRI)main.ActiveMdiChild;
+			// 財産の無いタブでも行の挿入ができる
+			Assert.True(main.Toolbars.Tools["行の挿入"].SharedProps.Enabled);
+			foreach (var asset in new[] { new[] { "0", "土地", "60000000" }, new[] { "3", "株式", "25000000" }, new[] { "4", "預貯金", "15000000" } })
+			{
+				list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[int.Parse(asset[0])];
+				MainWindow.Click(main, "行の挿入");
+				TypeCell(list, "SZAIRI_D_1_C111", asset[1]);
+				TypeCell(list, "SZAIRI_D_1_C124", asset[2]);
+			}
+			return d;
+		}
+
 		[Fact]
 		public void HeirsAndAssetsTypedIntoTheirFormsGiveTheTaxOfTheSecondTable()
 		{
 			using (var main = MainWindow.Start())
 			{
-				MainWindow.Click(main, "新規作成");
-				var d = MainWindow.Data(main);
-				MainWindow.OnNextModal(f => { var add = FindButton(f, "新規(&N)"); add.PerformClick(); add.PerformClick(); Choose(f, 0, 1); });
-				MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
-				foreach (var heir in new[] { new[] { "相続　花子", "妻" }, new[] { "相続　一郎", "長男" } })
-				{
-					var grid = Find<DataGridView>(main.ActiveMdiChild);
-					// 法定相続分は法定相続人（C34）にすると入れられる。相続人の行は表組では足さない
-					Assert.False(Type(grid, 0, "C30", "1"));
-					Assert.True(Type(grid, 0, "C11", heir[0]) && Type(grid, 0, "C26", heir[1]) && Type(grid, 0, "C34", "1"));
-					Assert.True(Type(grid, 0, "C30", "1") && Type(grid, 0, "C31", "2"));
-					Assert.Single(grid.Rows);
-					MainWindow.Click(main, "T次へ");
-				}
-				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				var d = GoalCase(main);
 				var list = (Table_SZAIRI)main.ActiveMdiChild;
-				// 財産の無いタブでも行の挿入ができる
-				Assert.True(main.Toolbars.Tools["行の挿入"].SharedProps.Enabled);
-				foreach (var asset in new[] { new[] { "0", "土地", "60000000" }, new[] { "3", "株式", "25000000" }, new[] { "4", "預貯金", "15000000" } })
-				{
-					list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[int.Parse(asset[0])];
-					MainWindow.Click(main, "行の挿入");
-					TypeCell(list, "SZAIRI_D_1_C111", asset[1]);
-					TypeCell(list, "SZAIRI_D_1_C124", asset[2]);
-				}
 				Assert.Equal(4200m, d["S02000_T_1_2_4"].C);
 				Assert.Equal(58000000m, d["S02000_T_1_3_1"].C);
 				Assert.Equal(7700000m, d["S02000_T_2_1_1"].C);
@@ -589,6 +596,28 @@ namespace Sozok31.Tests
 				TypeCell(list, "SZAIRI_D_1_C124", "90000000");
 				MainWindow.Click(main, "再計算");
 				Assert.Equal(13600000m, d["S02000_T_2_1_1"].C);
+			}
+		}
+
+		// 第5表の付表の項目のタブ：1_1_4 をセルに打つと計算が走り、1_1_6 はその額（上限は第1表の 1_1_4）、
+		// 第5表は付表の額（1_1_1 は 1_2_6、1_3_1 は 1_1_10、1_3_3 は 1_1_9）に替わる。計算の項目（1_1_6）には入れない
+		[Fact]
+		public void AnItemTypedIntoTheFifthTablesWorksheetIsCalculatedIntoTheFifthTable()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var d = GoalCase(main);
+				MainWindow.Open(main, "S050F0_SHINK", "第5表の付表");
+				var row = ((FormMDIBase)main.ActiveMdiChild).Row;
+				Assert.False(row.IsMoveCell("S050F0_T_1_1_6"));
+				row.MoveFieldNo("S050F0_T_1_1_4");
+				((Control)row.Editor).Text = "10,000,000";
+				row.ExecuteLeaveCell();
+				Assert.Equal(10000000m, d["S050F0_T_1_1_6"].C);
+				Assert.Equal(d["S050F0_T_1_2_6"].C, d["S05000_T_1_1_1"].C);
+				Assert.Equal(new[] { d["S050F0_T_1_1_10"].C, d["S050F0_T_1_1_9"].C }, new[] { d["S05000_T_1_3_1"].C, d["S05000_T_1_3_3"].C });
+				Assert.True(main.Toolbars.Tools["保存"].SharedProps.Enabled);
+				d.Modified = false;
 			}
 		}
 

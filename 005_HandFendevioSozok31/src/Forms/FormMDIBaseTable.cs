@@ -45,6 +45,16 @@ namespace Hand.Fendevio.Sozok31
 			// 値を書いた後：表示し直し、保存できる状態をメイン画面に知らせる（セルの入力の FormMDIBase_CalculatedCell と同じ）
 			this.grids.Edited += (s, e) => { ReDraw(); FormMDIBase_CalculatedCell(string.Empty); };
 			this.grids.GridEnter += (s, e) => StateChange();
+			// 帳票の項目（FormItems.xml）：表があれば自分のタブに、無ければ画面全体に置く
+			Hand.Fendevio.Lambda.Controls.Row items = TableItems.MakeRow(formId_);
+			if (items != null)
+			{
+				ScrollableControl place = this.panel1;
+				if (this.tabTables.TabPages.Count > 0) this.tabTables.TabPages.Add((TabPage)(place = new TabPage("項目")));
+				else this.tabTables.Visible = false;
+				place.AutoScroll = true;
+				place.Controls.Add(items);
+			}
 			this.D = D_;
 		}
 
