@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,8 +16,8 @@ namespace Hand.Fendevio.Sozok31
 	{
 		private static DataTable items;
 
-		/// <summary>帳票キー formId_ の項目の行（項目の無い帳票は null）</summary>
-		public static Row MakeRow(string formId_)
+		/// <summary>帳票キー formId_ の項目（FormItems.xml の行、並びの順）</summary>
+		public static List<DataRow> Items(string formId_)
 		{
 			if (items == null)
 			{
@@ -24,6 +25,17 @@ namespace Hand.Fendevio.Sozok31
 				ds.ReadXml(typeof(TableItems).Assembly.GetManifestResourceStream("Hand.Fendevio.Sozok31.FormItems.xml"));
 				items = ds.Tables["Item"];
 			}
+			List<DataRow> list = new List<DataRow>();
+			foreach (DataRow item in items.Rows)
+			{
+				if ((string)item["ID"] == formId_) list.Add(item);
+			}
+			return list;
+		}
+
+		/// <summary>帳票キー formId_ の項目の行（項目の無い帳票は null）</summary>
+		public static Row MakeRow(string formId_)
+		{
 			Row row = new Row();
 			laTextBox text = new laTextBox();
 			laComboBox combo = new laComboBox();
@@ -31,9 +43,8 @@ namespace Hand.Fendevio.Sozok31
 			combo.Name = "laComboBoxItem";
 			row.Controls.Add(text);
 			row.Controls.Add(combo);
-			foreach (DataRow item in items.Rows)
+			foreach (DataRow item in Items(formId_))
 			{
-				if ((string)item["ID"] != formId_) continue;
 				int y = row.Cells.Count;
 				bool isNumber = (string)item["TYPE"] == "数値", isList = (string)item["TYPE"] == "リスト";
 				FixedCell label = new FixedCell();
@@ -50,6 +61,8 @@ namespace Hand.Fendevio.Sozok31
 				cell.Control = isList ? combo.Name : text.Name;
 				cell.ValueType = isNumber ? Lambda.Controls.ValueType.数値 : Lambda.Controls.ValueType.文字列;
 				cell.Alignment = isNumber ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
+				// Enter・Tab は次の段の項目へ（入れない計算の項目は行が飛ばす）
+				if (y > 0) { row.Cells[y - 1].MoveNext = cell.FieldName; cell.MovePrev = row.Cells[y - 1].FieldName; }
 				row.Cells.Add(cell);
 			}
 			if (row.Cells.Count == 0) return null;

@@ -10,7 +10,7 @@ namespace Hand.Fendevio.Lambda.Print
 	/// <summary>
 	/// 1帳票（書式）の描画クラス。
 	/// 項目の位置は帳票定義 DLL（printdll_）が持つ前提の作りだが、その DLL は無いので、
-	/// 項目は書式の ID から作る：DataManager の項目のうち「ID_」で始まるもの（計算フィールド）と、
+	/// 項目は書式の ID から作る：DataManager の項目のうち「ID_」で始まるもの（計算フィールド）と帳票の項目（FormItems.xml）と、
 	/// DataRows[k] の各行の列（VIEWIDX・A_ 以外、「表名から末尾1字を除いたタグ名_D_k+1_列名」）を、その順に
 	/// ページ上へ上から流して配置する（計算フィールドは2段、表の列は1レコード毎に4段）。見出しは表の列の Caption（無ければ項目名）。
 	/// 印字するのは IsPrint で文字のある項目だけ。見出しに帳票名、脚注に頁番号を印字する。
@@ -395,7 +395,7 @@ namespace Hand.Fendevio.Lambda.Print
 		}
 
 		/// <summary>
-		/// この書式の計算フィールド名（DataManager の項目のうち「ID_」で始まるもの、名前順）
+		/// この書式の計算フィールド名（DataManager の項目のうち「ID_」で始まるものと帳票の項目、名前順）
 		/// </summary>
 		private List<string> ItemNames()
 		{
@@ -407,6 +407,11 @@ namespace Hand.Fendevio.Lambda.Print
 					foreach (DataItem item in new List<DataItem>(DataManager.Items))
 					{
 						if (item.FieldName.StartsWith(ID + "_") && !item.FieldName.StartsWith(ID + "_D_")) itemNames.Add(item.FieldName);
+					}
+					// 帳票の項目（FormItems.xml）のうち、名前が帳票キーで始まらないもの（印刷クラスが印字する基本情報の X_ の項目）
+					foreach (DataRow item in Hand.Fendevio.Sozok31.TableItems.Items(ID))
+					{
+						if (!itemNames.Contains((string)item["NAME"])) itemNames.Add((string)item["NAME"]);
 					}
 					itemNames.Sort(string.CompareOrdinal);
 				}
