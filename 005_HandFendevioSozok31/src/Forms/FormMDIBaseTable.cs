@@ -46,15 +46,7 @@ namespace Hand.Fendevio.Sozok31
 			this.grids.Edited += (s, e) => { ReDraw(); FormMDIBase_CalculatedCell(string.Empty); };
 			this.grids.GridEnter += (s, e) => StateChange();
 			// 帳票の項目（FormItems.xml）：表があれば自分のタブに、無ければ画面全体に置く
-			Hand.Fendevio.Lambda.Controls.Row items = TableItems.MakeRow(formId_);
-			if (items != null)
-			{
-				ScrollableControl place = this.panel1;
-				if (this.tabTables.TabPages.Count > 0) this.tabTables.TabPages.Add((TabPage)(place = new TabPage("項目")));
-				else this.tabTables.Visible = false;
-				place.AutoScroll = true;
-				place.Controls.Add(items);
-			}
+			TableItems.AddTo(formId_, this.tabTables, this.panel1);
 			this.D = D_;
 		}
 

@@ -47,6 +47,7 @@ namespace Hand.Fendevio.Sozok31
 			this.grids = new TableGrids(D, this.tabTables, formId_, string.Empty, 0);
 			this.grids.Edited += (s, e) => ReDraw();
 			this.grids.GridEnter += (s, e) => StateChange();
+			TableItems.AddTo(formId_, this.tabTables, this.panel1);
 			base.D = D;
 		}
 

@@ -8,7 +8,7 @@ using Hand.Fendevio.Lambda.Controls;
 namespace Hand.Fendevio.Sozok31
 {
 	/// <summary>
-	/// 帳票の画面の項目（表の行でない DataManager の項目）を1段に1項目、見出しとセルで並べた行（Row）を作る。
+	/// 帳票の画面の項目（表の行でない DataManager の項目）を1段に1項目、見出しとセルで並べた行（Row）を作って画面に置く。
 	/// 帳票ごとの項目はプログラムの FormItems.xml（帳票キー・項目名・計算か入力か・値の種類・説明）。
 	/// 見出しは説明（無ければ項目名）。計算の項目は表示だけで、ほかはセルの入力として書く（計算が走る）。
 	/// </summary>
@@ -33,8 +33,19 @@ namespace Hand.Fendevio.Sozok31
 			return list;
 		}
 
+		/// <summary>帳票キー formId_ の項目の行を、表があれば表のタブに足した自分のタブに、無ければ panel_ 全体に置く</summary>
+		public static void AddTo(string formId_, TabControl tab_, ScrollableControl panel_)
+		{
+			Row row = MakeRow(formId_);
+			if (row == null) return;
+			if (tab_.TabPages.Count > 0) tab_.TabPages.Add((TabPage)(panel_ = new TabPage("項目")));
+			else tab_.Visible = false;
+			panel_.AutoScroll = true;
+			panel_.Controls.Add(row);
+		}
+
 		/// <summary>帳票キー formId_ の項目の行（項目の無い帳票は null）</summary>
-		public static Row MakeRow(string formId_)
+		private static Row MakeRow(string formId_)
 		{
 			Row row = new Row();
 			laTextBox text = new laTextBox();
