@@ -45,6 +45,8 @@ namespace Hand.Fendevio.Sozok31
 			// 値を書いた後：表示し直し、保存できる状態をメイン画面に知らせる（セルの入力の FormMDIBase_CalculatedCell と同じ）
 			this.grids.Edited += (s, e) => { ReDraw(); FormMDIBase_CalculatedCell(string.Empty); };
 			this.grids.GridEnter += (s, e) => StateChange();
+			// 帳票の項目（FormItems.xml）：表があれば自分のタブに、無ければ画面全体に置く
+			TableItems.AddTo(formId_, this.tabTables, this.panel1);
 			this.D = D_;
 		}
 
