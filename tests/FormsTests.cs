@@ -413,6 +413,7 @@ namespace Sozok31.Tests
 			using (var main = MainWindow.Start())
 			{
 				var db = NewCaseInMain(main);
+				((DB.KSOZK11Row)db.KSOZK11.Select("C2=10")[0]).C40 = 0; // 太郎は株式等の納税猶予の適用者
 				MainWindow.OnNextModal(f =>
 				{
 					// 新規は登録画面をモーダルで開く：入力はその画面の中から（BeginInvoke）。相続人（C11）と付表（C57）を打って登録する
@@ -561,9 +562,8 @@ namespace Sozok31.Tests
 			foreach (var heir in new[] { new[] { "相続　花子", "妻" }, new[] { "相続　一郎", "長男" } })
 			{
 				var grid = Find<DataGridView>(main.ActiveMdiChild);
-				// 法定相続分は法定相続人（C34）にすると入れられる。相続人の行は表組では足さない
-				Assert.False(Type(grid, 0, "C30", "1"));
-				Assert.True(Type(grid, 0, "C11", heir[0]) && Type(grid, 0, "C26", heir[1]) && Type(grid, 0, "C34", "1"));
+				// 新しい相続人は特例の欄が非該当（1）なので、法定相続分はそのまま入る。相続人の行は表組では足さない
+				Assert.True(Type(grid, 0, "C11", heir[0]) && Type(grid, 0, "C26", heir[1]));
 				Assert.True(Type(grid, 0, "C30", "1") && Type(grid, 0, "C31", "2"));
 				Assert.Single(grid.Rows);
 				MainWindow.Click(main, "T次へ");

@@ -79,15 +79,15 @@ namespace Sozok31.Tests
 			return ids;
 		}
 
-		// 親画面から：新しいデータ（相続人2人）を作る
-		static FormMain NewCaseInMain()
+		// 親画面から：新しいデータ（相続人2人、法定相続分 1/share_ ずつ。0 は法定相続分なし）を作る
+		static FormMain NewCaseInMain(int share_ = 2)
 		{
 			var main = MainWindow.Start();
 			MainWindow.Click(main, "新規作成");
 			var db = (DB)MainWindow.Data(main).T;
 			foreach (var c1 in new[] { 1, 2 })
 			{
-				var h = db.KSOZK11.NewKSOZK11Row(); h.C1 = c1; h.C2 = c1 * 10; h.C11 = c1 == 1 ? "太郎" : "次郎"; h.F12 = true; db.KSOZK11.AddKSOZK11Row(h);
+				var h = db.KSOZK11.NewKSOZK11Row(); h.C1 = c1; h.C2 = c1 * 10; h.C11 = c1 == 1 ? "太郎" : "次郎"; h.C30 = share_ == 0 ? 0 : 1; h.C31 = share_; h.F12 = true; db.KSOZK11.AddKSOZK11Row(h);
 			}
 			return main;
 		}
@@ -230,7 +230,8 @@ namespace Sozok31.Tests
 		[Fact]
 		public void AFormWithoutItsOwnPrintClassPrintsTheRowsHoldingData()
 		{
-			using (var main = NewCaseInMain())
+			// 法定相続分の無い相続人は第7表に載らない（第7表の行は入力したものだけ）
+			using (var main = NewCaseInMain(0))
 			{
 				var rows = ((DB)MainWindow.Data(main).T).S070001;
 				foreach (int filled in new[] { 0, 2 })
