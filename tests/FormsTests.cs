@@ -724,5 +724,43 @@ namespace Sozok31.Tests
 				MainWindow.Data(main).Modified = false;
 			}
 		}
+
+		// 新しい相続人は特例のどれにも当たらない（非該当）：第1表に2割加算は無く、選択画面の新規で足した空の3人目は基礎控除に
+		// 数えない（相続税の総額は 7,700,000 のまま）。その3人目を選択画面で削除（確認は OK）しても計算のエラー（M79）は出ない
+		[Fact]
+		public void ANewHeirIsNoneOfTheSpecialCasesAndDeletingItShowsNoError()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var d = GoalCase(main);
+				var shown = new System.Collections.Generic.List<string>();
+				foreach (var button in new[] { "新規(&N)", "削除(&D)" })
+				{
+					foreach (var form in main.MdiChildren) form.Close();
+					MainWindow.OnNextModal(f =>
+					{
+						var messages = new Timer { Interval = 200 };
+						messages.Tick += (s, e) =>
+						{
+							var m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && x != f);
+							if (m == null) return;
+							shown.Add(m.Controls.OfType<Label>().First().Text);
+							((Button)m.AcceptButton).PerformClick();
+						};
+						messages.Start();
+						var grid = Find<DataGridView>(f);
+						grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
+						FindButton(f, button).PerformClick();
+						messages.Dispose();
+						f.Close();
+					});
+					MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+					Assert.Equal(button == "新規(&N)" ? 3 : 2, ((DB)d.T).KSOZK11.Select("C1>0").Length);
+					Assert.Equal(7700000m, d["S02000_T_2_1_1"].C);
+					Assert.Equal(0m, ((DB)d.T).S010001.Compute("SUM(C211)", null));
+				}
+				Assert.Equal(new[] { "データを削除します。実行してよろしいですか？" }, shown);
+			}
+		}
 	}
 }

@@ -257,7 +257,8 @@ namespace Hand.Fendevio.Lambda {
 		private void Table_RowDeleted(object sender_, DataRowChangeEventArgs e_) {
 			if (!InvokeEvent) return;
 			Modified = true;
-			InvokeCalculate(sender_, e_);
+			// 消した行は読めないので、行ではなく表（表名）の計算とする（ForcedInvokeCalculate(tableName_) と同じ）
+			InvokeCalculate(sender_, new DataItemEventArgs(EventType.値, e_.Row.Table.TableName, null));
 		}
 		#endregion
 
