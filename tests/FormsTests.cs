@@ -725,16 +725,17 @@ namespace Sozok31.Tests
 			}
 		}
 
-		// 新しい相続人は特例のどれにも当たらない（非該当）：第1表に2割加算は無く、選択画面の新規で足した空の3人目は基礎控除に
-		// 数えない（相続税の総額は 7,700,000 のまま）。その3人目を選択画面で削除（確認は OK）しても計算のエラー（M79）は出ない
+		// 新しい相続人は特例のどれにも当たらない（非該当）：第1表に2割加算は無く、選択画面の新規で足した空の3人目・4人目は基礎控除に
+		// 数えない（相続税の総額は 7,700,000 のまま）。その2人を選択画面で削除（確認は OK）しても計算のエラー（M79）は出ない
 		[Fact]
-		public void ANewHeirIsNoneOfTheSpecialCasesAndDeletingItShowsNoError()
+		public void ANewHeirIsNoneOfTheSpecialCasesAndDeletingHeirsShowsNoError()
 		{
 			using (var main = MainWindow.Start())
 			{
 				var d = GoalCase(main);
 				var shown = new System.Collections.Generic.List<string>();
-				foreach (var button in new[] { "新規(&N)", "削除(&D)" })
+				var heirs = new System.Collections.Generic.Queue<int>(new[] { 3, 4, 3, 2 });
+				foreach (var button in new[] { "新規(&N)", "新規(&N)", "削除(&D)", "削除(&D)" })
 				{
 					foreach (var form in main.MdiChildren) form.Close();
 					MainWindow.OnNextModal(f =>
@@ -755,11 +756,11 @@ namespace Sozok31.Tests
 						f.Close();
 					});
 					MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
-					Assert.Equal(button == "新規(&N)" ? 3 : 2, ((DB)d.T).KSOZK11.Select("C1>0").Length);
+					Assert.Equal(heirs.Dequeue(), ((DB)d.T).KSOZK11.Select("C1>0").Length);
 					Assert.Equal(7700000m, d["S02000_T_2_1_1"].C);
 					Assert.Equal(0m, ((DB)d.T).S010001.Compute("SUM(C211)", null));
 				}
-				Assert.Equal(new[] { "データを削除します。実行してよろしいですか？" }, shown);
+				Assert.Equal(new[] { "データを削除します。実行してよろしいですか？", "データを削除します。実行してよろしいですか？" }, shown);
 			}
 		}
 	}

@@ -257,8 +257,9 @@ namespace Hand.Fendevio.Lambda {
 		private void Table_RowDeleted(object sender_, DataRowChangeEventArgs e_) {
 			if (!InvokeEvent) return;
 			Modified = true;
-			// 消した行は読めないので、行ではなく表（表名）の計算とする（ForcedInvokeCalculate(tableName_) と同じ）
-			InvokeCalculate(sender_, new DataItemEventArgs(EventType.値, e_.Row.Table.TableName, null));
+			// 消した行は読めないので、表から除いてから、行ではなく表（表名）の計算とする（ForcedInvokeCalculate(tableName_) と同じ）
+			if (e_.Row.RowState == DataRowState.Deleted) e_.Row.AcceptChanges();
+			InvokeCalculate(sender_, new DataItemEventArgs(EventType.値, ((DataTable)sender_).TableName, null));
 		}
 		#endregion
 
