@@ -413,6 +413,7 @@ namespace Sozok31.Tests
 			using (var main = MainWindow.Start())
 			{
 				var db = NewCaseInMain(main);
+				((DB.KSOZK11Row)db.KSOZK11.Select("C2=10")[0]).C40 = 0; // 太郎は株式等の納税猶予の適用者
 				MainWindow.OnNextModal(f =>
 				{
 					// 新規は登録画面をモーダルで開く：入力はその画面の中から（BeginInvoke）。相続人（C11）と付表（C57）を打って登録する
@@ -561,9 +562,8 @@ namespace Sozok31.Tests
 			foreach (var heir in new[] { new[] { "相続　花子", "妻" }, new[] { "相続　一郎", "長男" } })
 			{
 				var grid = Find<DataGridView>(main.ActiveMdiChild);
-				// 法定相続分は法定相続人（C34）にすると入れられる。相続人の行は表組では足さない
-				Assert.False(Type(grid, 0, "C30", "1"));
-				Assert.True(Type(grid, 0, "C11", heir[0]) && Type(grid, 0, "C26", heir[1]) && Type(grid, 0, "C34", "1"));
+				// 新しい相続人は特例の欄が非該当（1）なので、法定相続分はそのまま入る。相続人の行は表組では足さない
+				Assert.True(Type(grid, 0, "C11", heir[0]) && Type(grid, 0, "C26", heir[1]));
 				Assert.True(Type(grid, 0, "C30", "1") && Type(grid, 0, "C31", "2"));
 				Assert.Single(grid.Rows);
 				MainWindow.Click(main, "T次へ");
@@ -722,6 +722,45 @@ namespace Sozok31.Tests
 				MainWindow.Click(main, "Tデータ受入");
 				Assert.Equal(new object[] { "12,345,678" }, amounts);
 				MainWindow.Data(main).Modified = false;
+			}
+		}
+
+		// 新しい相続人は特例のどれにも当たらない（非該当）：第1表に2割加算は無く、選択画面の新規で足した空の3人目・4人目は基礎控除に
+		// 数えない（相続税の総額は 7,700,000 のまま）。その2人を選択画面で削除（確認は OK）しても計算のエラー（M79）は出ない
+		[Fact]
+		public void ANewHeirIsNoneOfTheSpecialCasesAndDeletingHeirsShowsNoError()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var d = GoalCase(main);
+				var shown = new System.Collections.Generic.List<string>();
+				var heirs = new System.Collections.Generic.Queue<int>(new[] { 3, 4, 3, 2 });
+				foreach (var button in new[] { "新規(&N)", "新規(&N)", "削除(&D)", "削除(&D)" })
+				{
+					foreach (var form in main.MdiChildren) form.Close();
+					MainWindow.OnNextModal(f =>
+					{
+						var messages = new Timer { Interval = 200 };
+						messages.Tick += (s, e) =>
+						{
+							var m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && x != f);
+							if (m == null) return;
+							shown.Add(m.Controls.OfType<Label>().First().Text);
+							((Button)m.AcceptButton).PerformClick();
+						};
+						messages.Start();
+						var grid = Find<DataGridView>(f);
+						grid.CurrentCell = grid.Rows[grid.Rows.Count - 1].Cells[0];
+						FindButton(f, button).PerformClick();
+						messages.Dispose();
+						f.Close();
+					});
+					MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+					Assert.Equal(heirs.Dequeue(), ((DB)d.T).KSOZK11.Select("C1>0").Length);
+					Assert.Equal(7700000m, d["S02000_T_2_1_1"].C);
+					Assert.Equal(0m, ((DB)d.T).S010001.Compute("SUM(C211)", null));
+				}
+				Assert.Equal(new[] { "データを削除します。実行してよろしいですか？", "データを削除します。実行してよろしいですか？" }, shown);
 			}
 		}
 	}
