@@ -549,6 +549,36 @@ namespace Sozok31.Tests
 			rows.ExecuteLeaveCell();
 		}
 
+		// 新しいデータに、相続人等（選択画面の新規で妻・長男、法定相続分 1/2 ずつ）と財産リストの財産（タブ, 細目, 金額：空のタブに行の挿入）をセルから入れる
+		static Table_SZAIRI TypeHeirsAndAssets(FormMain main_, params string[][] assets_)
+		{
+			MainWindow.Click(main_, "新規作成");
+			MainWindow.OnNextModal(f => { var add = FindButton(f, "新規(&N)"); add.PerformClick(); add.PerformClick(); Choose(f, 0, 1); });
+			MainWindow.Open(main_, "KSOZK1_KIHON", "相続人等");
+			foreach (var heir in new[] { new[] { "相続　花子", "妻" }, new[] { "相続　一郎", "長男" } })
+			{
+				var grid = Find<DataGridView>(main_.ActiveMdiChild);
+				// 法定相続分は法定相続人（C34）にすると入れられる。相続人の行は表組では足さない
+				Assert.False(Type(grid, 0, "C30", "1"));
+				Assert.True(Type(grid, 0, "C11", heir[0]) && Type(grid, 0, "C26", heir[1]) && Type(grid, 0, "C34", "1"));
+				Assert.True(Type(grid, 0, "C30", "1") && Type(grid, 0, "C31", "2"));
+				Assert.Single(grid.Rows);
+				MainWindow.Click(main_, "T次へ");
+			}
+			MainWindow.Open(main_, "SZAIRI_SHINK", "財産リスト");
+			var list = (Table_SZAIRI)main_.ActiveMdiChild;
+			// 財産の無いタブでも行の挿入ができる
+			Assert.True(main_.Toolbars.Tools["行の挿入"].SharedProps.Enabled);
+			foreach (var asset in assets_)
+			{
+				list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[int.Parse(asset[0])];
+				MainWindow.Click(main_, "行の挿入");
+				TypeCell(list, "SZAIRI_D_1_C111", asset[1]);
+				TypeCell(list, "SZAIRI_D_1_C124", asset[2]);
+			}
+			return list;
+		}
+
 		// 新しいデータに、相続人等（選択画面の新規で2人、法定相続分 1/2 ずつ）と財産リスト（空のタブに行の挿入）をセルから入れる：
 		// 基礎控除 3,000 万円＋600 万円×2 人、課税遺産総額 1 億円－4,200 万円、相続税の総額 2,900 万円×15%－50 万円 の 2 人分。
 		// 土地を 9,000 万円にすると 4,400 万円×20%－200 万円 の 2 人分
@@ -557,31 +587,8 @@ namespace Sozok31.Tests
 		{
 			using (var main = MainWindow.Start())
 			{
-				MainWindow.Click(main, "新規作成");
+				var list = TypeHeirsAndAssets(main, new[] { "0", "土地", "60000000" }, new[] { "3", "株式", "25000000" }, new[] { "4", "預貯金", "15000000" });
 				var d = MainWindow.Data(main);
-				MainWindow.OnNextModal(f => { var add = FindButton(f, "新規(&N)"); add.PerformClick(); add.PerformClick(); Choose(f, 0, 1); });
-				MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
-				foreach (var heir in new[] { new[] { "相続　花子", "妻" }, new[] { "相続　一郎", "長男" } })
-				{
-					var grid = Find<DataGridView>(main.ActiveMdiChild);
-					// 法定相続分は法定相続人（C34）にすると入れられる。相続人の行は表組では足さない
-					Assert.False(Type(grid, 0, "C30", "1"));
-					Assert.True(Type(grid, 0, "C11", heir[0]) && Type(grid, 0, "C26", heir[1]) && Type(grid, 0, "C34", "1"));
-					Assert.True(Type(grid, 0, "C30", "1") && Type(grid, 0, "C31", "2"));
-					Assert.Single(grid.Rows);
-					MainWindow.Click(main, "T次へ");
-				}
-				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
-				var list = (Table_SZAIRI)main.ActiveMdiChild;
-				// 財産の無いタブでも行の挿入ができる
-				Assert.True(main.Toolbars.Tools["行の挿入"].SharedProps.Enabled);
-				foreach (var asset in new[] { new[] { "0", "土地", "60000000" }, new[] { "3", "株式", "25000000" }, new[] { "4", "預貯金", "15000000" } })
-				{
-					list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[int.Parse(asset[0])];
-					MainWindow.Click(main, "行の挿入");
-					TypeCell(list, "SZAIRI_D_1_C111", asset[1]);
-					TypeCell(list, "SZAIRI_D_1_C124", asset[2]);
-				}
 				Assert.Equal(4200m, d["S02000_T_1_2_4"].C);
 				Assert.Equal(58000000m, d["S02000_T_1_3_1"].C);
 				Assert.Equal(7700000m, d["S02000_T_2_1_1"].C);
@@ -637,6 +644,73 @@ namespace Sozok31.Tests
 				TypeCell((FormMDIBase)main.ActiveMdiChild, "SZAIRI_D_1_C111", "土地");
 				Assert.StartsWith("計算中にエラーが起きました", shown);
 				Assert.NotNull(main.ActiveMdiChild);
+			}
+		}
+
+		// 財産リストの分割：氏名をプルダウンから選ぶと、その場で № と氏名が入り財産が分割される（土地 6,000 万円を妻、現金 4,000 万円を長男）。
+		// 相続税の総額 770 万円を 0.6／0.4 で妻 462 万円、長男 308 万円
+		[Fact]
+		public void PickingTheHeirsNameDividesTheAssetAtOnce()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var list = TypeHeirsAndAssets(main, new[] { "0", "土地", "60000000" }, new[] { "4", "現金", "40000000" });
+				var d = MainWindow.Data(main);
+				var db = (DB)d.T;
+				PickHeirs(list);
+				Assert.Equal(7700000m, d["S01000_T_1_2_3"].C);
+				Func<int, DB.S010001Row> heir = C1_ => db.S010001.Cast<DB.S010001Row>().Single(r => r.C1 == C1_);
+				Assert.Equal("60000000/4620000,40000000/3080000", heir(1).C106 + "/" + heir(1).C205 + "," + heir(2).C106 + "/" + heir(2).C205);
+			}
+		}
+
+		// 財産リストの分割の氏名をプルダウンから選ぶ：土地（タブ 0）を妻、現金（タブ 4）を長男
+		static void PickHeirs(Table_SZAIRI list_)
+		{
+			foreach (var pick in new[] { new[] { "0", "相続　花子" }, new[] { "4", "相続　一郎" } })
+			{
+				list_.ultraTabControl1.SelectedTab = list_.ultraTabControl1.Tabs[int.Parse(pick[0])];
+				var rows = (Hand.Fendevio.Lambda.Controls.Rows)list_.Row;
+				rows.MoveFieldNo("SZAIRI_D_1_C153");
+				((ComboBox)rows.Editor).SelectedItem = pick[1];
+				rows.ExecuteLeaveCell();
+			}
+		}
+
+		// 共有分割財産：土地の取得者の画面（財産リストの「共有」）で妻の持分を 1/2 にし、長男（空の行に № 2）を 1/2 で足して OK。
+		// 第11表は妻 3,000 万円、長男 3,000 万円＋現金 4,000 万円（足した取得者も土地の種類で集まる）。キャンセルは何も変えない
+		[Fact]
+		public void CoOwnersTypedIntoTheSharedAssetScreenReachTheEleventhTable()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var list = TypeHeirsAndAssets(main, new[] { "0", "土地", "60000000" }, new[] { "4", "現金", "40000000" });
+				var d = MainWindow.Data(main);
+				var db = (DB)d.T;
+				PickHeirs(list);
+				list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[0];
+				// 画面の中で見たもの（閉じた後に確かめる）
+				var shown = new System.Collections.Generic.List<object>();
+				MainWindow.OnNextModal(f => { shown.Add(f); shown.Add(Type(Find<DataGridView>(f), 0, "C112", "1")); FindButton(f, "キャンセル").PerformClick(); });
+				FindButton(list, "共有").PerformClick();
+				Func<int, DB.S010001Row> heir = C1_ => db.S010001.Cast<DB.S010001Row>().Single(r => r.C1 == C1_);
+				Assert.Equal("60000000,40000000", heir(1).C101 + "," + heir(2).C101);
+				MainWindow.OnNextModal(f =>
+				{
+					shown.Add(f);
+					var grid = Find<DataGridView>(f);
+					shown.Add(grid.Columns["C101"].HeaderText + "/" + grid.Columns["C111"].HeaderText + "/" + grid.Columns["C112"].HeaderText);
+					shown.Add(Type(grid, 0, "C112", "1") && Type(grid, 0, "C113", "2"));
+					// 取得者を足す空の行（相続人の数まで）に № を入れると氏名が入る
+					shown.Add(Type(grid, 1, "C101", "2") && Type(grid, 1, "C112", "1") && Type(grid, 1, "C113", "2"));
+					shown.Add(grid.Rows[1].Cells["C111"].Value);
+					FindButton(f, "OK").PerformClick();
+				});
+				FindButton(list, "共有").PerformClick();
+				Assert.Equal(2, shown.OfType<FormMDIBaseSozokSubForm>().Count());
+				Assert.Equal(new object[] { true, "№/氏名/持分（分子）", true, true, "相続　一郎" }, shown.Where(o => !(o is Form)));
+				Assert.Equal("30000000,70000000", heir(1).C101 + "," + heir(2).C101);
+				Assert.Equal(7700000m, d["S01000_T_1_2_3"].C);
 			}
 		}
 	}

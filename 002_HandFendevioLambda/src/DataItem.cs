@@ -60,9 +60,10 @@ namespace Hand.Fendevio.Lambda {
 		/// <summary>
 		/// The change event fires only when the value actually differs. If a handler throws, the
 		/// previous value is put back and the exception is passed on.
+		/// レコードの列は同じ値でも書く（表の変更イベントで計算する。計算前の処理がイベント無しで先に書いた値でも計算される）
 		/// </summary>
 		private void setData(string value_) {
-			if(owner.IsReadOnly == false && string.Equals(data, value_) == false) {
+			if(owner.IsReadOnly == false && (row != null || string.Equals(data, value_) == false)) {
 				string d = data;
 				try {
 					owner.Modified = true;

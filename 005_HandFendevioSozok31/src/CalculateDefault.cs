@@ -363,7 +363,7 @@ namespace Hand.Fendevio.Sozok31
 
         /// <summary>
         /// 財産 C1_ の取得者（SZAKYO1 の C2＝C1_ の行、C5 の順）を作業表 WZAKYO1 に写す。
-        /// 写すのは両方の表にある列で、VIEWIDX は元の行のまま（書き戻しで元の行を引く）。Jyoken_ は CalculateCommon.HanteiJyoken の判定
+        /// 写すのは両方の表にある列で、VIEWIDX は元の行のまま（書き戻しで元の行を引く）。相続人の数まで空の行を足す。Jyoken_ は CalculateCommon.HanteiJyoken の判定
         /// </summary>
         public static void MakeWorkTable_WZAKYO1(DataManager D, int C1_, string Jyoken_)
         {
@@ -382,6 +382,14 @@ namespace Hand.Fendevio.Sozok31
                     }
                     db.WZAKYO1.Rows.Add(work);
                 }
+                // 取得者を足す空の行（相続人の数まで。表示順は取得者のどの行とも重ならない。書き戻しは氏名の無い行を飛ばす）
+                object max = db.SZAKYO1.Compute("MAX(VIEWIDX)", null);
+                for (int n = db.WZAKYO1.Count; n < db.KSOZK11.Select("C1<>0").Length; n++)
+                {
+                    DataRow work = db.WZAKYO1.NewRow();
+                    work["VIEWIDX"] = (max is DBNull ? 0 : (int)max) + n + 1;
+                    db.WZAKYO1.Rows.Add(work);
+                }
             }
             catch (Exception ex)
             {
@@ -394,7 +402,7 @@ namespace Hand.Fendevio.Sozok31
         }
 
         /// <summary>
-        /// 共有一括入力の作業表（WKYOIK1）を作る：一括入力で変えた財産を再計算するための印の行（C4＝1 で再計算、C1 は並べ替えない計算）
+        /// 共有一括入力の作業表（WKYOIK1）を作る：財産リストの財産（C1＝財産の C1、種類と順の並び）ごとの行。C4＝1 の行の財産を閉じた後に再計算する
         /// </summary>
         public static void MakeWorkTable_WKYOIK1(DataManager D)
         {
@@ -404,11 +412,14 @@ namespace Hand.Fendevio.Sozok31
             {
                 D.InvokeEvent = false;
                 db.WKYOIK1.Clear();
-                DB.WKYOIK1Row work = db.WKYOIK1.NewWKYOIK1Row();
-                work.VIEWIDX = 1;
-                work.C1 = false;
-                work.C4 = 0;
-                db.WKYOIK1.AddWKYOIK1Row(work);
+                foreach (DB.SZAIRI1Row SZAIRI1Row_ in db.SZAIRI1.Select("C1<>0", "C2, C3"))
+                {
+                    DB.WKYOIK1Row work = db.WKYOIK1.NewWKYOIK1Row();
+                    work.VIEWIDX = db.WKYOIK1.Count + 1;
+                    work.C1 = SZAIRI1Row_.C1;
+                    work.C4 = 0;
+                    db.WKYOIK1.AddWKYOIK1Row(work);
+                }
             }
             catch (Exception ex)
             {

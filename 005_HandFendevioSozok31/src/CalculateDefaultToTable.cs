@@ -61,8 +61,8 @@ namespace Hand.Fendevio.Sozok31
 
         /// <summary>
         /// 共有財産の取得者の作業表（WZAKYO1）を財産 C1_ の取得者（SZAKYO1）に書き戻す。入力できない判定（Jyoken_＝"C"）なら戻さない。
-        /// 作業表の行の順（写した取得者、足した行の順）で C5 を振り直し、VIEWIDX が元の行に当たる行は両方にある列（VIEWIDX・C1・C2・C5 を除く）を写し、当たらない行は取得者の行を足し、
-        /// 作業表から消えた取得者の行は消す
+        /// 作業表の行の順（写した取得者、足した行の順）で C5 を振り直し、VIEWIDX が元の行に当たる行は両方にある列（VIEWIDX・C1・C2・C3・C5 を除く）を写し、当たらない行は取得者の行（種類 C3 は財産の種類）を足し、
+        /// 作業表から消えた（氏名を消した）取得者の行は消す
         /// </summary>
         public static void WZAKYO1_TO_SZAKYO1_POST(DataManager D, int C1_, string Jyoken_)
         {
@@ -76,6 +76,8 @@ namespace Hand.Fendevio.Sozok31
                 DataRow[] olds = db.SZAKYO1.Select("C2=" + C1_.ToString());
                 foreach (DataRow work in db.WZAKYO1.Select())
                 {
+                    // 氏名の無い行（足さなかった空の行、氏名を消した取得者）は書き戻さない
+                    if ((string)work["C111"] == string.Empty) continue;
                     DataRow row = Array.Find(olds, r => object.Equals(r["VIEWIDX"], work["VIEWIDX"]));
                     if (row == null)
                     {
@@ -85,13 +87,15 @@ namespace Hand.Fendevio.Sozok31
                         max = db.SZAKYO1.Compute("MAX(C1)", null);
                         row["C1"] = max is DBNull ? 1 : (int)max + 1;
                         row["C2"] = C1_;
+                        // 種類は財産リストの分割で足す取得者（CalculateCommon.SetSZAKYO1Row）と同じく財産の種類（第11表などが種類で集める）
+                        row["C3"] = CalculateCommon.IsSZAIRI1Row(D, C1_).C2;
                         db.SZAKYO1.Rows.Add(row);
                     }
                     row.BeginEdit();
                     foreach (DataColumn column in db.WZAKYO1.Columns)
                     {
-                        // 行の番号（VIEWIDX）、取得者の内部コード（C1）、財産（C2）、順（C5）はこちらで決める
-                        if (Array.IndexOf(new string[] { "VIEWIDX", "C1", "C2", "C5" }, column.ColumnName) < 0 && db.SZAKYO1.Columns.Contains(column.ColumnName)
+                        // 行の番号（VIEWIDX）、取得者の内部コード（C1）、財産（C2）、種類（C3）、順（C5）はこちらで決める
+                        if (Array.IndexOf(new string[] { "VIEWIDX", "C1", "C2", "C3", "C5" }, column.ColumnName) < 0 && db.SZAKYO1.Columns.Contains(column.ColumnName)
                             && !object.Equals(row[column.ColumnName], work[column])) row[column.ColumnName] = work[column];
                     }
                     order++;

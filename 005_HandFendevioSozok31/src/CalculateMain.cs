@@ -1207,6 +1207,10 @@ namespace Hand.Fendevio.Sozok31
 								IsCalculateDBName = "S12000";
 								IsCalculateGroup = 3;
 								break;
+							// 共有分割財産を閉じた後の書き戻し（第11表などは取得者で集める）
+							case "WZAKYO_SHINK" :
+								IsCalculateGroup = 3;
+								break;
 						}
 						// 危険度と計算の条件を見て計算する
 						if( eventArgs_ is DataColumnChangeEventArgs )

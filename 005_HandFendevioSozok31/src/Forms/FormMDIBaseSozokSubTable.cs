@@ -1,0 +1,91 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+
+namespace Hand.Fendevio.Sozok31
+{
+	/// <summary>
+	/// 記入画面からダイアログで開き、作業表（帳票キー formId_ に数字1文字を足した表）を表組で入力して、OK・キャンセルで閉じる画面の基本クラス。
+	/// 呼出し元は閉じた後に作業表を書き戻して計算する。キャンセルは開いてからの作業表の変更を戻す（戻した作業表を書き戻しても何も変わらない）
+	/// </summary>
+	public class FormMDIBaseSozokSubTable : FormMDIBaseSozokSubForm
+	{
+		private TableGrids grids;
+		private string formId;
+
+		/// <summary>formId_ が空なら表組を置かない（画面の項目を行で置く画面）</summary>
+		public FormMDIBaseSozokSubTable(DataManager D_, string formId_) : base(D_)
+		{
+			this.formId = formId_;
+			Button buttonOK = new Button();
+			buttonOK.Text = "OK";
+			buttonOK.Click += (s, e) => { if (FormValidating()) this.DialogResult = DialogResult.OK; };
+			Button buttonCancel = new Button();
+			buttonCancel.Text = "キャンセル";
+			buttonCancel.DialogResult = DialogResult.Cancel;
+			FlowLayoutPanel buttons = new FlowLayoutPanel();
+			buttons.Dock = DockStyle.Bottom;
+			buttons.FlowDirection = FlowDirection.RightToLeft;
+			buttons.AutoSize = true;
+			buttons.Controls.Add(buttonCancel);
+			buttons.Controls.Add(buttonOK);
+			this.Controls.Add(buttons);
+			this.CancelButton = buttonCancel;
+			this.panel1.Dock = DockStyle.Fill;
+			this.ClientSize = new System.Drawing.Size(640, 300);
+			if (formId_.Length > 0)
+			{
+				TabControl tabTables = new TabControl();
+				tabTables.Dock = DockStyle.Fill;
+				this.panel1.Controls.Add(tabTables);
+				this.grids = new TableGrids(D_, tabTables, formId_, string.Empty, 0);
+				this.grids.Edited += (s, e) => ReDraw();
+				this.grids.GridEnter += (s, e) => StateChange();
+			}
+			base.D = D_;
+		}
+
+		/// <summary>開いたときの作業表を覚える（作業表は開く直前に作られることもある）</summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			foreach (string name in TableGrids.GetTableNames(D.DataSet, formId)) D.DataSet.Tables[name].AcceptChanges();
+			base.OnLoad(e);
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			if (this.DialogResult != DialogResult.OK)
+			{
+				bool invoke = D.InvokeEvent;
+				D.InvokeEvent = false;
+				try
+				{
+					foreach (string name in TableGrids.GetTableNames(D.DataSet, formId)) D.DataSet.Tables[name].RejectChanges();
+				}
+				finally
+				{
+					D.InvokeEvent = invoke;
+				}
+			}
+			base.OnFormClosed(e);
+		}
+
+		public override void ReDraw()
+		{
+			base.ReDraw();
+			if (grids != null) grids.Invalidate();
+		}
+
+		/// <summary>入力中のグリッドの値を確定する</summary>
+		public override bool FormValidating()
+		{
+			return (grids == null || grids.EndEdit()) && base.FormValidating();
+		}
+
+		public override DataRow GetActiveRow()
+		{
+			return grids == null ? base.GetActiveRow() : grids.GetActiveRow();
+		}
+	}
+}
