@@ -710,6 +710,9 @@ namespace Sozok31.Tests
 				Assert.Equal(2, shown.OfType<FormMDIBaseSozokSubForm>().Count());
 				Assert.Equal(new object[] { true, "№/氏名/持分（分子）", true, true, "相続　一郎" }, shown.Where(o => !(o is Form)));
 				Assert.Equal("30000000,70000000", heir(1).C101 + "," + heir(2).C101);
+				// 財産リストの分割欄は最初の取得者（妻）のまま
+				var land = (DB.SZAIRI1Row)db.SZAIRI1.Select("C2=1")[0];
+				Assert.Equal("相続　花子/30000000", land.C153 + "/" + land.C155);
 				Assert.Equal(7700000m, d["S01000_T_1_2_3"].C);
 			}
 		}

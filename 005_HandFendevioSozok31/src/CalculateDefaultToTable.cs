@@ -89,6 +89,8 @@ namespace Hand.Fendevio.Sozok31
                         row["C2"] = C1_;
                         // 種類は財産リストの分割で足す取得者（CalculateCommon.SetSZAKYO1Row）と同じく財産の種類（第11表などが種類で集める）
                         row["C3"] = CalculateCommon.IsSZAIRI1Row(D, C1_).C2;
+                        // 足すとすぐ財産の計算が取得者を順（C5）で番号付け直すので、順は足す前に入れる
+                        row["C5"] = order + 1;
                         db.SZAKYO1.Rows.Add(row);
                     }
                     row.BeginEdit();

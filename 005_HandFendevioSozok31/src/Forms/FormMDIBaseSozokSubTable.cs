@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 
@@ -40,6 +39,8 @@ namespace Hand.Fendevio.Sozok31
 				tabTables.Dock = DockStyle.Fill;
 				this.panel1.Controls.Add(tabTables);
 				this.grids = new TableGrids(D_, tabTables, formId_, string.Empty, 0);
+				// 行は作業表を作る処理が用意する（共有分割財産は相続人の数まで、共有一括入力は財産ごと）：表組では行を足さない
+				foreach (TabPage page in tabTables.TabPages) ((DataGridView)page.Controls[0]).AllowUserToAddRows = false;
 				this.grids.Edited += (s, e) => ReDraw();
 				this.grids.GridEnter += (s, e) => StateChange();
 			}
@@ -71,21 +72,16 @@ namespace Hand.Fendevio.Sozok31
 			base.OnFormClosed(e);
 		}
 
-		public override void ReDraw()
+		/// <summary>画面はスクロールしない（表組は自分でスクロールする。スクロールするとボタンが隠れる）</summary>
+		public override void ControlScroll()
 		{
-			base.ReDraw();
-			if (grids != null) grids.Invalidate();
+			this.AutoScroll = false;
 		}
 
 		/// <summary>入力中のグリッドの値を確定する</summary>
 		public override bool FormValidating()
 		{
 			return (grids == null || grids.EndEdit()) && base.FormValidating();
-		}
-
-		public override DataRow GetActiveRow()
-		{
-			return grids == null ? base.GetActiveRow() : grids.GetActiveRow();
 		}
 	}
 }

@@ -31,7 +31,7 @@ namespace Hand.Fendevio.Sozok31
 			row1.Location = new Point(3, 3);
 			row1.Size = new Size((int)(32 * cm.AdjustmentWidth) + 1, (int)(4 * cm.AdjustmentHeight) + 1);
 			this.panel1.Controls.Add(row1);
-			this.ClientSize = new Size(row1.Right + 3, row1.Bottom + 50);
+			this.ClientSize = new Size(System.Math.Max(row1.Right + 3, 300), row1.Bottom + 50);
 			base.D = D;
 		}
 
