@@ -553,7 +553,7 @@ namespace Sozok31.Tests
 		// 新しいデータに、相続人等（選択画面の新規で2人、法定相続分 1/2 ずつ）と財産リスト（空のタブに行の挿入）をセルから入れる：
 		// 基礎控除 3,000 万円＋600 万円×2 人、課税遺産総額 1 億円－4,200 万円、相続税の総額 2,900 万円×15%－50 万円 の 2 人分。
 		// 土地を 9,000 万円にすると 4,400 万円×20%－200 万円 の 2 人分
-		static DataManager GoalCase(FormMain main)
+		static DataManager GoalCase(FormMain main, params string[][] assets_)
 		{
 			MainWindow.Click(main, "新規作成");
 			var d = MainWindow.Data(main);
@@ -572,7 +572,7 @@ namespace Sozok31.Tests
 			var list = (Table_SZAIRI)main.ActiveMdiChild;
 			// 財産の無いタブでも行の挿入ができる
 			Assert.True(main.Toolbars.Tools["行の挿入"].SharedProps.Enabled);
-			foreach (var asset in new[] { new[] { "0", "土地", "60000000" }, new[] { "3", "株式", "25000000" }, new[] { "4", "預貯金", "15000000" } })
+			foreach (var asset in assets_.Length > 0 ? assets_ : new[] { new[] { "0", "土地", "60000000" }, new[] { "3", "株式", "25000000" }, new[] { "4", "預貯金", "15000000" } })
 			{
 				list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[int.Parse(asset[0])];
 				MainWindow.Click(main, "行の挿入");
@@ -761,6 +761,78 @@ namespace Sozok31.Tests
 					Assert.Equal(0m, ((DB)d.T).S010001.Compute("SUM(C211)", null));
 				}
 				Assert.Equal(new[] { "データを削除します。実行してよろしいですか？", "データを削除します。実行してよろしいですか？" }, shown);
+			}
+		}
+
+		// 財産リストの分割：氏名をプルダウンから選ぶと、その場で № と氏名が入り財産が分割される（土地 6,000 万円を妻、現金 4,000 万円を長男）。
+		// 相続税の総額 770 万円を 0.6／0.4 で妻 462 万円、長男 308 万円
+		[Fact]
+		public void PickingTheHeirsNameDividesTheAssetAtOnce()
+		{
+			using (var main = MainWindow.Start())
+			{
+				GoalCase(main, new[] { "0", "土地", "60000000" }, new[] { "4", "現金", "40000000" });
+				var list = (Table_SZAIRI)main.ActiveMdiChild;
+				var d = MainWindow.Data(main);
+				var db = (DB)d.T;
+				PickHeirs(list);
+				Assert.Equal(7700000m, d["S01000_T_1_2_3"].C);
+				Func<int, DB.S010001Row> heir = C1_ => db.S010001.Cast<DB.S010001Row>().Single(r => r.C1 == C1_);
+				Assert.Equal("60000000/4620000,40000000/3080000", heir(1).C106 + "/" + heir(1).C205 + "," + heir(2).C106 + "/" + heir(2).C205);
+			}
+		}
+
+		// 財産リストの分割の氏名をプルダウンから選ぶ：土地（タブ 0）を妻、現金（タブ 4）を長男
+		static void PickHeirs(Table_SZAIRI list_)
+		{
+			foreach (var pick in new[] { new[] { "0", "相続　花子" }, new[] { "4", "相続　一郎" } })
+			{
+				list_.ultraTabControl1.SelectedTab = list_.ultraTabControl1.Tabs[int.Parse(pick[0])];
+				var rows = (Hand.Fendevio.Lambda.Controls.Rows)list_.Row;
+				rows.MoveFieldNo("SZAIRI_D_1_C153");
+				((ComboBox)rows.Editor).SelectedItem = pick[1];
+				rows.ExecuteLeaveCell();
+			}
+		}
+
+		// 共有分割財産：土地の取得者の画面（財産リストの「共有」）で妻の持分を 1/2 にし、長男（空の行に № 2）を 1/2 で足して OK。
+		// 第11表は妻 3,000 万円、長男 3,000 万円＋現金 4,000 万円（足した取得者も土地の種類で集まる）。キャンセルは何も変えない
+		[Fact]
+		public void CoOwnersTypedIntoTheSharedAssetScreenReachTheEleventhTable()
+		{
+			using (var main = MainWindow.Start())
+			{
+				GoalCase(main, new[] { "0", "土地", "60000000" }, new[] { "4", "現金", "40000000" });
+				var list = (Table_SZAIRI)main.ActiveMdiChild;
+				var d = MainWindow.Data(main);
+				var db = (DB)d.T;
+				PickHeirs(list);
+				list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[0];
+				// 画面の中で見たもの（閉じた後に確かめる）
+				var shown = new System.Collections.Generic.List<object>();
+				MainWindow.OnNextModal(f => { shown.Add(f); shown.Add(Type(Find<DataGridView>(f), 0, "C112", "1")); FindButton(f, "キャンセル").PerformClick(); });
+				FindButton(list, "共有").PerformClick();
+				Func<int, DB.S010001Row> heir = C1_ => db.S010001.Cast<DB.S010001Row>().Single(r => r.C1 == C1_);
+				Assert.Equal("60000000,40000000", heir(1).C101 + "," + heir(2).C101);
+				MainWindow.OnNextModal(f =>
+				{
+					shown.Add(f);
+					var grid = Find<DataGridView>(f);
+					shown.Add(grid.Columns["C101"].HeaderText + "/" + grid.Columns["C111"].HeaderText + "/" + grid.Columns["C112"].HeaderText);
+					shown.Add(Type(grid, 0, "C112", "1") && Type(grid, 0, "C113", "2"));
+					// 取得者を足す空の行（相続人の数まで）に № を入れると氏名が入る
+					shown.Add(Type(grid, 1, "C101", "2") && Type(grid, 1, "C112", "1") && Type(grid, 1, "C113", "2"));
+					shown.Add(grid.Rows[1].Cells["C111"].Value);
+					FindButton(f, "OK").PerformClick();
+				});
+				FindButton(list, "共有").PerformClick();
+				Assert.Equal(2, shown.OfType<FormMDIBaseSozokSubForm>().Count());
+				Assert.Equal(new object[] { true, "№/氏名/持分（分子）", true, true, "相続　一郎" }, shown.Where(o => !(o is Form)));
+				Assert.Equal("30000000,70000000", heir(1).C101 + "," + heir(2).C101);
+				// 財産リストの分割欄は最初の取得者（妻）のまま
+				var land = (DB.SZAIRI1Row)db.SZAIRI1.Select("C2=1")[0];
+				Assert.Equal("相続　花子/30000000", land.C153 + "/" + land.C155);
+				Assert.Equal(7700000m, d["S01000_T_1_2_3"].C);
 			}
 		}
 	}
