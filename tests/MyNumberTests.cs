@@ -119,6 +119,35 @@ namespace Sozok31.Tests
 			Assert.Contains(",相続人情報,1,山田太郎", log);
 		}
 
+		// 同期（サインイン）で送ったマイナンバーも、保存したファイルに平文では残らない（作業の表 WSOZO1）。開き直しても番号は出る
+		[Fact]
+		public void ANumberSentToTheCloudIsNotSavedInClear()
+		{
+			string dir = TempDir();
+			CloudServer.StoreDirectory = TempDir();
+			MahoujinLogControl.IsMahoujinLogControl = new MahoujinLogControl(false, SozokMyNumberLog.ZEIHO_SOZOK, "31") { IsMyNumberFolderPath = dir };
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				DataManager d = MainWindow.Data(main);
+				AddHeir(d, "山田次郎");
+				EnterNumber(main, "pw");
+				Modals(f => { var p = (DialogPassword)f; p.UserID = "user"; p.Password = "secret"; p.IsRegister = true; Ok(f); });
+				MainWindow.Open(main, "MPASSI_MYNUM", "サインイン");
+				MainWindow.Open(main, "MPASSO_MYNUM", "サインアウト");
+				d.FilePath = Path.Combine(dir, "case.xml");
+				MainWindow.Click(main, "保存");
+				Assert.DoesNotContain(NUMBER, File.ReadAllText(d.FilePath));
+
+				d.Load(d.FilePath, null);
+				string shown = null;
+				Modals(f => { ((DialogPassword)f).Password = "pw"; Ok(f); },
+					f => { shown = (string)((MyNumberInputDialog1)f).DataSource.Rows[0]["Number"]; f.Close(); });
+				MainWindow.Open(main, "MNUMIN_MYNUM", "マイナンバー入力");
+				Assert.Equal(NUMBER, shown);
+			}
+		}
+
 		[Fact]
 		public void SignInToTheStandInThenSyncSendsAndFetchesTheCasesNumbers()
 		{

@@ -533,6 +533,14 @@ namespace Hand.Fendevio.Sozok31
             catch
             {
             }
+            finally
+            {
+                // 作業の表（使うたびに作り直す）にマイナンバーを残さない：残すと保存で平文のままファイルに書かれる
+                bool IsEvent = D.InvokeEvent;
+                D.InvokeEvent = false;
+                D.T.Tables["WSOZO1"].Rows.Clear();
+                D.InvokeEvent = IsEvent;
+            }
             return CloudAuthorityErr;
         }
 
