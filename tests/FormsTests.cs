@@ -259,6 +259,44 @@ namespace Sozok31.Tests
 			File.Delete(copy);
 		}
 
+		// 取引相場のない株式の 土地（2）と類似業種のタブに打った値は計算される（番号 C1 の型が計算の読む int：計算のエラー M79 は出ない）
+		[Fact]
+		public void TheLandAndComparableCompanyTabsOfASharesSheetTakeInput()
+		{
+			string listFile = ListManager.FileName, copy = Path.GetTempFileName();
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ListData.xml"), copy, true);
+			ListManager.FileName = copy;
+			using (var main = MainWindow.Start())
+			using (var modals = new Timer { Interval = 200 })
+			{
+				var db = NewCaseInMain(main);
+				MainWindow.OnNextModal(f => { Find<FlowLayoutPanel>(f).Controls.Cast<Button>().First(b => b.Text.StartsWith("新規")).PerformClick(); Choose(f, 0, 0); });
+				MainWindow.Open(main, "HHZ000_HYOKA", "取引相場のない株式（出資）の評価明細書");
+				var form = (Hand.Fendevio.Sozok31.FormSub.Table_HHZ000)main.ActiveMdiChild;
+				string shown = null;
+				modals.Tick += (s, e) =>
+				{
+					var m = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+					if (m != null) { shown = string.Join(" ", m.Controls.OfType<Label>().Select(l => l.Text)); m.Close(); }
+				};
+				modals.Start();
+				foreach (var typed in new[] { new[] { "1", "HHZ012_D_1_C101", "1" }, new[] { "5", "HHZ050_D_2_C103", "2500" } })
+				{
+					form.ultraTabControl1.SelectedTab = form.ultraTabControl1.Tabs[int.Parse(typed[0])];
+					form.DBReDraw();
+					form.MoveFieldNo(typed[1], 0);
+					TypeCell(form, typed[1], typed[2]);
+				}
+				Assert.Null(shown);
+				Assert.Equal(1m, db.HHZ0121.Select("C1=1")[0]["C101"]);
+				// 類似業種：配当金額の明細の合計が会社の行に入る
+				Assert.Equal(2500m, db.HHZ0501.Select("C1=1")[0]["C102"]);
+				MainWindow.Data(main).Modified = false;
+			}
+			ListManager.FileName = listFile;
+			File.Delete(copy);
+		}
+
 		// 計算の項目は入力できない。上書計算の項目に入力すると上書入力になる
 		[Fact]
 		public void ACalculatedColumnTakesInputOnlyWhenOverwritable()
