@@ -10,6 +10,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>Places the manager's tool of that key at index_ (or last) and returns the placed instance.</summary>
 		public ToolBase InsertTool(int index_, string key_)
 		{
+			if (popup != null && popup.item == null)
+			{
+				// A root menu only records its tools; each instance places its own item at the index.
+				ToolBase rootTool = popup.manager.Tools[key_];
+				list.Insert(Math.Max(0, Math.Min(index_, list.Count)), rootTool);
+				foreach (ToolBase instance in popup.SharedProps.instances) ((PopupMenuTool)instance).Tools.InsertTool(index_, key_);
+				return rootTool;
+			}
 			ToolBase tool = AddTool(key_);
 			int index = Math.Max(0, Math.Min(index_, list.Count - 1));
 			list.Remove(tool);
