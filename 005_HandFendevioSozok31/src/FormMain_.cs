@@ -81,6 +81,8 @@ namespace Hand.Fendevio.Sozok31
                             {
                                 mdi_.DBReDraw();
                                 mdi_.ReDraw();
+                                // 行を置き換えた：セルの入力と同じく、保存できる状態をメイン画面に知らせる
+                                ChangeSaveState();
                             }
                         }
                     }
