@@ -28,6 +28,17 @@ namespace Hand.Fendevio.Lambda
 			this.d = D_;
 		}
 
+		/// <summary>表のセルを編集中に押した F1 も画面の KeyDown に届ける（編集の欄がキーを取り、KeyPreview には来ない）</summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			if (keyData == Keys.F1 && Control.FromHandle(msg.HWnd) is IDataGridViewEditingControl)
+			{
+				OnKeyDown(new KeyEventArgs(keyData));
+				return true;
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
 		/// <summary>
 		/// 画面のデータ。設定すると画面上のすべての行にデータをつなぐ。
 		/// </summary>
