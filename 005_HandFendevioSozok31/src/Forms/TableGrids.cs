@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
@@ -60,11 +61,13 @@ namespace Hand.Fendevio.Sozok31
 			grid.AllowUserToDeleteRows = false;
 			// 明細（VIEWIDX のある表）だけ行を足せる。キーで選ぶ画面の最初の表（レコードの表）は足さない（レコードは選択画面の新規で作る）
 			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX") && (keyColumn.Length == 0 || grids.Count > 0);
-			grid.DataSource = new DataView(table, RowFilter(table), table.Columns.Contains("VIEWIDX") ? "VIEWIDX" : string.Empty, DataViewRowState.CurrentRows);
+			DataView view = new DataView(table, RowFilter(table), table.Columns.Contains("VIEWIDX") ? "VIEWIDX" : string.Empty, DataViewRowState.CurrentRows);
+			// 新しい行の入力で足す行には、足したときにキーと表示順を入れる（表示順の無い行は表示順の並びの先頭に動き、Mono のグリッドが行を作り直し続けて終わる）
+			if (grid.AllowUserToAddRows) view.ListChanged += (s, e) => { if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex < view.Count && view[e.NewIndex].IsNew) SetNewRow(view[e.NewIndex]); };
+			grid.DataSource = view;
 			grid.DataBindingComplete += (s, e) => SetColumns(grid);
 			grid.CellBeginEdit += Grid_CellBeginEdit;
 			grid.CellEndEdit += Grid_CellEndEdit;
-			grid.DefaultValuesNeeded += Grid_DefaultValuesNeeded;
 			grid.DataError += (s, e) => e.ThrowException = false;
 			grid.Enter += (s, e) => { if (GridEnter != null) GridEnter(this, EventArgs.Empty); };
 			page.Controls.Add(grid);
@@ -89,6 +92,8 @@ namespace Hand.Fendevio.Sozok31
 				column.Width = Math.Max(column.Width, TextRenderer.MeasureText(column.HeaderText, grid_.Font).Width + 10);
 				column.Visible = !(name.StartsWith("A_") || name == "VIEWIDX");
 				column.ReadOnly = name == keyColumn;
+				// 行は表の順（表示順）のまま：見出しで並べ替えない（並べ替えると Mono のグリッドが次の入力で終わる）
+				column.SortMode = DataGridViewColumnSortMode.NotSortable;
 			}
 		}
 
@@ -128,14 +133,13 @@ namespace Hand.Fendevio.Sozok31
 			if (Edited != null) Edited(this, EventArgs.Empty);
 		}
 
-		/// <summary>足した明細の行のキーと表示順</summary>
-		private void Grid_DefaultValuesNeeded(object sender, DataGridViewRowEventArgs e)
+		/// <summary>足した明細の行のキーと表示順（最後）</summary>
+		private void SetNewRow(DataRowView row_)
 		{
-			DataView view = (DataView)((DataGridView)sender).DataSource;
-			DataTable table = view.Table;
-			if (keyColumn.Length > 0 && table.Columns.Contains(keyColumn)) e.Row.Cells[keyColumn].Value = Key;
+			DataTable table = row_.DataView.Table;
+			if (keyColumn.Length > 0 && table.Columns.Contains(keyColumn)) row_[keyColumn] = Key;
 			object max = table.Compute("MAX(VIEWIDX)", string.Empty);
-			e.Row.Cells["VIEWIDX"].Value = (max is DBNull) ? 1 : Convert.ToInt32(max) + 1;
+			row_["VIEWIDX"] = (max is DBNull) ? 1 : Convert.ToInt32(max) + 1;
 		}
 
 		/// <summary>グリッドをいまのキーで絞り直す</summary>
