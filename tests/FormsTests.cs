@@ -259,42 +259,50 @@ namespace Sozok31.Tests
 			File.Delete(copy);
 		}
 
-		// 取引相場のない株式の 土地（2）と類似業種のタブに打った値は計算される（番号 C1 の型が計算の読む int：計算のエラー M79 は出ない）
-		[Fact]
-		public void TheLandAndComparableCompanyTabsOfASharesSheetTakeInput()
+		// 名称マスタを exe の横にあるものにして run_ をする（評価の計算が相続人のリストを読み書きする）
+		static void WithShippedLists(Action run_)
 		{
 			string listFile = ListManager.FileName, copy = Path.GetTempFileName();
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ListData.xml"), copy, true);
 			ListManager.FileName = copy;
-			using (var main = MainWindow.Start())
-			using (var modals = new Timer { Interval = 200 })
+			try { run_(); }
+			finally { ListManager.FileName = listFile; File.Delete(copy); }
+		}
+
+		// 取引相場のない株式の 土地（2）と類似業種のタブに打った値は計算される（番号 C1 の型が計算の読む int：計算のエラー M79 は出ない）
+		[Fact]
+		public void TheLandAndComparableCompanyTabsOfASharesSheetTakeInput()
+		{
+			WithShippedLists(() =>
 			{
-				var db = NewCaseInMain(main);
-				MainWindow.OnNextModal(f => { Find<FlowLayoutPanel>(f).Controls.Cast<Button>().First(b => b.Text.StartsWith("新規")).PerformClick(); Choose(f, 0, 0); });
-				MainWindow.Open(main, "HHZ000_HYOKA", "取引相場のない株式（出資）の評価明細書");
-				var form = (Hand.Fendevio.Sozok31.FormSub.Table_HHZ000)main.ActiveMdiChild;
-				string shown = null;
-				modals.Tick += (s, e) =>
+				using (var main = MainWindow.Start())
+				using (var modals = new Timer { Interval = 200 })
 				{
-					var m = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-					if (m != null) { shown = string.Join(" ", m.Controls.OfType<Label>().Select(l => l.Text)); m.Close(); }
-				};
-				modals.Start();
-				foreach (var typed in new[] { new[] { "1", "HHZ012_D_1_C101", "1" }, new[] { "5", "HHZ050_D_2_C103", "2500" } })
-				{
-					form.ultraTabControl1.SelectedTab = form.ultraTabControl1.Tabs[int.Parse(typed[0])];
-					form.DBReDraw();
-					form.MoveFieldNo(typed[1], 0);
-					TypeCell(form, typed[1], typed[2]);
+					var db = NewCaseInMain(main);
+					MainWindow.OnNextModal(f => { Find<FlowLayoutPanel>(f).Controls.Cast<Button>().First(b => b.Text.StartsWith("新規")).PerformClick(); Choose(f, 0, 0); });
+					MainWindow.Open(main, "HHZ000_HYOKA", "取引相場のない株式（出資）の評価明細書");
+					var form = (Hand.Fendevio.Sozok31.FormSub.Table_HHZ000)main.ActiveMdiChild;
+					string shown = null;
+					modals.Tick += (s, e) =>
+					{
+						var m = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+						if (m != null) { shown = string.Join(" ", m.Controls.OfType<Label>().Select(l => l.Text)); m.Close(); }
+					};
+					modals.Start();
+					foreach (var typed in new[] { new[] { "1", "HHZ012_D_1_C101", "1" }, new[] { "5", "HHZ050_D_2_C103", "2500" } })
+					{
+						form.ultraTabControl1.SelectedTab = form.ultraTabControl1.Tabs[int.Parse(typed[0])];
+						form.DBReDraw();
+						form.MoveFieldNo(typed[1], 0);
+						TypeCell(form, typed[1], typed[2]);
+					}
+					Assert.Null(shown);
+					Assert.Equal(1m, db.HHZ0121.Select("C1=1")[0]["C101"]);
+					// 類似業種：配当金額の明細の合計が会社の行に入る
+					Assert.Equal(2500m, db.HHZ0501.Select("C1=1")[0]["C102"]);
+					MainWindow.Data(main).Modified = false;
 				}
-				Assert.Null(shown);
-				Assert.Equal(1m, db.HHZ0121.Select("C1=1")[0]["C101"]);
-				// 類似業種：配当金額の明細の合計が会社の行に入る
-				Assert.Equal(2500m, db.HHZ0501.Select("C1=1")[0]["C102"]);
-				MainWindow.Data(main).Modified = false;
-			}
-			ListManager.FileName = listFile;
-			File.Delete(copy);
+			});
 		}
 
 		// 計算の項目は入力できない。上書計算の項目に入力すると上書入力になる
@@ -311,6 +319,25 @@ namespace Sozok31.Tests
 				Assert.True(Type(grid, 0, "C12", "5"));
 				Assert.Equal(5m, d.DataSet.Tables["S010001"].Rows[0]["C12"]);
 				Assert.Equal((byte)FieldAttribute.上書入力, d.DataSet.Tables["S010001"].Rows[0]["A_C12"]);
+			}
+		}
+
+		// 遺産分割シートの新しい行に打った財産は表の最後の行として足される（表示順の無い行が並びの先頭に動き、Mono のグリッドが終わることはない）
+		[Fact]
+		public void AnAssetTypedIntoTheNewRowLineIsAddedLast()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				MainWindow.Open(main, "ISANBU_OTHER", "遺産分割シート");
+				var grid = Find<DataGridView>(main.ActiveMdiChild);
+				var table = MainWindow.Data(main).DataSet.Tables["ISANBU1"];
+				int count = table.Rows.Count;
+				Assert.True(Type(grid, grid.NewRowIndex, "C1", "土地"));
+				grid.CurrentCell = grid.Rows[0].Cells["C1"];
+				Application.DoEvents();
+				Assert.Equal(new object[] { count + 1, "土地" }, table.Select("", "VIEWIDX DESC")[0].ItemArray.Take(2).ToArray());
+				MainWindow.Data(main).Modified = false;
 			}
 		}
 
