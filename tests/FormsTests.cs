@@ -542,9 +542,9 @@ namespace Sozok31.Tests
 		}
 
 		// 財産の選択画面が並べる財産
-		static object[] Listed(Form select_)
+		static object[] Listed(Form select_, string column_ = "Name")
 		{
-			return select_.Controls.OfType<DataGridView>().First().Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Name"].Value).ToArray();
+			return select_.Controls.OfType<DataGridView>().First().Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column_].Value).ToArray();
 		}
 
 		// 一の宅地（選択画面の新規）は宅地を並べ、特例農地選択（第12表のツール）は取得する相続人の畑を並べる
@@ -553,7 +553,7 @@ namespace Sozok31.Tests
 		{
 			using (var main = MainWindow.Start())
 			{
-				NewLandCaseInMain(main);
+				var db = NewLandCaseInMain(main);
 				object[] lots = null;
 				MainWindow.OnNextModal(f =>
 				{
@@ -569,11 +569,17 @@ namespace Sozok31.Tests
 				MainWindow.Open(main, "S11F23_SHINK", "小規模宅地等についての課税価格の計算明細書（一の宅地）");
 				Assert.Equal(new object[] { "宅　　　　地 財産1", "宅　　　　地 財産2" }, lots);
 
+				// 選択画面の価額は財産リストに入れた価額（C124）
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				var rows = (Hand.Fendevio.Lambda.Controls.Rows)((FormMDIBase)main.ActiveMdiChild).Row;
+				rows.MoveFieldNo("SZAIRI_D_1_C124", Array.IndexOf(rows.DataRows, db.SZAIRI1.Select("C1=3")[0]));
+				((Control)rows.Editor).Text = "12345678";
+				rows.ExecuteLeaveCell();
 				MainWindow.Open(main, "S12000_SHINK", "農地等についての納税猶予の適用を受ける特例農地等の明細書");
 				object[] farmland = null;
-				MainWindow.OnNextModal(f => { farmland = Listed(f); f.Close(); });
+				MainWindow.OnNextModal(f => { farmland = Listed(f).Concat(Listed(f, "Kagaku")).ToArray(); f.Close(); });
 				MainWindow.Click(main, "Tデータ受入");
-				Assert.Equal(new object[] { "畑 財産3" }, farmland);
+				Assert.Equal(new object[] { "畑 財産3", "12,345,678" }, farmland);
 				MainWindow.Data(main).Modified = false;
 			}
 		}
@@ -769,27 +775,6 @@ namespace Sozok31.Tests
 			}
 		}
 
-		// 財産の選択画面（特例農地等）の価額は、財産リストに入れた価額（C124）
-		[Fact]
-		public void TheSelectionDialogShowsTheAmountTypedIntoTheAssetList()
-		{
-			using (var main = MainWindow.Start())
-			{
-				var db = NewLandCaseInMain(main);
-				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
-				var rows = (Hand.Fendevio.Lambda.Controls.Rows)((FormMDIBase)main.ActiveMdiChild).Row;
-				rows.MoveFieldNo("SZAIRI_D_1_C124", Array.IndexOf(rows.DataRows, db.SZAIRI1.Select("C1=3")[0]));
-				((Control)rows.Editor).Text = "12345678";
-				rows.ExecuteLeaveCell();
-				MainWindow.Open(main, "S12000_SHINK", "農地等についての納税猶予の適用を受ける特例農地等の明細書");
-				object[] amounts = null;
-				MainWindow.OnNextModal(f => { amounts = f.Controls.OfType<DataGridView>().First().Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Kagaku"].Value).ToArray(); f.Close(); });
-				MainWindow.Click(main, "Tデータ受入");
-				Assert.Equal(new object[] { "12,345,678" }, amounts);
-				MainWindow.Data(main).Modified = false;
-			}
-		}
-
 		// 新しい相続人は特例のどれにも当たらない（非該当）：第1表に2割加算は無く、選択画面の新規で足した空の3人目・4人目は基礎控除に
 		// 数えない（相続税の総額は 7,700,000 のまま）。その2人を選択画面で削除（確認は OK）しても計算のエラー（M79）は出ない
 		[Fact]
@@ -836,20 +821,19 @@ namespace Sozok31.Tests
 		{
 			using (var main = MainWindow.Start())
 			{
-				GoalCase(main, new[] { "0", "土地", "60000000" }, new[] { "4", "現金", "40000000" });
-				var list = (Table_SZAIRI)main.ActiveMdiChild;
+				var list = DividedCase(main);
 				var d = MainWindow.Data(main);
 				var db = (DB)d.T;
-				PickHeirs(list);
 				Assert.Equal(7700000m, d["S01000_T_1_2_3"].C);
-				Func<int, DB.S010001Row> heir = C1_ => db.S010001.Cast<DB.S010001Row>().Single(r => r.C1 == C1_);
-				Assert.Equal("60000000/4620000,40000000/3080000", heir(1).C106 + "/" + heir(1).C205 + "," + heir(2).C106 + "/" + heir(2).C205);
+				Assert.Equal("60000000/4620000,40000000/3080000", Heir(db, 1).C106 + "/" + Heir(db, 1).C205 + "," + Heir(db, 2).C106 + "/" + Heir(db, 2).C205);
 			}
 		}
 
-		// 財産リストの分割の氏名をプルダウンから選ぶ：土地（タブ 0）を妻、現金（タブ 4）を長男
-		static void PickHeirs(Table_SZAIRI list_)
+		// 妻・長男に土地 6,000 万円と現金 4,000 万円を入れ、財産リストの分割の氏名をプルダウンから選ぶ：土地（タブ 0）を妻、現金（タブ 4）を長男
+		static Table_SZAIRI DividedCase(FormMain main_)
 		{
+			GoalCase(main_, new[] { "0", "土地", "60000000" }, new[] { "4", "現金", "40000000" });
+			var list_ = (Table_SZAIRI)main_.ActiveMdiChild;
 			foreach (var pick in new[] { new[] { "0", "相続　花子" }, new[] { "4", "相続　一郎" } })
 			{
 				list_.ultraTabControl1.SelectedTab = list_.ultraTabControl1.Tabs[int.Parse(pick[0])];
@@ -858,6 +842,13 @@ namespace Sozok31.Tests
 				((ComboBox)rows.Editor).SelectedItem = pick[1];
 				rows.ExecuteLeaveCell();
 			}
+			return list_;
+		}
+
+		// 第1表の相続人（C1）の行
+		static DB.S010001Row Heir(DB db_, int C1_)
+		{
+			return db_.S010001.Cast<DB.S010001Row>().Single(r => r.C1 == C1_);
 		}
 
 		// 共有分割財産：土地の取得者の画面（財産リストの「共有」）で妻の持分を 1/2 にし、長男（空の行に № 2）を 1/2 で足して OK。
@@ -867,18 +858,15 @@ namespace Sozok31.Tests
 		{
 			using (var main = MainWindow.Start())
 			{
-				GoalCase(main, new[] { "0", "土地", "60000000" }, new[] { "4", "現金", "40000000" });
-				var list = (Table_SZAIRI)main.ActiveMdiChild;
+				var list = DividedCase(main);
 				var d = MainWindow.Data(main);
 				var db = (DB)d.T;
-				PickHeirs(list);
 				list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[0];
 				// 画面の中で見たもの（閉じた後に確かめる）
 				var shown = new System.Collections.Generic.List<object>();
 				MainWindow.OnNextModal(f => { shown.Add(f); shown.Add(Type(Find<DataGridView>(f), 0, "C112", "1")); FindButton(f, "キャンセル").PerformClick(); });
 				FindButton(list, "共有").PerformClick();
-				Func<int, DB.S010001Row> heir = C1_ => db.S010001.Cast<DB.S010001Row>().Single(r => r.C1 == C1_);
-				Assert.Equal("60000000,40000000", heir(1).C101 + "," + heir(2).C101);
+				Assert.Equal("60000000,40000000", Heir(db, 1).C101 + "," + Heir(db, 2).C101);
 				MainWindow.OnNextModal(f =>
 				{
 					shown.Add(f);
@@ -893,7 +881,7 @@ namespace Sozok31.Tests
 				FindButton(list, "共有").PerformClick();
 				Assert.Equal(2, shown.OfType<FormMDIBaseSozokSubForm>().Count());
 				Assert.Equal(new object[] { true, "№/氏名/持分（分子）", true, true, "相続　一郎" }, shown.Where(o => !(o is Form)));
-				Assert.Equal("30000000,70000000", heir(1).C101 + "," + heir(2).C101);
+				Assert.Equal("30000000,70000000", Heir(db, 1).C101 + "," + Heir(db, 2).C101);
 				// 財産リストの分割欄は最初の取得者（妻）のまま
 				var land = (DB.SZAIRI1Row)db.SZAIRI1.Select("C2=1")[0];
 				Assert.Equal("相続　花子/30000000", land.C153 + "/" + land.C155);
