@@ -671,13 +671,19 @@ namespace Sozok31.Tests
 		}
 
 		// 第5表の付表の項目のタブ：1_1_4 をセルに打つと計算が走り、1_1_6 はその額（上限は第1表の 1_1_4）、
-		// 第5表は付表の額（1_1_1 は 1_2_6、1_3_1 は 1_1_10、1_3_3 は 1_1_9）に替わる。計算の項目（1_1_6）には入れない
+		// 第5表は付表の額（1_1_1 は 1_2_6、1_3_1 は 1_1_10、1_3_3 は 1_1_9）に、第1表の配偶者の税額軽減は第5表の額に替わる。計算の項目（1_1_6）には入れない
 		[Fact]
 		public void AnItemTypedIntoTheFifthTablesWorksheetIsCalculatedIntoTheFifthTable()
 		{
 			using (var main = MainWindow.Start())
 			{
-				var d = GoalCase(main);
+				DividedCase(main);
+				var d = MainWindow.Data(main);
+				// 妻は配偶者（C27＝0）：第1表の配偶者の税額軽減は第5表から
+				MainWindow.OnNextModal(f => { Choose(f, 0, 0); });
+				MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+				Assert.True(Type(Find<DataGridView>(main.ActiveMdiChild), 0, "C27", "0"));
+				var before = Heir((DB)d.T, 1).C302;
 				MainWindow.Open(main, "S050F0_SHINK", "第5表の付表");
 				var row = ((FormMDIBase)main.ActiveMdiChild).Row;
 				Assert.False(row.IsMoveCell("S050F0_T_1_1_6"));
@@ -687,6 +693,9 @@ namespace Sozok31.Tests
 				Assert.Equal(10000000m, d["S050F0_T_1_1_6"].C);
 				Assert.Equal(d["S050F0_T_1_2_6"].C, d["S05000_T_1_1_1"].C);
 				Assert.Equal(new[] { d["S050F0_T_1_1_10"].C, d["S050F0_T_1_1_9"].C }, new[] { d["S05000_T_1_3_1"].C, d["S05000_T_1_3_3"].C });
+				// 第1表の妻の配偶者の税額軽減は第5表の額に替わる
+				Assert.Equal(new[] { 4620000m, d["S05000_T_1_5_1"].C }, new[] { before, Heir((DB)d.T, 1).C302 });
+				Assert.NotEqual(before, d["S05000_T_1_5_1"].C);
 				Assert.True(main.Toolbars.Tools["保存"].SharedProps.Enabled);
 				d.Modified = false;
 			}
