@@ -333,10 +333,11 @@ namespace Sozok31.Tests
 				var grid = Find<DataGridView>(main.ActiveMdiChild);
 				var table = MainWindow.Data(main).DataSet.Tables["ISANBU1"];
 				int count = table.Rows.Count;
-				Assert.True(Type(grid, grid.NewRowIndex, "C1", "土地"));
-				grid.CurrentCell = grid.Rows[0].Cells["C1"];
+				// 続けて2行：2行とも1度ずつ、最後に足される（表にもグリッドにも）
+				foreach (var text in new[] { "土地", "現金" }) Assert.True(Type(grid, grid.NewRowIndex, "C1", text));
 				Application.DoEvents();
-				Assert.Equal(new object[] { count + 1, "土地" }, table.Select("", "VIEWIDX DESC")[0].ItemArray.Take(2).ToArray());
+				Assert.Equal(new object[] { count + 2, "現金", count + 1, "土地" }, table.Select("", "VIEWIDX DESC").Take(2).SelectMany(r => r.ItemArray.Take(2)).ToArray());
+				Assert.Equal(count + 2, grid.NewRowIndex);
 				MainWindow.Data(main).Modified = false;
 			}
 		}

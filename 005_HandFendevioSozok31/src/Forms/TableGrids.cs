@@ -61,7 +61,7 @@ namespace Hand.Fendevio.Sozok31
 			grid.AllowUserToDeleteRows = false;
 			// 明細（VIEWIDX のある表）だけ行を足せる。キーで選ぶ画面の最初の表（レコードの表）は足さない（レコードは選択画面の新規で作る）
 			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX") && (keyColumn.Length == 0 || grids.Count > 0);
-			DataView view = new DataView(table, RowFilter(table), table.Columns.Contains("VIEWIDX") ? "VIEWIDX" : string.Empty, DataViewRowState.CurrentRows);
+			DataView view = new GridView(table, RowFilter(table), table.Columns.Contains("VIEWIDX") ? "VIEWIDX" : string.Empty);
 			// 新しい行の入力で足す行には、足したときにキーと表示順を入れる（表示順の無い行は表示順の並びの先頭に動き、Mono のグリッドが行を作り直し続けて終わる）
 			if (grid.AllowUserToAddRows) view.ListChanged += (s, e) => { if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex < view.Count && view[e.NewIndex].IsNew) SetNewRow(view[e.NewIndex]); };
 			grid.DataSource = view;
@@ -140,6 +140,31 @@ namespace Hand.Fendevio.Sozok31
 			if (keyColumn.Length > 0 && table.Columns.Contains(keyColumn)) row_[keyColumn] = Key;
 			object max = table.Compute("MAX(VIEWIDX)", string.Empty);
 			row_["VIEWIDX"] = (max is DBNull) ? 1 : Convert.ToInt32(max) + 1;
+		}
+
+		/// <summary>
+		/// グリッドの行の DataView。新しい行の入力で足した行を確定すると、DataView はその行をもう一度足したと知らせ、
+		/// Mono のグリッドは同じ行をもう1行足す（グリッドが新しい行の入力を終えず、次の行が入力中のまま残る）：2度目は行の変更として知らせる
+		/// </summary>
+		private class GridView : DataView
+		{
+			private DataRow adding;
+
+			public GridView(DataTable table_, string filter_, string sort_) : base(table_, filter_, sort_, DataViewRowState.CurrentRows) { }
+
+			protected override void OnListChanged(ListChangedEventArgs e)
+			{
+				DataRowView row = (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex >= 0 && e.NewIndex < Count) ? this[e.NewIndex] : null;
+				if (row != null && row.Row == adding) { adding = null; e = new ListChangedEventArgs(ListChangedType.ItemChanged, e.NewIndex); }
+				else if (row != null && row.IsNew) adding = row.Row;
+				base.OnListChanged(e);
+			}
+
+			/// <summary>足している行があればその行（Mono のグリッドは AddNew を続けて呼ぶことがあり、DataView は足している行を空のまま確定する）</summary>
+			public override DataRowView AddNew()
+			{
+				return (Count > 0 && this[Count - 1].IsNew) ? this[Count - 1] : base.AddNew();
+			}
 		}
 
 		/// <summary>グリッドをいまのキーで絞り直す</summary>
