@@ -23,9 +23,12 @@ namespace Hand.Fendevio.Sozok31
 			for (int line = 0; line < items.GetLength(0); line++)
 			{
 				row1.FixedCells.Add(new FixedCell { Location = new Point(0, line), Size = new Size(16, 1), Text = items[line, 0] });
-				row1.Cells.Add(new Cell { FieldName = items[line, 1], Control = "laTextBox1", Location = new Point(16, line), Size = new Size(16, 1),
+				Cell cell = new Cell { FieldName = items[line, 1], Control = "laTextBox1", Location = new Point(16, line), Size = new Size(16, 1),
 					ValueType = Lambda.Controls.ValueType.数値, Alignment = ContentAlignment.MiddleRight,
-					Attribute = line == 2 ? FieldAttribute.計算 : (line == 3 ? FieldAttribute.上書計算 : FieldAttribute.入力) });
+					Attribute = line == 2 ? FieldAttribute.計算 : (line == 3 ? FieldAttribute.上書計算 : FieldAttribute.入力) };
+				// Enter・Tab は次の段の項目へ（入れない価額は行が飛ばす）
+				if (line > 0) { row1.Cells[line - 1].MoveNext = cell.FieldName; cell.MovePrev = row1.Cells[line - 1].FieldName; }
+				row1.Cells.Add(cell);
 			}
 			ControlsManager cm = ControlsManager.GetInstance();
 			row1.Location = new Point(3, 3);
