@@ -614,7 +614,7 @@ namespace Sozok31.Tests
 			}
 		}
 		// 明細（財産リストなど）のカーソルのある行のセルに打つ
-		static void TypeCell(FormMDIBase form_, string fno_, string text_)
+		internal static void TypeCell(FormMDIBase form_, string fno_, string text_)
 		{
 			var rows = (Hand.Fendevio.Lambda.Controls.Rows)form_.Row;
 			rows.MoveFieldNo(fno_);

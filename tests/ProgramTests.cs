@@ -15,7 +15,7 @@ namespace Sozok31.Tests
 	public class ProgramTests
 	{
 		/// <summary>保存先を選ぶ画面（SaveFileDialog）でファイル名を打って保存を押す</summary>
-		static void SaveFileDialogAnswer(Form dialog_, string path_)
+		internal static void SaveFileDialogAnswer(Form dialog_, string path_)
 		{
 			void Type(Control parent_)
 			{

@@ -190,9 +190,10 @@ namespace Hand.Fendevio.Sozok31
             AfterInsertRow(D, mdi_, IsActiveRowList, rowIndex, IsFirstFieldNo, "SZAIRI");
         }
 
-        /// <summary>行の削除：消した後、カーソルの位置（最後を消したならその前）の財産をセルに出す</summary>
+        /// <summary>行の削除：入力中のセルを離れてから消し、消した後、カーソルの位置（最後を消したならその前）の財産をセルに出す</summary>
         public override void EditDelete(DataManager D, FormMDIBase mdi_)
         {
+            if (this.Row != null) this.Row.ExecuteLeaveCell();
             int rowIndex = GetActiveRowIndex();
             string fno = GetActiveFldNo();
             base.EditDelete(D, mdi_);
@@ -233,6 +234,8 @@ namespace Hand.Fendevio.Sozok31
             {
                 D.InvokeEvent = invokeEvent;
             }
+            // 計算しない書込みは変更に数えられない：セルの入力と同じく保存できるように
+            D.Modified = true;
             if (step_ < 0) AfterUpRow(D, mdi_, IsActiveRowList, rowIndex, fno, "SZAIRI");
             else AfterDownRow(D, mdi_, IsActiveRowList, rowIndex, fno, "SZAIRI");
         }
@@ -345,6 +348,10 @@ namespace Hand.Fendevio.Sozok31
             EventHandler emptyTabState = (s, e) => { if (IsActiveRowList.DataRows.Length == 0) StateChange(); };
             this.Shown += emptyTabState;
             this.Activated += emptyTabState;
+            // Mono はメイン画面のタブで切り替えたとき、この画面の Activated を起こさない（メイン画面の MdiChildActivate だけ）
+            EventHandler mdiChildActivate = (s, e) => { if (MdiParent != null && MdiParent.ActiveMdiChild == this) emptyTabState(s, e); };
+            this.Load += (s, e) => { if (MdiParent != null) MdiParent.MdiChildActivate += mdiChildActivate; };
+            this.FormClosed += (s, e) => { if (MdiParent != null) MdiParent.MdiChildActivate -= mdiChildActivate; };
             this.ResumeLayout(false);
         }
     }

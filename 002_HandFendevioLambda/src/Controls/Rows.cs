@@ -261,18 +261,49 @@ namespace Hand.Fendevio.Lambda.Controls
             }
         }
 
+        /// <summary>左ボタンを押した所のレコード（OnMouseDown の前に WndProc が覚える）</summary>
+        private DataRow pressedRow;
+
+        /// <summary>点 p_ のレコードの位置</summary>
+        private int RowIndexAt(Point p_)
+        {
+            ControlsManager cm = ControlsManager.GetInstance();
+            Size unit = RowUnitSize;
+            return IsHorizontal ? (int)(p_.X / (unit.Width * cm.AdjustmentWidth)) : (int)(p_.Y / (unit.Height * cm.AdjustmentHeight));
+        }
+
+        protected override void WndProc(ref Message m)
+        {
+            // 左ボタン（WM_LBUTTONDOWN）：OnMouseDown の前にこの明細が選ばれて入力中のセルを離れ、その計算が財産を並べ替えて
+            // 読み直すことがある。押した所のレコードを先に覚える
+            if (m.Msg == 0x0201)
+            {
+                int lParam = (int)m.LParam.ToInt64();
+                int index = RowIndexAt(new Point((short)(lParam & 0xFFFF), (short)(lParam >> 16)));
+                pressedRow = index >= 0 && index < dataRows.Length ? dataRows[index] : null;
+            }
+            base.WndProc(ref m);
+        }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
+            DataRow pressed = pressedRow;
+            pressedRow = null;
             ControlsManager cm = ControlsManager.GetInstance();
-            Size unit = RowUnitSize;
-            int rowIndex = IsHorizontal ? (int)(e.X / (unit.Width * cm.AdjustmentWidth)) : (int)(e.Y / (unit.Height * cm.AdjustmentHeight));
+            int rowIndex = RowIndexAt(e.Location);
             if (rowIndex >= dataRows.Length) return;
             foreach (Cell c in Cells)
             {
                 Cell cell = ShiftCell(c, rowIndex);
                 RectangleF r = new RectangleF(cell.Location.X * cm.AdjustmentWidth, cell.Location.Y * cm.AdjustmentHeight, cell.Size.Width * cm.AdjustmentWidth, cell.Size.Height * cm.AdjustmentHeight);
                 if (!r.Contains(e.Location)) continue;
+                // 入力中のセルは、カーソルのレコードのまま先に離れる（その計算が財産を並べ替えて読み直すことがある）：
+                // その後、押したレコードの今の位置に移る
+                DataRow clicked = pressed ?? dataRows[rowIndex];
+                if (Editor is IInputCompo) (Editor as IInputCompo).LeaveCell();
+                rowIndex = Array.IndexOf(dataRows, clicked);
+                if (rowIndex < 0) break;
                 currentRowNum = rowIndex;
                 if (IsMoveCell(cell.FieldName))
                 {
