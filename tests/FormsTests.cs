@@ -37,7 +37,7 @@ namespace Sozok31.Tests
 			return d;
 		}
 
-		static T Find<T>(Control parent_) where T : Control
+		internal static T Find<T>(Control parent_) where T : Control
 		{
 			foreach (Control c in parent_.Controls)
 			{
@@ -49,7 +49,7 @@ namespace Sozok31.Tests
 		}
 
 		// 見えているボタン（文字で探す）
-		static Button FindButton(Control parent_, string text_)
+		internal static Button FindButton(Control parent_, string text_)
 		{
 			foreach (Control c in parent_.Controls)
 			{
@@ -60,7 +60,7 @@ namespace Sozok31.Tests
 			return null;
 		}
 
-		static bool Type(DataGridView grid_, int row_, string column_, string text_)
+		internal static bool Type(DataGridView grid_, int row_, string column_, string text_)
 		{
 			grid_.CurrentCell = grid_.Rows[row_].Cells[column_];
 			if (!grid_.BeginEdit(true)) return false;
@@ -82,7 +82,7 @@ namespace Sozok31.Tests
 		}
 
 		// 選択画面で row_ 行目を選ぶ。一覧の column_ 列目の値を返す
-		static object[] Choose(Form dialog_, int row_, int column_)
+		internal static object[] Choose(Form dialog_, int row_, int column_)
 		{
 			var grid = Find<DataGridView>(dialog_);
 			var listed = grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[column_].Value).ToArray();
@@ -614,7 +614,7 @@ namespace Sozok31.Tests
 			}
 		}
 		// 明細（財産リストなど）のカーソルのある行のセルに打つ
-		static void TypeCell(FormMDIBase form_, string fno_, string text_)
+		internal static void TypeCell(FormMDIBase form_, string fno_, string text_)
 		{
 			var rows = (Hand.Fendevio.Lambda.Controls.Rows)form_.Row;
 			rows.MoveFieldNo(fno_);
@@ -625,7 +625,7 @@ namespace Sozok31.Tests
 		// 新しいデータに、相続人等（選択画面の新規で2人、法定相続分 1/2 ずつ）と財産リスト（空のタブに行の挿入）をセルから入れる：
 		// 基礎控除 3,000 万円＋600 万円×2 人、課税遺産総額 1 億円－4,200 万円、相続税の総額 2,900 万円×15%－50 万円 の 2 人分。
 		// 土地を 9,000 万円にすると 4,400 万円×20%－200 万円 の 2 人分
-		static DataManager GoalCase(FormMain main, params string[][] assets_)
+		internal static DataManager GoalCase(FormMain main, params string[][] assets_)
 		{
 			MainWindow.Click(main, "新規作成");
 			var d = MainWindow.Data(main);
@@ -840,7 +840,7 @@ namespace Sozok31.Tests
 		}
 
 		// 妻・長男に土地 6,000 万円と現金 4,000 万円を入れ、財産リストの分割の氏名をプルダウンから選ぶ：土地（タブ 0）を妻、現金（タブ 4）を長男
-		static Table_SZAIRI DividedCase(FormMain main_)
+		internal static Table_SZAIRI DividedCase(FormMain main_)
 		{
 			GoalCase(main_, new[] { "0", "土地", "60000000" }, new[] { "4", "現金", "40000000" });
 			var list_ = (Table_SZAIRI)main_.ActiveMdiChild;
@@ -856,7 +856,7 @@ namespace Sozok31.Tests
 		}
 
 		// 第1表の相続人（C1）の行
-		static DB.S010001Row Heir(DB db_, int C1_)
+		internal static DB.S010001Row Heir(DB db_, int C1_)
 		{
 			return db_.S010001.Cast<DB.S010001Row>().Single(r => r.C1 == C1_);
 		}
