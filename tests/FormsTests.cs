@@ -200,7 +200,7 @@ namespace Sozok31.Tests
 			using (var main = MainWindow.Start())
 			{
 				var db = NewCaseInMain(main);
-				var z = db.KZYUZO1.NewKZYUZO1Row(); z.C1 = 1; z.C2 = 7; z.C91 = 1; db.KZYUZO1.AddKZYUZO1Row(z);
+				var z = db.KZYUZO1.NewKZYUZO1Row(); z.C1 = 1; z.C2 = 7; z.C91 = 1; z.C17 = "甲"; db.KZYUZO1.AddKZYUZO1Row(z);
 				foreach (var c1 in new[] { 1, 2 })
 				{
 					var h = db.HTOTI11.NewHTOTI11Row(); h.C1 = c1; h.VIEWIDX = c1; h.C10000 = 1; db.HTOTI11.AddHTOTI11Row(h);
@@ -214,7 +214,8 @@ namespace Sozok31.Tests
 				form.Refresh();
 				Application.DoEvents();
 
-				Assert.True(Type(Find<DataGridView>(form), 0, "C10100", "1 甲"));
+				// 受贈者の選択欄はプルダウン（受贈者の「番号 氏名」）
+				Assert.True(Type(Find<DataGridView>(form), 0, "C10100", "  1 甲"));
 				Assert.Equal(7, db.HTOTI11.Select("C1=2")[0]["C10002"]);
 				Assert.Equal(0, db.HTOTI11.Select("C1=1")[0]["C10002"]);
 			}

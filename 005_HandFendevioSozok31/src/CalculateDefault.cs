@@ -402,6 +402,42 @@ namespace Hand.Fendevio.Sozok31
         }
 
         /// <summary>
+        /// 共有財産の一括入力の作業表（WKYOFU1）の行を相続人の数まで足す：足す行は、まだどの行にもいない相続人（№ の順）の
+        /// 番号 C10・内部コード C11・氏名 C12（CalculateWKYOFU が内部コードで引き直す）。画面の表組は行を足さない
+        /// </summary>
+        public static void MakeWorkTable_WKYOFU1(DataManager D)
+        {
+            DB db = D.T as DB;
+            bool InvokeEvent_old = D.InvokeEvent;
+            object max = null;
+            try
+            {
+                D.InvokeEvent = false;
+                DataRow[] heirs = db.KSOZK11.Select("C1<>0", "C1");
+                foreach (DB.KSOZK11Row heir in heirs)
+                {
+                    if (db.WKYOFU1.Count >= heirs.Length) break;
+                    if (db.WKYOFU1.Select("C11=" + heir.C2.ToString()).Length > 0) continue;
+                    DB.WKYOFU1Row work = db.WKYOFU1.NewWKYOFU1Row();
+                    max = db.WKYOFU1.Compute("MAX(VIEWIDX)", null);
+                    work.VIEWIDX = max is DBNull ? 1 : (int)max + 1;
+                    work.C10 = heir.C1;
+                    work.C11 = heir.C2;
+                    work.C12 = heir.C11;
+                    db.WKYOFU1.AddWKYOFU1Row(work);
+                }
+            }
+            catch (Exception ex)
+            {
+                throw ex;
+            }
+            finally
+            {
+                D.InvokeEvent = InvokeEvent_old;
+            }
+        }
+
+        /// <summary>
         /// 共有一括入力の作業表（WKYOIK1）を作る：財産リストの財産（C1＝財産の C1、種類と順の並び）ごとの行。C4＝1 の行の財産を閉じた後に再計算する
         /// </summary>
         public static void MakeWorkTable_WKYOIK1(DataManager D)

@@ -17,6 +17,7 @@ namespace Hand.Fendevio.Sozok31
 		private DataManager D;
 		private TabControl tabTables;
 		private string keyColumn;
+		private string formId;
 		private List<DataGridView> grids = new List<DataGridView>();
 
 		/// <summary>セルの値を表に書いた後</summary>
@@ -29,6 +30,7 @@ namespace Hand.Fendevio.Sozok31
 			this.D = D_;
 			this.tabTables = tab_;
 			this.keyColumn = keyColumn_;
+			this.formId = formId_;
 			this.Key = key_;
 			foreach (string tableName in GetTableNames(D_.DataSet, formId_)) AddTablePage(tableName);
 		}
@@ -66,6 +68,7 @@ namespace Hand.Fendevio.Sozok31
 			if (grid.AllowUserToAddRows) view.ListChanged += (s, e) => { if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex < view.Count && view[e.NewIndex].IsNew) SetNewRow(view[e.NewIndex]); };
 			grid.DataSource = view;
 			grid.DataBindingComplete += (s, e) => SetColumns(grid);
+			grid.DataBindingComplete += (s, e) => SetListColumns(grid);
 			grid.CellBeginEdit += Grid_CellBeginEdit;
 			grid.CellEndEdit += Grid_CellEndEdit;
 			grid.DataError += (s, e) => e.ThrowException = false;
@@ -94,6 +97,59 @@ namespace Hand.Fendevio.Sozok31
 				column.ReadOnly = name == keyColumn;
 				// 行は表の順（表示順）のまま：見出しで並べ替えない（並べ替えると Mono のグリッドが次の入力で終わる）
 				column.SortMode = DataGridViewColumnSortMode.NotSortable;
+			}
+		}
+
+		/// <summary>
+		/// 一覧のある項目（CalculateMain.GetListName が一覧を名付ける「帳票キー_D_表の番号_列」。文字列の列）の列は、その一覧のプルダウンにする。
+		/// 一覧は行に依らない分（行の要る一覧はプルダウンにしない）
+		/// </summary>
+		private void SetListColumns(DataGridView grid_)
+		{
+			DataTable table = ((DataView)grid_.DataSource).Table;
+			List<DataGridViewColumn> columns = new List<DataGridViewColumn>();
+			foreach (DataGridViewColumn column in grid_.Columns) columns.Add(column);
+			foreach (DataGridViewColumn column in columns)
+			{
+				string name = column.DataPropertyName;
+				if (column is DataGridViewComboBoxColumn || !table.Columns.Contains(name) || table.Columns[name].DataType != typeof(string)) continue;
+				string field = formId + "_D_" + table.TableName.Substring(formId.Length) + "_" + name;
+				bool isDenshi = false;
+				if (string.IsNullOrEmpty(CalculateMain.GetListName(D, field, null, ref isDenshi)) && !isDenshi) continue;
+				string[,] list = D[field].L[null];
+				if (list == null) continue;
+				// 一覧の 0 番は使わない（記入画面のプルダウンと同じ）。表示は [,0]、値は [,1]（無ければ表示のまま）
+				DataTable items = new DataTable();
+				items.Columns.Add("Text", typeof(string));
+				items.Columns.Add("Value", typeof(string));
+				bool coded = false;
+				for (int index = 1; index < list.GetLength(0); index++)
+				{
+					items.Rows.Add(list[index, 0] ?? string.Empty, string.IsNullOrEmpty(list[index, 1]) ? list[index, 0] ?? string.Empty : list[index, 1]);
+					coded |= !string.IsNullOrEmpty(list[index, 1]) && list[index, 1] != list[index, 0];
+				}
+				DataGridViewComboBoxColumn combo = new DataGridViewComboBoxColumn();
+				combo.Name = column.Name;
+				combo.DataPropertyName = name;
+				combo.HeaderText = column.HeaderText;
+				combo.Width = column.Width;
+				combo.Visible = column.Visible;
+				combo.ReadOnly = column.ReadOnly;
+				combo.SortMode = column.SortMode;
+				// 値が表示と同じ一覧は文字の項目で持つ（Mono のグリッドは DataSource のプルダウンの入力を、選ばずに出ても空で確定する）
+				if (coded)
+				{
+					combo.DataSource = items;
+					combo.DisplayMember = "Text";
+					combo.ValueMember = "Value";
+				}
+				else
+				{
+					foreach (DataRow item in items.Rows) combo.Items.Add(item["Text"]);
+				}
+				int at = column.Index;
+				grid_.Columns.RemoveAt(at);
+				grid_.Columns.Insert(at, combo);
 			}
 		}
 

@@ -13,6 +13,32 @@ namespace Hand.Fendevio.Sozok31
 		public Table_SZAKYO(DataManager D) : base(D, "WZAKYO")
 		{
 			(D.T as DB).WZAKYO1.ColumnChanged += WZAKYO1_ColumnChanged;
+			DataGridView grid = FindGrid(this);
+			if (grid != null) grid.DataBindingComplete += (s, e) => SetColumns(grid);
+		}
+
+		/// <summary>作業表のグリッド</summary>
+		private static DataGridView FindGrid(Control parent_)
+		{
+			foreach (Control c in parent_.Controls)
+			{
+				DataGridView found = (c as DataGridView) ?? FindGrid(c);
+				if (found != null) return found;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// 見せるのはこの画面と書き戻し・財産の計算が使う列だけ：№（C101）・氏名（C111）・持分（C112・C113）と、持分に応じた金額（C215、計算なので入れない）
+		/// </summary>
+		private static void SetColumns(DataGridView grid_)
+		{
+			foreach (DataGridViewColumn column in grid_.Columns)
+			{
+				string name = column.DataPropertyName;
+				column.Visible = System.Array.IndexOf(new string[] { "C101", "C111", "C112", "C113", "C215" }, name) >= 0;
+				if (name == "C215") column.ReadOnly = true;
+			}
 		}
 
 		/// <summary>共有者を入力する財産のキー（財産リストの C1。呼出し元が渡し、閉じた後に読み返す）</summary>
@@ -21,14 +47,32 @@ namespace Hand.Fendevio.Sozok31
 		/// <summary>共有者の作業表を作ったときの条件（呼出し元が渡し、閉じた後に読み返す）</summary>
 		public string IsJyoken { get; set; }
 
-		/// <summary>№ か氏名を入れたら、財産リストの分割（C151・C153）と同じく相続人から番号・内部コード・氏名を入れる</summary>
+		/// <summary>
+		/// № か氏名を入れたら、財産リストの分割（C151・C153）と同じく相続人から番号・内部コード・氏名を入れる。
+		/// № 0・空の氏名（相続人に無い № ・氏名も）は行の取得者を外す（氏名の無い行は書き戻さない）
+		/// </summary>
 		private void WZAKYO1_ColumnChanged(object sender, DataColumnChangeEventArgs e)
 		{
 			if (!D.InvokeEvent) return;
+			bool found;
 			if (e.Column.ColumnName == "C101")
-				CalculateCommon.SetSozokuJyoho(D, e.Row["C101"].ToString(), string.Empty, "C101", "C102", "C111", e.Row);
+				found = e.Row["C101"] is int && (int)e.Row["C101"] != 0 && CalculateCommon.SetSozokuJyoho(D, e.Row["C101"].ToString(), string.Empty, "C101", "C102", "C111", e.Row);
 			else if (e.Column.ColumnName == "C111")
-				CalculateCommon.SetSozokuJyoho(D, string.Empty, e.Row["C111"].ToString(), "C101", "C102", "C111", e.Row);
+				found = e.Row["C111"].ToString() != string.Empty && CalculateCommon.SetSozokuJyoho(D, string.Empty, e.Row["C111"].ToString(), "C101", "C102", "C111", e.Row);
+			else
+				return;
+			if (found) return;
+			D.InvokeEvent = false;
+			try
+			{
+				e.Row["C101"] = 0;
+				e.Row["C102"] = 0;
+				e.Row["C111"] = string.Empty;
+			}
+			finally
+			{
+				D.InvokeEvent = true;
+			}
 		}
 
 		protected override void OnFormClosed(FormClosedEventArgs e)
