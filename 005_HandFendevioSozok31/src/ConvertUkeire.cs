@@ -181,7 +181,7 @@ namespace Hand.Fendevio.Sozok31
 		/// 特例施業対象山林の転記（第８表の付表 S084F1）の候補を作業表 WUKETB1 に作る（FormS084F0Select1 が一覧にする）。
 		/// 候補は財産リスト SZAIRI1 の山林の財産：山林の評価明細書から受け入れた行（C104＝10 林地・11 立木）と、細目 C101 が
 		/// 「山林」「林地」「立木」の行。列：C104 区分（立木は 11、ほかは 10）、C103 財産の内部コード（SZAIRI1.C1）、
-		/// C3 名称（細目 C101 と C111）、C4 価額（C118）、C1 転記する（まだ S084F11 に無い財産）。
+		/// C3 名称（細目 C101 と C111）、C4 価額（財産の金額 C124）、C1 転記する（まだ S084F11 に無い財産）。
 		/// 第８表の付表のどの欄に何を書くかはコードから決められないので、転記先は財産のキー・名称・価額を持つ明細 S084F11（C1・C3・C4）
 		/// </summary>
 		public static void MakeConvertDefultDataS084F(DataManager D)
@@ -202,7 +202,7 @@ namespace Hand.Fendevio.Sozok31
 					row.C103 = z.C1;
 					row.C102 = row.VIEWIDX;
 					row.C3 = (z.C101 + " " + z.C111).Trim();
-					row.C4 = z.C118;
+					row.C4 = z.C124.ToString("#,##0");
 					row.C5 = string.Empty;
 					row.C1 = !done;
 					db.WUKETB1.AddWUKETB1Row(row);

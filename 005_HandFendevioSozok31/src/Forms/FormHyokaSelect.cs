@@ -20,12 +20,27 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 				// 定期金の明細書（HTEIKI1）は番号の列を持たない。表示順（VIEWIDX）が明細書の番号
 				SetList("HTEIKI1", string.Empty, "VIEWIDX", "VIEWIDX", "VIEWIDX", "№");
 			}
+			else if (IsID_ == "HHZ000")
+			{
+				// 取引相場のない株式の明細書の名称は会社名（HHZ0101 の C15＋C16。CalculateHHZ000 が評価明細書の一覧 HTOTIK1 の名称にし、データ受入が財産の名称にする）
+				SetList("HHZ0101", string.Empty, "C1", "C1", "C1", "№", "C15", "名称");
+			}
 			else
 			{
-				SetList(IsID_ == "HHZ000" ? "HHZ0101" : IsID_ + "1", string.Empty, "C1", "C1", "C1", "№", "C11", "名称");
+				SetList(IsID_ + "1", string.Empty, "C1", "C1", "C1", "№", "C11", "名称");
 			}
 			// 土地・家屋・農地の明細は小規模宅地等の画面に使われる
 			if (IsGroup_ >= 1 && IsGroup_ <= 3) SetCloseCases(35);
+		}
+
+		/// <summary>取引相場のない株式の名称は会社名の続き（C16）も並べる</summary>
+		protected override void ListReDraw(int index_)
+		{
+			base.ListReDraw(index_);
+			if (IsID != "HHZ000") return;
+			System.Data.DataRow[] rows = ListRows;
+			for (int i = 0; i < rows.Length && i < gridList.Rows.Count; i++)
+				gridList.Rows[i].Cells["C15"].Value = System.Convert.ToString(rows[i]["C15"]) + System.Convert.ToString(rows[i]["C16"]);
 		}
 
 		/// <summary>選んだ明細書の番号を IsC1 に返す（定期金は表示順）</summary>
