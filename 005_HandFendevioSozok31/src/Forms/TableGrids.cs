@@ -118,16 +118,16 @@ namespace Hand.Fendevio.Sozok31
 				if (string.IsNullOrEmpty(CalculateMain.GetListName(D, field, null, ref isDenshi)) && !isDenshi) continue;
 				string[,] list = D[field].L[null];
 				if (list == null) continue;
-				// 一覧の 0 番は使わない（記入画面のプルダウンと同じ）。表示は [,0]、値は [,1]（無ければ表示のまま）
-				DataTable items = new DataTable();
-				items.Columns.Add("Text", typeof(string));
-				items.Columns.Add("Value", typeof(string));
+				// 一覧の 0 番は使わない（記入画面のプルダウンと同じ）。表示は [,0]、値は [,1]（無ければ表示のまま）。
+				// 表示と違う値を持つ一覧はプルダウンにしない（Mono のグリッドは DataSource・ValueMember のプルダウンを、選ばずに出ても空で確定する）
+				List<string> items = new List<string>();
 				bool coded = false;
 				for (int index = 1; index < list.GetLength(0); index++)
 				{
-					items.Rows.Add(list[index, 0] ?? string.Empty, string.IsNullOrEmpty(list[index, 1]) ? list[index, 0] ?? string.Empty : list[index, 1]);
+					items.Add(list[index, 0] ?? string.Empty);
 					coded |= !string.IsNullOrEmpty(list[index, 1]) && list[index, 1] != list[index, 0];
 				}
+				if (coded) continue;
 				DataGridViewComboBoxColumn combo = new DataGridViewComboBoxColumn();
 				combo.Name = column.Name;
 				combo.DataPropertyName = name;
@@ -136,17 +136,7 @@ namespace Hand.Fendevio.Sozok31
 				combo.Visible = column.Visible;
 				combo.ReadOnly = column.ReadOnly;
 				combo.SortMode = column.SortMode;
-				// 値が表示と同じ一覧は文字の項目で持つ（Mono のグリッドは DataSource のプルダウンの入力を、選ばずに出ても空で確定する）
-				if (coded)
-				{
-					combo.DataSource = items;
-					combo.DisplayMember = "Text";
-					combo.ValueMember = "Value";
-				}
-				else
-				{
-					foreach (DataRow item in items.Rows) combo.Items.Add(item["Text"]);
-				}
+				combo.Items.AddRange(items.ToArray());
 				int at = column.Index;
 				grid_.Columns.RemoveAt(at);
 				grid_.Columns.Insert(at, combo);
