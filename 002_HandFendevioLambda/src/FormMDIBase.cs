@@ -28,12 +28,20 @@ namespace Hand.Fendevio.Lambda
 			this.d = D_;
 		}
 
-		/// <summary>表のセルを編集中に押した F1 も画面の KeyDown に届ける（編集の欄がキーを取り、KeyPreview には来ない）</summary>
+		/// <summary>表のセルを編集中に押した F1 も画面の KeyDown に届ける（編集の欄がキーを取り、KeyPreview には来ない）。Esc は編集をやめる</summary>
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
 			if (keyData == Keys.F1 && Control.FromHandle(msg.HWnd) is IDataGridViewEditingControl)
 			{
 				OnKeyDown(new KeyEventArgs(keyData));
+				return true;
+			}
+			// Esc は編集をやめ（セルは元の値のまま）、グリッドにフォーカスを返す（Mono のグリッドは編集の欄を外すだけで、どこにもフォーカスが無くなる）
+			IDataGridViewEditingControl editing = Control.FromHandle(msg.HWnd) as IDataGridViewEditingControl;
+			if (keyData == Keys.Escape && editing != null && editing.EditingControlDataGridView != null)
+			{
+				editing.EditingControlDataGridView.CancelEdit();
+				editing.EditingControlDataGridView.Focus();
 				return true;
 			}
 			return base.ProcessCmdKey(ref msg, keyData);
