@@ -37,7 +37,7 @@ namespace Sozok31.Tests
 			return d;
 		}
 
-		static T Find<T>(Control parent_) where T : Control
+		internal static T Find<T>(Control parent_) where T : Control
 		{
 			foreach (Control c in parent_.Controls)
 			{
@@ -60,7 +60,7 @@ namespace Sozok31.Tests
 			return null;
 		}
 
-		static bool Type(DataGridView grid_, int row_, string column_, string text_)
+		internal static bool Type(DataGridView grid_, int row_, string column_, string text_)
 		{
 			grid_.CurrentCell = grid_.Rows[row_].Cells[column_];
 			if (!grid_.BeginEdit(true)) return false;
@@ -614,7 +614,7 @@ namespace Sozok31.Tests
 			}
 		}
 		// 明細（財産リストなど）のカーソルのある行のセルに打つ
-		static void TypeCell(FormMDIBase form_, string fno_, string text_)
+		internal static void TypeCell(FormMDIBase form_, string fno_, string text_)
 		{
 			var rows = (Hand.Fendevio.Lambda.Controls.Rows)form_.Row;
 			rows.MoveFieldNo(fno_);
@@ -840,7 +840,7 @@ namespace Sozok31.Tests
 		}
 
 		// 妻・長男に土地 6,000 万円と現金 4,000 万円を入れ、財産リストの分割の氏名をプルダウンから選ぶ：土地（タブ 0）を妻、現金（タブ 4）を長男
-		static Table_SZAIRI DividedCase(FormMain main_)
+		internal static Table_SZAIRI DividedCase(FormMain main_)
 		{
 			GoalCase(main_, new[] { "0", "土地", "60000000" }, new[] { "4", "現金", "40000000" });
 			var list_ = (Table_SZAIRI)main_.ActiveMdiChild;
@@ -856,7 +856,7 @@ namespace Sozok31.Tests
 		}
 
 		// 第1表の相続人（C1）の行
-		static DB.S010001Row Heir(DB db_, int C1_)
+		internal static DB.S010001Row Heir(DB db_, int C1_)
 		{
 			return db_.S010001.Cast<DB.S010001Row>().Single(r => r.C1 == C1_);
 		}

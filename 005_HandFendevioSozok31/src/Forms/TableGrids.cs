@@ -67,6 +67,7 @@ namespace Hand.Fendevio.Sozok31
 			grid.DataSource = view;
 			grid.DataBindingComplete += (s, e) => SetColumns(grid);
 			grid.CellBeginEdit += Grid_CellBeginEdit;
+			grid.CellValidating += Grid_CellValidating;
 			grid.CellEndEdit += Grid_CellEndEdit;
 			grid.DataError += (s, e) => e.ThrowException = false;
 			grid.Enter += (s, e) => { if (GridEnter != null) GridEnter(this, EventArgs.Empty); };
@@ -120,13 +121,20 @@ namespace Hand.Fendevio.Sozok31
 				e.Cancel = true;
 		}
 
-		private void Grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+		/// <summary>入力した値を行に書く前：上書計算の項目は先に上書入力にする（値で呼ばれる計算が値を上書きしないよう。la* の欄と同じ順）</summary>
+		private void Grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			DataGridView grid = (DataGridView)sender;
+			if (!grid.IsCurrentCellInEditMode) return;
 			DataRow row = GetDataRow(grid, e.RowIndex);
 			string column = grid.Columns[e.ColumnIndex].DataPropertyName;
 			if (row != null && row.RowState != DataRowState.Detached && GetAttribute(row, column) == FieldAttribute.上書計算)
 				row["A_" + column] = (byte)FieldAttribute.上書入力;
+		}
+
+		private void Grid_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+		{
+			DataGridView grid = (DataGridView)sender;
 			// 入力した値を表の行に書く（表の変更で計算が呼ばれる）
 			DataRowView view = (e.RowIndex < grid.Rows.Count) ? grid.Rows[e.RowIndex].DataBoundItem as DataRowView : null;
 			if (view != null && view.IsEdit) view.EndEdit();

@@ -1,0 +1,36 @@
+using System.Linq;
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Sozok31;
+using Xunit;
+
+namespace Sozok31.Tests
+{
+	[Collection("WinForms")]
+	public class TableGridTests
+	{
+		// 第1表の妻の算出税額（上書計算）に 1 を打つと、その値が残って上書入力になり、土地を 7,000 万円にしても 1 のまま
+		// （相続税の総額は 960 万円になり、長男の算出税額はその 0.36）
+		[Fact]
+		public void AValueTypedOverTheFirstTablesComputedTaxStandsThroughALaterChange()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var list = FormsTests.DividedCase(main);
+				var d = MainWindow.Data(main);
+				var db = (DB)d.T;
+				MainWindow.Open(main, "S01000_SHINK", "第1表");
+				var grid = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
+				int wife = grid.Rows.Cast<DataGridViewRow>().Single(r => r.DataBoundItem is System.Data.DataRowView v && v.Row == FormsTests.Heir(db, 1)).Index;
+				Assert.True(FormsTests.Type(grid, wife, "C205", "1"));
+				Assert.Equal(new object[] { 1m, (byte)FieldAttribute.上書入力 }, new object[] { FormsTests.Heir(db, 1).C205, FormsTests.Heir(db, 1).A_C205 });
+				list.Activate();
+				list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[0];
+				FormsTests.TypeCell(list, "SZAIRI_D_1_C124", "70000000");
+				Assert.Equal(1m, FormsTests.Heir(db, 1).C205);
+				Assert.Equal(new[] { 9600000m, 3456000m }, new[] { d["S01000_T_1_2_3"].C, FormsTests.Heir(db, 2).C205 });
+				d.Modified = false;
+			}
+		}
+	}
+}
