@@ -840,7 +840,7 @@ namespace Sozok31.Tests
 		}
 
 		// 妻・長男に土地 6,000 万円と現金 4,000 万円を入れ、財産リストの分割の氏名をプルダウンから選ぶ：土地（タブ 0）を妻、現金（タブ 4）を長男
-		static Table_SZAIRI DividedCase(FormMain main_)
+		internal static Table_SZAIRI DividedCase(FormMain main_)
 		{
 			GoalCase(main_, new[] { "0", "土地", "60000000" }, new[] { "4", "現金", "40000000" });
 			var list_ = (Table_SZAIRI)main_.ActiveMdiChild;

@@ -25,6 +25,9 @@ namespace Hand.Fendevio.Sozok31
 			SozokCommonCls.Read15(D);
 
 			ConvertHenkan.Execute(D);
+
+			//変換後の全計算はリコンパイルとする
+			CalculateMain.IsCalculateGroup = 10;
 		}
 
 		/// <summary>
@@ -46,6 +49,9 @@ namespace Hand.Fendevio.Sozok31
 			{
 				ConvertSyusei.Execute_Syusei_To_Syusei(D, D["X_Ban"].S);
 			}
+
+			//変換後の全計算はリコンパイルとする
+			CalculateMain.IsCalculateGroup = 10;
 		}
 
 		/// <summary>

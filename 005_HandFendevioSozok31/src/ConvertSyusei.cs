@@ -21,8 +21,8 @@ namespace Hand.Fendevio.Sozok31
 
             try
             {
-                D["X_SHINKOKUKUBUN"].S = "修正";
-                D["X_SHINKOKUKBNkubunCD"].S = "3";
+                D["X_SHINKOKUKUBUN"].SS = "修正";
+                D["X_SHINKOKUKBNkubunCD"].SS = "3";
                 // This clears the fields specific to a final return, including the KZTPS C11 text.
                 // The "修正" branch of Clear keeps that text.
                 Clear(D, "確定");

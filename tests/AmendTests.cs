@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Hand.Fendevio.Sozok31;
+using Xunit;
+
+namespace Sozok31.Tests
+{
+	[Collection("WinForms")]
+	public class AmendTests
+	{
+		// 基本情報を出した（申告区分が入力の項目になった）案件の修正申告データ作成：申告区分は修正、修正後の欄はすぐに計算される
+		[Fact]
+		public void AnAmendedReturnMadeFromACaseIsAmendedAndCalculatedAtOnce()
+		{
+			string file = Path.GetTempFileName();
+			try
+			{
+				using (var main = MainWindow.Start())
+				{
+					// 妻に土地 6,000 万円、長男に現金 4,000 万円
+					FormsTests.DividedCase(main);
+					var d = MainWindow.Data(main);
+					MainWindow.Click(main, "再計算");
+					d.Save(file);
+					d.Modified = false;
+					MainWindow.OnNextModal(f => { ((FormConvert)f).IsFilePath = file; ((Button)f.AcceptButton).PerformClick(); });
+					MainWindow.Click(main, "修正申告データ作成");
+					d = MainWindow.Data(main);
+					var db = (DB)d.T;
+					Assert.Equal(new[] { "修正", "3" }, new[] { d["X_SHINKOKUKUBUN"].S, d["X_SHINKOKUKBNkubunCD"].S });
+					// 修正後の欄（C101）は修正前（C1101）と同じ額：妻 6,000 万円・長男 4,000 万円、合計の行（C1=0）は 1 行で 1 億円
+					var rows = db.S010S01.Select("", "C1").Cast<DB.S010S01Row>().Select(r => new[] { r.C1, r.C101, r.C1101 });
+					Assert.Equal(new[] { new[] { 0m, 100000000m, 100000000m }, new[] { 1m, 60000000m, 60000000m }, new[] { 2m, 40000000m, 40000000m } }, rows);
+				}
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+	}
+}
