@@ -26,7 +26,8 @@ namespace Hand.Fendevio.Lambda {
 			XmlReaderSettings settings = new XmlReaderSettings();
 			settings.IgnoreWhitespace = true;
 			using (XmlReader reader = XmlReader.Create(filePath_, settings)) {
-				reader.ReadToFollowing(ROOT);
+				// 案件の要素が無い XML は案件のデータではない（テキストのファイルと同じく読めない）
+				if (!reader.ReadToFollowing(ROOT)) throw new XmlException(ROOT + " がありません");
 				reader.Read();
 				while (!reader.EOF) {
 					if (reader.NodeType == XmlNodeType.Element && reader.LocalName == ITEM) {

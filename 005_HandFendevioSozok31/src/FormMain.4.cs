@@ -487,6 +487,8 @@ namespace Hand.Fendevio.Sozok31
                             mf.ShowDialog();
                         }
                         _dataManager.InvokeEvent = true;
+                        // 入力画面で変えたデータは保存できるようにする
+                        ChangeSaveState();
 
                         break;
                     case "MPASSC":
