@@ -1000,6 +1000,7 @@ namespace Hand.Fendevio.Sozok31
 					case "S04020":
 					case "S050F0":
 					case "S07000":
+					case "S08400":
 					case "S084S0":
 					case "S08300":
 					case "S083S0":
@@ -2587,6 +2588,7 @@ namespace Hand.Fendevio.Sozok31
 				case "S082F3_T_1_1_1":
 				case "S0822A_T_1_1_11":
 				case "S082A0_T_1_1_11":
+				case "S08400_T_1_1_11":
 				case "S085A0_T_1_1_12":
 					// For these fields the list comes from GetDenshiList, and temp stays empty.
 					isDenshi_ = true;
@@ -2893,6 +2895,25 @@ namespace Hand.Fendevio.Sozok31
 							temp[ i, 1 ] = string.Empty;
 						}
 						break;
+					case "S08400_T_1_1_11":
+						// 第8の4表の相続人（C47=0 の人）：項目には内部コード（C2）を入れる
+						makeRow = ( D.T as DB ).KSOZK11.Select( "VIEWIDX<>1 AND C47=0", "C1" );
+
+						temp = new string[ makeRow.Length + 2, 2 ];
+						for ( int i = 0; i < makeRow.Length + 2; i++ )
+						{
+							if( i == 0 || i == 1 )
+							{
+								temp[ i, 0 ] = string.Empty;
+								temp[ i, 1 ] = string.Empty;
+							}
+							else
+							{
+								temp[ i, 0 ] = (string) makeRow[ i - 2 ]["C11"];
+								temp[ i, 1 ] = makeRow[ i - 2 ]["C2"].ToString();
+							}
+						}
+						break;
 					case "S085A0_T_1_1_12":
 						makeRow = ( D.T as DB ).KSOZK11.Select( "VIEWIDX<>1 AND C49=0", "C1" );
 
@@ -3061,7 +3082,8 @@ namespace Hand.Fendevio.Sozok31
 			else
 			{
 				// When there is no row, the field's own value is returned.
-				temp = D[ fieldName_ ].S;
+				// 第8の4表の相続人は内部コードを持つので、氏名を出す
+				temp = fieldName_ == "S08400_T_1_1_11" ? D[ "S08400_T_1_1_12" ].S : D[ fieldName_ ].S;
 			}
 			return temp;
 		}

@@ -22,9 +22,7 @@ namespace Hand.Fendevio.Sozok31
             DB.KSOZK11Row KSOZK11Row = null;
             try
             {
-                if (D["S08400_T_1_1_11"].I == 0) return;
-
-                KSOZK11Row = CalculateCommon.IsKSOZK11Row(D, D["S08400_T_1_1_11"].I);
+                KSOZK11Row = D["S08400_T_1_1_11"].I == 0 ? null : CalculateCommon.IsKSOZK11Row(D, D["S08400_T_1_1_11"].I);
                 if (KSOZK11Row != null && KSOZK11Row.C1 != 0 && KSOZK11Row.C47 == 0)
                 {
                     D["S08400_T_1_1_10"].I = KSOZK11Row.C1;
@@ -33,7 +31,8 @@ namespace Hand.Fendevio.Sozok31
                 else
                 {
                     D["S08400_T_1_1_10"].I = 0;
-                    D["S08400_T_1_1_11"].I = 0;
+                    // 相続人は画面で選ぶ入力の項目（.I では書けない）
+                    D["S08400_T_1_1_11"].SS = string.Empty;
                     D["S08400_T_1_1_12"].S = string.Empty;
                 }
             }

@@ -13,6 +13,8 @@ namespace Hand.Fendevio.Lambda.Controls
     {
         private Cell cell;
         private DataItem dataItem;
+        // セルに入ったときに出した値（変えていなければ書かない）
+        private string shown;
 
         [Browsable(false)]
         public Cell Cell
@@ -70,8 +72,12 @@ namespace Hand.Fendevio.Lambda.Controls
             string value;
             if (cell.ValueType == ValueType.数値)
             {
+                // 変えていない数値は書かない（空の項目に出した 0 を書かない）
+                if (this.Text == shown) return;
                 // 数値は表示形式に直してから桁区切りを外して持つ
                 value = Row.GetDisplayValue(cell, this.Text).Replace(",", string.Empty);
+                // 数でない入力は書かず、前の値のまま（表組のセルと同じ）
+                if (value.Length == 0 && this.Text.Trim().Length > 0) return;
             }
             else if (cell.MultiLine && row != null)
             {
@@ -101,7 +107,7 @@ namespace Hand.Fendevio.Lambda.Controls
         public void RefreshCell()
         {
             if (cell == null || dataItem == null) return;
-            this.Text = Row.GetDisplayValue(cell, dataItem);
+            this.Text = shown = Row.GetDisplayValue(cell, dataItem);
             this.TextAlign = cell.ValueType == ValueType.数値 && !cell.StringNum && !cell.HalfNum ? HorizontalAlignment.Right : HorizontalAlignment.Left;
             switch (dataItem.A)
             {
