@@ -39,6 +39,7 @@ namespace Sozok31.Tests
 			old["X_SOZOKUDAYera"].S = "平成";
 			old["X_SOZOKUDAYyy"].S = "31";
 			old["X_SOZOKUDAYmm"].S = "6";
+			old["X_SHINKOKUKUBUN"].S = "確定";
 			string file = Path.GetTempFileName();
 			old.Save(file);
 			return file;

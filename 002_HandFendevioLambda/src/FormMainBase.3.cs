@@ -699,12 +699,19 @@ namespace Hand.Fendevio.Lambda
 			{
 				if (child.Name == name && !child.IsDisposed)
 				{
+					// 人の決まった帳票は、開いている画面（別の人のこともある）を閉じて、その人で開き直す
+					if (key1_ >= 0)
+					{
+						child.Close();
+						if (child.IsDisposed) break;
+					}
 					child.Activate();
 					return true;
 				}
 			}
 			if (!this._dataManager.IsDataAlive) return false;
-			FormMDIBase mdi = this.CreateMdiChild(id_, kubun_, text_);
+			// 人（key1_）の決まった帳票は、人を選ばせずにその人の画面を作る
+			FormMDIBase mdi = key1_ < 0 ? this.CreateMdiChild(id_, kubun_, text_) : this.CreateMdiChild(id_, kubun_, text_, viewidx_, key1_, key2_);
 			if (mdi != null && mdi.MdiParent == null)
 			{
 				mdi.Name = name;
@@ -721,18 +728,55 @@ namespace Hand.Fendevio.Lambda
 			return null;
 		}
 
-		/// <summary>開いた帳票の項目にカーソルを移す</summary>
+		/// <summary>人（key1_、明細行は viewidx_）の決まった帳票の画面を作る（製品が上書きする。無ければ人を決めずに作る）</summary>
+		protected virtual FormMDIBase CreateMdiChild(string id_, string kubun_, string text_, int viewidx_, int key1_, int key2_)
+		{
+			return this.CreateMdiChild(id_, kubun_, text_);
+		}
+
+		/// <summary>開いた帳票の項目にカーソルを移す。明細行の項目は、その表のグリッドのエラーの行の列に移す</summary>
 		protected void TargetFormActive(string fieldNo_, int viewidx_, int key1_, int key2_, int sortNum_, bool existence_)
 		{
 			FormMDIBase mdi = this.ActiveMdiChild as FormMDIBase;
-			if (mdi == null || mdi.Row == null || string.IsNullOrEmpty(fieldNo_)) return;
+			if (mdi == null || string.IsNullOrEmpty(fieldNo_)) return;
 			try
 			{
-				mdi.Row.MoveFieldNo(fieldNo_);
+				// 明細行の項目は 帳票ID_D_表番号_列名（表は 帳票ID＋表番号）
+				string[] parts = fieldNo_.Split('_');
+				if (parts.Length == 4 && parts[1] == "D" && MoveGridCell(mdi, parts[0] + parts[2], parts[3], viewidx_, key1_)) return;
+				if (mdi.Row != null) mdi.Row.MoveFieldNo(fieldNo_);
 			}
 			catch (Exception)
 			{
 			}
+		}
+
+		/// <summary>parent_ の中の表 tableName_ のグリッドで、エラーの行（VIEWIDX、無ければ人のキー C2）の列 column_ にカーソルを置く。置けたら true</summary>
+		private static bool MoveGridCell(Control parent_, string tableName_, string column_, int viewidx_, int key1_)
+		{
+			foreach (Control c in parent_.Controls)
+			{
+				DataGridView grid = c as DataGridView;
+				DataView view = grid == null ? null : grid.DataSource as DataView;
+				if (view != null && view.Table.TableName == tableName_ && grid.Columns.Contains(column_))
+				{
+					string key = view.Table.Columns.Contains("VIEWIDX") && viewidx_ >= 0 ? "VIEWIDX" : (view.Table.Columns.Contains("C2") && key1_ >= 0 ? "C2" : null);
+					for (int i = 0; i < view.Count && i < grid.Rows.Count; i++)
+					{
+						if (key != null && Convert.ToInt32(view[i][key]) != (key == "VIEWIDX" ? viewidx_ : key1_)) continue;
+						// グリッドのあるタブを前に出す
+						for (Control p = grid; p.Parent != null; p = p.Parent)
+						{
+							if (p is TabPage && p.Parent is TabControl) ((TabControl)p.Parent).SelectedTab = (TabPage)p;
+						}
+						grid.CurrentCell = grid.Rows[i].Cells[column_];
+						grid.Focus();
+						return true;
+					}
+				}
+				if (MoveGridCell(c, tableName_, column_, viewidx_, key1_)) return true;
+			}
+			return false;
 		}
 
 		#endregion

@@ -33,6 +33,16 @@ namespace Hand.Fendevio.Sozok31
 			return mdi;
 		}
 
+		/// <summary>人（key1_：相続人・受遺者・受贈者の C2）の決まった帳票の画面（エラーから開くとき）：人を選ぶ画面を出さない</summary>
+		protected override FormMDIBase CreateMdiChild(string id_, string kubun_, string text_, int viewidx_, int key1_, int key2_)
+		{
+			BeforeSubFormShow();
+			FormMDIBase mdi = MakeMdiBase(id_, viewidx_, key1_, key2_);
+			if (mdi == null) return CreateMdiChild(id_, kubun_, text_);
+			SettingMdi(mdi, id_, kubun_, text_);
+			return mdi;
+		}
+
 		/// <summary>帳票メニューをデータに合わせて作り直す（新規作成・読込の後）。再計算の計算群もこのデータに作る</summary>
 		protected override void MenuListSet()
 		{
