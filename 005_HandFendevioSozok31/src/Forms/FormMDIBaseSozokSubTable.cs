@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Hand.Fendevio.Lambda;
 
@@ -40,11 +41,17 @@ namespace Hand.Fendevio.Sozok31
 				this.panel1.Controls.Add(tabTables);
 				this.grids = new TableGrids(D_, tabTables, formId_, string.Empty, 0);
 				// 行は作業表を作る処理が用意する（共有分割財産は相続人の数まで、共有一括入力は財産ごと）：表組では行を足さない
-				foreach (TabPage page in tabTables.TabPages) ((DataGridView)page.Controls[0]).AllowUserToAddRows = false;
+				foreach (DataGridView grid in this.grids.Grids) grid.AllowUserToAddRows = false;
 				this.grids.Edited += (s, e) => ReDraw();
 				this.grids.GridEnter += (s, e) => StateChange();
 			}
 			base.D = D_;
+		}
+
+		/// <summary>作業表ごとのグリッド（表組を置かない画面は空）</summary>
+		protected List<DataGridView> Grids
+		{
+			get { return grids == null ? new List<DataGridView>() : grids.Grids; }
 		}
 
 		/// <summary>開いたときの作業表を覚える（作業表は開く直前に作られることもある）</summary>

@@ -56,6 +56,12 @@ namespace Hand.Fendevio.Sozok31
 			return new TabControl();
 		}
 
+		/// <summary>表ごとのグリッド</summary>
+		protected List<DataGridView> Grids
+		{
+			get { return grids.Grids; }
+		}
+
 		/// <summary>選んでいる表のタブの番号（メイン画面がタブに合わせてメニューを変える）</summary>
 		public override int IsSelectTab
 		{

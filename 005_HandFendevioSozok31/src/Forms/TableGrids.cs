@@ -233,6 +233,12 @@ namespace Hand.Fendevio.Sozok31
 			}
 		}
 
+		/// <summary>表ごとのグリッド（表の名前の順）</summary>
+		public List<DataGridView> Grids
+		{
+			get { return grids; }
+		}
+
 		public void Invalidate()
 		{
 			foreach (DataGridView grid in grids) grid.Invalidate();

@@ -10,26 +10,16 @@ namespace Hand.Fendevio.Sozok31
 	/// </summary>
 	public class Table_SKYOFU : FormMDIBaseTable
 	{
-		private TabControl tabs;
-
 		public Table_SKYOFU(DataManager D) : base(D, "WKYOFU", "SKYOFU")
 		{
 			CalculateDefault.MakeWorkTable_WKYOFU1(D);
-			foreach (TabPage page in tabs.TabPages)
+			foreach (DataGridView grid in Grids)
 			{
-				DataGridView grid = page.Controls.Count > 0 ? page.Controls[0] as DataGridView : null;
-				if (grid == null) continue;
 				grid.AllowUserToAddRows = false;
 				// 内部コード（C11）は № か氏名から入る
 				grid.DataBindingComplete += (s, e) => { if (grid.Columns.Contains("C11")) grid.Columns["C11"].ReadOnly = true; };
 			}
 			(D.T as DB).WKYOFU1.ColumnChanged += WKYOFU1_ColumnChanged;
-		}
-
-		protected override TabControl CreateTabControl()
-		{
-			tabs = base.CreateTabControl();
-			return tabs;
 		}
 
 		/// <summary>

@@ -13,19 +13,7 @@ namespace Hand.Fendevio.Sozok31
 		public Table_SZAKYO(DataManager D) : base(D, "WZAKYO")
 		{
 			(D.T as DB).WZAKYO1.ColumnChanged += WZAKYO1_ColumnChanged;
-			DataGridView grid = FindGrid(this);
-			if (grid != null) grid.DataBindingComplete += (s, e) => SetColumns(grid);
-		}
-
-		/// <summary>作業表のグリッド</summary>
-		private static DataGridView FindGrid(Control parent_)
-		{
-			foreach (Control c in parent_.Controls)
-			{
-				DataGridView found = (c as DataGridView) ?? FindGrid(c);
-				if (found != null) return found;
-			}
-			return null;
+			foreach (DataGridView grid in Grids) grid.DataBindingComplete += (s, e) => SetColumns((DataGridView)s);
 		}
 
 		/// <summary>
