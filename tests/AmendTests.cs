@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Hand.Fendevio.Lambda.Controls;
 using Hand.Fendevio.Sozok31;
 using Xunit;
 
@@ -33,6 +34,10 @@ namespace Sozok31.Tests
 					// 修正後の欄（C101）は修正前（C1101）と同じ額：妻 6,000 万円・長男 4,000 万円、合計の行（C1=0）は 1 行で 1 億円
 					var rows = db.S010S01.Select("", "C1").Cast<DB.S010S01Row>().Select(r => new[] { r.C1, r.C101, r.C1101 });
 					Assert.Equal(new[] { new[] { 0m, 100000000m, 100000000m }, new[] { 1m, 60000000m, 60000000m }, new[] { 2m, 40000000m, 40000000m } }, rows);
+					// 修正の案件の基本情報は確定の基本情報と同じ画面（Table_HKIHON のセル）で、申告区分は修正
+					MainWindow.Open(main, "KKIHON_KIHON", "基本情報");
+					var form = Assert.IsAssignableFrom<Table_HKIHON>(main.ActiveMdiChild);
+					Assert.Equal("修正", Row.GetDisplayValue(form.Row.GetCell("X_SHINKOKUKUBUN"), d["X_SHINKOKUKUBUN"]));
 				}
 			}
 			finally
