@@ -222,11 +222,27 @@ namespace Hand.Fendevio.Lambda
 		{
 			if (ChangeRowEditState != null) ChangeRowEditState(ChangeRowEditStateEx());
 			if (ChangeCellEditState != null) ChangeCellEditState(ChangeCellEditStateEx());
-			string fno = GetActiveFldNo();
-			FieldAttribute attribute = (fno.Length == 0 || d == null) ? FieldAttribute.デフォルト : d[fno].A;
+			FieldAttribute attribute = GetActiveAttribute();
 			if (ChangeOverWriteState != null) ChangeOverWriteState(attribute == FieldAttribute.上書計算 || attribute == FieldAttribute.上書入力);
 			if (ChangeSelectComboBox != null) ChangeSelectComboBox(this.Row != null && this.Row.Editor is laComboBox);
 			if (ChangePageState != null) ChangePageState(new PageState());
+		}
+
+		/// <summary>カーソルのあるセルの属性。明細の行（Rows）の項目はカーソルのレコードの "A_" 列（FormMainBase.IsOverWriteState と同じ）</summary>
+		public virtual FieldAttribute GetActiveAttribute()
+		{
+			string fno = GetActiveFldNo();
+			if (fno.Length == 0 || d == null) return FieldAttribute.デフォルト;
+			Rows rows = this.Row as Rows;
+			if (rows != null && rows.CurrentRowNum >= 0 && rows.CurrentRowNum < rows.RowsCount) return rows.GetItem(rows.GetCell(fno), rows.CurrentRowNum).A;
+			return d[fno].A;
+		}
+
+		/// <summary>上書き（F9）：カーソルのあるセルの上書計算と上書入力を切り替える</summary>
+		public virtual void ChangeOverWrite()
+		{
+			this.Row.IsAtrCalc = true;
+			this.Row.ChangeOverWrite();
 		}
 
 		/// <summary>行の編集でいまできること。明細の行（Rows）の上なら行の挿入・削除・コピー・貼付けと、最初の行でなければ上へ、最後の行でなければ下への移動ができる</summary>

@@ -394,7 +394,7 @@ namespace Hand.Fendevio.Lambda
 					}
 					else
 					{
-						fieldAttribute = _dataManager[formMDIBase.GetActiveFldNo()].A;
+						fieldAttribute = formMDIBase.GetActiveAttribute();
 					}
 				}
 			}
@@ -429,8 +429,7 @@ namespace Hand.Fendevio.Lambda
 				if (IsOverWriteState() != (this.ultraToolbarsManager1.Tools["上書き"] as StateButtonTool).Checked)
 				{
 					FormMDIBase	formMDIBase = (FormMDIBase)this.ActiveMdiChild;
-					formMDIBase.Row.IsAtrCalc = true;
-					formMDIBase.Row.ChangeOverWrite();
+					formMDIBase.ChangeOverWrite();
 				}
 			}
 		}

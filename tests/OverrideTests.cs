@@ -1,0 +1,38 @@
+using System.Windows.Forms;
+using Hand.Fendevio.Lambda;
+using Hand.Fendevio.Lambda.Controls;
+using Hand.Fendevio.Sozok31;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Sozok31.Tests
+{
+	[Collection("WinForms")]
+	public class OverrideTests
+	{
+		// 財産リストの土地の価額（C124）に打った値は上書入力：そのセルで上書きは押せて入っている。外すと計算に戻り、単価（C118）× 数量（C120）に従う
+		[Fact]
+		public void AnOverriddenAssetAmountGivenBackByOverwriteFollowsPriceTimesQuantity()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+				var list = (Table_SZAIRI)main.ActiveMdiChild;
+				MainWindow.Click(main, "行の挿入");
+				FormsTests.TypeCell(list, "SZAIRI_D_1_C118", "60000000");
+				FormsTests.TypeCell(list, "SZAIRI_D_1_C120", "1");
+				FormsTests.TypeCell(list, "SZAIRI_D_1_C124", "50000000");
+				var land = (DB.SZAIRI1Row)((DB)MainWindow.Data(main).T).SZAIRI1.Rows[0];
+				((Rows)list.Row).MoveFieldNo("SZAIRI_D_1_C124");
+				var overwrite = (StateButtonTool)main.Toolbars.Tools["上書き"];
+				Assert.True(overwrite.SharedProps.Enabled && overwrite.Checked);
+				overwrite.Checked = false;
+				Assert.Equal(new object[] { 60000000m, (byte)FieldAttribute.上書計算 }, new object[] { land.C124, land.A_C124 });
+				FormsTests.TypeCell(list, "SZAIRI_D_1_C118", "70000000");
+				Assert.Equal(70000000m, land.C124);
+				MainWindow.Data(main).Modified = false;
+			}
+		}
+	}
+}
