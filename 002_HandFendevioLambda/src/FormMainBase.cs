@@ -457,6 +457,10 @@ namespace Hand.Fendevio.Lambda
 						this.ExecuteF8(false);
 					}
 					break;
+				case Keys.F9:
+					// 上書き（編集メニュー・ツールと同じ）
+					this.ExecuteContextMenu2("上書き", this.ActiveMdiChild as FormMDIBase);
+					break;
 			}
 		}
 

@@ -97,6 +97,20 @@ namespace Hand.Fendevio.Sozok31
 			return base.FormValidating();
 		}
 
+		/// <summary>カーソルのあるセルの属性（グリッドにカーソルがあればそのセルの A_ 列）</summary>
+		public override FieldAttribute GetActiveAttribute()
+		{
+			if (grids != null && grids.IsActive(this.ActiveControl)) return grids.GetActiveAttribute();
+			return base.GetActiveAttribute();
+		}
+
+		/// <summary>上書き（F9）：グリッドにカーソルがあればそのセルの上書計算と上書入力を切り替える</summary>
+		public override void ChangeOverWrite()
+		{
+			if (grids != null && grids.IsActive(this.ActiveControl)) grids.ChangeOverWrite();
+			else base.ChangeOverWrite();
+		}
+
 		/// <summary>カーソルのあるグリッドの行</summary>
 		public override DataRow GetActiveRow()
 		{

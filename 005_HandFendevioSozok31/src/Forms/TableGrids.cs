@@ -74,8 +74,11 @@ namespace Hand.Fendevio.Sozok31
 			grid.CellBeginEdit += Grid_CellBeginEdit;
 			grid.CellValidating += Grid_CellValidating;
 			grid.CellEndEdit += Grid_CellEndEdit;
+			grid.CellFormatting += Grid_CellFormatting;
 			grid.DataError += (s, e) => e.ThrowException = false;
 			grid.Enter += (s, e) => { if (GridEnter != null) GridEnter(this, EventArgs.Empty); };
+			// セルを移ったときも（上書きできるセルかはセルごと）
+			grid.CurrentCellChanged += (s, e) => { if (grid.ContainsFocus && GridEnter != null) GridEnter(this, EventArgs.Empty); };
 			page.Controls.Add(grid);
 			tabTables.TabPages.Add(page);
 			grids.Add(grid);
@@ -189,6 +192,47 @@ namespace Hand.Fendevio.Sozok31
 			if (Edited != null) Edited(this, EventArgs.Empty);
 		}
 
+		/// <summary>上書入力の項目は la* の欄と同じ色で見せる（計算が書き換えない値だと分かるように）</summary>
+		private void Grid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+			DataGridView grid = (DataGridView)sender;
+			if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+			if (GetAttribute(GetDataRow(grid, e.RowIndex), grid.Columns[e.ColumnIndex].DataPropertyName) == FieldAttribute.上書入力)
+				e.CellStyle.BackColor = Hand.Fendevio.Lambda.Controls.Row.LaColor[4];
+		}
+
+		/// <summary>画面のカーソル（active_）が選んでいるタブのグリッドにある</summary>
+		public bool IsActive(Control active_)
+		{
+			DataGridView grid = SelectedGrid;
+			return grid != null && active_ != null && (active_ == grid || grid.Contains(active_));
+		}
+
+		/// <summary>選んでいるタブのグリッドのカーソルのあるセルの属性（A_ 列。無ければ入力）</summary>
+		public FieldAttribute GetActiveAttribute()
+		{
+			DataGridView grid = SelectedGrid;
+			if (grid == null || grid.CurrentCell == null) return FieldAttribute.デフォルト;
+			return GetAttribute(GetDataRow(grid, grid.CurrentCell.RowIndex), grid.Columns[grid.CurrentCell.ColumnIndex].DataPropertyName);
+		}
+
+		/// <summary>上書き（F9）：カーソルのあるセルの上書計算と上書入力を切り替える（la* の欄と同じ。上書計算に戻すと、表の変更で呼ばれる計算がセルを書く）</summary>
+		public void ChangeOverWrite()
+		{
+			DataGridView grid = SelectedGrid;
+			if (D.IsReadOnly || grid == null || grid.CurrentCell == null) return;
+			// 入力中の値は先に確定する（la* の欄の上書きが先にセルを離れるのと同じ）
+			if (grid.IsCurrentCellInEditMode && !grid.EndEdit()) return;
+			DataRow row = GetDataRow(grid, grid.CurrentCell.RowIndex);
+			string column = grid.Columns[grid.CurrentCell.ColumnIndex].DataPropertyName;
+			FieldAttribute attribute = GetAttribute(row, column);
+			if (attribute == FieldAttribute.上書計算) row["A_" + column] = (byte)FieldAttribute.上書入力;
+			else if (attribute == FieldAttribute.上書入力) row["A_" + column] = (byte)FieldAttribute.上書計算;
+			else return;
+			grid.Invalidate();
+			if (Edited != null) Edited(this, EventArgs.Empty);
+		}
+
 		/// <summary>足した明細の行のキーと表示順（最後）</summary>
 		private void SetNewRow(DataRowView row_)
 		{
@@ -254,10 +298,16 @@ namespace Hand.Fendevio.Sozok31
 			return true;
 		}
 
+		/// <summary>選んでいるタブのグリッド（無ければ null）</summary>
+		private DataGridView SelectedGrid
+		{
+			get { return (tabTables.SelectedIndex >= 0 && tabTables.SelectedIndex < grids.Count) ? grids[tabTables.SelectedIndex] : null; }
+		}
+
 		/// <summary>選んでいるタブのグリッドのカーソルのある行</summary>
 		public DataRow GetActiveRow()
 		{
-			DataGridView grid = (tabTables.SelectedIndex >= 0 && tabTables.SelectedIndex < grids.Count) ? grids[tabTables.SelectedIndex] : null;
+			DataGridView grid = SelectedGrid;
 			return (grid == null || grid.CurrentRow == null) ? null : GetDataRow(grid, grid.CurrentRow.Index);
 		}
 	}
