@@ -480,17 +480,21 @@ namespace Sozok31.Tests
 			using (var main = MainWindow.Start())
 			{
 				var db = NewCaseInMain(main);
-				((DB.KSOZK11Row)db.KSOZK11.Select("C2=10")[0]).C40 = 0; // 太郎は株式等の納税猶予の適用者
+				var taro = (DB.KSOZK11Row)db.KSOZK11.Select("C2=10")[0];
+				taro.C40 = 0; // 太郎は株式等の納税猶予の適用者（登録画面の相続人の一覧は VIEWIDX が 1 でない人）
+				taro.VIEWIDX = 2;
 				MainWindow.OnNextModal(f =>
 				{
-					// 新規は登録画面をモーダルで開く：入力はその画面の中から（BeginInvoke）。相続人（C11）と付表（C57）を打って登録する
+					// 新規は登録画面をモーダルで開く：入力はその画面の中から（BeginInvoke）。相続人（項目）を選び、名称（C22）と付表（C57）を打って登録する
 					f.BeginInvoke((Action)(() =>
 					{
 						var registration = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
+						var row = Find<Hand.Fendevio.Lambda.Controls.Row>(registration);
+						row.MoveFieldNo("S082A0_T_1_1_11");
+						((ComboBox)row.Editor).SelectedItem = "太郎";
+						row.ExecuteLeaveCell();
 						var grid = Find<DataGridView>(registration);
-						Assert.True(Type(grid, grid.NewRowIndex, "C11", "10"));
-						// （新しい行は最初の入力で表に入る）
-						Assert.True(Type(grid, grid.Rows.Cast<DataGridViewRow>().First(r => "10".Equals(r.Cells["C11"].Value?.ToString())).Index, "C57", "付表１"));
+						Assert.True(Type(grid, grid.NewRowIndex, "C22", "甲株式会社") && Type(grid, 0, "C57", "付表１"));
 						FindButton(registration, "登録(&O)").PerformClick();
 					}));
 					FindButton(f, "新規(&N)").PerformClick();

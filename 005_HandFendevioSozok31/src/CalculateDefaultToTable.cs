@@ -187,39 +187,48 @@ namespace Hand.Fendevio.Sozok31
 
         /// <summary>
         /// 認定承継会社（S082A01：C11＝相続人の明細、C20＝その中の順、C21＝会社のキー）の登録の書き戻し。Mode_：
-        /// 0 新規・1 変更（登録画面で足した行に C21 と順 C20 を振る）、2 削除（会社 C21_ を消し、残りの順を詰める）、
+        /// 0 新規・1 変更（登録画面で足した行に、項目で選んだ相続人 C11 と C21・順 C20 を振る）、2 削除（会社 C21_ を消し、残りの順を詰める）、
         /// 3 上へ・4 下へ（会社 C21_（順 C20_）と同じ明細の前・後ろの会社の順を入れ替える）
         /// </summary>
         public static void S082A0_POST(DataManager D, int Mode_, int C21_, int C20_)
         {
-            RegisteredRowPost(D, "S082A01", Mode_, C21_, C20_);
+            RegisteredRowPost(D, "S082A01", "S082A0_T_1_1_11", Mode_, C21_, C20_);
         }
 
         /// <summary>第８の２表の認定承継会社（S0822A1）の登録の書き戻し（S082A0_POST と同じ）</summary>
         public static void S0822A_POST(DataManager D, int Mode_, int C21_, int C20_)
         {
-            RegisteredRowPost(D, "S0822A1", Mode_, C21_, C20_);
+            RegisteredRowPost(D, "S0822A1", "S0822A_T_1_1_11", Mode_, C21_, C20_);
         }
 
         /// <summary>第８の５表の認定医療法人（S085A01）の登録の書き戻し（S082A0_POST と同じ）</summary>
         public static void S085A0_POST(DataManager D, int Mode_, int C21_, int C20_)
         {
-            RegisteredRowPost(D, "S085A01", Mode_, C21_, C20_);
+            RegisteredRowPost(D, "S085A01", "S085A0_T_1_1_12", Mode_, C21_, C20_);
         }
 
-        private static void RegisteredRowPost(DataManager D, string TableName_, int Mode_, int C21_, int C20_)
+        private static void RegisteredRowPost(DataManager D, string TableName_, string HeirField_, int Mode_, int C21_, int C20_)
         {
             DataTable table = (D.T as DB).Tables[TableName_];
             DataRow[] rows = null;
             object max = null;
+            int heir = 0;
             try
             {
                 switch (Mode_)
                 {
                     case 0:
                     case 1:
+                        // 足した行は登録画面の項目 HeirField_ で選んだ相続人（値は内部コード）のもの。相続人を選んでいない・名称（C22）の無い行は足さない
+                        int.TryParse(D[HeirField_].S, out heir);
                         foreach (DataRow row in table.Select("C21=0", "VIEWIDX"))
                         {
+                            if (heir == 0 || row["C22"].ToString().Length == 0)
+                            {
+                                table.Rows.Remove(row);
+                                continue;
+                            }
+                            row["C11"] = heir;
                             max = table.Compute("MAX(C21)", null);
                             row["C21"] = max is DBNull ? 1 : (int)max + 1;
                             max = table.Compute("MAX(C20)", "C11=" + row["C11"].ToString() + " AND C21<>" + row["C21"].ToString());

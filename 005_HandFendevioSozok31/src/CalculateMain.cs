@@ -2879,6 +2879,7 @@ namespace Hand.Fendevio.Sozok31
 						}
 						break;
 					case "S082A0_T_1_1_11":
+						// 登録画面の相続人：項目には内部コード（C2）を入れる（登録で会社の C11 になる）
 						makeRow = ( D.T as DB ).KSOZK11.Select( "VIEWIDX<>1 AND C40=0", "C1" );
 
 						temp = new string[ makeRow.Length + 2, 2 ];
@@ -2892,7 +2893,7 @@ namespace Hand.Fendevio.Sozok31
 							{
 								temp[ i, 0 ] = (string) makeRow[ i - 2 ]["C11"];
 							}
-							temp[ i, 1 ] = string.Empty;
+							temp[ i, 1 ] = ( i == 0 || i == 1 ) ? string.Empty : makeRow[ i - 2 ]["C2"].ToString();
 						}
 						break;
 					case "S08400_T_1_1_11":
@@ -2915,6 +2916,7 @@ namespace Hand.Fendevio.Sozok31
 						}
 						break;
 					case "S085A0_T_1_1_12":
+						// 登録画面の相続人：項目には内部コード（C2）を入れる（登録で会社の C11 になる）
 						makeRow = ( D.T as DB ).KSOZK11.Select( "VIEWIDX<>1 AND C49=0", "C1" );
 
 						temp = new string[ makeRow.Length + 2, 2 ];
@@ -2928,10 +2930,11 @@ namespace Hand.Fendevio.Sozok31
 							{
 								temp[ i, 0 ] = (string) makeRow[ i - 2 ]["C11"];
 							}
-							temp[ i, 1 ] = string.Empty;
+							temp[ i, 1 ] = ( i == 0 || i == 1 ) ? string.Empty : makeRow[ i - 2 ]["C2"].ToString();
 						}
 						break;
 					case "S0822A_T_1_1_11":
+						// 登録画面の相続人：項目には内部コード（C2）を入れる（登録で会社の C11 になる）
 						makeRow = ( D.T as DB ).KSOZK11.Select( "VIEWIDX<>1 AND C51=0", "C1" );
 
 						temp = new string[ makeRow.Length + 2, 2 ];
@@ -2945,7 +2948,7 @@ namespace Hand.Fendevio.Sozok31
 							{
 								temp[ i, 0 ] = (string) makeRow[ i - 2 ]["C11"];
 							}
-							temp[ i, 1 ] = string.Empty;
+							temp[ i, 1 ] = ( i == 0 || i == 1 ) ? string.Empty : makeRow[ i - 2 ]["C2"].ToString();
 						}
 						break;
 					case "S082F1_T_1_1_1":
@@ -3084,6 +3087,13 @@ namespace Hand.Fendevio.Sozok31
 				// When there is no row, the field's own value is returned.
 				// 第8の4表の相続人は内部コードを持つので、氏名を出す
 				temp = fieldName_ == "S08400_T_1_1_11" ? D[ "S08400_T_1_1_12" ].S : D[ fieldName_ ].S;
+				// 登録画面の相続人も内部コードを持つので、その人の氏名を出す
+				int code;
+				if( ( fieldName_ == "S082A0_T_1_1_11" || fieldName_ == "S0822A_T_1_1_11" || fieldName_ == "S085A0_T_1_1_12" ) && int.TryParse( temp, out code ) )
+				{
+					DB.KSOZK11Row heir = CalculateCommon.IsKSOZK11Row( D, code );
+					temp = heir == null ? string.Empty : heir.C11;
+				}
 			}
 			return temp;
 		}

@@ -45,8 +45,10 @@ namespace Hand.Fendevio.Sozok31
 			this.ClientSize = new System.Drawing.Size(640, 400);
 			this.Text = text_;
 			this.grids = new TableGrids(D, this.tabTables, formId_, string.Empty, 0);
-			this.grids.Edited += (s, e) => ReDraw();
+			// 打った値は記入画面の表組と同じく保存の状態に出す
+			this.grids.Edited += (s, e) => { ReDraw(); FormMDIBase_CalculatedCell(string.Empty); };
 			this.grids.GridEnter += (s, e) => StateChange();
+			foreach (DataGridView grid in this.grids.Grids) grid.DataBindingComplete += (s, e) => SetColumns((DataGridView)s);
 			TableItems.AddTo(formId_, this.tabTables, this.panel1);
 			base.D = D;
 		}
@@ -60,6 +62,22 @@ namespace Hand.Fendevio.Sozok31
 			string field = table.Substring(0, table.Length - 1) + "_D_" + table.Substring(table.Length - 1) + "_" + grid.Columns[grid.CurrentCell.ColumnIndex].DataPropertyName;
 			ButtonChangeClick(field, new List<string>(), this);
 			ReDraw();
+		}
+
+		/// <summary>
+		/// 相続人の内部コード（C11）は打たせない（登録で、項目で選んだ相続人が足した行に入る）。
+		/// 名称（C22）を最初の列にする（Mono のグリッドは新しい行の入力を最初の列から始める）
+		/// </summary>
+		private static void SetColumns(DataGridView grid_)
+		{
+			if (grid_.Columns.Contains("C11")) grid_.Columns["C11"].Visible = false;
+			if (grid_.Columns.Contains("C22") && grid_.Columns["C22"].Index > 0)
+			{
+				DataGridViewColumn name = grid_.Columns["C22"];
+				grid_.Columns.Remove(name);
+				grid_.Columns.Insert(0, name);
+				name.DisplayIndex = 0;
+			}
 		}
 
 		private static DataGridView FindGrid(Control parent_)
@@ -83,6 +101,24 @@ namespace Hand.Fendevio.Sozok31
 		public override bool FormValidating()
 		{
 			return (grids == null || grids.EndEdit()) && base.FormValidating();
+		}
+
+		/// <summary>
+		/// 閉じたダイアログは表を追わない：グリッドは表を離す（ダイアログは閉じても破棄されず、計算が消す行にグリッドのカーソルがあると、
+		/// Mono のグリッドが行の削除の中で例外を出し、消しかけの行が表に残って保存できなくなる）
+		/// </summary>
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			if (grids != null)
+			{
+				foreach (DataGridView grid in grids.Grids)
+				{
+					DataView view = grid.DataSource as DataView;
+					grid.DataSource = null;
+					if (view != null) view.Dispose();
+				}
+			}
+			base.OnFormClosed(e);
 		}
 
 		public override DataRow GetActiveRow()

@@ -1,0 +1,88 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Hand.Fendevio.Sozok31;
+using Xunit;
+
+namespace Sozok31.Tests
+{
+	[Collection("WinForms")]
+	public class RegistrationTests
+	{
+		// 第８の２表の認定承継会社の登録：登録画面の相続人（長男、納税猶予 C40=0）の会社になり、登録で保存が押せる。長男が納税猶予を受けなくなると
+		// 会社は計算で消え、計算のエラーは出ずに保存できる（閉じた登録画面が表を追わない）
+		[Fact]
+		public void ACompanyWhoseHeirNoLongerClaimsGoesWithoutErrorAndTheCaseSaves()
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+			string shown = null;
+			var messages = new Timer { Interval = 200 };
+			messages.Tick += (s, e) =>
+			{
+				// メッセージ（文のある画面）を覚えて閉じる
+				var m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && x.Controls.OfType<Label>().Any());
+				if (m == null) return;
+				shown = m.Controls.OfType<Label>().First().Text;
+				m.Close();
+			};
+			try
+			{
+				using (var main = MainWindow.Start())
+				{
+					var d = FormsTests.GoalCase(main);
+					var db = (DB)d.T;
+					Action<string> claims = c40_ =>
+					{
+						foreach (var form in main.MdiChildren) form.Close();
+						MainWindow.OnNextModal(f => FormsTests.Choose(f, 1, 0));
+						MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+						Assert.True(FormsTests.Type(FormsTests.Find<DataGridView>(main.ActiveMdiChild), 0, "C40", c40_));
+					};
+					claims("0");
+					// 登録画面の相続人は前に選んだ長男（項目は案件に残る）。保存してから、会社の名称と付表だけを打って登録すると、選択画面に戻ったときには保存が押せる
+					var heir = db.KSOZK11.Select("C11='相続　一郎'")[0]["C2"];
+					d["S082A0_T_1_1_11"].SS = heir.ToString();
+					d.FilePath = file;
+					MainWindow.Click(main, "保存");
+					Assert.False(main.Toolbars.Tools["保存"].SharedProps.Enabled);
+					bool saveOn = false;
+					MainWindow.Open(main, "S08200_SHINK", "第8の2表");
+					MainWindow.OnNextModal(select =>
+					{
+						select.BeginInvoke((Action)(() =>
+						{
+							var dialog = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
+							var grid = FormsTests.Find<DataGridView>(dialog);
+							FormsTests.Type(grid, grid.NewRowIndex, "C22", "甲株式会社");
+							FormsTests.Type(grid, 0, "C57", "付表１");
+							FormsTests.FindButton(dialog, "登録(&O)").PerformClick();
+						}));
+						FormsTests.FindButton(select, "新規(&N)").PerformClick();
+						saveOn = main.Toolbars.Tools["保存"].SharedProps.Enabled;
+						select.Close();
+					});
+					MainWindow.Click(main, "Tテキスト出力");
+					var company = db.S082A01.Cast<DB.S082A01Row>().Single();
+					Assert.Equal(new object[] { heir, "甲株式会社" }, new object[] { company.C11, company.C22 });
+					Assert.True(saveOn);
+
+					messages.Start();
+					claims("1");
+					MainWindow.Click(main, "再計算");
+					Assert.Null(shown);
+					Assert.Empty(db.S082A01);
+					File.Delete(file);
+					MainWindow.Click(main, "保存");
+					Assert.Null(shown);
+					Assert.True(File.Exists(file));
+				}
+			}
+			finally
+			{
+				messages.Dispose();
+				File.Delete(file);
+			}
+		}
+	}
+}
