@@ -34,7 +34,7 @@ namespace Sozok31.Tests
 					var db = (DB)d.T;
 					Action<string> claims = c40_ =>
 					{
-						foreach (var form in main.MdiChildren) form.Close();
+						foreach (var form in main.MdiChildren.Where(f => f.Text == "相続人等")) form.Close();
 						MainWindow.OnNextModal(f => FormsTests.Choose(f, 1, 0));
 						MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
 						Assert.True(FormsTests.Type(FormsTests.Find<DataGridView>(main.ActiveMdiChild), 0, "C40", c40_));
@@ -63,6 +63,9 @@ namespace Sozok31.Tests
 						select.Close();
 					});
 					MainWindow.Click(main, "Tテキスト出力");
+					// 第８の２表は開いたまま、カーソルは新しい行の入力の上
+					var sheet = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
+					sheet.CurrentCell = sheet.Rows[sheet.NewRowIndex].Cells[0];
 					var company = db.S082A01.Cast<DB.S082A01Row>().Single();
 					Assert.Equal(new object[] { heir, "甲株式会社" }, new object[] { company.C11, company.C22 });
 					Assert.True(saveOn);

@@ -257,7 +257,16 @@ namespace Hand.Fendevio.Sozok31
 				DataRowView row = (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex >= 0 && e.NewIndex < Count) ? this[e.NewIndex] : null;
 				if (row != null && row.Row == adding) { adding = null; e = new ListChangedEventArgs(ListChangedType.ItemChanged, e.NewIndex); }
 				else if (row != null && row.IsNew) adding = row.Row;
-				base.OnListChanged(e);
+				try
+				{
+					base.OnListChanged(e);
+				}
+				catch (NullReferenceException)
+				{
+					// 計算が行を消すとき、カーソルが新しい行の入力の上にあると Mono のグリッドは例外を出す（行は消しかけのまま表に残り、保存できなくなる）：行を消し終え、グリッドは組み直す
+					if (e.ListChangedType != ListChangedType.ItemDeleted) throw;
+					base.OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
+				}
 			}
 
 			/// <summary>足している行があればその行（Mono のグリッドは AddNew を続けて呼ぶことがあり、DataView は足している行を空のまま確定する）</summary>
