@@ -11,7 +11,7 @@ namespace Sozok31.Tests
 	[Collection("WinForms")]
 	public class AmendTests
 	{
-		// 基本情報を出した（申告区分が入力の項目になった）案件の修正申告データ作成：申告区分は修正、修正後の欄はすぐに計算される
+		// 基本情報を出した案件の修正申告データ作成：申告区分は修正、修正後の欄はすぐに計算される
 		[Fact]
 		public void AnAmendedReturnMadeFromACaseIsAmendedAndCalculatedAtOnce()
 		{
@@ -38,6 +38,8 @@ namespace Sozok31.Tests
 					MainWindow.Open(main, "KKIHON_KIHON", "基本情報");
 					var form = Assert.IsAssignableFrom<Table_HKIHON>(main.ActiveMdiChild);
 					Assert.Equal("修正", Row.GetDisplayValue(form.Row.GetCell("X_SHINKOKUKUBUN"), d["X_SHINKOKUKUBUN"]));
+					// 申告区分は表示だけ（区分コードと一緒に新規作成と修正申告データ作成が書く）：手で打って見出しの区分と離れない
+					Assert.False(form.Row.IsMoveCell("X_SHINKOKUKUBUN"));
 				}
 			}
 			finally
