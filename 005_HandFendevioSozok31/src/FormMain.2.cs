@@ -656,7 +656,7 @@ namespace Hand.Fendevio.Sozok31
                 {
                     // Reaching this point means either no sub-form is shown or it is one of the
                     // four named above.
-                    if (((Control)mdi).Name == "SZAIRI_SHINK")
+                    if (mdi != null && ((Control)mdi).Name == "SZAIRI_SHINK")
                     {
                         // Only these two fields on the SZAKIN sub-form use the entry-count rule.
                         // Other fields on SZAIRI_SHINK go to the SZAIRI handler, and only when the
@@ -674,7 +674,7 @@ namespace Hand.Fendevio.Sozok31
                             isMatch = true;
                         }
                     }
-                    else if (((Control)mdi).Name == "S12000_SHINK")
+                    else if (mdi != null && ((Control)mdi).Name == "S12000_SHINK")
                     {
                         // With a sub-form open over S12000_SHINK, isMatch is set without calling
                         // anything. This deliberately skips the base method and leaves the menu

@@ -31,6 +31,8 @@ namespace Hand.Fendevio.Sozok31
 			Button buttonOK = new Button() { Text = "登録(&O)", AutoSize = true };
 			buttonOK.Click += (s, e) => { if (FormValidating()) { this.DialogResult = DialogResult.OK; this.Close(); } };
 			Button buttonCancel = new Button() { Text = "キャンセル", AutoSize = true, DialogResult = DialogResult.Cancel };
+			// ツリーから開いた画面（ダイアログでない）は DialogResult では閉じないので、×と同じく閉じる
+			buttonCancel.Click += (s, e) => { if (!this.Modal) this.Close(); };
 			Button buttonList = new Button() { Text = "項目の編集(&E)", AutoSize = true };
 			buttonList.Click += new EventHandler(buttonList_Click);
 			FlowLayoutPanel buttons = new FlowLayoutPanel();
