@@ -228,13 +228,13 @@ namespace Hand.Fendevio.Lambda
 			if (ChangePageState != null) ChangePageState(new PageState());
 		}
 
-		/// <summary>カーソルのあるセルの属性。明細の行（Rows）の項目はカーソルのレコードの "A_" 列（FormMainBase.IsOverWriteState と同じ）</summary>
+		/// <summary>カーソルのあるセルの属性。明細の行（Rows）の項目はカーソルのレコードの "A_" 列（FormMainBase.IsOverWriteState と同じ。デフォルトならセルの属性：描くときと同じ）</summary>
 		public virtual FieldAttribute GetActiveAttribute()
 		{
 			string fno = GetActiveFldNo();
 			if (fno.Length == 0 || d == null) return FieldAttribute.デフォルト;
 			Rows rows = this.Row as Rows;
-			if (rows != null && rows.CurrentRowNum >= 0 && rows.CurrentRowNum < rows.RowsCount) return rows.GetItem(rows.GetCell(fno), rows.CurrentRowNum).A;
+			if (rows != null && rows.CurrentRowNum >= 0 && rows.CurrentRowNum < rows.RowsCount) return rows.GetAttribute(rows.GetCell(fno), rows.CurrentRowNum);
 			return d[fno].A;
 		}
 

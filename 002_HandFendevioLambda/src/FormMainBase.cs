@@ -548,6 +548,9 @@ namespace Hand.Fendevio.Lambda
 						this.RowEditorLeaveCell();
 
 						(this.ultraToolbarsManager1.Tools["上書き"] as StateButtonTool).Checked = !IsOverWriteState();
+						// 離れたセルに入り直す：その後に打った値も書く（編集メニュー・ツールの上書きと同じ）
+						Control editor = formMDIBase_ != null && formMDIBase_.Row != null ? formMDIBase_.Row.Editor as Control : null;
+						if (editor != null && editor.Focused) formMDIBase_.Row.MoveFieldNo(formMDIBase_.GetActiveFldNo());
 					}
 					break;
 

@@ -1217,7 +1217,7 @@ namespace Hand.Fendevio.Lambda.Controls
                 {
                     laTextBox lt = (laTextBox)Editor;
                     if (!BeforeCalc(lt.GetFldNo(), "")) return;
-                    if (lt.DataItem.A == FieldAttribute.上書計算)
+                    if ((lt.DataItem.A == FieldAttribute.デフォルト ? lt.Cell.Attribute : lt.DataItem.A) == FieldAttribute.上書計算)
                     {
                         lt.DataItem.AC = FieldAttribute.上書入力;
                         ((IInputCompo)lt).RefreshCell();
@@ -1234,7 +1234,7 @@ namespace Hand.Fendevio.Lambda.Controls
                 {
                     laComboBox lc = (laComboBox)Editor;
                     if (!BeforeCalc(lc.GetFldNo(), "")) return;
-                    if (lc.DataItem.A == FieldAttribute.上書計算)
+                    if ((lc.DataItem.A == FieldAttribute.デフォルト ? lc.Cell.Attribute : lc.DataItem.A) == FieldAttribute.上書計算)
                     {
                         lc.DataItem.AC = FieldAttribute.上書入力;
                         ((IInputCompo)lc).RefreshCell();

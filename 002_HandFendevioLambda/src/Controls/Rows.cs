@@ -110,7 +110,7 @@ namespace Hand.Fendevio.Lambda.Controls
             return cell;
         }
 
-        private FieldAttribute GetAttribute(Cell cell_, int rowIndex_)
+        internal FieldAttribute GetAttribute(Cell cell_, int rowIndex_)
         {
             FieldAttribute attribute = GetItem(cell_, rowIndex_).A;
             return attribute == FieldAttribute.デフォルト ? cell_.Attribute : attribute;

@@ -24,7 +24,7 @@ namespace Hand.Fendevio.Sozok31
 
 		/// <summary>セルの値を表に書いた後</summary>
 		public event EventHandler Edited;
-		/// <summary>グリッドにカーソルが入った</summary>
+		/// <summary>グリッドにカーソルが入った（セルを移った・表のタブを替えた）</summary>
 		public event EventHandler GridEnter;
 
 		public TableGrids(DataManager D_, TabControl tab_, string formId_, string keyColumn_, int key_)
@@ -35,6 +35,8 @@ namespace Hand.Fendevio.Sozok31
 			this.formId = formId_;
 			this.Key = key_;
 			foreach (string tableName in GetTableNames(D_.DataSet, formId_)) AddTablePage(tableName);
+			// 項目のタブに替えたときも（上書きはグリッドのセルの状態のまま残らない）
+			tab_.SelectedIndexChanged += (s, e) => { if (GridEnter != null) GridEnter(this, EventArgs.Empty); };
 		}
 
 		/// <summary>表示する行のキー（キーの列の値）</summary>
