@@ -38,7 +38,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 				// The tabs dock inside the other docked controls, just above the MDI client area.
 				strip.BringToFront();
 				foreach (Control control in mdiParent.Controls)
-					if (control is MdiClient) control.BringToFront();
+					if (control is MdiClient) { control.BringToFront(); control.ControlRemoved += MdiChildActivate; }
 				mdiParent.MdiChildActivate += MdiChildActivate;
 				Sync();
 			}
@@ -54,6 +54,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		public void BeginInit() { }
 		public void EndInit() { }
 
+		/// <summary>A child became active or closed (the last one closing activates none).</summary>
 		private void MdiChildActivate(object sender, EventArgs e)
 		{
 			Sync();
