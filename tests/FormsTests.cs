@@ -494,7 +494,7 @@ namespace Sozok31.Tests
 						((ComboBox)row.Editor).SelectedItem = "太郎";
 						row.ExecuteLeaveCell();
 						var grid = Find<DataGridView>(registration);
-						Assert.True(Type(grid, grid.NewRowIndex, "C22", "甲株式会社") && Type(grid, 0, "C57", "付表１"));
+						Assert.True(Type(grid, 0, "C22", "甲株式会社") && Type(grid, 0, "C57", "付表１"));
 						FindButton(registration, "登録(&O)").PerformClick();
 					}));
 					FindButton(f, "新規(&N)").PerformClick();

@@ -40,13 +40,12 @@ namespace Sozok31.Tests
 						Assert.True(FormsTests.Type(FormsTests.Find<DataGridView>(main.ActiveMdiChild), 0, "C40", c40_));
 					};
 					claims("0");
-					// 登録画面の相続人は前に選んだ長男（項目は案件に残る）。保存してから、会社の名称と付表だけを打って登録すると、選択画面に戻ったときには保存が押せる
+					// 登録画面の相続人は前に選んだ長男（項目は案件に残る）。保存してから、会社の名称と付表だけを打って登録すると、選択画面を閉じたときには保存が押せる（打った値は登録まで案件に書かない）
 					var heir = db.KSOZK11.Select("C11='相続　一郎'")[0]["C2"];
 					d["S082A0_T_1_1_11"].SS = heir.ToString();
 					d.FilePath = file;
 					MainWindow.Click(main, "保存");
 					Assert.False(main.Toolbars.Tools["保存"].SharedProps.Enabled);
-					bool saveOn = false;
 					MainWindow.Open(main, "S08200_SHINK", "第8の2表");
 					MainWindow.OnNextModal(select =>
 					{
@@ -54,15 +53,15 @@ namespace Sozok31.Tests
 						{
 							var dialog = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
 							var grid = FormsTests.Find<DataGridView>(dialog);
-							FormsTests.Type(grid, grid.NewRowIndex, "C22", "甲株式会社");
+							FormsTests.Type(grid, 0, "C22", "甲株式会社");
 							FormsTests.Type(grid, 0, "C57", "付表１");
 							FormsTests.FindButton(dialog, "登録(&O)").PerformClick();
 						}));
 						FormsTests.FindButton(select, "新規(&N)").PerformClick();
-						saveOn = main.Toolbars.Tools["保存"].SharedProps.Enabled;
 						select.Close();
 					});
 					MainWindow.Click(main, "Tテキスト出力");
+					bool saveOn = main.Toolbars.Tools["保存"].SharedProps.Enabled;
 					// 第８の２表は開いたまま、カーソルは新しい行の入力の上
 					var sheet = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
 					sheet.CurrentCell = sheet.Rows[sheet.NewRowIndex].Cells[0];

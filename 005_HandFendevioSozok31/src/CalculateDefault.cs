@@ -494,32 +494,45 @@ namespace Hand.Fendevio.Sozok31
     
 
         /// <summary>
-        /// 認定承継会社（S082A01）の登録画面を開く前の用意。登録画面はこの表を直接表組で入力するので、写しは作らない。
-        /// 変更（Mode_＝1）は会社 C21_ がまだあることを確かめる（無ければ例外で、呼出し元は画面を開かない）。新規（0）は用意が要らない
+        /// 登録画面（認定承継会社・特例認定承継会社・認定医療法人）の作業表。名前は本表と同じで、登録画面はこの表を表組で入力する。
+        /// 本表に書き戻すのは登録（OK）のときの *_POST だけ（キャンセルした登録画面は作業表を捨てる）
+        /// </summary>
+        public static readonly DataSet WorkTables = new DataSet();
+
+        /// <summary>
+        /// 認定承継会社（S082A01）の登録画面の作業表を作る。新規（Mode_＝0）は空の会社1件、
+        /// 変更（1）は会社 C21_ の写し（無ければ例外で、呼出し元は画面を開かない）
         /// </summary>
         public static void MakeWorkTable_S082A01(DataManager D, int Mode_, int C21_)
         {
-            CheckRegisteredRow(D, "S082A01", Mode_, C21_);
+            MakeRegisteredWorkTable(D, "S082A01", Mode_, C21_);
         }
 
-        /// <summary>第８の２表の認定承継会社（S0822A1）の登録画面を開く前の用意（MakeWorkTable_S082A01 と同じ）</summary>
+        /// <summary>第８の２表の認定承継会社（S0822A1）の登録画面の作業表を作る（MakeWorkTable_S082A01 と同じ）</summary>
         public static void MakeWorkTable_S0822A1(DataManager D, int Mode_, int C21_)
         {
-            CheckRegisteredRow(D, "S0822A1", Mode_, C21_);
+            MakeRegisteredWorkTable(D, "S0822A1", Mode_, C21_);
         }
 
-        /// <summary>第８の５表の認定医療法人（S085A01）の登録画面を開く前の用意（MakeWorkTable_S082A01 と同じ）</summary>
+        /// <summary>第８の５表の認定医療法人（S085A01）の登録画面の作業表を作る（MakeWorkTable_S082A01 と同じ）</summary>
         public static void MakeWorkTable_S085A01(DataManager D, int Mode_, int C21_)
         {
-            CheckRegisteredRow(D, "S085A01", Mode_, C21_);
+            MakeRegisteredWorkTable(D, "S085A01", Mode_, C21_);
         }
 
-        private static void CheckRegisteredRow(DataManager D, string TableName_, int Mode_, int C21_)
+        private static void MakeRegisteredWorkTable(DataManager D, string TableName_, int Mode_, int C21_)
         {
-            if (Mode_ == 1 && (D.T as DB).Tables[TableName_].Select("C21=" + C21_.ToString()).Length == 0)
+            DataTable table = (D.T as DB).Tables[TableName_];
+            DataRow[] rows = table.Select("C21=" + C21_.ToString());
+            if (Mode_ == 1 && rows.Length == 0)
             {
                 throw new LambdaException(TableName_ + " C21=" + C21_.ToString() + " がありません");
             }
+            if (WorkTables.Tables.Contains(TableName_)) WorkTables.Tables.Remove(TableName_);
+            DataTable work = table.Clone();
+            WorkTables.Tables.Add(work);
+            if (Mode_ == 1) work.ImportRow(rows[0]);
+            else work.Rows.Add(work.NewRow());
         }
     }
 }

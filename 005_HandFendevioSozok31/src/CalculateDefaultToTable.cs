@@ -187,7 +187,7 @@ namespace Hand.Fendevio.Sozok31
 
         /// <summary>
         /// 認定承継会社（S082A01：C11＝相続人の明細、C20＝その中の順、C21＝会社のキー）の登録の書き戻し。Mode_：
-        /// 0 新規・1 変更（登録画面で足した行に、項目で選んだ相続人 C11 と C21・順 C20 を振る）、2 削除（会社 C21_ を消し、残りの順を詰める）、
+        /// 0 新規（登録画面の作業表の会社に、項目で選んだ相続人 C11 と C21・順 C20 を振って足す）・1 変更（作業表の会社を会社 C21_ に写す）、2 削除（会社 C21_ を消し、残りの順を詰める）、
         /// 3 上へ・4 下へ（会社 C21_（順 C20_）と同じ明細の前・後ろの会社の順を入れ替える）
         /// </summary>
         public static void S082A0_POST(DataManager D, int Mode_, int C21_, int C20_)
@@ -219,21 +219,27 @@ namespace Hand.Fendevio.Sozok31
                 {
                     case 0:
                     case 1:
-                        // 足した行は登録画面の項目 HeirField_ で選んだ相続人（値は内部コード）のもの。相続人を選んでいない・名称（C22）の無い行は足さない
+                        // 登録画面の作業表（CalculateDefault.MakeWorkTable_*）の会社。変更は会社 C21_ に写す。
+                        // 新規は登録画面の項目 HeirField_ で選んだ相続人（値は内部コード）の会社として足す。相続人を選んでいない・名称（C22）の無い会社は足さない
+                        DataTable work = CalculateDefault.WorkTables.Tables[TableName_];
+                        CalculateDefault.WorkTables.Tables.Remove(work);
                         int.TryParse(D[HeirField_].S, out heir);
-                        foreach (DataRow row in table.Select("C21=0", "VIEWIDX"))
+                        if (Mode_ == 1)
                         {
-                            if (heir == 0 || row["C22"].ToString().Length == 0)
-                            {
-                                table.Rows.Remove(row);
-                                continue;
-                            }
-                            row["C11"] = heir;
-                            max = table.Compute("MAX(C21)", null);
-                            row["C21"] = max is DBNull ? 1 : (int)max + 1;
-                            max = table.Compute("MAX(C20)", "C11=" + row["C11"].ToString() + " AND C21<>" + row["C21"].ToString());
-                            row["C20"] = max is DBNull ? 1 : (int)max + 1;
+                            foreach (DataRow row in table.Select("C21=" + C21_.ToString())) row.ItemArray = work.Rows[0].ItemArray;
+                            return;
                         }
+                        if (heir == 0 || work.Rows[0]["C22"].ToString().Length == 0) return;
+                        DataRow added = table.NewRow();
+                        added.ItemArray = work.Rows[0].ItemArray;
+                        added["C11"] = heir;
+                        max = table.Compute("MAX(C21)", null);
+                        added["C21"] = max is DBNull ? 1 : (int)max + 1;
+                        max = table.Compute("MAX(C20)", "C11=" + heir.ToString());
+                        added["C20"] = max is DBNull ? 1 : (int)max + 1;
+                        max = table.Compute("MAX(VIEWIDX)", null);
+                        added["VIEWIDX"] = max is DBNull ? 1 : (int)max + 1;
+                        table.Rows.Add(added);
                         break;
                     case 2:
                         rows = table.Select("C21=" + C21_.ToString());

@@ -19,6 +19,7 @@ namespace Hand.Fendevio.Sozok31
 
 		private TabControl tabTables;
 		private TableGrids grids;
+		private bool isWork;
 
 		public MdiChildBaseFormSozoku()
 		{
@@ -44,7 +45,10 @@ namespace Hand.Fendevio.Sozok31
 			this.CancelButton = buttonCancel;
 			this.ClientSize = new System.Drawing.Size(640, 400);
 			this.Text = text_;
-			this.grids = new TableGrids(D, this.tabTables, formId_, string.Empty, 0);
+			// 選択画面の新規・変更から開いた登録画面は作業表（CalculateDefault.MakeWorkTable_*）の会社1件を入力する（本表に書くのは登録のときだけ）
+			this.isWork = TableGrids.GetTableNames(CalculateDefault.WorkTables, formId_).Count > 0;
+			this.grids = new TableGrids(D, this.tabTables, formId_, string.Empty, 0, isWork ? CalculateDefault.WorkTables : D.DataSet);
+			foreach (DataGridView grid in this.grids.Grids) grid.AllowUserToAddRows &= !isWork;
 			// 打った値は記入画面の表組と同じく保存の状態に出す
 			this.grids.Edited += (s, e) => { ReDraw(); FormMDIBase_CalculatedCell(string.Empty); };
 			this.grids.GridEnter += (s, e) => StateChange();
@@ -65,12 +69,16 @@ namespace Hand.Fendevio.Sozok31
 		}
 
 		/// <summary>
-		/// 相続人の内部コード（C11）は打たせない（登録で、項目で選んだ相続人が足した行に入る）。
+		/// 相続人（№ C10・内部コード C11・氏名 C12。登録で、項目で選んだ相続人が入る）と会社の順（C20）・キー（C21。登録で振る）は見せず、打たせない。
 		/// 名称（C22）を最初の列にする（Mono のグリッドは新しい行の入力を最初の列から始める）
 		/// </summary>
 		private static void SetColumns(DataGridView grid_)
 		{
-			if (grid_.Columns.Contains("C11")) grid_.Columns["C11"].Visible = false;
+			foreach (string key in new string[] { "C10", "C11", "C12", "C20", "C21" })
+			{
+				if (grid_.Columns.Contains(key)) grid_.Columns[key].Visible = false;
+			}
+			if (grid_.Columns.Contains("C22")) grid_.Columns["C22"].HeaderText = "名称";
 			if (grid_.Columns.Contains("C22") && grid_.Columns["C22"].Index > 0)
 			{
 				DataGridViewColumn name = grid_.Columns["C22"];
@@ -109,6 +117,8 @@ namespace Hand.Fendevio.Sozok31
 		/// </summary>
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
+			// キャンセルした登録画面の作業表は捨てる（登録なら *_POST が本表に書き戻してから捨てる）
+			if (isWork && this.DialogResult != DialogResult.OK) CalculateDefault.WorkTables.Tables.Clear();
 			if (grids != null)
 			{
 				foreach (DataGridView grid in grids.Grids)

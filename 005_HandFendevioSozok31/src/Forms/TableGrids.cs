@@ -27,14 +27,19 @@ namespace Hand.Fendevio.Sozok31
 		/// <summary>グリッドにカーソルが入った</summary>
 		public event EventHandler GridEnter;
 
-		public TableGrids(DataManager D_, TabControl tab_, string formId_, string keyColumn_, int key_)
+		public TableGrids(DataManager D_, TabControl tab_, string formId_, string keyColumn_, int key_) : this(D_, tab_, formId_, keyColumn_, key_, D_.DataSet)
+		{
+		}
+
+		/// <summary>表は tables_ の表（案件のデータセットでなく作業表のとき）</summary>
+		public TableGrids(DataManager D_, TabControl tab_, string formId_, string keyColumn_, int key_, DataSet tables_)
 		{
 			this.D = D_;
 			this.tabTables = tab_;
 			this.keyColumn = keyColumn_;
 			this.formId = formId_;
 			this.Key = key_;
-			foreach (string tableName in GetTableNames(D_.DataSet, formId_)) AddTablePage(tableName);
+			foreach (string tableName in GetTableNames(tables_, formId_)) AddTablePage(tables_.Tables[tableName]);
 		}
 
 		/// <summary>表示する行のキー（キーの列の値）</summary>
@@ -54,17 +59,16 @@ namespace Hand.Fendevio.Sozok31
 			return names;
 		}
 
-		private void AddTablePage(string tableName_)
+		private void AddTablePage(DataTable table)
 		{
-			DataTable table = D.DataSet.Tables[tableName_];
-			TabPage page = new TabPage(tableName_);
+			TabPage page = new TabPage(table.TableName);
 			DataGridView grid = new DataGridView();
 			grid.Dock = DockStyle.Fill;
 			grid.AutoGenerateColumns = true;
 			grid.RowHeadersVisible = false;
 			grid.AllowUserToDeleteRows = false;
 			// 明細（VIEWIDX のある表）だけ行を足せる。キーで選ぶ画面の最初の表（レコードの表）は足さない（レコードは選択画面の新規で作る）
-			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX") && (keyColumn.Length == 0 || grids.Count > 0) && !calculatedTables.Contains(tableName_);
+			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX") && (keyColumn.Length == 0 || grids.Count > 0) && !calculatedTables.Contains(table.TableName);
 			DataView view = new GridView(table, RowFilter(table), table.Columns.Contains("VIEWIDX") ? "VIEWIDX" : string.Empty);
 			// 新しい行の入力で足す行には、足したときにキーと表示順を入れる（表示順の無い行は表示順の並びの先頭に動き、Mono のグリッドが行を作り直し続けて終わる）
 			if (grid.AllowUserToAddRows) view.ListChanged += (s, e) => { if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex < view.Count && view[e.NewIndex].IsNew) SetNewRow(view[e.NewIndex]); };
