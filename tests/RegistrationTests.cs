@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -40,13 +41,12 @@ namespace Sozok31.Tests
 						Assert.True(FormsTests.Type(FormsTests.Find<DataGridView>(main.ActiveMdiChild), 0, "C40", c40_));
 					};
 					claims("0");
-					// 登録画面の相続人は前に選んだ長男（項目は案件に残る）。保存してから、会社の名称と付表だけを打って登録すると、選択画面に戻ったときには保存が押せる
+					// 登録画面の相続人は前に選んだ長男（項目は案件に残る）。保存してから、会社の名称と付表だけを打って登録すると、選択画面を閉じたときには保存が押せる（打った値は登録まで案件に書かない）
 					var heir = db.KSOZK11.Select("C11='相続　一郎'")[0]["C2"];
 					d["S082A0_T_1_1_11"].SS = heir.ToString();
 					d.FilePath = file;
 					MainWindow.Click(main, "保存");
 					Assert.False(main.Toolbars.Tools["保存"].SharedProps.Enabled);
-					bool saveOn = false;
 					MainWindow.Open(main, "S08200_SHINK", "第8の2表");
 					MainWindow.OnNextModal(select =>
 					{
@@ -54,15 +54,15 @@ namespace Sozok31.Tests
 						{
 							var dialog = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
 							var grid = FormsTests.Find<DataGridView>(dialog);
-							FormsTests.Type(grid, grid.NewRowIndex, "C22", "甲株式会社");
+							FormsTests.Type(grid, 0, "C22", "甲株式会社");
 							FormsTests.Type(grid, 0, "C57", "付表１");
 							FormsTests.FindButton(dialog, "登録(&O)").PerformClick();
 						}));
 						FormsTests.FindButton(select, "新規(&N)").PerformClick();
-						saveOn = main.Toolbars.Tools["保存"].SharedProps.Enabled;
 						select.Close();
 					});
 					MainWindow.Click(main, "Tテキスト出力");
+					bool saveOn = main.Toolbars.Tools["保存"].SharedProps.Enabled;
 					// 第８の２表は開いたまま、カーソルは新しい行の入力の上
 					var sheet = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
 					sheet.CurrentCell = sheet.Rows[sheet.NewRowIndex].Cells[0];
@@ -121,6 +121,44 @@ namespace Sozok31.Tests
 				Assert.Equal(new object[] { "甲医療法人" }, listed);
 				Assert.True(chosen);
 				Assert.IsType<Table_S085F1>(main.ActiveMdiChild);
+			}
+		}
+
+		// 認定承継会社の登録（第８の２表の選択画面の新規）：キャンセルした登録画面は案件に何も書かず、次の新規も空の会社1件から。
+		// 登録すると、登録画面の相続人（長男、納税猶予 C40=0）の会社になる
+		[Fact]
+		public void ACancelledRegistrationWritesNothingAndTheNextNewOneStartsEmpty()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var d = FormsTests.GoalCase(main);
+				var db = (DB)d.T;
+				var heir = (DB.KSOZK11Row)db.KSOZK11.Select("C11='相続　一郎'")[0];
+				heir.C40 = 0;
+				d["S082A0_T_1_1_11"].SS = heir.C2.ToString();
+				var shown = new List<string>();
+				MainWindow.Open(main, "S08200_SHINK", "第8の2表");
+				foreach (var button in new[] { "キャンセル", "登録(&O)" })
+				{
+					MainWindow.OnNextModal(select =>
+					{
+						select.BeginInvoke((Action)(() =>
+						{
+							var dialog = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
+							var grid = FormsTests.Find<DataGridView>(dialog);
+							shown.Add(grid.Rows.Count + grid.Rows[0].Cells["C22"].Value.ToString());
+							FormsTests.Type(grid, 0, "C22", "甲株式会社");
+							FormsTests.FindButton(dialog, button).PerformClick();
+						}));
+						FormsTests.FindButton(select, "新規(&N)").PerformClick();
+						select.Close();
+					});
+					MainWindow.Click(main, "Tテキスト出力");
+					Assert.Equal(button == "キャンセル" ? 0 : 1, db.S082A01.Count);
+				}
+				Assert.Equal(new[] { "1", "1" }, shown);
+				var company = db.S082A01.Cast<DB.S082A01Row>().Single();
+				Assert.Equal(new object[] { heir.C2, "甲株式会社" }, new object[] { company.C11, company.C22 });
 			}
 		}
 	}
