@@ -1604,13 +1604,13 @@ namespace Hand.Fendevio.Lambda.Controls
                 }
             }
             catch {/* 正常にCellに関わるInputCompoを探し出せなかった */ }
-            // 入力コントロールを画面（行の外）に置いた画面では、画面から名前で探し、テキスト・リストは行に移す
+            // 入力コントロールを画面（行の外）に置いた画面では、画面から名前で探し、テキスト・リスト・チェックは行に移す（チェックも行の中で Enter・Tab で動き、押すと書く）
             if (result == null && this.FindForm() != null)
             {
                 Control[] found = this.FindForm().Controls.Find(cell_.Control, true);
                 if (found.Length > 0 && found[0] is IInputCompo) result = found[0];
             }
-            if ((result is laTextBox || result is laComboBox) && (result as Control).Parent != this) this.Controls.Add((Control)result);
+            if ((result is laTextBox || result is laComboBox || result is laCheckBox) && (result as Control).Parent != this) this.Controls.Add((Control)result);
             return result;
         }
         #endregion
@@ -1692,6 +1692,12 @@ namespace Hand.Fendevio.Lambda.Controls
                                 }
                             }
                         }
+                        break;
+                    case CellMove.cmNext:
+                    case CellMove.cmPrev:
+                        // 次・前（Enter・Tab）は、移動先の無いセルではセルの並び順の次・前のセル
+                        int index = _cells.IndexOf(Base) + (cellMove_ == CellMove.cmNext ? 1 : -1);
+                        if (index >= 0 && index < _cells.Count) result = _cells[index];
                         break;
                 }
             }

@@ -241,6 +241,8 @@ namespace Hand.Fendevio.Lambda.Controls
             Control[] found = form.Controls.Find(cell_.Control, true);
             if (found.Length == 0 || !(found[0] is IInputCompo)) return;
             Control input = found[0];
+            // 入力コントロールがまだ他の明細のセルにあれば、打った値をそのセルに書いてから移す
+            if (input != Editor) (input as IInputCompo).LeaveCell();
             if (Editor is IInputCompo)
             {
                 (Editor as IInputCompo).LeaveCell();
