@@ -109,7 +109,7 @@ namespace Hand.Fendevio.Lambda.Controls
             if (cell == null || dataItem == null) return;
             this.Text = shown = Row.GetDisplayValue(cell, dataItem);
             this.TextAlign = cell.ValueType == ValueType.数値 && !cell.StringNum && !cell.HalfNum ? HorizontalAlignment.Right : HorizontalAlignment.Left;
-            switch (dataItem.A)
+            switch (dataItem.A == FieldAttribute.デフォルト ? cell.Attribute : dataItem.A)
             {
                 case FieldAttribute.上書計算:
                     this.BackColor = Row.LaColor[3];
