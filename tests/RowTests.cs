@@ -101,7 +101,7 @@ namespace Sozok31.Tests
 			Assert.Equal("ab漢" + System.Environment.NewLine + "字cd", row.MultiInputCheckStr(new Cell { MaxInt = 4, MaxLine = 2 }, "ab漢字cde"));
 		}
 
-		// 基本情報（.resx で並べた画面）：Enter・Tab は次の入れるセルへ（表示だけの申告区分・計算の住所は飛ばす、チェックにも入り、チェックからも出る）、Shift は前のセルへ
+		// 基本情報（.resx で並べた画面）：開くとキーは最初のセルに。Enter・Tab は次の入れるセルへ（表示だけの申告区分・計算の住所は飛ばす、チェックにも入り、チェックからも出る）、Shift は前のセルへ
 		[Fact]
 		public void EnterAndTabMoveThroughTheBasicDataForm()
 		{
@@ -109,6 +109,9 @@ namespace Sozok31.Tests
 			{
 				MainWindow.Click(main, "新規作成");
 				var form = Assert.IsType<Table_HKIHON>(main.ActiveMdiChild);
+				// 開いた画面のキーは最初のセル（データ名）に
+				Application.DoEvents();
+				Assert.True(((Control)form.Row.Editor).Focused);
 				foreach (var step in new[] {
 					new object[] { "X_Name", Keys.Enter, "X_SOZOKUDAYera" }, new object[] { "X_SOZOKUDAYera", Keys.Tab, "X_SOZOKUDAYyy" },
 					new object[] { "X_ZEIRISHIADR2", Keys.Enter, "X_ZEIRISHITELtel1" }, new object[] { "X_ZEIRISHITELtel1", Keys.Tab | Keys.Shift, "X_ZEIRISHIADR2" },

@@ -407,6 +407,8 @@ namespace Hand.Fendevio.Lambda
 						break;
 					}
 				}
+				// 開いた操作（ツリー・メニュー・開始画面）が終わってからキーをそのセルに
+				BeginInvoke((MethodInvoker)delegate { if (row.Editor is Control && this.MdiParent != null && this.MdiParent.ActiveMdiChild == this) ((Control)row.Editor).Focus(); });
 			}
 		}
 	}
