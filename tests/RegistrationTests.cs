@@ -124,7 +124,7 @@ namespace Sozok31.Tests
 			}
 		}
 
-		// 認定承継会社の登録（第８の２表の選択画面の新規）：キャンセルした登録画面は案件に何も書かず、次の新規も空の会社1件から。
+		// 認定承継会社の登録（第８の２表の選択画面の新規）：キャンセルした登録画面は案件に何も書かず（外した相続人も戻る）、次の新規も空の会社1件から。
 		// 登録すると、登録画面の相続人（長男、納税猶予 C40=0）の会社になる
 		[Fact]
 		public void ACancelledRegistrationWritesNothingAndTheNextNewOneStartsEmpty()
@@ -148,6 +148,14 @@ namespace Sozok31.Tests
 							var grid = FormsTests.Find<DataGridView>(dialog);
 							shown.Add(grid.Rows.Count + grid.Rows[0].Cells["C22"].Value.ToString());
 							FormsTests.Type(grid, 0, "C22", "甲株式会社");
+							if (button == "キャンセル")
+							{
+								// キャンセルする登録画面では相続人も外す
+								var row = FormsTests.Find<Hand.Fendevio.Lambda.Controls.Row>(dialog);
+								row.MoveFieldNo("S082A0_T_1_1_11");
+								((ComboBox)row.Editor).SelectedIndex = 0;
+								row.ExecuteLeaveCell();
+							}
 							FormsTests.FindButton(dialog, button).PerformClick();
 						}));
 						FormsTests.FindButton(select, "新規(&N)").PerformClick();

@@ -20,6 +20,9 @@ namespace Hand.Fendevio.Sozok31
 		private TabControl tabTables;
 		private TableGrids grids;
 		private bool isWork;
+		/// <summary>作業表の登録画面を開いたときの項目の値と保存の状態（キャンセルで戻す）</summary>
+		private Dictionary<string, string> keptItems = new Dictionary<string, string>();
+		private bool keptModified;
 
 		public MdiChildBaseFormSozoku()
 		{
@@ -51,6 +54,8 @@ namespace Hand.Fendevio.Sozok31
 			this.isWork = TableGrids.GetTableNames(CalculateDefault.WorkTables, formId_).Count > 0;
 			this.grids = new TableGrids(D, this.tabTables, formId_, string.Empty, 0, isWork ? CalculateDefault.WorkTables : D.DataSet);
 			foreach (DataGridView grid in this.grids.Grids) grid.AllowUserToAddRows &= !isWork;
+			if (isWork) foreach (DataRow item in TableItems.Items(formId_)) keptItems[(string)item["NAME"]] = D[(string)item["NAME"]].S;
+			keptModified = D.Modified;
 			// 打った値は記入画面の表組と同じく保存の状態に出す
 			this.grids.Edited += (s, e) => { ReDraw(); FormMDIBase_CalculatedCell(string.Empty); };
 			this.grids.GridEnter += (s, e) => StateChange();
@@ -119,8 +124,13 @@ namespace Hand.Fendevio.Sozok31
 		/// </summary>
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
-			// キャンセルした登録画面の作業表は捨てる（登録なら *_POST が本表に書き戻してから捨てる）
-			if (isWork && this.DialogResult != DialogResult.OK) CalculateDefault.WorkTables.Tables.Clear();
+			// キャンセルした登録画面の作業表は捨て、項目（相続人）と保存の状態を戻す（登録なら *_POST が本表に書き戻してから捨てる）
+			if (isWork && this.DialogResult != DialogResult.OK)
+			{
+				CalculateDefault.WorkTables.Tables.Clear();
+				foreach (KeyValuePair<string, string> item in keptItems) D[item.Key].SS = item.Value;
+				D.Modified = keptModified;
+			}
 			if (grids != null)
 			{
 				foreach (DataGridView grid in grids.Grids)
