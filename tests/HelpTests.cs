@@ -90,7 +90,8 @@ namespace Sozok31.Tests
 				Registry.LocalMachine.DeleteSubKeyTree(appPath, false);
 				Registry.LocalMachine.DeleteSubKeyTree(version, false);
 				Environment.SetEnvironmentVariable("TMPDIR", tmpdir);
-				Directory.Delete(temp, true);
+				// 読み手（別のプロセス）はまだ DDE のフォルダに書いていることがある
+				try { Directory.Delete(temp, true); } catch (IOException) { }
 			}
 			Assert.Null(shown);
 		}
