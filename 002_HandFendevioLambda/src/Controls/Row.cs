@@ -1217,7 +1217,7 @@ namespace Hand.Fendevio.Lambda.Controls
                 {
                     laTextBox lt = (laTextBox)Editor;
                     if (!BeforeCalc(lt.GetFldNo(), "")) return;
-                    if ((lt.DataItem.A == FieldAttribute.デフォルト ? lt.Cell.Attribute : lt.DataItem.A) == FieldAttribute.上書計算)
+                    if (GetAttribute(lt.Cell, lt.DataItem) == FieldAttribute.上書計算)
                     {
                         lt.DataItem.AC = FieldAttribute.上書入力;
                         ((IInputCompo)lt).RefreshCell();
@@ -1234,7 +1234,7 @@ namespace Hand.Fendevio.Lambda.Controls
                 {
                     laComboBox lc = (laComboBox)Editor;
                     if (!BeforeCalc(lc.GetFldNo(), "")) return;
-                    if ((lc.DataItem.A == FieldAttribute.デフォルト ? lc.Cell.Attribute : lc.DataItem.A) == FieldAttribute.上書計算)
+                    if (GetAttribute(lc.Cell, lc.DataItem) == FieldAttribute.上書計算)
                     {
                         lc.DataItem.AC = FieldAttribute.上書入力;
                         ((IInputCompo)lc).RefreshCell();
@@ -1986,6 +1986,12 @@ namespace Hand.Fendevio.Lambda.Controls
         #endregion
 
         #region 表示形式への変換
+
+        /// <summary>項目の属性。デフォルトならセルの属性（描くときと同じ）</summary>
+        public static FieldAttribute GetAttribute(Cell cell_, DataItem item_)
+        {
+            return item_.A == FieldAttribute.デフォルト ? cell_.Attribute : item_.A;
+        }
 
         public static string GetDisplayValue(Cell cell_, DataItem item_)
         {

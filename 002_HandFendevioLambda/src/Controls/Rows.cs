@@ -112,8 +112,7 @@ namespace Hand.Fendevio.Lambda.Controls
 
         internal FieldAttribute GetAttribute(Cell cell_, int rowIndex_)
         {
-            FieldAttribute attribute = GetItem(cell_, rowIndex_).A;
-            return attribute == FieldAttribute.デフォルト ? cell_.Attribute : attribute;
+            return GetAttribute(cell_, GetItem(cell_, rowIndex_));
         }
 
         #region 描画

@@ -97,7 +97,7 @@ namespace Hand.Fendevio.Lambda.Controls
             if (row.BeforeCalc(cell.FieldName, value))
             {
                 // 上書計算の項目に入力すると上書入力になり、計算はその値を残す（表組の画面と同じ）
-                if ((dataItem.A == FieldAttribute.デフォルト ? cell.Attribute : dataItem.A) == FieldAttribute.上書計算) dataItem.AC = FieldAttribute.上書入力;
+                if (Row.GetAttribute(cell, dataItem) == FieldAttribute.上書計算) dataItem.AC = FieldAttribute.上書入力;
                 dataItem.SC = value;
                 row.Calculated(cell.FieldName);
             }
@@ -109,7 +109,7 @@ namespace Hand.Fendevio.Lambda.Controls
             if (cell == null || dataItem == null) return;
             this.Text = shown = Row.GetDisplayValue(cell, dataItem);
             this.TextAlign = cell.ValueType == ValueType.数値 && !cell.StringNum && !cell.HalfNum ? HorizontalAlignment.Right : HorizontalAlignment.Left;
-            switch (dataItem.A == FieldAttribute.デフォルト ? cell.Attribute : dataItem.A)
+            switch (Row.GetAttribute(cell, dataItem))
             {
                 case FieldAttribute.上書計算:
                     this.BackColor = Row.LaColor[3];
