@@ -58,7 +58,17 @@ namespace Hand.Fendevio.Sozok31
         {
             // Rows reach the grid ordered by VIEWIDX and replace the previous set on every redraw.
             this.rowList1.meisai.DataRows = (((DB)D.T).S088001).Select(string.Empty, "VIEWIDX");
+            // The input box, if placed on a cell, is tied to the row now at the same position.
+            if (this.laTextBox1.Cell != null && this.rowList1.meisai.RowsCount > 0) this.laTextBox1.DataItem = this.rowList1.meisai.GetItem(this.laTextBox1.Cell, this.rowList1.meisai.CurrentRowNum);
             return;
+        }
+
+        public override void FormMDIBase_CalculatedCell(string fno_)
+        {
+            // CalculateS08800 rebuilds the S088001 rows, so the list is tied to the new rows before the
+            // values are shown again.
+            this.DBReDraw();
+            base.FormMDIBase_CalculatedCell(fno_);
         }
 
         public override void RowAdd(int index_, string tableId_, string fieldNo_)

@@ -300,11 +300,12 @@ namespace Hand.Fendevio.Lambda.Controls
                 RectangleF r = new RectangleF(cell.Location.X * cm.AdjustmentWidth, cell.Location.Y * cm.AdjustmentHeight, cell.Size.Width * cm.AdjustmentWidth, cell.Size.Height * cm.AdjustmentHeight);
                 if (!r.Contains(e.Location)) continue;
                 // 入力中のセルは、カーソルのレコードのまま先に離れる（その計算が財産を並べ替えて読み直すことがある）：
-                // その後、押したレコードの今の位置に移る
+                // その後、押したレコードの今の位置に移る（計算がレコードを作り直した（第8の8表）ときは押した位置に）
                 DataRow clicked = pressed ?? dataRows[rowIndex];
                 if (Editor is IInputCompo) (Editor as IInputCompo).LeaveCell();
-                rowIndex = Array.IndexOf(dataRows, clicked);
-                if (rowIndex < 0) break;
+                int index = Array.IndexOf(dataRows, clicked);
+                if (index < 0 && (clicked.RowState != DataRowState.Detached || rowIndex >= dataRows.Length)) break;
+                if (index >= 0) rowIndex = index;
                 currentRowNum = rowIndex;
                 if (IsMoveCell(cell.FieldName))
                 {
