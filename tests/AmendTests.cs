@@ -11,6 +11,19 @@ namespace Sozok31.Tests
 	[Collection("WinForms")]
 	public class AmendTests
 	{
+		// 妻に土地 6,000 万円、長男に現金 4,000 万円の案件を再計算して file_ に保存し、それを選んで修正申告データ作成
+		internal static Hand.Fendevio.Lambda.DataManager AmendedCase(FormMain main_, string file_)
+		{
+			FormsTests.DividedCase(main_);
+			var d = MainWindow.Data(main_);
+			MainWindow.Click(main_, "再計算");
+			d.Save(file_);
+			d.Modified = false;
+			MainWindow.OnNextModal(f => { ((FormConvert)f).IsFilePath = file_; ((Button)f.AcceptButton).PerformClick(); });
+			MainWindow.Click(main_, "修正申告データ作成");
+			return MainWindow.Data(main_);
+		}
+
 		// 基本情報を出した案件の修正申告データ作成：申告区分は修正、修正後の欄はすぐに計算される
 		[Fact]
 		public void AnAmendedReturnMadeFromACaseIsAmendedAndCalculatedAtOnce()
@@ -20,15 +33,7 @@ namespace Sozok31.Tests
 			{
 				using (var main = MainWindow.Start())
 				{
-					// 妻に土地 6,000 万円、長男に現金 4,000 万円
-					FormsTests.DividedCase(main);
-					var d = MainWindow.Data(main);
-					MainWindow.Click(main, "再計算");
-					d.Save(file);
-					d.Modified = false;
-					MainWindow.OnNextModal(f => { ((FormConvert)f).IsFilePath = file; ((Button)f.AcceptButton).PerformClick(); });
-					MainWindow.Click(main, "修正申告データ作成");
-					d = MainWindow.Data(main);
+					var d = AmendedCase(main, file);
 					var db = (DB)d.T;
 					Assert.Equal(new[] { "修正", "3" }, new[] { d["X_SHINKOKUKUBUN"].S, d["X_SHINKOKUKBNkubunCD"].S });
 					// 修正後の欄（C101）は修正前（C1101）と同じ額：妻 6,000 万円・長男 4,000 万円、合計の行（C1=0）は 1 行で 1 億円

@@ -222,8 +222,10 @@ namespace Hand.Fendevio.Sozok31
             this.laTextBox14 = new laTextBox(); this.laTextBox14.Name = "laTextBox14"; this.laTextBox14.Visible = false; this.Controls.Add(this.laTextBox14);
             this.laCheckBox17 = new laCheckBox(); this.laCheckBox17.Name = "laCheckBox17"; this.laCheckBox17.Visible = false; this.Controls.Add(this.laCheckBox17);
             this.laCheckBox16 = new laCheckBox(); this.laCheckBox16.Name = "laCheckBox16"; this.laCheckBox16.Visible = false; this.Controls.Add(this.laCheckBox16);
-            this.panel1.Dock = DockStyle.Fill;
             this.ClientSize = new Size(980, 560);
+            // タブは人の一覧の右（一覧の下に敷かない）：パネルは一覧の幅から右へ広がる
+            this.panel1.Size = new Size(820, 560);
+            this.panel1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             this.Name = "Table_TEZ000";
             this.Text = "Table_TEZ000";
             this.ResumeLayout(false);
