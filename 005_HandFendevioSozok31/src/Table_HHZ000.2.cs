@@ -29,13 +29,14 @@ namespace Hand.Fendevio.Sozok31
                         {
                             case "HHZ010_D_1_C66":
                             case "HHZ010_D_1_C67":
+                            case "HHZ010_D_1_C68":
                                 if (e_.KeyEventArgs.KeyCode == Keys.Down)
                                 {
                                     rowList2.meisai.MoveFieldNo("HHZ010_D_2_C11", 0); e_.Handled = true;
                                 }
                                 break;
 
-                            case "HHZ010_D_1_C68":
+                            case "HHZ010_D_1_C16":
                                 // Down, Return or Tab without Shift leave the last header field
                                 // and go to the first detail row of rowList2.
                                 if (e_.KeyEventArgs.KeyCode == Keys.Down
@@ -52,7 +53,7 @@ namespace Hand.Fendevio.Sozok31
                                 if ((this.GetIsFirstRow() && e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Return)
                                     || (this.GetIsFirstRow() && e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Tab))
                                 {
-                                    rowList1.meisai.MoveFieldNo("HHZ010_D_1_C68"); e_.Handled = true;
+                                    rowList1.meisai.MoveFieldNo("HHZ010_D_1_C16"); e_.Handled = true;
                                 }
 
                                 if (this.GetIsFirstRow() && e_.KeyEventArgs.KeyCode == Keys.Up)
