@@ -175,6 +175,8 @@ namespace Hand.Fendevio.Sozok31
             if (error != null)
             {
                 Hand.Fendevio.MahoujinCommon2.MessageManager.SimpleMessageShow(this.Text, error + " のマイナンバーか削除予定日が正しくありません。", "マイナンバーは12桁の数字です。", string.Empty, Hand.Fendevio.MahoujinCommon2.MessageIconType.Warning);
+                // メッセージを閉じた後もキーは表のセルに
+                this.grid.Focus();
                 return;
             }
             this.DialogResult = DialogResult.OK;
