@@ -220,16 +220,17 @@ namespace Hand.Fendevio.Sozok31
                     case 0:
                     case 1:
                         // 登録画面の作業表（CalculateDefault.MakeWorkTable_*）の会社。変更は会社 C21_ に写す。
-                        // 新規は登録画面の項目 HeirField_ で選んだ相続人（値は内部コード）の会社として足す。相続人を選んでいない・名称（C22）の無い会社は足さない
+                        // 新規は登録画面の項目 HeirField_ で選んだ相続人（値は内部コード）の会社として足す。名称（C22）の無い会社は書かず、相続人を選んでいない会社は足さない
                         DataTable work = CalculateDefault.WorkTables.Tables[TableName_];
                         CalculateDefault.WorkTables.Tables.Remove(work);
                         int.TryParse(D[HeirField_].S, out heir);
+                        if (work.Rows[0]["C22"].ToString().Length == 0) return;
                         if (Mode_ == 1)
                         {
                             foreach (DataRow row in table.Select("C21=" + C21_.ToString())) row.ItemArray = work.Rows[0].ItemArray;
                             return;
                         }
-                        if (heir == 0 || work.Rows[0]["C22"].ToString().Length == 0) return;
+                        if (heir == 0) return;
                         DataRow added = table.NewRow();
                         added.ItemArray = work.Rows[0].ItemArray;
                         added["C11"] = heir;

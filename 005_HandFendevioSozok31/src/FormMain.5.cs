@@ -1053,6 +1053,8 @@ namespace Hand.Fendevio.Sozok31
                     CalculateMain.IsCalculateGroup = 3;
                     CalculateMain.IsCalculateDBName = "S082A0";
                     Is再計算ボタンVisible = true;
+                    // 本表に書き戻した会社は、一覧を閉じる前から保存の状態としてメイン画面に出す
+                    ChangeSaveState();
                 }
             }
         }
@@ -1101,6 +1103,7 @@ namespace Hand.Fendevio.Sozok31
                     CalculateMain.IsCalculateGroup = 3;
                     CalculateMain.IsCalculateDBName = "S082A0";
                     Is再計算ボタンVisible = true;
+                    ChangeSaveState();
                 }
             }
         }
@@ -1126,6 +1129,7 @@ namespace Hand.Fendevio.Sozok31
                 CalculateMain.IsCalculateGroup = 3;
                 CalculateMain.IsCalculateDBName = "S082A0";
                 Is再計算ボタンVisible = true;
+                ChangeSaveState();
             }
         }
         private void S082A01_EventUp(string FormName_, int C21_, int C20_)
@@ -1145,6 +1149,7 @@ namespace Hand.Fendevio.Sozok31
                 CalculateMain.IsCalculateGroup = 3;
                 CalculateMain.IsCalculateDBName = "S082A0";
                 Is再計算ボタンVisible = true;
+                ChangeSaveState();
             }
 
         }
@@ -1164,6 +1169,7 @@ namespace Hand.Fendevio.Sozok31
                 CalculateMain.IsCalculateGroup = 3;
                 CalculateMain.IsCalculateDBName = "S082A0";
                 Is再計算ボタンVisible = true;
+                ChangeSaveState();
             }
 
         }
@@ -1215,6 +1221,7 @@ namespace Hand.Fendevio.Sozok31
                     CalculateMain.IsCalculateGroup = 3;
                     CalculateMain.IsCalculateDBName = "S085A0";
                     Is再計算ボタンVisible = true;
+                    ChangeSaveState();
                 }
             }
         }
@@ -1264,6 +1271,7 @@ namespace Hand.Fendevio.Sozok31
                     CalculateMain.IsCalculateGroup = 3;
                     CalculateMain.IsCalculateDBName = "S085A0";
                     Is再計算ボタンVisible = true;
+                    ChangeSaveState();
                 }
             }
         }
@@ -1289,6 +1297,7 @@ namespace Hand.Fendevio.Sozok31
                 CalculateMain.IsCalculateGroup = 3;
                 CalculateMain.IsCalculateDBName = "S085A0";
                 Is再計算ボタンVisible = true;
+                ChangeSaveState();
             }
         }
         private void S085A01_EventUp(string FormName_, int C21_, int C20_)
@@ -1308,6 +1317,7 @@ namespace Hand.Fendevio.Sozok31
                 CalculateMain.IsCalculateGroup = 3;
                 CalculateMain.IsCalculateDBName = "S085A0";
                 Is再計算ボタンVisible = true;
+                ChangeSaveState();
             }
 
         }
@@ -1328,6 +1338,7 @@ namespace Hand.Fendevio.Sozok31
                 CalculateMain.IsCalculateGroup = 3;
                 CalculateMain.IsCalculateDBName = "S085A0";
                 Is再計算ボタンVisible = true;
+                ChangeSaveState();
             }
 
         }

@@ -65,6 +65,8 @@ namespace Hand.Fendevio.Sozok31
                     #region 追加00891
                     Is再計算ボタンVisible = true;
                     #endregion
+                    // 本表に書き戻した会社は、一覧を閉じる前から保存の状態としてメイン画面に出す
+                    ChangeSaveState();
                 }
             }
         }
@@ -108,6 +110,7 @@ namespace Hand.Fendevio.Sozok31
                     #region 追加00891
                     Is再計算ボタンVisible = true;
                     #endregion
+                    ChangeSaveState();
                 }
             }
         }
@@ -133,6 +136,7 @@ namespace Hand.Fendevio.Sozok31
                 #region 追加00891
                 Is再計算ボタンVisible = true;
                 #endregion
+                ChangeSaveState();
             }
         }
 
@@ -154,6 +158,7 @@ namespace Hand.Fendevio.Sozok31
                 #region 追加00891
                 Is再計算ボタンVisible = true;
                 #endregion
+                ChangeSaveState();
             }
         }
 
@@ -175,6 +180,7 @@ namespace Hand.Fendevio.Sozok31
                 #region 追加00891
                 Is再計算ボタンVisible = true;
                 #endregion
+                ChangeSaveState();
             }
         }
 

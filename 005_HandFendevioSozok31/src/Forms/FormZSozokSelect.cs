@@ -10,7 +10,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		public FormZSozokSelect(DataManager D_, int IsIndex_) : base(D_, "Z00000", IsIndex_)
 		{
 			this.Text = "贈与税の申告書の選択";
-			SetList("KSA0101", string.Empty, "C1", "C2", "C1", "№", "C11", "氏名");
+			SetList("KSA0101", string.Empty, "C1", "C2", "C1", "№", "C17", "氏名");
 			// 贈与税の画面
 			SetCloseCases(22);
 		}

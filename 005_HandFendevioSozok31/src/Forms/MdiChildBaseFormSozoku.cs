@@ -53,7 +53,8 @@ namespace Hand.Fendevio.Sozok31
 			// 選択画面の新規・変更から開いた登録画面は作業表（CalculateDefault.MakeWorkTable_*）の会社1件を入力する（本表に書くのは登録のときだけ）
 			this.isWork = TableGrids.GetTableNames(CalculateDefault.WorkTables, formId_).Count > 0;
 			this.grids = new TableGrids(D, this.tabTables, formId_, string.Empty, 0, isWork ? CalculateDefault.WorkTables : D.DataSet);
-			foreach (DataGridView grid in this.grids.Grids) grid.AllowUserToAddRows &= !isWork;
+			// 会社は選択画面の新規（登録で相続人とキーを振る）で足す：ツリーから開いた画面も新しい行の入力を出さない
+			foreach (DataGridView grid in this.grids.Grids) grid.AllowUserToAddRows = false;
 			if (isWork) foreach (DataRow item in TableItems.Items(formId_)) keptItems[(string)item["NAME"]] = D[(string)item["NAME"]].S;
 			keptModified = D.Modified;
 			// 打った値は記入画面の表組と同じく保存の状態に出す
@@ -77,7 +78,7 @@ namespace Hand.Fendevio.Sozok31
 
 		/// <summary>
 		/// 相続人（№ C10・内部コード C11・氏名 C12。登録で、項目で選んだ相続人が入る）と会社の順（C20）・キー（C21。登録で振る）は見せず、打たせない。
-		/// 名称（C22）を最初の列にする（Mono のグリッドは新しい行の入力を最初の列から始める）
+		/// 名称（C22）を最初の列にする
 		/// </summary>
 		private static void SetColumns(DataGridView grid_)
 		{
@@ -124,12 +125,13 @@ namespace Hand.Fendevio.Sozok31
 		/// </summary>
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
-			// キャンセルした登録画面の作業表は捨て、項目（相続人）と保存の状態を戻す（登録なら *_POST が本表に書き戻してから捨てる）
+			// キャンセルした登録画面の作業表は捨て、項目（相続人）と保存の状態を戻し、戻した保存の状態をメイン画面に出す（登録なら *_POST が本表に書き戻してから捨てる）
 			if (isWork && this.DialogResult != DialogResult.OK)
 			{
 				CalculateDefault.WorkTables.Tables.Clear();
 				foreach (KeyValuePair<string, string> item in keptItems) D[item.Key].SS = item.Value;
 				D.Modified = keptModified;
+				FormMDIBase_CalculatedCell(string.Empty);
 			}
 			if (grids != null)
 			{
