@@ -28,7 +28,7 @@ namespace Hand.Fendevio.Lambda
 			this.d = D_;
 		}
 
-		/// <summary>表のセルを編集中に押した F1 も画面の KeyDown に届ける（編集の欄がキーを取り、KeyPreview には来ない）。Esc は編集をやめる</summary>
+		/// <summary>表のセルを編集中に押した F1 も画面の KeyDown に届ける（編集の欄がキーを取り、KeyPreview には来ない）。F9 はメイン画面にも。Esc は編集をやめる</summary>
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
 			if (keyData == Keys.F1 && Control.FromHandle(msg.HWnd) is IDataGridViewEditingControl)
@@ -42,6 +42,12 @@ namespace Hand.Fendevio.Lambda
 			{
 				editing.EditingControlDataGridView.CancelEdit();
 				editing.EditingControlDataGridView.Focus();
+				return true;
+			}
+			// F9（上書き）は画面とメイン画面の KeyPreview に渡す（グリッドの ProcessKeyPreview がそこで止める）
+			if (keyData == Keys.F9 && editing != null)
+			{
+				ProcessKeyPreview(ref msg);
 				return true;
 			}
 			return base.ProcessCmdKey(ref msg, keyData);

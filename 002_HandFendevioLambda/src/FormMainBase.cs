@@ -429,9 +429,19 @@ namespace Hand.Fendevio.Lambda
 				if (IsOverWriteState() != (this.ultraToolbarsManager1.Tools["上書き"] as StateButtonTool).Checked)
 				{
 					FormMDIBase	formMDIBase = (FormMDIBase)this.ActiveMdiChild;
-					formMDIBase.ChangeOverWrite();
+					// 編集メニュー・ツールの上書きも F9 と同じ：打っていた値を先に書き、それでも違えば切り替えて、セルに入り直す（その後に打った値で置き換える）
+					this.RowEditorLeaveCell();
+					if (IsOverWriteState() != (this.ultraToolbarsManager1.Tools["上書き"] as StateButtonTool).Checked) formMDIBase.ChangeOverWrite();
+					this.EnterCellAgain(formMDIBase);
 				}
 			}
+		}
+
+		/// <summary>カーソルのある欄に入り直す（欄にキーがあるときだけ。値は全部選ばれる）</summary>
+		private void EnterCellAgain(FormMDIBase formMDIBase_)
+		{
+			Control editor = formMDIBase_ != null && formMDIBase_.Row != null ? formMDIBase_.Row.Editor as Control : null;
+			if (editor != null && editor.Focused) formMDIBase_.Row.MoveFieldNo(formMDIBase_.GetActiveFldNo());
 		}
 
 		public virtual void ExecuteF5()
@@ -549,8 +559,7 @@ namespace Hand.Fendevio.Lambda
 
 						(this.ultraToolbarsManager1.Tools["上書き"] as StateButtonTool).Checked = !IsOverWriteState();
 						// 離れたセルに入り直す：その後に打った値も書く（編集メニュー・ツールの上書きと同じ）
-						Control editor = formMDIBase_ != null && formMDIBase_.Row != null ? formMDIBase_.Row.Editor as Control : null;
-						if (editor != null && editor.Focused) formMDIBase_.Row.MoveFieldNo(formMDIBase_.GetActiveFldNo());
+						this.EnterCellAgain(formMDIBase_);
 					}
 					break;
 

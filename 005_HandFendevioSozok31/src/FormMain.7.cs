@@ -178,6 +178,8 @@ namespace Hand.Fendevio.Sozok31
 		{
 			MenuEnableSet();
 			TreeActive();
+			// 上書きなどは替えた画面のカーソルのあるセルに合わせる（前の画面のまま残さない）
+			if (this.ActiveMdiChild is FormMDIBase) ((FormMDIBase)this.ActiveMdiChild).StateChange();
 		}
 
 		private void mdi__Activated(object sender, EventArgs e)

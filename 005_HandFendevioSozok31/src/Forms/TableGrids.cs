@@ -207,11 +207,11 @@ namespace Hand.Fendevio.Sozok31
 				e.CellStyle.BackColor = Hand.Fendevio.Lambda.Controls.Row.LaColor[4];
 		}
 
-		/// <summary>画面のカーソル（active_）が選んでいるタブのグリッドにある</summary>
+		/// <summary>画面のカーソル（active_）が選んでいるタブのグリッドにある（画面のどこにもキーが無いとき（窓のタブで替えた後）もグリッドのセル）</summary>
 		public bool IsActive(Control active_)
 		{
 			DataGridView grid = SelectedGrid;
-			return grid != null && active_ != null && (active_ == grid || grid.Contains(active_));
+			return grid != null && (active_ == null || active_ == grid || grid.Contains(active_));
 		}
 
 		/// <summary>選んでいるタブのグリッドのカーソルのあるセルの属性（A_ 列。無ければ入力）</summary>
@@ -227,11 +227,11 @@ namespace Hand.Fendevio.Sozok31
 		{
 			DataGridView grid = SelectedGrid;
 			if (D.IsReadOnly || grid == null || grid.CurrentCell == null) return;
-			// 入力中の値は先に確定する（la* の欄の上書きが先にセルを離れるのと同じ）
-			if (grid.IsCurrentCellInEditMode && !grid.EndEdit()) return;
 			DataRow row = GetDataRow(grid, grid.CurrentCell.RowIndex);
 			string column = grid.Columns[grid.CurrentCell.ColumnIndex].DataPropertyName;
 			FieldAttribute attribute = GetAttribute(row, column);
+			// 入力中の値は先に確定する（上書計算の項目は確定で上書入力になり、打った値が残る：la* の欄と同じ）
+			if (grid.IsCurrentCellInEditMode && !grid.EndEdit()) return;
 			if (attribute == FieldAttribute.上書計算) row["A_" + column] = (byte)FieldAttribute.上書入力;
 			else if (attribute == FieldAttribute.上書入力) row["A_" + column] = (byte)FieldAttribute.上書計算;
 			else return;
