@@ -107,6 +107,8 @@ namespace Hand.Fendevio.Lambda
 			if (disposing && components != null)
 			{
 				components.Dispose();
+				// 最近開いたデータの一覧はツールバーのドロップダウンにだけ置かれ、フォームの子ではない
+				this.UCDataListRecentOpen.Dispose();
 			}
 			base.Dispose(disposing);
 		}
