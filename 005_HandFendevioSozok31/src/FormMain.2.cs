@@ -709,9 +709,10 @@ namespace Hand.Fendevio.Sozok31
             }
 
             // The base method also runs when an exception was thrown before isMatch was set.
+            // It reads the active MDI child's field, so with none (a registration dialog opened from the tree) it gets false.
             if (!isMatch)
             {
-                base.ChangeSelectComboBox(overWrite_);
+                base.ChangeSelectComboBox(overWrite_ && mdi != null);
             }
         }
 
