@@ -395,21 +395,27 @@ namespace Hand.Fendevio.Lambda
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
-			// 最初の入力できるセルにカーソルを置く
-			Row row = this.Row;
-			if (row != null && d != null && row.Cells.Count > 0)
+			// 最初の入力できるセル（見えている行の）にカーソルを置く
+			Control target = null;
+			foreach (Row row in attachedRows)
 			{
+				if (d == null || !row.Visible) continue;
 				foreach (Cell cell in row.Cells)
 				{
 					if (row.IsMoveCell(cell.FieldName))
 					{
 						row.MoveFieldNo(cell.FieldName);
+						target = row.Editor as Control;
 						break;
 					}
 				}
-				// 開いた操作（ツリー・メニュー・開始画面）が終わってからキーをそのセルに
-				BeginInvoke((MethodInvoker)delegate { if (row.Editor is Control && this.MdiParent != null && this.MdiParent.ActiveMdiChild == this) ((Control)row.Editor).Focus(); });
+				if (target != null) break;
 			}
+			// 入力できるセルが見えていなければ（表組の画面）、キーは見えているグリッドのいまのセルに
+			for (Control next = GetNextControl(this, true); target == null && next != null; next = GetNextControl(next, true))
+				if (next is DataGridView && next.Visible) target = next;
+			// 開いた操作（ツリー・メニュー・開始画面）が終わってからキーをそのセルに
+			if (target != null) BeginInvoke((MethodInvoker)delegate { if (this.MdiParent != null && this.MdiParent.ActiveMdiChild == this) target.Focus(); });
 		}
 	}
 }

@@ -87,7 +87,8 @@ namespace Hand.Fendevio.Sozok31
             rowList5.DataRows = db.KSA0202.Select(where, "C3, C5");
             rowList6.DataRows = db.KSA0301.Select(where, "");
             rowList7.DataRows = db.KSA0302.Select(where, "C3, C4");
-            base.DBReDraw();
+            // 行は描き直すだけ（つなぎ直すと入力コントロールが隠れる：セルに入ったときの再表示（FormMDIBase_EnterCell）でキーを失う）
+            ReDraw();
         }
 
         /// <summary>
