@@ -61,7 +61,9 @@ namespace Hand.Fendevio.Lambda.Controls
             this.Visible = true;
             this.IsInput = true;
             this.Focus();
-            this.SelectAll();
+            // 1行のセルは打つと値が置き換わるよう全体を選ぶ。複数行（メモ）は文を残し、カーソルをその後ろに
+            if (this.Multiline) this.Select(this.TextLength, 0);
+            else this.SelectAll();
         }
 
         public void LeaveCell()
