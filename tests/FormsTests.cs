@@ -922,11 +922,12 @@ namespace Sozok31.Tests
 					Assert.True(Type(Find<DataGridView>(main.ActiveMdiChild), 0, "C52", "0"));
 					MainWindow.Open(main, "S08800_SHINK", "第8の8表");
 					var rows = (Rows)((FormMDIBase)main.ActiveMdiChild).Row;
-					foreach (var typed in new[] { new[] { "0", "50000" }, new[] { "1", "30000" } })
+					// 1人目は Enter で2人目へ、2人目（最後のセル）の Enter はそのセルに入り直して書く
+					rows.MoveFieldNo("S08800_D_1_C106", 0);
+					foreach (var typed in new[] { "50000", "30000" })
 					{
-						rows.MoveFieldNo("S08800_D_1_C106", int.Parse(typed[0]));
-						((Control)rows.Editor).Text = typed[1];
-						rows.ExecuteLeaveCell();
+						((Control)rows.Editor).Text = typed;
+						typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(rows.Editor, new object[] { new KeyEventArgs(Keys.Return) });
 					}
 					var db = (DB)MainWindow.Data(main).T;
 					Assert.Equal("50000/50000,30000/30000", string.Join(",", db.S088001.Select("", "VIEWIDX").Select(r => r["C106"] + "/" + r["C111"])));

@@ -205,7 +205,7 @@ namespace Hand.Fendevio.Lambda.Controls
             }
             int start = Cells.IndexOf(GetCell(fNo_));
             if (start < 0) return;
-            int rowIndex = currentRowNum;
+            int rowIndex = currentRowNum, startRow = currentRowNum;
             int cellIndex = start;
             int count = Cells.Count * Math.Max(1, dataRows.Length);
             for (int step = 0; step < count; step++)
@@ -222,7 +222,13 @@ namespace Hand.Fendevio.Lambda.Controls
                         if (++cellIndex >= Cells.Count) { cellIndex = 0; rowIndex++; }
                         break;
                 }
-                if (rowIndex < 0 || rowIndex >= dataRows.Length) return;
+                if (rowIndex < 0 || rowIndex >= dataRows.Length)
+                {
+                    // 行き先が無ければ（最初・最後のセル）いまのセルに入り直す：打った値を書く（Row.MoveCell と同じ）
+                    currentRowNum = startRow;
+                    if (startRow >= 0 && startRow < dataRows.Length) MoveRowControl(Cells[start]);
+                    return;
+                }
                 currentRowNum = rowIndex;
                 if (IsMoveCell(Cells[cellIndex].FieldName))
                 {
