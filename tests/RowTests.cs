@@ -173,10 +173,12 @@ namespace Sozok31.Tests
 		{
 			using (var main = MainWindow.Start())
 			{
-				MainWindow.Click(main, "新規作成");
+				FormsTests.GoalCase(main);
 				MainWindow.Open(main, "S01000_SHINK", "第1表");
 				Application.DoEvents();
-				Assert.True(FormsTests.Find<DataGridView>(main.ActiveMdiChild).Focused);
+				var grid = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
+				// キーはグリッドの打てるセルに（№ などの入力できない列ではなく）
+				Assert.True(grid.Focused && !grid.CurrentCell.ReadOnly);
 				MainWindow.OnNextModal(f => { FormsTests.FindButton(f, "新規(&N)").PerformClick(); FormsTests.FindButton(f, "選択(&S)").PerformClick(); });
 				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
 				Application.DoEvents();

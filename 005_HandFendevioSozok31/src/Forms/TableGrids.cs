@@ -82,7 +82,7 @@ namespace Hand.Fendevio.Sozok31
 			grid.CellEndEdit += Grid_CellEndEdit;
 			grid.CellFormatting += Grid_CellFormatting;
 			grid.DataError += (s, e) => e.ThrowException = false;
-			grid.Enter += (s, e) => { if (GridEnter != null) GridEnter(this, EventArgs.Empty); };
+			grid.Enter += (s, e) => { MoveToTypeableCell(grid); if (GridEnter != null) GridEnter(this, EventArgs.Empty); };
 			// セルを移ったときも（上書きできるセルかはセルごと）
 			grid.CurrentCellChanged += (s, e) => { if (grid.ContainsFocus && GridEnter != null) GridEnter(this, EventArgs.Empty); };
 			page.Controls.Add(grid);
@@ -173,9 +173,23 @@ namespace Hand.Fendevio.Sozok31
 		private void Grid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
 		{
 			DataGridView grid = (DataGridView)sender;
-			FieldAttribute attribute = GetAttribute(GetDataRow(grid, e.RowIndex), grid.Columns[e.ColumnIndex].DataPropertyName);
-			if (D.IsReadOnly || attribute == FieldAttribute.計算 || attribute == FieldAttribute.淡色化 || attribute == FieldAttribute.非表示)
-				e.Cancel = true;
+			if (!IsTypeable(grid, e.RowIndex, e.ColumnIndex)) e.Cancel = true;
+		}
+
+		/// <summary>セルに打てる（計算・淡色化・非表示の項目は打たせない）</summary>
+		private bool IsTypeable(DataGridView grid_, int row_, int column_)
+		{
+			FieldAttribute attribute = GetAttribute(GetDataRow(grid_, row_), grid_.Columns[column_].DataPropertyName);
+			return !(D.IsReadOnly || attribute == FieldAttribute.計算 || attribute == FieldAttribute.淡色化 || attribute == FieldAttribute.非表示);
+		}
+
+		/// <summary>グリッドに入ったとき、いまのセルに打てなければ、そこから先の最初の打てるセルに移る（開いた画面で打ったキーがセルに入る）</summary>
+		private void MoveToTypeableCell(DataGridView grid_)
+		{
+			if (grid_.CurrentCell == null || (!grid_.CurrentCell.ReadOnly && IsTypeable(grid_, grid_.CurrentCell.RowIndex, grid_.CurrentCell.ColumnIndex))) return;
+			for (int row = grid_.CurrentCell.RowIndex; row < grid_.Rows.Count; row++)
+				foreach (DataGridViewCell cell in grid_.Rows[row].Cells)
+					if (cell.Visible && !cell.ReadOnly && IsTypeable(grid_, row, cell.ColumnIndex)) { grid_.CurrentCell = cell; return; }
 		}
 
 		/// <summary>入力した値を行に書く前：上書計算の項目は先に上書入力にする（値で呼ばれる計算が値を上書きしないよう。la* の欄と同じ順）</summary>
