@@ -226,17 +226,18 @@ namespace Hand.Fendevio.Sozok31
                                 e_.Handled = true;
                             } break;
                         // D_1_C101 links the two grids: going backward leads to D_2's last row,
-                        // forward leads to D_3's first row, and Down leads to D_3_C127.
+                        // forward leads to D_3's first row, and Down leads to D_3_C127. Where the list
+                        // has no such cell or no record, the move stays in 第一表 (C101 → C111).
                         case "KSA010_D_1_C101":
                             if (e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Tab || e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Return || e_.KeyEventArgs.KeyCode == Keys.Up)
-                            { this.MoveFieldNo(this.rowList2, "KSA010_D_2_C133", false); e_.Handled = true; }
+                            { e_.Handled = this.MoveFieldNo(this.rowList2, "KSA010_D_2_C133", false); }
                             else if (!e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Tab || !e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Return)
-                            { this.MoveFieldNo(this.rowList10, "KSA010_D_3_C101", true); e_.Handled = true; }
-                            else if (e_.KeyEventArgs.KeyCode == Keys.Down) { this.MoveFieldNo(this.rowList10, "KSA010_D_3_C127", true); e_.Handled = true; }
+                            { e_.Handled = this.MoveFieldNo(this.rowList10, "KSA010_D_3_C101", true); }
+                            else if (e_.KeyEventArgs.KeyCode == Keys.Down) { e_.Handled = this.MoveFieldNo(this.rowList10, "KSA010_D_3_C127", true); }
                             break;
                         case "KSA010_D_1_C111":
                             if (e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Tab || e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Return || e_.KeyEventArgs.KeyCode == Keys.Up)
-                            { this.MoveFieldNo(this.rowList10, "KSA010_D_3_C128", false); e_.Handled = true; }
+                            { e_.Handled = this.MoveFieldNo(this.rowList10, "KSA010_D_3_C128", false); }
                             break;
                     }
                     break;

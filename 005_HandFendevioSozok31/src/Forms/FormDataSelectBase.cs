@@ -302,13 +302,14 @@ namespace Hand.Fendevio.Lambda
 		{
 		}
 
-		/// <summary>一覧の中の項目にカーソルを置く。isFocus_ なら一覧にフォーカスを移してから</summary>
-		public void MoveFieldNo(RowList rowList_, string fno_, bool isFocus_)
+		/// <summary>一覧の中の項目にカーソルを置く。isFocus_ なら一覧にフォーカスを移してから。一覧にその項目もレコードも無ければ動かない（false）</summary>
+		public bool MoveFieldNo(RowList rowList_, string fno_, bool isFocus_)
 		{
 			Row row = FindRow(rowList_.Controls, fno_);
-			if (row == null) return;
+			if (row == null || row is Rows && ((Rows)row).DataRows.Length == 0) return false;
 			if (isFocus_) rowList_.Focus();
 			row.MoveFieldNo(fno_);
+			return true;
 		}
 
 		private static Row FindRow(Control.ControlCollection controls_, string fno_)
