@@ -418,10 +418,28 @@ namespace Hand.Fendevio.Lambda
 				if (target != null) break;
 			}
 			// 入力できるセルが見えていなければ（表組の画面）、キーは見えているグリッドのいまのセルに
-			for (Control next = GetNextControl(this, true); target == null && next != null; next = GetNextControl(next, true))
-				if (next is DataGridView && next.Visible) target = next;
+			if (target == null) target = VisibleGrid();
 			// 開いた操作（ツリー・メニュー・開始画面）が終わってからキーをそのセルに
 			if (target != null) BeginInvoke((MethodInvoker)delegate { if (this.MdiParent != null && this.MdiParent.ActiveMdiChild == this) target.Focus(); });
+		}
+
+		/// <summary>窓のタブでこの画面を選んだ：選んだ操作が終わってから、キーをカーソルのあるセル（表組の画面は見えているグリッドのいまのセル）に（Mono はタブか画面の最初の欄に置く）</summary>
+		public void FocusActiveCell()
+		{
+			BeginInvoke((MethodInvoker)delegate
+			{
+				if (this.MdiParent == null || this.MdiParent.ActiveMdiChild != this || !this.MdiParent.ContainsFocus) return;
+				Control target = (activeRow != null && activeRow.Visible) ? activeRow.Editor as Control : VisibleGrid();
+				if (target != null) target.Focus();
+			});
+		}
+
+		/// <summary>見えているグリッド（表組の画面）</summary>
+		private Control VisibleGrid()
+		{
+			for (Control next = GetNextControl(this, true); next != null; next = GetNextControl(next, true))
+				if (next is DataGridView && next.Visible) return next;
+			return null;
 		}
 	}
 }

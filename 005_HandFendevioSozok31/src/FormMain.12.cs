@@ -841,6 +841,9 @@ namespace Hand.Fendevio.Sozok31
                 {
                     isTabGroupInitializing = false;
                 }
+
+                // 選んだ画面はキーもカーソルのあるセルに（窓のタブに残さない）
+                if (e.Tab.Form is FormMDIBase) ((FormMDIBase)e.Tab.Form).FocusActiveCell();
             }
             catch
             {
