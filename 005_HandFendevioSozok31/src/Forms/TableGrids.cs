@@ -173,23 +173,23 @@ namespace Hand.Fendevio.Sozok31
 		private void Grid_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
 		{
 			DataGridView grid = (DataGridView)sender;
-			if (!IsTypeable(grid, e.RowIndex, e.ColumnIndex)) e.Cancel = true;
+			if (!IsTypeable(grid[e.ColumnIndex, e.RowIndex])) e.Cancel = true;
 		}
 
-		/// <summary>セルに打てる（計算・淡色化・非表示の項目は打たせない）</summary>
-		private bool IsTypeable(DataGridView grid_, int row_, int column_)
+		/// <summary>セルに打てる（見えている、入力させる列の、計算・淡色化・非表示でない項目）</summary>
+		private bool IsTypeable(DataGridViewCell cell_)
 		{
-			FieldAttribute attribute = GetAttribute(GetDataRow(grid_, row_), grid_.Columns[column_].DataPropertyName);
-			return !(D.IsReadOnly || attribute == FieldAttribute.計算 || attribute == FieldAttribute.淡色化 || attribute == FieldAttribute.非表示);
+			FieldAttribute attribute = GetAttribute(GetDataRow(cell_.DataGridView, cell_.RowIndex), cell_.OwningColumn.DataPropertyName);
+			return cell_.Visible && !cell_.ReadOnly && !(D.IsReadOnly || attribute == FieldAttribute.計算 || attribute == FieldAttribute.淡色化 || attribute == FieldAttribute.非表示);
 		}
 
 		/// <summary>グリッドに入ったとき、いまのセルに打てなければ、そこから先の最初の打てるセルに移る（開いた画面で打ったキーがセルに入る）</summary>
 		private void MoveToTypeableCell(DataGridView grid_)
 		{
-			if (grid_.CurrentCell == null || (!grid_.CurrentCell.ReadOnly && IsTypeable(grid_, grid_.CurrentCell.RowIndex, grid_.CurrentCell.ColumnIndex))) return;
+			if (grid_.CurrentCell == null || IsTypeable(grid_.CurrentCell)) return;
 			for (int row = grid_.CurrentCell.RowIndex; row < grid_.Rows.Count; row++)
 				foreach (DataGridViewCell cell in grid_.Rows[row].Cells)
-					if (cell.Visible && !cell.ReadOnly && IsTypeable(grid_, row, cell.ColumnIndex)) { grid_.CurrentCell = cell; return; }
+					if (IsTypeable(cell)) { grid_.CurrentCell = cell; return; }
 		}
 
 		/// <summary>入力した値を行に書く前：上書計算の項目は先に上書入力にする（値で呼ばれる計算が値を上書きしないよう。la* の欄と同じ順）</summary>
