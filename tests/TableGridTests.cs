@@ -32,5 +32,24 @@ namespace Sozok31.Tests
 				d.Modified = false;
 			}
 		}
+
+		// 長男の算出税額に入って何も打たずに出ても上書入力にならず、あん分割合を 0.4 にすると相続税の総額 770 万円の 0.4 に計算し直す
+		[Fact]
+		public void AComputedCellOnlyEnteredAndLeftStillFollowsTheCalculation()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var d = FormsTests.GoalCase(main);
+				var db = (DB)d.T;
+				MainWindow.Open(main, "S01000_SHINK", "第1表");
+				var grid = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
+				int son = grid.Rows.Cast<DataGridViewRow>().Single(r => r.DataBoundItem is System.Data.DataRowView v && v.Row == FormsTests.Heir(db, 2)).Index;
+				grid.CurrentCell = grid.Rows[son].Cells["C205"];
+				Assert.True(grid.BeginEdit(true) && grid.EndEdit());
+				Assert.True(FormsTests.Type(grid, son, "C204", "0.4"));
+				Assert.Equal(new object[] { 3080000m, (byte)FieldAttribute.上書計算 }, new object[] { FormsTests.Heir(db, 2).C205, FormsTests.Heir(db, 2).A_C205 });
+				d.Modified = false;
+			}
+		}
 	}
 }

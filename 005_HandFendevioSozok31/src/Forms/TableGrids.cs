@@ -192,11 +192,14 @@ namespace Hand.Fendevio.Sozok31
 					if (IsTypeable(cell)) { grid_.CurrentCell = cell; return; }
 		}
 
-		/// <summary>入力した値を行に書く前：上書計算の項目は先に上書入力にする（値で呼ばれる計算が値を上書きしないよう。la* の欄と同じ順）</summary>
+		/// <summary>入力した値を行に書く前：値を変えた上書計算の項目は先に上書入力にする（値で呼ばれる計算が値を上書きしないよう。la* の欄と同じ順。入って出ただけのセルは計算のまま）</summary>
 		private void Grid_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
 		{
 			DataGridView grid = (DataGridView)sender;
 			if (!grid.IsCurrentCellInEditMode) return;
+			// 確定する値（Mono では読み取った値、.NET では表示の文字）が前のままなら上書入力にしない
+			DataGridViewCell cell = grid[e.ColumnIndex, e.RowIndex];
+			if (Equals(e.FormattedValue, cell.Value) || Equals(e.FormattedValue, cell.FormattedValue)) return;
 			DataRow row = GetDataRow(grid, e.RowIndex);
 			string column = grid.Columns[e.ColumnIndex].DataPropertyName;
 			if (row != null && row.RowState != DataRowState.Detached && GetAttribute(row, column) == FieldAttribute.上書計算)
