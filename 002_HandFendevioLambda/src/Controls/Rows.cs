@@ -164,7 +164,7 @@ namespace Hand.Fendevio.Lambda.Controls
         {
             Cell cell = GetCell(fNo_);
             if (cell == null || currentRowNum < 0 || currentRowNum >= dataRows.Length) return false;
-            if (cell.ControlType != CellControl.TextBox && cell.ControlType != CellControl.ComboBox) return false;
+            if (cell.ControlType != CellControl.TextBox && cell.ControlType != CellControl.ComboBox && cell.ControlType != CellControl.CheckBox) return false;
             FieldAttribute attribute = GetAttribute(cell, currentRowNum);
             return attribute != FieldAttribute.計算 && attribute != FieldAttribute.淡色化 && attribute != FieldAttribute.非表示;
         }
@@ -251,7 +251,7 @@ namespace Hand.Fendevio.Lambda.Controls
             if (Editor is IInputCompo)
             {
                 (Editor as IInputCompo).LeaveCell();
-                if (Editor != input && (Editor is laTextBox || Editor is laComboBox)) (Editor as Control).Visible = false;
+                if (Editor != input && (Editor is laTextBox || Editor is laComboBox || Editor is laCheckBox)) (Editor as Control).Visible = false;
             }
             if (input.Parent != this) this.Controls.Add(input);
             Editor = input;

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Hand.Fendevio.Lambda.Controls
@@ -45,6 +46,12 @@ namespace Hand.Fendevio.Lambda.Controls
         {
             this.cell = cell_;
             this.dataItem = item_;
+            // 明細（Rows）のセルは描画が ✓ を描くだけなので、入るときにセルの上に出す（行のセルと同じ位置）
+            ControlsManager cm = ControlsManager.GetInstance();
+            this.Location = new Point((int)(cell_.Location.X * cm.AdjustmentWidth + 4), (int)(cell_.Location.Y * cm.AdjustmentHeight) + 3);
+            if (!this.AutoSize) this.Size = new Size((int)(cell_.Size.Width * cm.AdjustmentWidth - 4), (int)(cell_.Size.Height * cm.AdjustmentHeight) - 3);
+            this.RefreshCell();
+            this.Visible = true;
             this.Focus();
         }
 
@@ -61,7 +68,8 @@ namespace Hand.Fendevio.Lambda.Controls
         protected override void OnClick(EventArgs e)
         {
             Row row = GetRow();
-            if (row != null) row.MoveCell(this);
+            // 入っているセルはそのまま（明細のセルには、明細が入れたレコードの項目で入っている）
+            if (row != null && row.Editor != this) row.MoveCell(this);
             base.OnClick(e);
             if (row == null || cell == null || dataItem == null) return;
             string value = this.Checked ? "1" : "0";

@@ -45,8 +45,8 @@ namespace Hand.Fendevio.Lambda
 			this.ultraGrid1.Size = new Size(160, this.ClientSize.Height);
 			this.ultraGrid1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
 			this.ultraGrid1.Visible = false;
-			this.ultraGrid1.MouseClick += (s, e) => ChangeCodeRow();
-			this.ultraGrid1.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) ChangeCodeRow(); };
+			// 一覧で印の付いた人（クリックでも矢印キーでも替わる）を画面に出す
+			this.ultraGrid1.AfterSelectChange += (s, e) => ChangeCodeRow();
 			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.ultraGrid1);
 		}
