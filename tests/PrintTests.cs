@@ -186,7 +186,8 @@ namespace Sozok31.Tests
 		{
 			using (var main = NewCaseInMain())
 			{
-				MainWindow.OnNextModal(f => { Find<Button>(f, b => b.Text.StartsWith("新規")).PerformClick(); f.DialogResult = DialogResult.OK; });
+				GiftReturnTests.AddDonees(main, 1);
+				MainWindow.OnNextModal(f => FormsTests.Choose(f, 0, 0));
 				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
 				Find<TabControl>(main.ActiveMdiChild, t => true).SelectedIndex = 3;
 				var drawn = new List<string>();

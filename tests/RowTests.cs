@@ -179,7 +179,8 @@ namespace Sozok31.Tests
 				var grid = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
 				// キーはグリッドの打てるセルに（№ などの入力できない列ではなく）
 				Assert.True(grid.Focused && !grid.CurrentCell.ReadOnly);
-				MainWindow.OnNextModal(f => { FormsTests.FindButton(f, "新規(&N)").PerformClick(); FormsTests.FindButton(f, "選択(&S)").PerformClick(); });
+				GiftReturnTests.AddDonees(main, 1);
+				MainWindow.OnNextModal(f => FormsTests.Choose(f, 0, 0));
 				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
 				Application.DoEvents();
 				Assert.True(((Control)((FormMDIBase)main.ActiveMdiChild).Row.Editor).Focused);
@@ -192,19 +193,22 @@ namespace Sozok31.Tests
 			}
 		}
 
-		// 贈与税の申告書 第一表（一覧にレコードの無い新しい受贈者）：C101 で Enter は値を書いて C111 へ、C111 の次は計算のセルだけなのでそこに留まって値を書く、Shift+Tab で C101 へ
+		// 贈与税の申告書 第一表（新しい受贈者の申告書。C101・C111 は上書入力にして、打った値を計算が残す）：C101 で Enter は値を書いて C111 へ
+		// （一般の一覧に C101 が無い）、C111 の次は計算のセルだけなのでそこに留まって値を書く、Shift+Tab は一般の一覧の最後の C128 へ
 		[Fact]
 		public void EnterAndTabLeaveC101AndWriteTheTypedValue()
 		{
 			using (var main = MainWindow.Start())
 			{
 				MainWindow.Click(main, "新規作成");
-				MainWindow.OnNextModal(f => { FormsTests.FindButton(f, "新規(&N)").PerformClick(); FormsTests.FindButton(f, "選択(&S)").PerformClick(); });
+				GiftReturnTests.AddDonees(main, 1);
+				MainWindow.OnNextModal(f => FormsTests.Choose(f, 0, 0));
 				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
 				var form = (FormMDIBase)main.ActiveMdiChild;
 				var db = (DB)MainWindow.Data(main).T;
+				db.KSA0101[0].A_C101 = db.KSA0101[0].A_C111 = 3;
 				foreach (var step in new[] { new object[] { "5000000", Keys.Enter, "KSA010_D_1_C111" }, new object[] { "3000000", Keys.Enter, "KSA010_D_1_C111" },
-					new object[] { "3000000", Keys.Tab | Keys.Shift, "KSA010_D_1_C101" } })
+					new object[] { "3000000", Keys.Tab | Keys.Shift, "KSA010_D_3_C128" } })
 				{
 					((Control)form.Row.Editor).Text = (string)step[0];
 					typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
