@@ -193,7 +193,7 @@ namespace Sozok31.Tests
 			}
 		}
 
-		// 贈与税の申告書 第一表（新しい受贈者の申告書。C101・C111 は上書入力にして、打った値を計算が残す）：C101 で Enter は値を書いて C111 へ
+		// 贈与税の申告書 第一表（新しい受贈者の申告書。C101・C111 は上書計算で、打った値は上書入力で残る）：C101 で Enter は値を書いて C111 へ
 		// （一般の一覧に C101 が無い）、C111 の次は計算のセルだけなのでそこに留まって値を書く、Shift+Tab は一般の一覧の最後の C128 へ
 		[Fact]
 		public void EnterAndTabLeaveC101AndWriteTheTypedValue()
@@ -206,7 +206,6 @@ namespace Sozok31.Tests
 				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
 				var form = (FormMDIBase)main.ActiveMdiChild;
 				var db = (DB)MainWindow.Data(main).T;
-				db.KSA0101[0].A_C101 = db.KSA0101[0].A_C111 = 3;
 				foreach (var step in new[] { new object[] { "5000000", Keys.Enter, "KSA010_D_1_C111" }, new object[] { "3000000", Keys.Enter, "KSA010_D_1_C111" },
 					new object[] { "3000000", Keys.Tab | Keys.Shift, "KSA010_D_3_C128" } })
 				{
