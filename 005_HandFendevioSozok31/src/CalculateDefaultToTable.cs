@@ -186,9 +186,9 @@ namespace Hand.Fendevio.Sozok31
     
 
         /// <summary>
-        /// 認定承継会社（S082A01：C11＝相続人の明細、C20＝その中の順、C21＝会社のキー）の登録の書き戻し。Mode_：
-        /// 0 新規（登録画面の作業表の会社に、項目で選んだ相続人 C11 と C21・順 C20 を振って足す）・1 変更（作業表の会社を会社 C21_ に写す）、2 削除（会社 C21_ を消し、残りの順を詰める）、
-        /// 3 上へ・4 下へ（会社 C21_（順 C20_）と同じ明細の前・後ろの会社の順を入れ替える）
+        /// 認定承継会社（S082A01：C11＝相続人の明細、C20＝一覧の順（計算が VIEWIDX に写す）、C21＝会社のキー）の登録の書き戻し。Mode_：
+        /// 0 新規（登録画面の作業表の会社に、項目で選んだ相続人 C11 と C21・順 C20 を振って最後に足す）・1 変更（作業表の会社を会社 C21_ に写す）、2 削除（会社 C21_ を消し、残りの順を詰める）、
+        /// 3 上へ・4 下へ（会社 C21_（順 C20_）と一覧の前・後ろの会社の順を入れ替える）
         /// </summary>
         public static void S082A0_POST(DataManager D, int Mode_, int C21_, int C20_)
         {
@@ -236,7 +236,7 @@ namespace Hand.Fendevio.Sozok31
                         added["C11"] = heir;
                         max = table.Compute("MAX(C21)", null);
                         added["C21"] = max is DBNull ? 1 : (int)max + 1;
-                        max = table.Compute("MAX(C20)", "C11=" + heir.ToString());
+                        max = table.Compute("MAX(C20)", null);
                         added["C20"] = max is DBNull ? 1 : (int)max + 1;
                         max = table.Compute("MAX(VIEWIDX)", null);
                         added["VIEWIDX"] = max is DBNull ? 1 : (int)max + 1;
@@ -245,10 +245,9 @@ namespace Hand.Fendevio.Sozok31
                     case 2:
                         rows = table.Select("C21=" + C21_.ToString());
                         if (rows.Length == 0) return;
-                        string group = "C11=" + rows[0]["C11"].ToString();
                         foreach (DataRow row in rows) table.Rows.Remove(row);
                         int order = 0;
-                        foreach (DataRow row in table.Select(group, "C20"))
+                        foreach (DataRow row in table.Select(string.Empty, "C20"))
                         {
                             order++;
                             if ((int)row["C20"] != order) row["C20"] = order;
@@ -258,7 +257,7 @@ namespace Hand.Fendevio.Sozok31
                     case 4:
                         rows = table.Select("C21=" + C21_.ToString());
                         if (rows.Length == 0) return;
-                        DataRow[] others = table.Select("C11=" + rows[0]["C11"].ToString() + (Mode_ == 3 ? " AND C20<" : " AND C20>") + C20_.ToString(),
+                        DataRow[] others = table.Select("C21<>0" + (Mode_ == 3 ? " AND C20<" : " AND C20>") + C20_.ToString(),
                             Mode_ == 3 ? "C20 DESC" : "C20");
                         if (others.Length == 0) return;
                         int otherOrder = (int)others[0]["C20"];

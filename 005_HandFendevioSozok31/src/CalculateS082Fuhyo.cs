@@ -74,6 +74,12 @@ namespace Hand.Fendevio.Sozok31
 				{
 					this.Calculate(D, eventArgs_, (int)rows[i]["C11"], (int)rows[i]["C21"]);
 				}
+				// 行の順（VIEWIDX）は相続人・会社の一覧の順（C10・C20）：一覧で会社を上へ・下へで動かすと付表の行も並び替わる
+				rows = table.Select(string.Empty, "C10,C20");
+				for (int i = 0; i < rows.Length; i++)
+				{
+					if ((int)rows[i]["VIEWIDX"] != i + 1) rows[i]["VIEWIDX"] = i + 1;
+				}
 			}
 			catch (Exception ex)
 			{

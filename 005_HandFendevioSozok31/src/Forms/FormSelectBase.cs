@@ -137,9 +137,9 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			this.buttonCancel.DialogResult = DialogResult.Cancel;
 			this.buttonNew.Click += (s, e) => { if (ButtonNewClick != null) { ButtonNewClick(IsID); ListReDraw(ListRows.Length - 1); } else NewRow(); };
 			this.buttonChange.Click += (s, e) => RaiseKeyEvent(ButtonChangeClick);
-			this.buttonDelete.Click += (s, e) => { if (ButtonDeleteClick != null) RaiseKeyEvent(ButtonDeleteClick); else DeleteRow(); };
-			this.buttonUp.Click += (s, e) => { if (ButtonUpClick != null) RaiseKeyEvent(ButtonUpClick); else MoveRow(-1); };
-			this.buttonDown.Click += (s, e) => { if (ButtonDownClick != null) RaiseKeyEvent(ButtonDownClick); else MoveRow(1); };
+			this.buttonDelete.Click += (s, e) => { if (ButtonDeleteClick == null) DeleteRow(); else if (DeleteConfirmed()) RaiseKeyEvent(ButtonDeleteClick); };
+			this.buttonUp.Click += (s, e) => { if (ButtonUpClick != null) RaiseKeyEvent(ButtonUpClick, -1); else MoveRow(-1); };
+			this.buttonDown.Click += (s, e) => { if (ButtonDownClick != null) RaiseKeyEvent(ButtonDownClick, 1); else MoveRow(1); };
 			this.buttonCopy.Click += (s, e) => CopyRow();
 			this.buttonPaste.Click += (s, e) => PasteRow();
 			this.AcceptButton = buttonOK;
@@ -311,11 +311,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			DataRow row = SelectedRow;
 			if (row == null) return;
 			int index = gridList.CurrentRow.Index;
-			// 削除の確認（相続税のメッセージ SOZOKI001。メッセージが無ければ標準のメッセージボックス）
-			bool ok = (D.MessageManKobetu != null)
-				? D.MessageManKobetu.MessageShow("SOZOKI001") == "OK"
-				: MessageBox.Show(this, "選択した行を削除します。よろしいですか？", this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
-			if (!ok) return;
+			if (!DeleteConfirmed()) return;
 			string[] values = new string[] { GetInt(row, orderColumn).ToString(), GetInt(row, keyColumn).ToString() };
 			CloseForms();
 			if (Before_Delete != null) Before_Delete(IsID, values);
@@ -335,6 +331,14 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			ListReDraw(index);
 		}
 
+		/// <summary>削除の確認（相続税のメッセージ SOZOKI001。メッセージが無ければ標準のメッセージボックス）</summary>
+		private bool DeleteConfirmed()
+		{
+			return (D.MessageManKobetu != null)
+				? D.MessageManKobetu.MessageShow("SOZOKI001") == "OK"
+				: MessageBox.Show(this, "選択した行を削除します。よろしいですか？", this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
+		}
+
 		/// <summary>選んだ行を step_（-1 上へ、1 下へ）動かす（順番の列を隣の行と入れ替える）</summary>
 		protected virtual void MoveRow(int step_)
 		{
@@ -350,14 +354,14 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			ListReDraw(index + step_);
 		}
 
-		/// <summary>選んだ行のキー（C21・C20）でメイン画面のイベントを呼び、一覧を作り直す</summary>
-		private void RaiseKeyEvent(Delegate event_)
+		/// <summary>選んだ行のキー（C21・C20）でメイン画面のイベントを呼び、一覧を作り直す（上へ・下へは動かした行 step_ を選ぶ）</summary>
+		private void RaiseKeyEvent(Delegate event_, int step_ = 0)
 		{
 			DataRow row = SelectedRow;
 			if (row == null || event_ == null) return;
 			int index = gridList.CurrentRow.Index;
 			event_.DynamicInvoke(IsID, GetInt(row, "C21"), GetInt(row, "C20"));
-			ListReDraw(index);
+			ListReDraw(index + step_);
 		}
 
 		private void CopyRow()
