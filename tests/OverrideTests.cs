@@ -82,5 +82,59 @@ namespace Sozok31.Tests
 				MainWindow.Data(main).Modified = false;
 			}
 		}
+
+		// 上書計算のセルに打つ：値は上書入力で残り、計算はそれに従う。F9 で上書計算に戻ると計算の値が戻る
+		static void TypeOverAndGiveBack(FormMain main_, string fno_, string text_, System.Func<object[]> typed_, object[] expectedTyped_, object[] expectedBack_)
+		{
+			var form = (FormMDIBase)main_.ActiveMdiChild;
+			FormsTests.TypeCell(form, fno_, text_);
+			Assert.Equal(expectedTyped_, typed_());
+			form.Row.MoveFieldNo(fno_);
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main_, new object[] { new KeyEventArgs(Keys.F9) });
+			Assert.Equal(expectedBack_, typed_());
+			MainWindow.Data(main_).Modified = false;
+		}
+
+		// 贈与税の申告書（受遺者の選択で作った受贈者の申告）：第一表の C101 に打った 4,000,000 が残り、課税価格 C106 は 290 万円。F9 で一覧の合計 0 に戻る
+		[Fact]
+		public void AGiftTaxTotalTypedOverStandsUntilF9()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				MainWindow.OnNextModal(f => { FormsTests.FindButton(f, "新規(&N)").PerformClick(); FormsTests.Choose(f, 0, 0); });
+				MainWindow.Open(main, "KZYUZO_KIHON", "受贈者");
+				main.ActiveMdiChild.Close();
+				MainWindow.OnNextModal(f => FormsTests.Choose(f, 0, 0));
+				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
+				var r = ((DB)MainWindow.Data(main).T).KSA0101[0];
+				TypeOverAndGiveBack(main, "KSA010_D_1_C101", "4000000", () => new object[] { r.C101, r.A_C101, r.C106 },
+					new object[] { 4000000m, (byte)FieldAttribute.上書入力, 2900000m }, new object[] { 0m, (byte)FieldAttribute.上書計算, 0m });
+			}
+		}
+
+		// 第8の2の2表（修正。修正の案件で長男を特例の適用者に）：C101 に打った 5,000,000 が残り、C111 が従う。F9 で計算の値に戻る
+		[Fact]
+		public void AnAmendedDeferralAmountTypedOverStandsUntilF9()
+		{
+			string file = System.IO.Path.GetTempFileName();
+			try
+			{
+				using (var main = MainWindow.Start())
+				{
+					var db = (DB)AmendTests.AmendedCase(main, file).T;
+					db.KSOZK11.Select("C1=2")[0]["C51"] = (byte)0;
+					MainWindow.Click(main, "再計算");
+					MainWindow.Open(main, "S0822S_SHINK", "第8の2の2表（修正）");
+					var r = db.S0822S1[0];
+					TypeOverAndGiveBack(main, "S0822S_D_1_C101", "5000000", () => new object[] { r.C101, r.A_C101, r.C111 },
+						new object[] { 5000000m, (byte)FieldAttribute.上書入力, 5000000m }, new object[] { 0m, (byte)FieldAttribute.上書計算, 0m });
+				}
+			}
+			finally
+			{
+				System.IO.File.Delete(file);
+			}
+		}
 	}
 }

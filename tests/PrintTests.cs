@@ -186,7 +186,7 @@ namespace Sozok31.Tests
 		{
 			using (var main = NewCaseInMain())
 			{
-				GiftReturnTests.AddDonees(main, 1);
+				SelectTests.AddDonees(main, 1);
 				MainWindow.OnNextModal(f => FormsTests.Choose(f, 0, 0));
 				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
 				Find<TabControl>(main.ActiveMdiChild, t => true).SelectedIndex = 3;

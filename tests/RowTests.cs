@@ -179,7 +179,7 @@ namespace Sozok31.Tests
 				var grid = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
 				// キーはグリッドの打てるセルに（№ などの入力できない列ではなく）
 				Assert.True(grid.Focused && !grid.CurrentCell.ReadOnly);
-				GiftReturnTests.AddDonees(main, 1);
+				SelectTests.AddDonees(main, 1);
 				MainWindow.OnNextModal(f => FormsTests.Choose(f, 0, 0));
 				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
 				Application.DoEvents();
@@ -201,7 +201,7 @@ namespace Sozok31.Tests
 			using (var main = MainWindow.Start())
 			{
 				MainWindow.Click(main, "新規作成");
-				GiftReturnTests.AddDonees(main, 1);
+				SelectTests.AddDonees(main, 1);
 				MainWindow.OnNextModal(f => FormsTests.Choose(f, 0, 0));
 				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
 				var form = (FormMDIBase)main.ActiveMdiChild;
