@@ -419,11 +419,11 @@ namespace Hand.Fendevio.Lambda
 			}
 			// 入力できるセルが見えていなければ（表組の画面）、キーは見えているグリッドのいまのセルに
 			if (target == null) target = VisibleGrid();
-			// 開いた操作（ツリー・メニュー・開始画面）が終わってからキーをそのセルに
-			if (target != null) BeginInvoke((MethodInvoker)delegate { if (this.MdiParent != null && this.MdiParent.ActiveMdiChild == this) target.Focus(); });
+			// 開いた操作（ツリー・メニュー・開始画面）が終わってからキーをそのセルに（ダイアログで開いた画面も）
+			if (target != null) BeginInvoke((MethodInvoker)delegate { if (this.MdiParent == null || this.MdiParent.ActiveMdiChild == this) target.Focus(); });
 		}
 
-		/// <summary>窓のタブでこの画面を選んだ：選んだ操作が終わってから、キーをカーソルのあるセル（表組の画面は見えているグリッドのいまのセル）に（Mono はタブか画面の最初の欄に置く）</summary>
+		/// <summary>窓のタブ・ツリー・メニューでこの画面を選んだ（前の画面を閉じて前に出たときも）：選んだ操作が終わってから、キーをカーソルのあるセル（表組の画面は見えているグリッドのいまのセル）に（Mono はタブか画面の最初の欄に置く）</summary>
 		public void FocusActiveCell()
 		{
 			BeginInvoke((MethodInvoker)delegate

@@ -706,6 +706,8 @@ namespace Hand.Fendevio.Lambda
 						if (child.IsDisposed) break;
 					}
 					child.Activate();
+					// 開いている画面を選び直したときも、キーはその画面のセルに
+					if (child is FormMDIBase) ((FormMDIBase)child).FocusActiveCell();
 					return true;
 				}
 			}

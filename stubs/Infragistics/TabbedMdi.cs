@@ -65,6 +65,9 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 		{
 			if (mdiParent == null) return;
 			syncing = true;
+			// Mono's TabControl takes the keys when its selected tab changes: while the tabs are rebuilt
+			// it cannot, so the keys stay in the active form's cell.
+			strip.Enabled = false;
 			try
 			{
 				strip.TabPages.Clear();
@@ -79,6 +82,7 @@ namespace Infragistics.Win.UltraWinTabbedMdi
 			}
 			finally
 			{
+				strip.Enabled = true;
 				syncing = false;
 			}
 		}
