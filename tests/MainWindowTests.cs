@@ -4,8 +4,8 @@ using System.IO;
 using Hand.Fendevio.Lambda;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
-
 using System.Windows.Forms;
+
 namespace Sozok31.Tests
 {
 	[Collection("WinForms")]

@@ -325,9 +325,10 @@ namespace Sozok31.Tests
 				{
 					MainWindow.Click(main, "新規作成");
 					MainWindow.Click(main, "メモ");
-					// 出ているメモの欄をクリックして打つ（保存がセルを出る）
+					// 開いたメモの欄に（クリックせずに）打つ（保存がセルを出る）
 					var memo = (TextBox)Assert.IsType<Table_MEMO>(main.ActiveMdiChild).Row.Editor;
-					memo.Select();
+					Application.DoEvents();
+					typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(memo, new object[] { new KeyPressEventArgs('遺') });
 					memo.Text = "遺言書あり";
 					MainWindow.OnNextModal(f => SaveFileDialogAnswer(f, file));
 					MainWindow.Click(main, "保存");

@@ -172,6 +172,13 @@ namespace Hand.Fendevio.Lambda.Controls
             base.OnEnter(e);
         }
 
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            // 出たことにされたまま（Mono は子画面をアクティブにするとき、キーを持ったテキストボックスにも Leave を出す）打たれたときも、そのセルに入り直す
+            if (!this.IsInput && cell != null && dataItem != null) this.IsInput = true;
+            base.OnKeyPress(e);
+        }
+
         protected override void OnLeave(EventArgs e)
         {
             this.LeaveCell();
