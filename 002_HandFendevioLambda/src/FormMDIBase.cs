@@ -434,6 +434,14 @@ namespace Hand.Fendevio.Lambda
 			});
 		}
 
+		/// <summary>閉じた：後ろから前に出た画面にキーを（Mono はこのとき MdiChildActivate を起こさない）</summary>
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			base.OnFormClosed(e);
+			Form parent = this.MdiParent;
+			if (parent != null) parent.BeginInvoke((MethodInvoker)delegate { if (parent.ActiveMdiChild is FormMDIBase) ((FormMDIBase)parent.ActiveMdiChild).FocusActiveCell(); });
+		}
+
 		/// <summary>見えているグリッド（表組の画面）</summary>
 		private Control VisibleGrid()
 		{
