@@ -475,6 +475,36 @@ namespace Sozok31.Tests
 				Assert.Equal("Table_SZAIKA,Table_SZAKYO,Table_SZAHIS,Table_SZAKIN,", opened);
 			}
 		}
+
+		// 保存した案件で共有分割財産に持分を入れて OK：案件が変わったので保存できる
+		[Fact]
+		public void AShareEnteredInItsDialogCanBeSaved()
+		{
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+			try
+			{
+				using (var main = MainWindow.Start())
+				{
+					var r = NewCaseInMain(main).SZAIRI1.NewSZAIRI1Row();
+					r.VIEWIDX = 1; r.C1 = 1; r.C2 = 1; r.C3 = 1; r.C111 = "土地1";
+					((DB)MainWindow.Data(main).T).SZAIRI1.AddSZAIRI1Row(r);
+					MainWindow.Open(main, "SZAIRI_SHINK", "財産リスト");
+					var form = (FormMDIBase)main.ActiveMdiChild;
+					MainWindow.OnNextModal(f => ProgramTests.SaveFileDialogAnswer(f, file));
+					MainWindow.Click(main, "保存");
+					Assert.False(main.Toolbars.Tools["保存"].SharedProps.Enabled);
+					MainWindow.OnNextModal(f => { Assert.True(Type(Find<DataGridView>(f), 0, "C112", "1")); FindButton(f, "OK").PerformClick(); });
+					FindButton(form, "共有").PerformClick();
+					Application.DoEvents();
+					Assert.True(main.Toolbars.Tools["保存"].SharedProps.Enabled);
+					MainWindow.Data(main).Modified = false;
+				}
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
 		// 納税猶予の付表（第８の２表の付表１）は、選択画面の新規で会社を登録すると開く
 		[Fact]
 		public void ATaxDeferralFormOpensOnceACompanyIsRegisteredThroughItsDialog()

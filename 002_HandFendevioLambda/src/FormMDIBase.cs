@@ -142,9 +142,10 @@ namespace Hand.Fendevio.Lambda
 			this.D = d;
 		}
 
-		/// <summary>画面の行を描き直す（計算で変わった値・属性を表示する）</summary>
+		/// <summary>画面の行を描き直す（計算で変わった値・属性を表示する。保存の可否も案件に合わせる）</summary>
 		public virtual void ReDraw()
 		{
+			if (ChangeSaveState != null) ChangeSaveState();
 			foreach (Row row in attachedRows)
 			{
 				row.CellReDraw();
