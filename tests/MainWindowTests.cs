@@ -4,7 +4,6 @@ using System.IO;
 using Hand.Fendevio.Lambda;
 using Infragistics.Win.UltraWinToolbars;
 using Xunit;
-using System.Windows.Forms;
 
 namespace Sozok31.Tests
 {
@@ -93,22 +92,6 @@ namespace Sozok31.Tests
 			finally
 			{
 				File.Delete(file);
-			}
-		}
-
-		// ツールバーのツールの後も、キーは前の画面のセルに（窓のタブに移らない）：第1表で再計算を押した後、グリッドにキー
-		[Fact]
-		public void AfterAToolTheActiveFormsCellKeepsTheKeys()
-		{
-			using (var main = MainWindow.Start())
-			{
-				FormsTests.GoalCase(main);
-				MainWindow.Open(main, "S01000_SHINK", "第1表");
-				var grid = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
-				Assert.True(grid.Focused);
-				MainWindow.Click(main, "再計算");
-				Assert.True(grid.Focused);
-				MainWindow.Data(main).Modified = false;
 			}
 		}
 	}

@@ -167,7 +167,7 @@ namespace Sozok31.Tests
 			}
 		}
 
-		// 開いた画面のキー：表組の第1表はグリッドのセルに、贈与税の申告書（選択の後）は最初の入れるセルに。メモは文を残してカーソルをその後ろに
+		// 開いた画面のキー：表組の第1表はグリッドのセルに（再計算の後も）、贈与税の申告書（選択の後）は最初の入れるセルに。メモは文を残してカーソルをその後ろに
 		[Fact]
 		public void AFormOpenedOnItsGridOrOnComputedCellsTakesTheKeysAndTheMemoKeepsItsText()
 		{
@@ -179,6 +179,9 @@ namespace Sozok31.Tests
 				var grid = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
 				// キーはグリッドの打てるセルに（№ などの入力できない列ではなく）
 				Assert.True(grid.Focused && !grid.CurrentCell.ReadOnly);
+				// ツールバーのツールの後もキーはグリッドに（窓のタブに移らない）
+				MainWindow.Click(main, "再計算");
+				Assert.True(grid.Focused);
 				SelectTests.AddDonees(main, 1);
 				MainWindow.OnNextModal(f => FormsTests.Choose(f, 0, 0));
 				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");

@@ -178,10 +178,12 @@ namespace Hand.Fendevio.Sozok31
 		{
 			MenuEnableSet();
 			TreeActive();
-			// 上書きなどは替えた画面のカーソルのあるセルに合わせる（前の画面のまま残さない）
-			if (this.ActiveMdiChild is FormMDIBase) ((FormMDIBase)this.ActiveMdiChild).StateChange();
-			// 前に出た画面（閉じた画面の後ろにあった画面も）は、キーもカーソルのあるセルに
-			if (this.ActiveMdiChild is FormMDIBase) ((FormMDIBase)this.ActiveMdiChild).FocusActiveCell();
+			// 上書きなどは替えた画面のカーソルのあるセルに合わせる（前の画面のまま残さない）。キーもカーソルのあるセルに
+			if (this.ActiveMdiChild is FormMDIBase)
+			{
+				((FormMDIBase)this.ActiveMdiChild).StateChange();
+				((FormMDIBase)this.ActiveMdiChild).FocusActiveCell();
+			}
 		}
 
 		private void mdi__Activated(object sender, EventArgs e)
