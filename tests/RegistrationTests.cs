@@ -102,17 +102,7 @@ namespace Sozok31.Tests
 				bool chosen = false;
 				MainWindow.OnNextModal(f =>
 				{
-					f.BeginInvoke((Action)(() =>
-					{
-						var registration = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
-						var row = FormsTests.Find<Hand.Fendevio.Lambda.Controls.Row>(registration);
-						row.MoveFieldNo("S085A0_T_1_1_12");
-						((ComboBox)row.Editor).SelectedItem = "太郎";
-						row.ExecuteLeaveCell();
-						FormsTests.Type(FormsTests.Find<DataGridView>(registration), 0, "C22", "甲医療法人");
-						FormsTests.FindButton(registration, "登録(&O)").PerformClick();
-					}));
-					FormsTests.FindButton(f, "新規(&N)").PerformClick();
+					RegisterCorporation(f, "太郎", "甲医療法人");
 					listed = FormsTests.Find<DataGridView>(f).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value).ToArray();
 					chosen = FormsTests.FindButton(f, "選択(&S)").Enabled;
 					if (chosen) FormsTests.FindButton(f, "選択(&S)").PerformClick();
@@ -123,6 +113,22 @@ namespace Sozok31.Tests
 				Assert.True(chosen);
 				Assert.IsType<Table_S085F1>(main.ActiveMdiChild);
 			}
+		}
+
+		// 認定医療法人の選択画面 select_ の新規で、相続人 heir_ の医療法人 name_ を登録する
+		internal static void RegisterCorporation(Form select_, string heir_, string name_)
+		{
+			select_.BeginInvoke((Action)(() =>
+			{
+				var registration = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
+				var row = FormsTests.Find<Hand.Fendevio.Lambda.Controls.Row>(registration);
+				row.MoveFieldNo("S085A0_T_1_1_12");
+				((ComboBox)row.Editor).SelectedItem = heir_;
+				row.ExecuteLeaveCell();
+				FormsTests.Type(FormsTests.Find<DataGridView>(registration), 0, "C22", name_);
+				FormsTests.FindButton(registration, "登録(&O)").PerformClick();
+			}));
+			FormsTests.FindButton(select_, "新規(&N)").PerformClick();
 		}
 
 		// 認定承継会社の登録（第８の２表の選択画面の新規）：キャンセルした登録画面は案件に何も書かず（外した相続人も戻る）、次の新規も空の会社1件から。

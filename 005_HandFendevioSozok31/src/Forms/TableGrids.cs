@@ -21,6 +21,10 @@ namespace Hand.Fendevio.Sozok31
 		private List<DataGridView> grids = new List<DataGridView>();
 		/// <summary>行が相続人で、値は計算が書く表（第1表・第2表）：新しい行の入力は無く、A_ 列の無い列は表示だけ</summary>
 		private static readonly List<string> calculatedTables = new List<string> { "S010001", "S020001" };
+		/// <summary>行が登録（認定承継会社・認定医療法人）の相続人と会社の組で、計算が行を作る付表（第８の２表の付表１～３・第８の２の２表の付表１・２・第８の４表の付表）：
+		/// 新しい行の入力は無く（登録の画面と同じ）、計算が書く相続人欄・会社欄（registeredColumns）は表示だけ</summary>
+		private static readonly List<string> registeredTables = new List<string> { "S082F11", "S082F21", "S082F31", "S082211", "S082221", "S085F11" };
+		private static readonly List<string> registeredColumns = new List<string> { "C10", "C11", "C12", "C20", "C21", "C22", "C51", "C52" };
 
 		/// <summary>セルの値を表に書いた後</summary>
 		public event EventHandler Edited;
@@ -69,8 +73,8 @@ namespace Hand.Fendevio.Sozok31
 			grid.AutoGenerateColumns = true;
 			grid.RowHeadersVisible = false;
 			grid.AllowUserToDeleteRows = false;
-			// 明細（VIEWIDX のある表）だけ行を足せる。キーで選ぶ画面の最初の表（レコードの表）は足さない（レコードは選択画面の新規で作る）
-			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX") && (keyColumn.Length == 0 || grids.Count > 0) && !calculatedTables.Contains(table.TableName);
+			// 明細（VIEWIDX のある表）だけ行を足せる。キーで選ぶ画面の最初の表（レコードの表）は足さない（レコードは選択画面の新規で作る）。登録から行を作る付表も足さない
+			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX") && (keyColumn.Length == 0 || grids.Count > 0) && !calculatedTables.Contains(table.TableName) && !registeredTables.Contains(table.TableName);
 			DataView view = new GridView(table, RowFilter(table), table.Columns.Contains("VIEWIDX") ? "VIEWIDX" : string.Empty);
 			// 新しい行の入力で足す行には、足したときにキーと表示順を入れる（表示順の無い行は表示順の並びの先頭に動き、Mono のグリッドが行を作り直し続けて終わる）
 			if (grid.AllowUserToAddRows) view.ListChanged += (s, e) => { if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex < view.Count && view[e.NewIndex].IsNew) SetNewRow(view[e.NewIndex]); };
@@ -96,7 +100,7 @@ namespace Hand.Fendevio.Sozok31
 			return (keyColumn.Length > 0 && table_.Columns.Contains(keyColumn)) ? keyColumn + "=" + Key.ToString() : string.Empty;
 		}
 
-		/// <summary>属性の列・表示順の列は隠し、キーの列（と計算が書く表の A_ 列の無い列）は入力させない。見出しは列の Caption（無ければ列名）で、見出しが入る幅にする</summary>
+		/// <summary>属性の列・表示順の列は隠し、キーの列（と計算が書く表の A_ 列の無い列、登録から行を作る付表の相続人欄・会社欄）は入力させない。見出しは列の Caption（無ければ列名）で、見出しが入る幅にする</summary>
 		private void SetColumns(DataGridView grid_)
 		{
 			DataTable table = ((DataView)grid_.DataSource).Table;
@@ -106,7 +110,8 @@ namespace Hand.Fendevio.Sozok31
 				if (table.Columns.Contains(name)) column.HeaderText = table.Columns[name].Caption;
 				column.Width = Math.Max(column.Width, TextRenderer.MeasureText(column.HeaderText, grid_.Font).Width + 10);
 				column.Visible = !(name.StartsWith("A_") || name == "VIEWIDX");
-				column.ReadOnly = name == keyColumn || (calculatedTables.Contains(table.TableName) && !table.Columns.Contains("A_" + name));
+				column.ReadOnly = name == keyColumn || (calculatedTables.Contains(table.TableName) && !table.Columns.Contains("A_" + name))
+					|| (registeredTables.Contains(table.TableName) && registeredColumns.Contains(name));
 				// 行は表の順（表示順）のまま：見出しで並べ替えない（並べ替えると Mono のグリッドが次の入力で終わる）
 				column.SortMode = DataGridViewColumnSortMode.NotSortable;
 			}
