@@ -12,7 +12,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		public FormNinteiIryoHojinSelect(DataManager D_, string IsID_, bool isData_, bool isTarget_) : base(D_, IsID_, 0)
 		{
 			this.Text = "認定医療法人の選択";
-			SetList("S085A01", "C21<>0", "C20", "C21", "C21", "№", "C22", "名称");
+			SetList("S085A01", "C21<>0", "C20", "C21", "C20", "№", "C22", "名称");
 		}
 	}
 }

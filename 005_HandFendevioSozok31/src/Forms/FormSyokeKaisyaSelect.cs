@@ -12,7 +12,7 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 		public FormSyokeKaisyaSelect(DataManager D_, string IsID_, bool isData_, bool isTarget_) : base(D_, IsID_, 0)
 		{
 			this.Text = "認定承継会社の選択";
-			SetList("S082A01", "C21<>0", "C20", "C21", "C21", "№", "C22", "名称");
+			SetList("S082A01", "C21<>0", "C20", "C21", "C20", "№", "C22", "名称");
 		}
 	}
 }

@@ -13,8 +13,9 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			SetList("KSA0101", string.Empty, "C1", "C2", "C1", "№", "C17", "氏名");
 			// 贈与税の画面
 			SetCloseCases(22);
-			// 申告書は受贈者（受遺者の選択で足す）ごとに計算が作るので、ここでは足さない
+			// 申告書は受贈者（受遺者の選択で足す・消す・動かす）ごとに計算が作り、順も受贈者に倣うので、ここでは足さず、消さず、動かさない
 			buttonNew.Visible = false;
+			buttonDelete.Visible = buttonUp.Visible = buttonDown.Visible = false;
 		}
 	}
 }
