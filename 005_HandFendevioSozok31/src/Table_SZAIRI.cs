@@ -327,8 +327,8 @@ namespace Hand.Fendevio.Sozok31
                         }
                         SozokCommonCls.camelFormMDIBaseSozokSubForm.ShowDialog();
 
-                        // テーブル更新
-                        if (!this.D.IsReadOnly)
+                        // テーブル更新（OK のときだけ。キャンセルは財産の値のままで、同じ値を書き戻しても案件が変更ありになる）
+                        if (!this.D.IsReadOnly && SozokCommonCls.camelFormMDIBaseSozokSubForm.DialogResult == System.Windows.Forms.DialogResult.OK)
                         {
                             CalculateDefaultToTable.HISOZOK_POST(this.D);
 

@@ -47,12 +47,19 @@ namespace Hand.Fendevio.Lambda
 			this.ultraGrid1.Visible = false;
 			// 一覧で印の付いた人（クリックでも矢印キーでも替わる）を画面に出す
 			this.ultraGrid1.AfterSelectChange += (s, e) => ChangeCodeRow();
+			// 矢印キーで替えた人ではキーを一覧に残す（クリック・Enter で替えたときは画面の最初のセルへ）
+			this.ultraGrid1.KeyDown += (s, e) => isListKey = e.KeyCode != Keys.Enter;
+			this.ultraGrid1.MouseDown += (s, e) => isListKey = false;
 			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.ultraGrid1);
 		}
 
+		/// <summary>一覧で最後に押したのが矢印キーなど（Enter でない）キーか（クリックで false）</summary>
+		private bool isListKey;
+
 		/// <summary>
-		/// 一覧で選んだ人（行の C2）を表示する。入力中の値を確定できないときは替えない
+		/// 一覧で選んだ人（行の C2）を表示する。入力中の値を確定できないときは替えない。
+		/// 一覧のキーで替えたときは、画面の最初のセルに移った後でキーを一覧に戻す（続けて矢印キーで人を替えられる）
 		/// </summary>
 		private void ChangeCodeRow()
 		{
@@ -61,12 +68,15 @@ namespace Hand.Fendevio.Lambda
 			if (view == null || !view.Row.Table.Columns.Contains("C2")) return;
 			int code = Convert.ToInt32(view.Row["C2"]);
 			if (code == IsCode || !Before_ChangeKey(false)) return;
+			bool listKey = isListKey && ultraGrid1.ContainsFocus;
 			IsIndex = row.Index;
 			IsCode = code;
 			DBReDraw();
 			ReDraw();
 			MoveFirst();
 			StateChange();
+			// 各人の明細は一覧の後の処理でタブを替えてセルに移すので、その後で
+			if (listKey) BeginInvoke((MethodInvoker)delegate { ultraGrid1.Focus(); });
 		}
 
 		/// <summary>選んでいるタブのキー</summary>

@@ -7,12 +7,15 @@ namespace Hand.Fendevio.Sozok31
 {
 	/// <summary>
 	/// 記入画面からダイアログで開き、作業表（帳票キー formId_ に数字1文字を足した表）を表組で入力して、OK・キャンセルで閉じる画面の基本クラス。
-	/// 呼出し元は閉じた後に作業表を書き戻して計算する。キャンセルは開いてからの作業表の変更を戻す（戻した作業表を書き戻しても何も変わらない）
+	/// 呼出し元は閉じた後に作業表を書き戻して計算する。キャンセルは開いてからの作業表の変更と、案件の変更の有無（保存の可否）を戻す
+	/// （戻した作業表を書き戻しても何も変わらない）
 	/// </summary>
 	public class FormMDIBaseSozokSubTable : FormMDIBaseSozokSubForm
 	{
 		private TableGrids grids;
 		private string formId;
+		/// <summary>開いたときの案件の変更の有無（作業表に打つと変更ありになる）</summary>
+		private bool modified;
 
 		/// <summary>formId_ が空なら表組を置かない（画面の項目を行で置く画面）</summary>
 		public FormMDIBaseSozokSubTable(DataManager D_, string formId_) : base(D_)
@@ -54,9 +57,10 @@ namespace Hand.Fendevio.Sozok31
 			get { return grids == null ? new List<DataGridView>() : grids.Grids; }
 		}
 
-		/// <summary>開いたときの作業表を覚える（作業表は開く直前に作られることもある）</summary>
+		/// <summary>開いたときの作業表と案件の変更の有無を覚える（作業表は開く直前に作られることもある）</summary>
 		protected override void OnLoad(EventArgs e)
 		{
+			this.modified = D.Modified;
 			foreach (string name in TableGrids.GetTableNames(D.DataSet, formId)) D.DataSet.Tables[name].AcceptChanges();
 			base.OnLoad(e);
 		}
@@ -70,11 +74,14 @@ namespace Hand.Fendevio.Sozok31
 				try
 				{
 					foreach (string name in TableGrids.GetTableNames(D.DataSet, formId)) D.DataSet.Tables[name].RejectChanges();
+					D.Modified = this.modified;
 				}
 				finally
 				{
 					D.InvokeEvent = invoke;
 				}
+				// 戻した保存の可否を親画面に（ReDraw が知らせる。打ったときに画面が知らせている）
+				ReDraw();
 			}
 			base.OnFormClosed(e);
 		}
