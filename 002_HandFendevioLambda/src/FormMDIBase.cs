@@ -424,14 +424,20 @@ namespace Hand.Fendevio.Lambda
 			if (target != null) BeginInvoke((MethodInvoker)delegate { if (this.MdiParent == null || this.MdiParent.ActiveMdiChild == this) target.Focus(); });
 		}
 
-		/// <summary>窓のタブ・ツリー・メニューでこの画面を選んだ（前の画面を閉じて前に出たときも）：選んだ操作が終わってから、キーをカーソルのあるセル（表組の画面は見えているグリッドのいまのセル）に（Mono はタブか画面の最初の欄に置く）</summary>
+		/// <summary>窓のタブ・ツリー・メニューでこの画面を選んだ（前の画面を閉じて前に出たときも、ツールの開いた窓が閉じたときも）：選んだ操作が終わってから、キーをカーソルのあるセル（表組の画面は見えているグリッドのいまのセル）に（Mono はタブか画面の最初の欄に置く）</summary>
 		public void FocusActiveCell()
 		{
 			BeginInvoke((MethodInvoker)delegate
 			{
-				if (this.MdiParent == null || this.MdiParent.ActiveMdiChild != this || !this.MdiParent.ContainsFocus) return;
+				if (this.MdiParent == null || this.MdiParent.ActiveMdiChild != this) return;
+				// ほかの窓（開いているダイアログ）がキーを持てば取らない。どの窓も持たない（閉じたダイアログの後）か、隠れた窓（印刷の状況の窓）が持つときは取る
+				if (!this.MdiParent.ContainsFocus) foreach (Form form in Application.OpenForms) if (form.Visible && form.ContainsFocus) return;
 				Control target = (activeRow != null && activeRow.Visible) ? activeRow.Editor as Control : VisibleGrid();
+				TextBoxBase text = target as TextBoxBase;
+				int start = text == null ? 0 : text.SelectionStart, length = text == null ? 0 : text.SelectionLength;
 				if (target != null) target.Focus();
+				// カーソルは前の所に（Mono は、キーの無い間に文を入れ直したテキストボックスにキーが戻ると文全体を選び、打つと置き換わる）
+				if (text != null) text.Select(start, length);
 			});
 		}
 

@@ -102,6 +102,16 @@ namespace Hand.Fendevio.Lambda
 			this.isStarting = false;
 		}
 
+		/// <summary>
+		/// モーダルの窓（保存のファイルの選択・印刷プレビュー・バージョン情報など）が閉じて、この画面が使えるようになった：
+		/// キーを前の画面のカーソルのあるセルに（Mono は閉じた窓のキーをこの画面に戻さず、キーはどこにも行かない）
+		/// </summary>
+		protected override void OnEnabledChanged(EventArgs e)
+		{
+			base.OnEnabledChanged(e);
+			if (this.Enabled && this.ActiveMdiChild is FormMDIBase) ((FormMDIBase)this.ActiveMdiChild).FocusActiveCell();
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && components != null)

@@ -133,6 +133,13 @@ namespace Hand.Fendevio.Lambda.Controls
             base.OnEnter(e);
         }
 
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            // 出たことにされたまま（Mono は子画面をアクティブにするとき、キーを持ったリストにも Leave を出す）選び替えられたときも、そのセルに入り直す（出るときに書く）
+            if (!this.IsInput && cell != null && dataItem != null && this.SelectedIndex >= 0 && this.SelectedIndex < values.Count && values[this.SelectedIndex] != (dataItem.S ?? string.Empty)) this.IsInput = true;
+            base.OnSelectedIndexChanged(e);
+        }
+
         protected override void OnLeave(EventArgs e)
         {
             this.LeaveCell();

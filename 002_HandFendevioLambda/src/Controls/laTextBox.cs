@@ -172,11 +172,12 @@ namespace Hand.Fendevio.Lambda.Controls
             base.OnEnter(e);
         }
 
-        protected override void OnKeyPress(KeyPressEventArgs e)
+        protected override void OnTextChanged(EventArgs e)
         {
-            // 出たことにされたまま（Mono は子画面をアクティブにするとき、キーを持ったテキストボックスにも Leave を出す）打たれたときも、そのセルに入り直す
-            if (!this.IsInput && cell != null && dataItem != null) this.IsInput = true;
-            base.OnKeyPress(e);
+            // 出たことにされたまま（Mono は子画面をアクティブにするとき、キーを持ったテキストボックスにも Leave を出す）キーのあるセルの文を変えられたときも
+            // （打つ・BackSpace・Delete・ツールバーの切り取り・貼り付け）、そのセルに入り直す（出るときに書く）。出た後で隠して空にするのは入力ではない
+            if (!this.IsInput && this.Visible && this.Focused && cell != null && dataItem != null && this.Text != shown) this.IsInput = true;
+            base.OnTextChanged(e);
         }
 
         protected override void OnLeave(EventArgs e)
