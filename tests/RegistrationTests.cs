@@ -95,9 +95,7 @@ namespace Sozok31.Tests
 		{
 			using (var main = MainWindow.Start())
 			{
-				MainWindow.Click(main, "新規作成");
-				var db = (DB)MainWindow.Data(main).T;
-				var h = db.KSOZK11.NewKSOZK11Row(); h.VIEWIDX = 2; h.C1 = 1; h.C2 = 10; h.C11 = "太郎"; h.C49 = 0; db.KSOZK11.AddKSOZK11Row(h);
+				var db = NewCaseWithHeir(main, "C49");
 				object[] listed = null;
 				bool chosen = false;
 				MainWindow.OnNextModal(f =>
@@ -113,6 +111,15 @@ namespace Sozok31.Tests
 				Assert.True(chosen);
 				Assert.IsType<Table_S085F1>(main.ActiveMdiChild);
 			}
+		}
+
+		// 新しいデータに相続人 太郎（コード 10）を、特例の欄 column_（認定医療法人 C49・納税猶予 C40）を 0（該当）にして足す
+		internal static DB NewCaseWithHeir(FormMain main_, string column_)
+		{
+			MainWindow.Click(main_, "新規作成");
+			var db = (DB)MainWindow.Data(main_).T;
+			var h = db.KSOZK11.NewKSOZK11Row(); h.VIEWIDX = 2; h.C1 = 1; h.C2 = 10; h.C11 = "太郎"; h[column_] = (byte)0; db.KSOZK11.AddKSOZK11Row(h);
+			return db;
 		}
 
 		// 認定医療法人の選択画面 select_ の新規で、相続人 heir_ の医療法人 name_ を登録する
@@ -223,6 +230,30 @@ namespace Sozok31.Tests
 				}
 				Assert.Equal(new[] { "Two,First/1", "Two,First", "Two,First", "First,Two/0", "First,Two", "First,Two" }, seen);
 				Assert.Equal("データを削除します。実行してよろしいですか？", asked);
+			}
+		}
+
+		// 第８の４表の付表：選択画面の新規で登録した認定医療法人（太郎、C49=0）の行が付表にあり、打った金額を第８の４表が受ける。
+		// 付表は新しい行の入力を出さず、計算が書く相続人欄・法人欄は打てない
+		[Fact]
+		public void ARegisteredCorporationHasItsFuhyoRowAndTheSheetFollows()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseWithHeir(main, "C49");
+				MainWindow.OnNextModal(f =>
+				{
+					RegistrationTests.RegisterCorporation(f, "太郎", "甲医療法人");
+					FormsTests.FindButton(f, "選択(&S)").PerformClick();
+				});
+				MainWindow.Open(main, "S085F1_SHINK", "第８の４表の付表");
+				var grid = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
+				Assert.Equal(new object[] { "太郎", "甲医療法人" }, new[] { grid.Rows[0].Cells["C12"].Value, grid.Rows[0].Cells["C22"].Value });
+				Assert.False(grid.AllowUserToAddRows);
+				Assert.All(new[] { "C11", "C12", "C21", "C22" }, c => Assert.True(grid.Columns[c].ReadOnly));
+				Assert.True(FormsTests.Type(grid, 0, "C201", "3000000"));
+				MainWindow.Click(main, "再計算");
+				Assert.Equal(3000000m, db.S085001.Cast<DB.S085001Row>().Single(r => r.C11 == 10).C101);
 			}
 		}
 	}

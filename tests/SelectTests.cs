@@ -4,6 +4,8 @@ using Hand.Fendevio.Sozok31.FormSelectSub;
 using Hand.Fendevio.Lambda;
 using Hand.Fendevio.Sozok31;
 using Xunit;
+using System.Collections.Generic;
+using static Sozok31.Tests.FormsTests;
 
 namespace Sozok31.Tests
 {
@@ -143,6 +145,56 @@ namespace Sozok31.Tests
 				var r = (DB.KSA0101Row)((DB)MainWindow.Data(main).T).KSA0101.Select("C2=2")[0];
 				Assert.Equal(new object[] { false, 2, 1100000m, 3900000m, 485000m }, new object[] { offered, listed.Length, r.C105, r.C106, r.C109 });
 				MainWindow.Data(main).Modified = false;
+			}
+		}
+
+		// 贈与税の申告書の選択は選ぶだけ：申告書は受贈者（受遺者の選択）と消え・動くので、削除・上へ・下へは無い
+		[Fact]
+		public void TheGiftReturnListOffersNoDeleteNorMove()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				SelectTests.AddDonees(main, 2);
+				string[] offered = null;
+				MainWindow.OnNextModal(f => { offered = new[] { "削除(&D)", "上へ(&U)", "下へ(&W)" }.Where(b => FindButton(f, b) != null).ToArray(); f.Close(); });
+				MainWindow.Open(main, "Z00000_ZOUYO", "贈与税の申告書");
+				Assert.Empty(offered);
+				MainWindow.Data(main).Modified = false;
+			}
+		}
+
+		// 認定承継会社の一覧の№は一覧の順（C20）：Alpha を下へで 1 Beta・2 Alpha・3 Gamma、もう一度下へで 1 Beta・2 Gamma・3 Alpha、上へで元に戻る
+		[Fact]
+		public void TheCompanyListNumbersTheCompaniesInTheirOrder()
+		{
+			using (var main = MainWindow.Start())
+			{
+				// 納税猶予を受ける（C40=0）後継者の会社
+				var db = RegistrationTests.NewCaseWithHeir(main, "C40");
+				int key = 0;
+				foreach (var name in new[] { "Alpha", "Beta", "Gamma" })
+				{
+					var c = db.S082A01.NewS082A01Row();
+					c.VIEWIDX = c.C20 = c.C21 = ++key;
+					c.C11 = 10;
+					c.C22 = name;
+					db.S082A01.AddS082A01Row(c);
+				}
+				MainWindow.Open(main, "S08200_SHINK", "第8の2表");
+				var seen = new List<string>();
+				MainWindow.OnNextModal(select =>
+				{
+					var grid = Find<DataGridView>(select);
+					foreach (var move in new[] { "下へ(&W)", "下へ(&W)", "上へ(&U)" })
+					{
+						FindButton(select, move).PerformClick();
+						seen.Add(string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value)));
+					}
+					select.Close();
+				});
+				MainWindow.Click(main, "Tテキスト出力");
+				Assert.Equal(new[] { "1 Beta,2 Alpha,3 Gamma", "1 Beta,2 Gamma,3 Alpha", "1 Beta,2 Alpha,3 Gamma" }, seen);
 			}
 		}
 	}

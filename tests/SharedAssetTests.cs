@@ -54,5 +54,33 @@ namespace Sozok31.Tests
 				d.Modified = false;
 			}
 		}
+
+		// 変更の無い（保存した）案件で共有分割財産・被相続人の持分に持分を打ってキャンセル：案件は変更なしのまま（保存はできないまま）
+		[Fact]
+		public void ASharesDialogCancelledLeavesTheCaseUnchangedForSaving()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var list = DividedCase(main);
+				var d = MainWindow.Data(main);
+				list.ultraTabControl1.SelectedTab = list.ultraTabControl1.Tabs[0];
+				d.Modified = false;
+				MainWindow.OnNextModal(f => { Assert.True(Type(Find<DataGridView>(f), 0, "C112", "1")); FindButton(f, "キャンセル").PerformClick(); });
+				FindButton(list, "共有").PerformClick();
+				Application.DoEvents();
+				Assert.False(d.Modified || main.Toolbars.Tools["保存"].SharedProps.Enabled);
+				MainWindow.OnNextModal(f =>
+				{
+					var share = ((FormMDIBase)f).Row;
+					share.MoveFieldNo("SZAIRI_T_1_1_5");
+					((Control)share.Editor).Text = "1";
+					share.ExecuteLeaveCell();
+					FindButton(f, "キャンセル").PerformClick();
+				});
+				FindButton(list, "被相続人の持分").PerformClick();
+				Application.DoEvents();
+				Assert.False(d.Modified || main.Toolbars.Tools["保存"].SharedProps.Enabled);
+			}
+		}
 	}
 }
