@@ -43,6 +43,21 @@ namespace Hand.Fendevio.Sozok31
 			}
 		}
 
+		/// <summary>登録 registered_ の相続人（C11）と会社（C21）の組で、付表 table_ にまだ行の無いものの行を表示順の最後に足す（第８の４表の付表も）</summary>
+		internal static void AddRegisteredRows(DataTable table_, DataRow[] registered_)
+		{
+			foreach (DataRow item in registered_)
+			{
+				if (table_.Select("C11=" + item["C11"].ToString() + " AND C21=" + item["C21"].ToString()).Length > 0) continue;
+				DataRow row = table_.NewRow();
+				object max = table_.Compute("MAX(VIEWIDX)", null);
+				row["VIEWIDX"] = max is DBNull ? 1 : (int)max + 1;
+				row["C11"] = item["C11"];
+				row["C21"] = item["C21"];
+				table_.Rows.Add(row);
+			}
+		}
+
 		public void Calculate(DataManager D, EventArgs eventArgs_)
 		{
 			DataTable table = (D.T as DB).Tables[camelTableName];
@@ -55,16 +70,7 @@ namespace Hand.Fendevio.Sozok31
 					filter1 += " AND C11<>" + ((DB.KSOZK11Row)item).C2.ToString();
 				}
 				// 会社の登録表でこの付表（C57）に登録した相続人と会社の組で、まだ行の無いものの行を足す
-				foreach (DataRow item in (D.T as DB).Tables[camelKaisyaTableName].Select("C57='" + FuhyoName + "' AND C11<>0 AND C21<>0", "C11,C20"))
-				{
-					if (table.Select("C11=" + item["C11"].ToString() + " AND C21=" + item["C21"].ToString()).Length > 0) continue;
-					DataRow row = table.NewRow();
-					object max = table.Compute("MAX(VIEWIDX)", null);
-					row["VIEWIDX"] = max is DBNull ? 1 : (int)max + 1;
-					row["C11"] = item["C11"];
-					row["C21"] = item["C21"];
-					table.Rows.Add(row);
-				}
+				AddRegisteredRows(table, (D.T as DB).Tables[camelKaisyaTableName].Select("C57='" + FuhyoName + "' AND C11<>0 AND C21<>0", "C11,C20"));
 				foreach (DataRow item in table.Select("C11<>0" + filter1))
 				{
 					table.Rows.Remove(item);

@@ -247,18 +247,8 @@ namespace Hand.Fendevio.Sozok31
 
 				CalculateDefault.DeleteInitDBRows(D, "S085F11", filter1);
 
-				// 認定医療法人の登録（S085A01）の相続人と医療法人の組で、まだ行の無いものの行を足す（第８の２表の付表の CalculateS082Fuhyo と同じ）
-				foreach (DataRow item in (D.T as DB).S085A01.Select("C11<>0 AND C21<>0", "C11,C20"))
-				{
-					rowS085A01 = item as DB.S085A01Row;
-					if ((D.T as DB).S085F11.Select("C11=" + rowS085A01.C11.ToString() + " AND C21=" + rowS085A01.C21.ToString()).Length > 0) continue;
-					row = (D.T as DB).S085F11.NewS085F11Row();
-					object max = (D.T as DB).S085F11.Compute("MAX(VIEWIDX)", null);
-					row.VIEWIDX = max is DBNull ? 1 : (int)max + 1;
-					row.C11 = rowS085A01.C11;
-					row.C21 = rowS085A01.C21;
-					(D.T as DB).S085F11.AddS085F11Row(row);
-				}
+				// 認定医療法人の登録（S085A01）の相続人と医療法人の組で、まだ行の無いものの行を足す（第８の２表の付表と同じ）
+				CalculateS082Fuhyo.AddRegisteredRows((D.T as DB).S085F11, (D.T as DB).S085A01.Select("C11<>0 AND C21<>0", "C11,C20"));
 
 				foreach (DataRow item in (D.T as DB).S085F11.Select(string.Empty, "C10,C20"))
 				{
