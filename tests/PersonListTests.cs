@@ -42,7 +42,7 @@ namespace Sozok31.Tests
 		}
 
 		// 修正の案件の人の一覧（第8の4表（修正）。相続人等の C49 が 0 の花子・一郎）で矢印キーを押すと人が替わり、キーは一覧に残る
-		// （下・上で一郎・花子）。Enter は次の人の最初のセルへ
+		// （下・上で一郎・花子）。Enter は次の人の最初のセルへ。最後の人（替わる人の無いとき）の Enter もその人の最初のセルへ
 		[Fact]
 		public void TheArrowKeysInAPersonListWalkThePersonsAndTheListKeepsThem()
 		{
@@ -59,9 +59,13 @@ namespace Sozok31.Tests
 				var shown = new[] { Keys.Down, Keys.Up }.Select(key => { Press(form, key); return form.IsCode; }).ToArray();
 				Assert.Equal(new[] { codes[1], codes[0] }, shown);
 				Assert.True(grid.Focused);
-				Press(form, Keys.Enter);
-				Assert.Equal(codes[1], form.IsCode);
-				Assert.True(((Control)form.Row.Editor).Focused);
+				foreach (var again in new[] { false, true })
+				{
+					if (again) grid.Focus();
+					Press(form, Keys.Enter);
+					Assert.Equal(codes[1], form.IsCode);
+					Assert.True(((Control)form.Row.Editor).Focused);
+				}
 				MainWindow.Data(main).Modified = false;
 			}
 		}

@@ -64,9 +64,6 @@ namespace Sozok31.Tests
 					});
 					MainWindow.Click(main, "Tテキスト出力");
 					bool saveOn = main.Toolbars.Tools["保存"].SharedProps.Enabled;
-					// 第８の２表は開いたまま、カーソルは新しい行の入力の上
-					var sheet = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
-					sheet.CurrentCell = sheet.Rows[sheet.NewRowIndex].Cells[0];
 					var company = db.S082A01.Cast<DB.S082A01Row>().Single();
 					Assert.Equal(new object[] { heir, "甲株式会社" }, new object[] { company.C11, company.C22 });
 					Assert.True(saveOn);
@@ -136,6 +133,22 @@ namespace Sozok31.Tests
 				FormsTests.FindButton(registration, "登録(&O)").PerformClick();
 			}));
 			FormsTests.FindButton(select_, "新規(&N)").PerformClick();
+		}
+
+		// 選択画面 select_ の削除を押し、出た確認 answer_ に答える（閉じる）
+		static void Delete(Form select_, Action<Form> answer_)
+		{
+			var question = new Timer { Interval = 200 };
+			question.Tick += (s, e) =>
+			{
+				var m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && x != select_);
+				if (m == null) return;
+				question.Stop();
+				answer_(m);
+			};
+			question.Start();
+			FindButton(select_, "削除(&D)").PerformClick();
+			question.Dispose();
 		}
 
 		// 認定承継会社の登録（第８の２表の選択画面の新規）：キャンセルした登録画面は案件に何も書かず（外した相続人も戻る）、次の新規も空の会社1件から。
@@ -210,18 +223,7 @@ namespace Sozok31.Tests
 						grid.CurrentCell = grid.Rows[seen.Count == 0 ? 0 : 1].Cells[0];
 						FindButton(select, move).PerformClick();
 						seen.Add(names() + "/" + grid.CurrentRow.Index);
-						var question = new Timer { Interval = 200 };
-						question.Tick += (s, e) =>
-						{
-							var m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && x != select);
-							if (m == null) return;
-							question.Stop();
-							asked = m.Controls.OfType<Label>().First().Text;
-							m.Close();
-						};
-						question.Start();
-						FindButton(select, "削除(&D)").PerformClick();
-						question.Dispose();
+						Delete(select, m => { asked = m.Controls.OfType<Label>().First().Text; m.Close(); });
 						seen.Add(names());
 						select.Close();
 					});
@@ -234,7 +236,7 @@ namespace Sozok31.Tests
 		}
 
 		// 第８の４表の付表：選択画面の新規で登録した認定医療法人（太郎、C49=0）の行が付表にあり、打った金額を第８の４表が受ける。
-		// 付表は新しい行の入力を出さず、計算が書く相続人欄・法人欄は打てない
+		// 付表は新しい行の入力を出さず、計算が書く相続人欄・法人欄は打てない。選択画面で医療法人を削除すると、付表の行も第８の４表の金額も無くなる
 		[Fact]
 		public void ARegisteredCorporationHasItsFuhyoRowAndTheSheetFollows()
 		{
@@ -254,6 +256,17 @@ namespace Sozok31.Tests
 				Assert.True(FormsTests.Type(grid, 0, "C201", "3000000"));
 				MainWindow.Click(main, "再計算");
 				Assert.Equal(3000000m, db.S085001.Cast<DB.S085001Row>().Single(r => r.C11 == 10).C101);
+				MainWindow.OnNextModal(select =>
+				{
+					Delete(select, m => FormsTests.FindButton(m, "&OK").PerformClick());
+					select.Close();
+				});
+				MainWindow.Click(main, "Tテキスト出力");
+				MainWindow.Click(main, "再計算");
+				Assert.Empty(db.S085A01);
+				Assert.Empty(db.S085F11);
+				Assert.Equal(0m, db.S085001.Cast<DB.S085001Row>().Single(r => r.C11 == 10).C101);
+				MainWindow.Data(main).Modified = false;
 			}
 		}
 	}

@@ -127,6 +127,27 @@ namespace Sozok31.Tests
 			}
 		}
 
+		// 第8の3表の項目のタブ：相続人のリスト（先頭は空の選択肢）で選んだ相続人は、Enter で次のセルに移っても残る
+		[Fact]
+		public void AnHeirPickedInAListCellStaysWhenEnterMovesOn()
+		{
+			using (var main = MainWindow.Start())
+			{
+				RegistrationTests.NewCaseWithHeir(main, "C47");
+				MainWindow.Open(main, "S08400_SHINK", "第8の3表");
+				var form = (FormMDIBaseTable)main.ActiveMdiChild;
+				form.IsSelectTab = form.TableNames.Count;
+				form.MoveFieldNo("S08400_T_1_1_11");
+				var list = (ComboBox)form.Row.Editor;
+				list.SelectedItem = "太郎";
+				typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new KeyEventArgs(Keys.Enter) });
+				Application.DoEvents();
+				Assert.NotSame(list, form.Row.Editor);
+				Assert.Equal("10", MainWindow.Data(main)["S08400_T_1_1_11"].S);
+				MainWindow.Data(main).Modified = false;
+			}
+		}
+
 		// 取引相場のない株式の 土地：Enter・Tab は C68 → 会社名 → 会社名（続き）→ 株主の一覧、Shift は同じ道を戻る。一覧の C16 に打った値は C15 から計算し直されない
 		[Fact]
 		public void EnterAndTabReachTheCompanyNameAndATypedC16Stands()

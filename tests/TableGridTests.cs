@@ -33,6 +33,24 @@ namespace Sozok31.Tests
 			}
 		}
 
+		// 計算が相続人ごとに行を作る表（第8の4表）は新しい行の入力を出さない。利用者が行を作る表（第13表の債務・葬式費用）は出し、計算が作る第13表の S130003 は出さない
+		[Fact]
+		public void OnlyTheTablesWhoseRowsTheUserMakesOfferANewRowLine()
+		{
+			using (var main = MainWindow.Start())
+			{
+				RegistrationTests.NewCaseWithHeir(main, "C49");
+				var lines = new System.Collections.Generic.List<bool>();
+				foreach (var form in new[] { new[] { "S08500_SHINK", "第8の4表" }, new[] { "S13000_SHINK", "第13表" } })
+				{
+					MainWindow.Open(main, form[0], form[1]);
+					lines.AddRange(FormsTests.Find<TabControl>(main.ActiveMdiChild).TabPages.Cast<TabPage>().Select(p => p.Controls[0]).OfType<DataGridView>().Select(g => g.AllowUserToAddRows));
+				}
+				Assert.Equal(new[] { false, false, false, true, true, false, true }, lines);
+				MainWindow.Data(main).Modified = false;
+			}
+		}
+
 		// 長男の算出税額に入って何も打たずに出ても上書入力にならず、あん分割合を 0.4 にすると相続税の総額 770 万円の 0.4 に計算し直す
 		[Fact]
 		public void AComputedCellOnlyEnteredAndLeftStillFollowsTheCalculation()

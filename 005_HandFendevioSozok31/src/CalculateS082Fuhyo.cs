@@ -8,7 +8,7 @@ namespace Hand.Fendevio.Sozok31
 	/// <summary>
 	/// 第８の２表の付表１～３（S082F11～S082F31）と第８の２の２表の付表１・２（S082211・S082221）の計算。
 	/// 行は相続人（C11）と会社（C21、会社の登録表の C21）の組ごとにあり、S085F1 と同じく
-	/// 納税猶予の適用者（KSOZK11 の適用欄が 0）でなくなった相続人の行を削除し、相続人欄（C10～C12）と
+	/// 納税猶予の適用者（KSOZK11 の適用欄が 0）でなくなった相続人の行と登録から消えた会社の行を削除し、相続人欄（C10～C12）と
 	/// 会社欄（C20～C22）を引き直す。会社の登録表でこの付表に登録した組の行はここで足す。付表の金額はすべて入力値で、他の表から計算で求める欄はない。
 	/// </summary>
 	public abstract class CalculateS082Fuhyo : ICalculate
@@ -58,6 +58,15 @@ namespace Hand.Fendevio.Sozok31
 			}
 		}
 
+		/// <summary>登録 registered_ から消えた会社（C21）の付表 table_ の行を削除する（第８の４表の付表も）</summary>
+		internal static void RemoveUnregisteredRows(DataTable table_, DataTable registered_)
+		{
+			foreach (DataRow item in table_.Select())
+			{
+				if (registered_.Select("C21=" + item["C21"].ToString()).Length == 0) table_.Rows.Remove(item);
+			}
+		}
+
 		public void Calculate(DataManager D, EventArgs eventArgs_)
 		{
 			DataTable table = (D.T as DB).Tables[camelTableName];
@@ -69,7 +78,8 @@ namespace Hand.Fendevio.Sozok31
 				{
 					filter1 += " AND C11<>" + ((DB.KSOZK11Row)item).C2.ToString();
 				}
-				// 会社の登録表でこの付表（C57）に登録した相続人と会社の組で、まだ行の無いものの行を足す
+				// 削除した会社の行は削除し、会社の登録表でこの付表（C57）に登録した相続人と会社の組で、まだ行の無いものの行を足す
+				RemoveUnregisteredRows(table, (D.T as DB).Tables[camelKaisyaTableName]);
 				AddRegisteredRows(table, (D.T as DB).Tables[camelKaisyaTableName].Select("C57='" + FuhyoName + "' AND C11<>0 AND C21<>0", "C11,C20"));
 				foreach (DataRow item in table.Select("C11<>0" + filter1))
 				{

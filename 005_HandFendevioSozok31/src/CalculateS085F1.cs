@@ -247,15 +247,16 @@ namespace Hand.Fendevio.Sozok31
 
 				CalculateDefault.DeleteInitDBRows(D, "S085F11", filter1);
 
-				// 認定医療法人の登録（S085A01）の相続人と医療法人の組で、まだ行の無いものの行を足す（第８の２表の付表と同じ）
+				// 登録から消えた医療法人の行は削除し、認定医療法人の登録（S085A01）の相続人と医療法人の組で、まだ行の無いものの行を足す（第８の２表の付表と同じ）
+				CalculateS082Fuhyo.RemoveUnregisteredRows((D.T as DB).S085F11, (D.T as DB).S085A01);
 				CalculateS082Fuhyo.AddRegisteredRows((D.T as DB).S085F11, (D.T as DB).S085A01.Select("C11<>0 AND C21<>0", "C11,C20"));
 
 				foreach (DataRow item in (D.T as DB).S085F11.Select(string.Empty, "C10,C20"))
 				{
 					row = item as DB.S085F11Row;
 					rowKSOZK11 = CalculateCommon.IsKSOZK11Row(D, row.C11);
-					// The detail row is looked up by C21, and its values overwrite C20 to C52; a
-					// missing lookup zeroes the keys instead of deleting the row.
+					// The detail row is looked up by C21, and its values overwrite C20 to C52 (rows
+					// whose C21 is no longer registered were deleted above).
 					rowS085A01 = CalculateCommon.IsS085A01Row(D, row.C21);
 
 					if (rowKSOZK11 != null)

@@ -135,8 +135,9 @@ namespace Hand.Fendevio.Lambda.Controls
 
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
-            // 出たことにされたまま（Mono は子画面をアクティブにするとき、キーを持ったリストにも Leave を出す）選び替えられたときも、そのセルに入り直す（出るときに書く）
-            if (!this.IsInput && cell != null && dataItem != null && this.SelectedIndex >= 0 && this.SelectedIndex < values.Count && values[this.SelectedIndex] != (dataItem.S ?? string.Empty)) this.IsInput = true;
+            // 出たことにされたまま（Mono は子画面をアクティブにするとき、キーを持ったリストにも Leave を出す）選び替えられたときも、そのセルに入り直す（出るときに書く）。
+            // 次のセルに移って隠したリストの文字を消したとき（Mono は空の選択肢を選ぶ）は入り直さない
+            if (!this.IsInput && this.Visible && cell != null && dataItem != null && this.SelectedIndex >= 0 && this.SelectedIndex < values.Count && values[this.SelectedIndex] != (dataItem.S ?? string.Empty)) this.IsInput = true;
             base.OnSelectedIndexChanged(e);
         }
 

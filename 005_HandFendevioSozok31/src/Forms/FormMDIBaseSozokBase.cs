@@ -48,8 +48,8 @@ namespace Hand.Fendevio.Lambda
 			// 一覧で印の付いた人（クリックでも矢印キーでも替わる）を画面に出す
 			this.ultraGrid1.AfterSelectChange += (s, e) => ChangeCodeRow();
 			// 矢印キーで替えた人ではキーを一覧に残す（クリック・Enter で替えたときは画面の最初のセルへ）
-			this.ultraGrid1.KeyDown += (s, e) => isListKey = e.KeyCode != Keys.Enter;
-			this.ultraGrid1.MouseDown += (s, e) => isListKey = false;
+			this.ultraGrid1.KeyDown += (s, e) => { isListKey = e.KeyCode != Keys.Enter; if (!isListKey) BeginInvoke((MethodInvoker)MoveFirstFromList); };
+			this.ultraGrid1.MouseDown += (s, e) => { isListKey = false; if (ultraGrid1.DisplayLayout.UIElement.ElementFromPoint(e.Location) is RowUIElement) BeginInvoke((MethodInvoker)MoveFirstFromList); };
 			this.Controls.Add(this.panel1);
 			this.Controls.Add(this.ultraGrid1);
 		}
@@ -77,6 +77,15 @@ namespace Hand.Fendevio.Lambda
 			StateChange();
 			// 各人の明細は一覧の後の処理でタブを替えてセルに移すので、その後で
 			if (listKey) BeginInvoke((MethodInvoker)delegate { ultraGrid1.Focus(); });
+		}
+
+		/// <summary>
+		/// Enter・クリックで人が替わらなかった（最後の人で Enter・表示中の人をクリック）ときも、キーを画面の最初のセルへ移す
+		/// （人が替わったときは ChangeCodeRow がキーを画面に移している）
+		/// </summary>
+		private void MoveFirstFromList()
+		{
+			if (ultraGrid1.ContainsFocus) MoveFirst();
 		}
 
 		/// <summary>選んでいるタブのキー</summary>

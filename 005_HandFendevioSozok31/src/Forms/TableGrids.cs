@@ -25,6 +25,10 @@ namespace Hand.Fendevio.Sozok31
 		/// 新しい行の入力は無く（登録の画面と同じ）、計算が書く相続人欄・会社欄（registeredColumns）は表示だけ</summary>
 		private static readonly List<string> registeredTables = new List<string> { "S082F11", "S082F21", "S082F31", "S082211", "S082221", "S085F11" };
 		private static readonly List<string> registeredColumns = new List<string> { "C10", "C11", "C12", "C20", "C21", "C22", "C51", "C52" };
+		/// <summary>計算（修正申告の変換）が相続人ごと・決まった行（表示順）ごとに行を作る表：新しい行の入力は無い（打った行は計算が読まないか、消して作り直すので）。行のセルは入力できる</summary>
+		private static readonly List<string> calculatedRowTables = new List<string> { "S010F21", "S010S01", "S030001", "S030S01", "S040001", "S040002", "S040F01", "S040F02", "S050F11",
+			"S070001", "S070002", "S080002", "S082001", "S082002", "S082003", "S082201", "S082202", "S082203", "S083001", "S083S01", "S085001", "S085002", "S085003", "S088S01",
+			"S090002", "S100002", "S110001", "S112001", "S112002", "S112003", "S11F101", "S11F201", "S11F211", "S11F231", "S11F232", "S120001", "S130003", "S140002", "S150001", "SZASUM1" };
 
 		/// <summary>セルの値を表に書いた後</summary>
 		public event EventHandler Edited;
@@ -73,8 +77,9 @@ namespace Hand.Fendevio.Sozok31
 			grid.AutoGenerateColumns = true;
 			grid.RowHeadersVisible = false;
 			grid.AllowUserToDeleteRows = false;
-			// 明細（VIEWIDX のある表）だけ行を足せる。キーで選ぶ画面の最初の表（レコードの表）は足さない（レコードは選択画面の新規で作る）。登録から行を作る付表も足さない
-			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX") && (keyColumn.Length == 0 || grids.Count > 0) && !calculatedTables.Contains(table.TableName) && !registeredTables.Contains(table.TableName);
+			// 明細（VIEWIDX のある表）だけ行を足せる。キーで選ぶ画面の最初の表（レコードの表）は足さない（レコードは選択画面の新規で作る）。登録から行を作る付表・計算が行を作る表も足さない
+			grid.AllowUserToAddRows = table.Columns.Contains("VIEWIDX") && (keyColumn.Length == 0 || grids.Count > 0) && !calculatedTables.Contains(table.TableName) && !registeredTables.Contains(table.TableName)
+				&& !calculatedRowTables.Contains(table.TableName);
 			DataView view = new GridView(table, RowFilter(table), table.Columns.Contains("VIEWIDX") ? "VIEWIDX" : string.Empty);
 			// 新しい行の入力で足す行には、足したときにキーと表示順を入れる（表示順の無い行は表示順の並びの先頭に動き、Mono のグリッドが行を作り直し続けて終わる）
 			if (grid.AllowUserToAddRows) view.ListChanged += (s, e) => { if (e.ListChangedType == ListChangedType.ItemAdded && e.NewIndex < view.Count && view[e.NewIndex].IsNew) SetNewRow(view[e.NewIndex]); };
