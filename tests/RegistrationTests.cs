@@ -42,9 +42,8 @@ namespace Sozok31.Tests
 						Assert.True(FormsTests.Type(FormsTests.Find<DataGridView>(main.ActiveMdiChild), 0, "C40", c40_));
 					};
 					claims("0");
-					// 登録画面の相続人は前に選んだ長男（項目は案件に残る）。保存してから、会社の名称と付表だけを打って登録すると、選択画面を閉じたときには保存が押せる（打った値は登録まで案件に書かない）
+					// 保存してから、登録画面で相続人（長男）を選び、会社の名称と付表を打って登録すると、選択画面を閉じたときには保存が押せる
 					var heir = db.KSOZK11.Select("C11='相続　一郎'")[0]["C2"];
-					d["S082A0_T_1_1_11"].SS = heir.ToString();
 					d.FilePath = file;
 					MainWindow.Click(main, "保存");
 					Assert.False(main.Toolbars.Tools["保存"].SharedProps.Enabled);
@@ -55,6 +54,7 @@ namespace Sozok31.Tests
 						{
 							var dialog = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
 							var grid = FormsTests.Find<DataGridView>(dialog);
+							PickHeir(dialog, "S082A0_T_1_1_11", "相続　一郎");
 							FormsTests.Type(grid, 0, "C22", "甲株式会社");
 							FormsTests.Type(grid, 0, "C57", "付表１");
 							FormsTests.FindButton(dialog, "登録(&O)").PerformClick();
@@ -125,14 +125,22 @@ namespace Sozok31.Tests
 			select_.BeginInvoke((Action)(() =>
 			{
 				var registration = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
-				var row = FormsTests.Find<Hand.Fendevio.Lambda.Controls.Row>(registration);
-				row.MoveFieldNo("S085A0_T_1_1_12");
-				((ComboBox)row.Editor).SelectedItem = heir_;
-				row.ExecuteLeaveCell();
+				PickHeir(registration, "S085A0_T_1_1_12", heir_);
 				FormsTests.Type(FormsTests.Find<DataGridView>(registration), 0, "C22", name_);
 				FormsTests.FindButton(registration, "登録(&O)").PerformClick();
 			}));
 			FormsTests.FindButton(select_, "新規(&N)").PerformClick();
+		}
+
+		// 登録画面 registration_ の相続人の項目 field_ に出ている人を返し、heir_ を選ぶ
+		static string PickHeir(Form registration_, string field_, string heir_)
+		{
+			var row = FormsTests.Find<Hand.Fendevio.Lambda.Controls.Row>(registration_);
+			row.MoveFieldNo(field_);
+			string shown = ((ComboBox)row.Editor).Text;
+			((ComboBox)row.Editor).SelectedItem = heir_;
+			row.ExecuteLeaveCell();
+			return shown;
 		}
 
 		// 選択画面 select_ の削除を押し、出た確認 answer_ に答える（閉じる）
@@ -151,8 +159,8 @@ namespace Sozok31.Tests
 			question.Dispose();
 		}
 
-		// 認定承継会社の登録（第８の２表の選択画面の新規）：キャンセルした登録画面は案件に何も書かず（外した相続人も戻る）、次の新規も空の会社1件から。
-		// 登録すると、登録画面の相続人（長男、納税猶予 C40=0）の会社になる
+		// 認定承継会社の登録（第８の２表の選択画面の新規）：キャンセルした登録画面は案件に何も書かず、次の新規も空の会社1件・相続人なしから。
+		// 登録すると、登録画面で選んだ相続人（長男、納税猶予 C40=0）の会社になる
 		[Fact]
 		public void ACancelledRegistrationWritesNothingAndTheNextNewOneStartsEmpty()
 		{
@@ -162,7 +170,6 @@ namespace Sozok31.Tests
 				var db = (DB)d.T;
 				var heir = (DB.KSOZK11Row)db.KSOZK11.Select("C11='相続　一郎'")[0];
 				heir.C40 = 0;
-				d["S082A0_T_1_1_11"].SS = heir.C2.ToString();
 				var shown = new List<string>();
 				MainWindow.Open(main, "S08200_SHINK", "第8の2表");
 				foreach (var button in new[] { "キャンセル", "登録(&O)" })
@@ -173,16 +180,8 @@ namespace Sozok31.Tests
 						{
 							var dialog = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
 							var grid = FormsTests.Find<DataGridView>(dialog);
-							shown.Add(grid.Rows.Count + grid.Rows[0].Cells["C22"].Value.ToString());
+							shown.Add(grid.Rows.Count + grid.Rows[0].Cells["C22"].Value.ToString() + PickHeir(dialog, "S082A0_T_1_1_11", "相続　一郎"));
 							FormsTests.Type(grid, 0, "C22", "甲株式会社");
-							if (button == "キャンセル")
-							{
-								// キャンセルする登録画面では相続人も外す
-								var row = FormsTests.Find<Hand.Fendevio.Lambda.Controls.Row>(dialog);
-								row.MoveFieldNo("S082A0_T_1_1_11");
-								((ComboBox)row.Editor).SelectedIndex = 0;
-								row.ExecuteLeaveCell();
-							}
 							FormsTests.FindButton(dialog, button).PerformClick();
 						}));
 						FormsTests.FindButton(select, "新規(&N)").PerformClick();
@@ -266,6 +265,47 @@ namespace Sozok31.Tests
 				Assert.Empty(db.S085A01);
 				Assert.Empty(db.S085F11);
 				Assert.Equal(0m, db.S085001.Cast<DB.S085001Row>().Single(r => r.C11 == 10).C101);
+				MainWindow.Data(main).Modified = false;
+			}
+		}
+
+		// 認定医療法人の変更：登録画面の相続人はその法人の相続人（太郎、後から登録した乙の次郎ではない）。次郎を選んで登録すると法人は次郎のものになり、
+		// 付表の行も打った金額ごと次郎に移って、第８の４表の金額も次郎に付く
+		[Fact]
+		public void AChangedCorporationShowsItsOwnHeirAndFollowsTheHeirPickedThere()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = NewCaseWithHeir(main, "C49");
+				var h = db.KSOZK11.NewKSOZK11Row(); h.VIEWIDX = 3; h.C1 = 2; h.C2 = 20; h.C11 = "次郎"; h.C49 = 0; db.KSOZK11.AddKSOZK11Row(h);
+				MainWindow.OnNextModal(f =>
+				{
+					RegisterCorporation(f, "太郎", "甲医療法人");
+					RegisterCorporation(f, "次郎", "乙医療法人");
+					FindButton(f, "選択(&S)").PerformClick();
+				});
+				MainWindow.Open(main, "S085F1_SHINK", "第８の４表の付表");
+				var grid = Find<DataGridView>(main.ActiveMdiChild);
+				Assert.True(FormsTests.Type(grid, grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["C22"].Value == "甲医療法人").Index, "C201", "3000000"));
+				string shown = null;
+				MainWindow.OnNextModal(select =>
+				{
+					select.BeginInvoke((Action)(() =>
+					{
+						var registration = Application.OpenForms.Cast<Form>().Last(x => x.Modal);
+						shown = PickHeir(registration, "S085A0_T_1_1_12", "次郎");
+						FindButton(registration, "登録(&O)").PerformClick();
+					}));
+					Find<DataGridView>(select).CurrentCell = Find<DataGridView>(select).Rows[0].Cells[0];
+					FindButton(select, "変更(&E)").PerformClick();
+					select.Close();
+				});
+				MainWindow.Click(main, "Tテキスト出力");
+				MainWindow.Click(main, "再計算");
+				Assert.Equal("太郎", shown);
+				Assert.Equal(20, db.S085A01.Cast<DB.S085A01Row>().Single(r => r.C22 == "甲医療法人").C11);
+				Assert.Equal(new[] { "20/乙医療法人/0", "20/甲医療法人/3000000" }, db.S085F11.Cast<DB.S085F11Row>().Select(r => r.C11 + "/" + r.C22 + "/" + r.C201.ToString("0")).OrderBy(x => x));
+				Assert.Equal(new[] { 0m, 3000000m }, db.S085001.Cast<DB.S085001Row>().OrderBy(r => r.C11).Select(r => r.C101));
 				MainWindow.Data(main).Modified = false;
 			}
 		}

@@ -48,7 +48,7 @@ namespace Sozok31.Tests
 				});
 				FindButton(list, "被相続人の持分").PerformClick();
 				Assert.Equal(30000000m, land.C124);
-				var eleventh = db.S110001.Cast<DB.S110001Row>().OrderBy(r => r.C1).Select(r => r.C10 + "/" + r.C11);
+				var eleventh = db.S110001.Cast<DB.S110001Row>().Where(r => r.C2 != 0).OrderBy(r => r.C1).Select(r => r.C10 + "/" + r.C11);
 				Assert.Equal(new[] { "相続　花子/30000000", "相続　一郎/40000000" }, eleventh);
 				Assert.Equal(3200000m, d["S02000_T_2_1_1"].C);
 				d.Modified = false;

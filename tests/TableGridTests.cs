@@ -51,6 +51,24 @@ namespace Sozok31.Tests
 			}
 		}
 
+		// 第11表の人の無い空の行（新しいデータで 15 行に足した行）に打って確定しても、計算はその行を消さず（プログラムは落ちない）、打った値も空の行も残る
+		[Fact]
+		public void AValueTypedIntoABlankRowOfTheEleventhTableStays()
+		{
+			using (var main = MainWindow.Start())
+			{
+				var db = (DB)FormsTests.GoalCase(main).T;
+				MainWindow.Open(main, "S11000_SHINK", "第11表");
+				var grid = FormsTests.Find<DataGridView>(main.ActiveMdiChild);
+				int rows = db.S110001.Count;
+				int blank = grid.Rows.Cast<DataGridViewRow>().First(r => r.DataBoundItem is System.Data.DataRowView v && (int)v["C2"] == 0).Index;
+				Assert.True(FormsTests.Type(grid, blank, "C12", "42"));
+				Assert.Equal(rows, db.S110001.Count);
+				Assert.Equal(42m, db.S110001.Cast<DB.S110001Row>().Single(r => r.C2 == 0 && r.C12 != 0).C12);
+				MainWindow.Data(main).Modified = false;
+			}
+		}
+
 		// 長男の算出税額に入って何も打たずに出ても上書入力にならず、あん分割合を 0.4 にすると相続税の総額 770 万円の 0.4 に計算し直す
 		[Fact]
 		public void AComputedCellOnlyEnteredAndLeftStillFollowsTheCalculation()

@@ -501,26 +501,26 @@ namespace Hand.Fendevio.Sozok31
 
         /// <summary>
         /// 認定承継会社（S082A01）の登録画面の作業表を作る。新規（Mode_＝0）は空の会社1件、
-        /// 変更（1）は会社 C21_ の写し（無ければ例外で、呼出し元は画面を開かない）
+        /// 変更（1）は会社 C21_ の写し（無ければ例外で、呼出し元は画面を開かない）。登録画面の相続人の項目は、新規は空、変更はその会社の相続人（C11）
         /// </summary>
         public static void MakeWorkTable_S082A01(DataManager D, int Mode_, int C21_)
         {
-            MakeRegisteredWorkTable(D, "S082A01", Mode_, C21_);
+            MakeRegisteredWorkTable(D, "S082A01", "S082A0_T_1_1_11", Mode_, C21_);
         }
 
         /// <summary>第８の２表の認定承継会社（S0822A1）の登録画面の作業表を作る（MakeWorkTable_S082A01 と同じ）</summary>
         public static void MakeWorkTable_S0822A1(DataManager D, int Mode_, int C21_)
         {
-            MakeRegisteredWorkTable(D, "S0822A1", Mode_, C21_);
+            MakeRegisteredWorkTable(D, "S0822A1", "S0822A_T_1_1_11", Mode_, C21_);
         }
 
         /// <summary>第８の５表の認定医療法人（S085A01）の登録画面の作業表を作る（MakeWorkTable_S082A01 と同じ）</summary>
         public static void MakeWorkTable_S085A01(DataManager D, int Mode_, int C21_)
         {
-            MakeRegisteredWorkTable(D, "S085A01", Mode_, C21_);
+            MakeRegisteredWorkTable(D, "S085A01", "S085A0_T_1_1_12", Mode_, C21_);
         }
 
-        private static void MakeRegisteredWorkTable(DataManager D, string TableName_, int Mode_, int C21_)
+        private static void MakeRegisteredWorkTable(DataManager D, string TableName_, string HeirField_, int Mode_, int C21_)
         {
             DataTable table = (D.T as DB).Tables[TableName_];
             DataRow[] rows = table.Select("C21=" + C21_.ToString());
@@ -533,6 +533,7 @@ namespace Hand.Fendevio.Sozok31
             WorkTables.Tables.Add(work);
             if (Mode_ == 1) work.ImportRow(rows[0]);
             else work.Rows.Add(work.NewRow());
+            D[HeirField_].SS = Mode_ == 1 ? rows[0]["C11"].ToString() : string.Empty;
         }
     }
 }

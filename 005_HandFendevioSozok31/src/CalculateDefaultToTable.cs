@@ -187,7 +187,7 @@ namespace Hand.Fendevio.Sozok31
 
         /// <summary>
         /// 認定承継会社（S082A01：C11＝相続人の明細、C20＝一覧の順（計算が VIEWIDX に写す）、C21＝会社のキー）の登録の書き戻し。Mode_：
-        /// 0 新規（登録画面の作業表の会社に、項目で選んだ相続人 C11 と C21・順 C20 を振って最後に足す）・1 変更（作業表の会社を会社 C21_ に写す）、2 削除（会社 C21_ を消し、残りの順を詰める）、
+        /// 0 新規（登録画面の作業表の会社に、項目で選んだ相続人 C11 と C21・順 C20 を振って最後に足す）・1 変更（作業表の会社を会社 C21_ に写し、項目で選んだ相続人を C11 にする）、2 削除（会社 C21_ を消し、残りの順を詰める）、
         /// 3 上へ・4 下へ（会社 C21_（順 C20_）と一覧の前・後ろの会社の順を入れ替える）
         /// </summary>
         public static void S082A0_POST(DataManager D, int Mode_, int C21_, int C20_)
@@ -220,14 +220,18 @@ namespace Hand.Fendevio.Sozok31
                     case 0:
                     case 1:
                         // 登録画面の作業表（CalculateDefault.MakeWorkTable_*）の会社。変更は会社 C21_ に写す。
-                        // 新規は登録画面の項目 HeirField_ で選んだ相続人（値は内部コード）の会社として足す。名称（C22）の無い会社は書かず、相続人を選んでいない会社は足さない
+                        // 登録画面の項目 HeirField_ で選んだ相続人（値は内部コード）の会社にする。名称（C22）の無い会社は書かず、相続人を選んでいない会社は足さない
                         DataTable work = CalculateDefault.WorkTables.Tables[TableName_];
                         CalculateDefault.WorkTables.Tables.Remove(work);
                         int.TryParse(D[HeirField_].S, out heir);
                         if (work.Rows[0]["C22"].ToString().Length == 0) return;
                         if (Mode_ == 1)
                         {
-                            foreach (DataRow row in table.Select("C21=" + C21_.ToString())) row.ItemArray = work.Rows[0].ItemArray;
+                            foreach (DataRow row in table.Select("C21=" + C21_.ToString()))
+                            {
+                                row.ItemArray = work.Rows[0].ItemArray;
+                                if (heir != 0) row["C11"] = heir;
+                            }
                             return;
                         }
                         if (heir == 0) return;

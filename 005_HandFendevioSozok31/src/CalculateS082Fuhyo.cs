@@ -58,12 +58,18 @@ namespace Hand.Fendevio.Sozok31
 			}
 		}
 
-		/// <summary>登録 registered_ から消えた会社（C21）の付表 table_ の行を削除する（第８の４表の付表も）</summary>
+		/// <summary>
+		/// 登録 registered_ から消えた会社（C21）の付表 table_ の行を削除する。登録の変更で相続人（C11）が替わった会社の行は、
+		/// 新しい相続人にその会社の行がまだ無ければ打った金額ごと新しい相続人の行にし、あれば削除する（第８の４表の付表も）
+		/// </summary>
 		internal static void RemoveUnregisteredRows(DataTable table_, DataTable registered_)
 		{
 			foreach (DataRow item in table_.Select())
 			{
-				if (registered_.Select("C21=" + item["C21"].ToString()).Length == 0) table_.Rows.Remove(item);
+				DataRow[] companies = registered_.Select("C21=" + item["C21"].ToString());
+				if (companies.Length != 0 && object.Equals(companies[0]["C11"], item["C11"])) continue;
+				if (companies.Length == 0 || table_.Select("C11=" + companies[0]["C11"].ToString() + " AND C21=" + item["C21"].ToString()).Length != 0) table_.Rows.Remove(item);
+				else item["C11"] = companies[0]["C11"];
 			}
 		}
 

@@ -39,7 +39,7 @@ namespace Hand.Fendevio.Sozok31
                         S110001Row.C2 = KSOZK11Row.C2;
                         (D.T as DB).S110001.AddS110001Row(S110001Row);
                     }
-                    sCondition += sCondition == string.Empty ? "C2<>" + KSOZK11Row.C2.ToString() : " AND C2<>" + KSOZK11Row.C2.ToString();
+                    sCondition += " AND C2<>" + KSOZK11Row.C2.ToString();
 
                     S110001Row.BeginEdit();
                     S110001Row.C1 = KSOZK11Row.C1;
@@ -53,8 +53,8 @@ namespace Hand.Fendevio.Sozok31
                     S110001Row.C13 = S110001Row.C11 + S110001Row.C12;
                     S110001Row.EndEdit();
                 }
-                // 相続人でなくなった人の行を削除する（相続人がいなければ全行）
-                foreach (DataRow dr in (D.T as DB).S110001.Select(sCondition))
+                // 相続人でなくなった人の行を削除する（人の無い空の行は残す）
+                foreach (DataRow dr in (D.T as DB).S110001.Select("C2<>0" + sCondition))
                 {
                     (D.T as DB).S110001.Rows.Remove(dr);
                 }
