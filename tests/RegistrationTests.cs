@@ -144,7 +144,7 @@ namespace Sozok31.Tests
 		}
 
 		// 選択画面 select_ の削除を押し、出た確認 answer_ に答える（閉じる）
-		static void Delete(Form select_, Action<Form> answer_)
+		internal static void Delete(Form select_, Action<Form> answer_)
 		{
 			var question = new Timer { Interval = 200 };
 			question.Tick += (s, e) =>
@@ -196,21 +196,25 @@ namespace Sozok31.Tests
 			}
 		}
 
-		// 認定承継会社の一覧（第８の２表の一覧）：First の下へで一覧はその場で Two・First、カーソルは First の上。削除は確認（SOZOKI001）を出し、
-		// キャンセルでは会社が残る。一覧を閉じた後の計算で付表１の行も Two・First。次に First の上へで一覧も付表１の行も First・Two に戻る
-		[Fact]
-		public void UpAndDownMoveTheCompanyAtOnceAndDeleteAsksFirst()
+		// 認定承継会社の一覧（第８の２表の一覧）・認定医療法人の一覧（第８の４表の一覧）：First の下へで一覧はその場で Two・First、カーソルは First の上。
+		// 削除は確認（SOZOKI001）を出し、キャンセルでは会社が残る。一覧を閉じた後の計算で付表の行も Two・First。次に First の上へで一覧も付表の行も First・Two に戻る
+		[Theory]
+		[InlineData("C40", "S082A01", "S08200_SHINK", "第8の2表", "S082F11")]
+		[InlineData("C49", "S085A01", "S08500_SHINK", "第8の4表", "S085F11")]
+		public void UpAndDownMoveTheCompanyAtOnceAndDeleteAsksFirst(string claims_, string companies_, string sheet_, string text_, string fuhyo_)
 		{
 			using (var main = MainWindow.Start())
 			{
 				var db = (DB)GoalCase(main).T;
 				var heir = (DB.KSOZK11Row)db.KSOZK11.Select("C11='相続　一郎'")[0];
-				heir.C40 = 0;
+				heir[claims_] = (byte)0;
 				foreach (var n in new[] { 1, 2 })
 				{
-					var c = db.S082A01.NewS082A01Row(); c.VIEWIDX = n; c.C20 = n; c.C21 = n; c.C11 = heir.C2; c.C22 = n == 1 ? "First" : "Two"; c.C57 = "付表１"; db.S082A01.AddS082A01Row(c);
+					var c = db.Tables[companies_].NewRow(); c["VIEWIDX"] = n; c["C20"] = n; c["C21"] = n; c["C11"] = heir.C2; c["C22"] = n == 1 ? "First" : "Two";
+					if (c.Table.Columns.Contains("C57")) c["C57"] = "付表１";
+					db.Tables[companies_].Rows.Add(c);
 				}
-				MainWindow.Open(main, "S08200_SHINK", "第8の2表");
+				MainWindow.Open(main, sheet_, text_);
 				var seen = new List<string>();
 				string asked = null;
 				foreach (var move in new[] { "下へ(&W)", "上へ(&U)" })
@@ -227,7 +231,7 @@ namespace Sozok31.Tests
 						select.Close();
 					});
 					MainWindow.Click(main, "Tテキスト出力");
-					seen.Add(string.Join(",", db.S082F11.Select(string.Empty, "VIEWIDX").Select(r => r["C22"])));
+					seen.Add(string.Join(",", db.Tables[fuhyo_].Select(string.Empty, "VIEWIDX").Select(r => r["C22"])));
 				}
 				Assert.Equal(new[] { "Two,First/1", "Two,First", "Two,First", "First,Two/0", "First,Two", "First,Two" }, seen);
 				Assert.Equal("データを削除します。実行してよろしいですか？", asked);

@@ -164,6 +164,39 @@ namespace Sozok31.Tests
 			}
 		}
 
+		// 相続人の選択で相続人（一郎）を削除すると、保存したデータでも選択画面を閉じる前から保存が押せる
+		[Fact]
+		public void AnHeirDeletedInTheHeirListLightsSaveAtOnce()
+		{
+			string file = System.IO.Path.GetTempFileName();
+			try
+			{
+				using (var main = MainWindow.Start())
+				{
+					var d = GoalCase(main);
+					d.FilePath = file;
+					MainWindow.Click(main, "保存");
+					bool saveOn = false;
+					MainWindow.OnNextModal(select =>
+					{
+						var grid = Find<DataGridView>(select);
+						grid.CurrentCell = grid.Rows[1].Cells[0];
+						RegistrationTests.Delete(select, m => FindButton(m, "&OK").PerformClick());
+						saveOn = main.Toolbars.Tools["保存"].SharedProps.Enabled;
+						select.Close();
+					});
+					MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+					Assert.True(saveOn);
+					Assert.Empty(((DB)d.T).KSOZK11.Select("C11='相続　一郎'"));
+					d.Modified = false;
+				}
+			}
+			finally
+			{
+				System.IO.File.Delete(file);
+			}
+		}
+
 		// 認定承継会社の一覧の№は一覧の順（C20）：Alpha を下へで 1 Beta・2 Alpha・3 Gamma、もう一度下へで 1 Beta・2 Gamma・3 Alpha、上へで元に戻る
 		[Fact]
 		public void TheCompanyListNumbersTheCompaniesInTheirOrder()

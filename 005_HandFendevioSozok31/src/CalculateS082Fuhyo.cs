@@ -73,6 +73,16 @@ namespace Hand.Fendevio.Sozok31
 			}
 		}
 
+		/// <summary>付表 table_ の行の順（VIEWIDX）を相続人・会社の一覧の順（C10・C20）にする：一覧で会社を上へ・下へで動かすと付表の行も並び替わる（第８の４表の付表も）</summary>
+		internal static void SortRows(DataTable table_)
+		{
+			DataRow[] rows = table_.Select(string.Empty, "C10,C20");
+			for (int i = 0; i < rows.Length; i++)
+			{
+				if ((int)rows[i]["VIEWIDX"] != i + 1) rows[i]["VIEWIDX"] = i + 1;
+			}
+		}
+
 		public void Calculate(DataManager D, EventArgs eventArgs_)
 		{
 			DataTable table = (D.T as DB).Tables[camelTableName];
@@ -96,12 +106,7 @@ namespace Hand.Fendevio.Sozok31
 				{
 					this.Calculate(D, eventArgs_, (int)rows[i]["C11"], (int)rows[i]["C21"]);
 				}
-				// 行の順（VIEWIDX）は相続人・会社の一覧の順（C10・C20）：一覧で会社を上へ・下へで動かすと付表の行も並び替わる
-				rows = table.Select(string.Empty, "C10,C20");
-				for (int i = 0; i < rows.Length; i++)
-				{
-					if ((int)rows[i]["VIEWIDX"] != i + 1) rows[i]["VIEWIDX"] = i + 1;
-				}
+				SortRows(table);
 			}
 			catch (Exception ex)
 			{

@@ -288,6 +288,7 @@ namespace Hand.Fendevio.Sozok31
 						row.C52 = string.Empty;
 					}
 				}
+				CalculateS082Fuhyo.SortRows((D.T as DB).S085F11);
 
 			}
 			catch

@@ -29,6 +29,8 @@ namespace Hand.Fendevio.Sozok31
 
             try
             {
+                // 選択画面で足した・消した・動かした行は保存できるようにする
+                ChangeSaveState();
                 switch (IsID)
                 {
                     case "KSOZK1":

@@ -19,8 +19,7 @@ namespace Hand.Fendevio.Sozok31
 
 		private TabControl tabTables;
 		private TableGrids grids;
-		private bool isWork;
-		/// <summary>作業表の登録画面を開いたときの項目の値と保存の状態（キャンセルで戻す）</summary>
+		/// <summary>登録画面を開いたときの項目の値と保存の状態（キャンセルで戻す）</summary>
 		private Dictionary<string, string> keptItems = new Dictionary<string, string>();
 		private bool keptModified;
 
@@ -35,8 +34,6 @@ namespace Hand.Fendevio.Sozok31
 			Button buttonOK = new Button() { Text = "登録(&O)", AutoSize = true };
 			buttonOK.Click += (s, e) => { if (FormValidating()) { this.DialogResult = DialogResult.OK; this.Close(); } };
 			Button buttonCancel = new Button() { Text = "キャンセル", AutoSize = true, DialogResult = DialogResult.Cancel };
-			// ツリーから開いた画面（ダイアログでない）は DialogResult では閉じないので、×と同じく閉じる
-			buttonCancel.Click += (s, e) => { if (!this.Modal) this.Close(); };
 			Button buttonList = new Button() { Text = "項目の編集(&E)", AutoSize = true };
 			buttonList.Click += new EventHandler(buttonList_Click);
 			FlowLayoutPanel buttons = new FlowLayoutPanel();
@@ -51,11 +48,10 @@ namespace Hand.Fendevio.Sozok31
 			this.ClientSize = new System.Drawing.Size(640, 400);
 			this.Text = text_;
 			// 選択画面の新規・変更から開いた登録画面は作業表（CalculateDefault.MakeWorkTable_*）の会社1件を入力する（本表に書くのは登録のときだけ）
-			this.isWork = TableGrids.GetTableNames(CalculateDefault.WorkTables, formId_).Count > 0;
-			this.grids = new TableGrids(D, this.tabTables, formId_, string.Empty, 0, isWork ? CalculateDefault.WorkTables : D.DataSet);
-			// 会社は選択画面の新規（登録で相続人とキーを振る）で足す：ツリーから開いた画面も新しい行の入力を出さない
+			this.grids = new TableGrids(D, this.tabTables, formId_, string.Empty, 0, CalculateDefault.WorkTables);
+			// 会社は選択画面の新規（登録で相続人とキーを振る）で足す：新しい行の入力は出さない
 			foreach (DataGridView grid in this.grids.Grids) grid.AllowUserToAddRows = false;
-			if (isWork) foreach (DataRow item in TableItems.Items(formId_)) keptItems[(string)item["NAME"]] = D[(string)item["NAME"]].S;
+			foreach (DataRow item in TableItems.Items(formId_)) keptItems[(string)item["NAME"]] = D[(string)item["NAME"]].S;
 			keptModified = D.Modified;
 			// 打った値は記入画面の表組と同じく保存の状態に出す
 			this.grids.Edited += (s, e) => { ReDraw(); FormMDIBase_CalculatedCell(string.Empty); };
@@ -126,7 +122,7 @@ namespace Hand.Fendevio.Sozok31
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
 			// キャンセルした登録画面の作業表は捨て、項目（相続人）と保存の状態を戻し、戻した保存の状態をメイン画面に出す（登録なら *_POST が本表に書き戻してから捨てる）
-			if (isWork && this.DialogResult != DialogResult.OK)
+			if (this.DialogResult != DialogResult.OK)
 			{
 				CalculateDefault.WorkTables.Tables.Clear();
 				foreach (KeyValuePair<string, string> item in keptItems) D[item.Key].SS = item.Value;
