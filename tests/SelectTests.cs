@@ -197,24 +197,72 @@ namespace Sozok31.Tests
 			}
 		}
 
+		// 相続人の選択の上へ・下へは計算のメッセージを出さずに動かす：一郎・次郎・三郎の次郎を上へで 次郎・一郎・三郎、下へで元に戻る
+		[Fact]
+		public void UpAndDownInTheHeirListMoveTheHeirWithNoMessage()
+		{
+			using (var main = MainWindow.Start())
+			{
+				MainWindow.Click(main, "新規作成");
+				MainWindow.OnNextModal(f => { var add = FindButton(f, "新規(&N)"); for (int i = 0; i < 3; i++) add.PerformClick(); Choose(f, 0, 0); });
+				MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+				foreach (var name in new[] { "相続　一郎", "相続　次郎", "相続　三郎" })
+				{
+					Assert.True(Type(Find<DataGridView>(main.ActiveMdiChild), 0, "C11", name));
+					MainWindow.Click(main, "T次へ");
+				}
+				main.ActiveMdiChild.Close();
+				var seen = new List<string>();
+				MainWindow.OnNextModal(select =>
+				{
+					var grid = Find<DataGridView>(select);
+					var message = new Timer { Interval = 200 };
+					message.Tick += (s, e) =>
+					{
+						var m = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Modal && x.Visible && x != select);
+						if (m == null) return;
+						seen.Add(m.Controls.OfType<Label>().First().Text);
+						m.Close();
+					};
+					message.Start();
+					grid.CurrentCell = grid.Rows[1].Cells[0];
+					foreach (var move in new[] { "上へ(&U)", "下へ(&W)" })
+					{
+						FindButton(select, move).PerformClick();
+						seen.Add(string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value)));
+					}
+					message.Dispose();
+					select.Close();
+				});
+				MainWindow.Open(main, "KSOZK1_KIHON", "相続人等");
+				Assert.Equal(new[] { "相続　次郎,相続　一郎,相続　三郎", "相続　一郎,相続　次郎,相続　三郎" }, seen);
+				MainWindow.Data(main).Modified = false;
+			}
+		}
+
+		// 納税猶予を受ける（C40=0）後継者の認定承継会社 names_ を順に入れ、第8の2表を開く（一覧はサブツールで出る）
+		static void OpenCompanies(FormMain main_, params string[] names_)
+		{
+			var db = RegistrationTests.NewCaseWithHeir(main_, "C40");
+			int key = 0;
+			foreach (var name in names_)
+			{
+				var c = db.S082A01.NewS082A01Row();
+				c.VIEWIDX = c.C20 = c.C21 = ++key;
+				c.C11 = 10;
+				c.C22 = name;
+				db.S082A01.AddS082A01Row(c);
+			}
+			MainWindow.Open(main_, "S08200_SHINK", "第8の2表");
+		}
+
 		// 認定承継会社の一覧の№は一覧の順（C20）：Alpha を下へで 1 Beta・2 Alpha・3 Gamma、もう一度下へで 1 Beta・2 Gamma・3 Alpha、上へで元に戻る
 		[Fact]
 		public void TheCompanyListNumbersTheCompaniesInTheirOrder()
 		{
 			using (var main = MainWindow.Start())
 			{
-				// 納税猶予を受ける（C40=0）後継者の会社
-				var db = RegistrationTests.NewCaseWithHeir(main, "C40");
-				int key = 0;
-				foreach (var name in new[] { "Alpha", "Beta", "Gamma" })
-				{
-					var c = db.S082A01.NewS082A01Row();
-					c.VIEWIDX = c.C20 = c.C21 = ++key;
-					c.C11 = 10;
-					c.C22 = name;
-					db.S082A01.AddS082A01Row(c);
-				}
-				MainWindow.Open(main, "S08200_SHINK", "第8の2表");
+				OpenCompanies(main, "Alpha", "Beta", "Gamma");
 				var seen = new List<string>();
 				MainWindow.OnNextModal(select =>
 				{
@@ -228,6 +276,31 @@ namespace Sozok31.Tests
 				});
 				MainWindow.Click(main, "Tテキスト出力");
 				Assert.Equal(new[] { "1 Beta,2 Alpha,3 Gamma", "1 Beta,2 Gamma,3 Alpha", "1 Beta,2 Alpha,3 Gamma" }, seen);
+			}
+		}
+
+		// 一覧の見出しのクリックでは並べ替えない：Beta・Gamma・Alpha の一覧で名称の見出しをクリックし、Alpha を上へで 1 Beta・2 Alpha・3 Gamma
+		[Fact]
+		public void AHeaderClickLeavesTheListInItsOrderAndUpMovesThePickedCompany()
+		{
+			using (var main = MainWindow.Start())
+			{
+				OpenCompanies(main, "Beta", "Gamma", "Alpha");
+				string seen = null;
+				MainWindow.OnNextModal(select =>
+				{
+					var grid = Find<DataGridView>(select);
+					var header = grid.GetCellDisplayRectangle(1, -1, false);
+					var at = new MouseEventArgs(MouseButtons.Left, 1, header.X + header.Width / 2, header.Y + header.Height / 2, 0);
+					foreach (var step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+						typeof(Control).GetMethod(step, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { at });
+					grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "Alpha").Cells[0];
+					FindButton(select, "上へ(&U)").PerformClick();
+					seen = string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value));
+					select.Close();
+				});
+				MainWindow.Click(main, "Tテキスト出力");
+				Assert.Equal("1 Beta,2 Alpha,3 Gamma", seen);
 			}
 		}
 	}

@@ -222,7 +222,8 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			if (gridList.Columns.Count != columns.Count)
 			{
 				gridList.Columns.Clear();
-				foreach (string[] column in columns) gridList.Columns.Add(column[0], column[1]);
+				// 見出しのクリックで並べ替えない（選んだ行は一覧の順番 ListRows の位置で読む）
+				foreach (string[] column in columns) gridList.Columns[gridList.Columns.Add(column[0], column[1])].SortMode = DataGridViewColumnSortMode.NotSortable;
 				if (gridList.Columns.Count > 0) gridList.Columns[gridList.Columns.Count - 1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
 			}
 			foreach (DataRow row in ListRows)
@@ -348,7 +349,11 @@ namespace Hand.Fendevio.Sozok31.FormSelect
 			CloseForms();
 			if (Before_UpDown != null) Before_UpDown(IsID);
 			object order = rows[index][orderColumn];
+			// 入れ替えの途中（同じ順番が二つある間）は計算しない
+			bool invoke = D.InvokeEvent;
+			D.InvokeEvent = false;
 			rows[index][orderColumn] = rows[index + step_][orderColumn];
+			D.InvokeEvent = invoke;
 			rows[index + step_][orderColumn] = order;
 			RaiseDBRowEdit();
 			ListReDraw(index + step_);
