@@ -357,7 +357,7 @@ namespace Hand.Fendevio.MahoujinLog
 				{
 					// Rows whose Result is an empty string add nothing, and the other columns of
 					// that row are skipped with it.
-					if ((string)uds_.Rows[i]["Result"] != "")
+					if ((uds_.Rows[i]["Result"] as string) != "")
 					{
 						// IsAddRecord counts the rows already appended, so the separator goes only
 						// before the second and later values. For Result values "A" and "B" the
