@@ -55,8 +55,9 @@ namespace Hand.Fendevio.Lambda {
 					if (ex is ThreadAbortException || ex.InnerException is ThreadAbortException) throw ex;
 					LambdaException le = new LambdaException("", ex);
 					this.messageMan.MessageShow("M79", new string[] { le.Message, le.GetExceptionDetailString() });
+				} finally {
+					D.InvokeEvent = true;
 				}
-				D.InvokeEvent = true;
 			} finally {
 				// Released in finally so an abort or rethrow does not leave the mutex held.
 				mutex.ReleaseMutex();
