@@ -959,7 +959,7 @@ namespace Hand.Fendevio.Lambda.Controls
                             float drawY = (c_.Location.Y + index) * ControlsManager.GetInstance().AdjustmentHeight;
                             for (int drawX = (int)r.Left; drawX < (int)r.Right; drawX += 5)
                             {
-                                g_.DrawLine(new Pen(Color.LightGray, 1), new Point(drawX, (int)drawY), new Point(drawX + 1, (int)drawY));
+                                g_.DrawLine(Pens.LightGray, new Point(drawX, (int)drawY), new Point(drawX + 1, (int)drawY));
                             }
                         }
                     }
