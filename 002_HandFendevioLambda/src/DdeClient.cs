@@ -12,6 +12,7 @@ namespace Hand.Fendevio.Lambda {
 		private bool _connected;
 		private int _instance_id;
 		private IntPtr _conversation_handle;
+		private Ddeml.DdeCallback _callback;
 
 		public DdeClient() {
 		}
@@ -21,8 +22,8 @@ namespace Hand.Fendevio.Lambda {
 
 		public void Initialize(int afCmd) {
 			int id = 0;
-			Ddeml.DdeCallback cb = _dde_call_back;
-			Ddeml.DdeInitialize(ref id, cb, afCmd, 0);
+			_callback = _dde_call_back;
+			Ddeml.DdeInitialize(ref id, _callback, afCmd, 0);
 			if(id == 0) {
 				throw new Exception(string.Format("DDE初期化エラー"));
 			}
