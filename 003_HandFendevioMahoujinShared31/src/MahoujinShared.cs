@@ -1684,9 +1684,9 @@ namespace Hand.Fendevio.MahoujinShared31
                     {
                         if (col.DataType.Equals(typeof(Int16)) || col.DataType.Equals(typeof(Int32)) || col.DataType.Equals(typeof(Int64)))
                         {
-                            // Equals(0) compares against a boxed int. An Int16 or Int64 zero is
-                            // not equal to it, so those columns count as filled even when zero.
-                            result = !rows[ictr - 1][col.ColumnName].Equals(0);
+                            // The zero is boxed as the column's own type, so Int16, Int32 and
+                            // Int64 zeros all compare equal to it.
+                            result = !rows[ictr - 1][col.ColumnName].Equals(Convert.ChangeType(0, col.DataType));
                         }
                         else if (col.DataType.Equals(typeof(Decimal)))
                         {
