@@ -39,7 +39,7 @@ namespace Hand.Fendevio.SchemaCheck
             // straight from row_; any other field is read from dataManager_. The matching
             // "Before_" field is deleted in AfterCalculate's finally block, so the two calls must
             // be paired.
-            dataManager_["Before_" + fieldNo_].SS = (fieldNo_.Split('_')[1] == "D") ? (string)row_[fieldNo_.Split('_')[3]] : dataManager_[fieldNo_].S;
+            dataManager_["Before_" + fieldNo_].SS = (fieldNo_.Split('_')[1] == "D") ? Convert.ToString(row_[fieldNo_.Split('_')[3]]) : dataManager_[fieldNo_].S;
         }
 
         /// <summary>
