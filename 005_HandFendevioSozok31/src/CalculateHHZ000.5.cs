@@ -85,9 +85,9 @@ namespace Hand.Fendevio.Sozok31
                 // zero.
                 _HHZ0301Row.C222 = _HHZ0301Row.C200 == 0 ? ( _HHZ0301Row.C103 != 0 ? _HHZ0301Row.C103 : _HHZ0301Row.C102 ) : 0;
                 _HHZ0301Row.C223 = Utility.RoundDown( _HHZ0301Row.C221 * 0.5M + _HHZ0301Row.C222 * 0.5M, 0 );
-                // The small-class 50/50 blend is capped by the net-asset value, so C230 is nonzero
-                // even when C200 is not 0 and C223 is 0, unless that value is negative.
-                _HHZ0301Row.C230 = _HHZ0301Row.C103 != 0 ? ( _HHZ0301Row.C103 < _HHZ0301Row.C223 ? _HHZ0301Row.C103 : _HHZ0301Row.C223 ) : ( _HHZ0301Row.C102 < _HHZ0301Row.C223 ? _HHZ0301Row.C102 : _HHZ0301Row.C223 );
+                // The small-class 50/50 blend is capped by the net-asset value, and C230 is zero
+                // whenever C200 is not 0.
+                _HHZ0301Row.C230 = _HHZ0301Row.C200 == 0 ? ( _HHZ0301Row.C103 != 0 ? ( _HHZ0301Row.C103 < _HHZ0301Row.C223 ? _HHZ0301Row.C103 : _HHZ0301Row.C223 ) : ( _HHZ0301Row.C102 < _HHZ0301Row.C223 ? _HHZ0301Row.C102 : _HHZ0301Row.C223 ) ) : 0;
                 // Only one of C210, C220 and C230 is meant to carry the value, so the sum picks
                 // the size-class result; it is used only when the deduction C302 is nonzero.
                 _HHZ0301Row.C301 = _HHZ0301Row.C302 != 0 ? _HHZ0301Row.C210 + _HHZ0301Row.C220 + _HHZ0301Row.C230 : 0;
