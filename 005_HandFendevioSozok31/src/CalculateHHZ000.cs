@@ -156,57 +156,57 @@ namespace Hand.Fendevio.Sozok31
             try
             {
                 _DataRowArray = ((DB)D.T).HHZ0KN1.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HHZ0KN1row = _DataRowArray[0] as DB.HHZ0KN1Row;
                 }
                 _DataRowArray = ((DB)D.T).HTOTIK1.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HTOTIK1row = _DataRowArray[0] as DB.HTOTIK1Row;
                 }
                 _DataRowArray = ((DB)D.T).HHZ0101.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HHZ0101row = _DataRowArray[0] as DB.HHZ0101Row;
                 }
                 _DataRowArray = ((DB)D.T).HHZ0121.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HHZ0121row = _DataRowArray[0] as DB.HHZ0121Row;
                 }
                 _DataRowArray = ((DB)D.T).HHZ0201.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HHZ0201row = _DataRowArray[0] as DB.HHZ0201Row;
                 }
                 _DataRowArray = ((DB)D.T).HHZ0301.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HHZ0301row = _DataRowArray[0] as DB.HHZ0301Row;
                 }
                 _DataRowArray = ((DB)D.T).HHZ0401.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HHZ0401row = _DataRowArray[0] as DB.HHZ0401Row;
                 }
                 _DataRowArray = ((DB)D.T).HHZ0501.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HHZ0501row = _DataRowArray[0] as DB.HHZ0501Row;
                 }
                 _DataRowArray = ((DB)D.T).HHZ0601.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HHZ0601row = _DataRowArray[0] as DB.HHZ0601Row;
                 }
                 _DataRowArray = ((DB)D.T).HHZ0701.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HHZ0701row = _DataRowArray[0] as DB.HHZ0701Row;
                 }
                 _DataRowArray = ((DB)D.T).HHZ0801.Select("C1=" + Key_.ToString());
-                if (_DataRowArray != null)
+                if (_DataRowArray.Length > 0)
                 {
                     _HHZ0801row = _DataRowArray[0] as DB.HHZ0801Row;
                 }
