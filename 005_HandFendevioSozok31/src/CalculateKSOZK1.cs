@@ -97,7 +97,9 @@ namespace Hand.Fendevio.Sozok31
 				KSOZK11Row_.C25 = CalculateCommon.IsNenrei(D, KSOZK11Row_.C12, KSOZK11Row_.C13, KSOZK11Row_.C14, KSOZK11Row_.C15);
 				// Runs after C91 is settled on this row, because it counts rows whose C91 is
 				// "利用する".
+				KSOZK11Row_.EndEdit();
 				this.RowCalculate_Change(D, eventArgs_, KSOZK11Row_);
+				KSOZK11Row_.BeginEdit();
 
 				if (KSOZK11Row_.C34 == 0)
 				{
