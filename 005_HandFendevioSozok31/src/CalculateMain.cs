@@ -743,8 +743,7 @@ namespace Hand.Fendevio.Sozok31
 			try
 			{
 				// Runs the whole calculation order list. The first failure stops the loop, and the
-				// wrapped exception is swallowed by the outer catch, so the user sees no error
-				// here.
+				// wrapped exception is passed up to the caller.
 				for( int i = 0; i < calculateOrder.Count; i++ )
 				{
 					try
@@ -769,9 +768,6 @@ namespace Hand.Fendevio.Sozok31
 						}
 					}
 				}
-			}
-			catch
-			{
 			}
 			finally
 			{
