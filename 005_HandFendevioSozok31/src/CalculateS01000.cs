@@ -338,6 +338,7 @@ namespace Hand.Fendevio.Sozok31
                         S.C104 = Utility.NegativeToZero(GOUKEI_Y_104);
                         S.C105 = GOUKEI_Y_105;
                         S.C106 = Utility.RoundDown(GOUKEI_Y_106, 3);
+                        S.EndEdit();
                     }
                     else
                     {
@@ -347,8 +348,8 @@ namespace Hand.Fendevio.Sozok31
                         S.C104 = Utility.NegativeToZero(S.C101 + S.C102 - S.C103);      //第1表の98前年度の0以下過積み分はマイナスにしてはいけないため
                         S.C105 = CalculateCommon.IsS140002Row(D, R.C2) == null ? 0 : CalculateCommon.IsS140002Row(D, R.C2).C11;
                         S.C106 = Utility.RoundDown((S.C104 + S.C105), 3);
-                        // EndEdit is called only for heir rows. The total row's edit is left open
-                        // by this method.
+                        // EndEdit is called here for heir rows. The total row's edit is closed
+                        // in its own branch.
                         S.EndEdit();
                         // 合計レコード計算の合計を求める
                         GOUKEI_Y_101 += S.C101;
