@@ -138,10 +138,8 @@ namespace Hand.Fendevio.Sozok31
 					// X_SOZOKUDAYyy.
 					Row_S085001.C201 = Utility.RoundDown(T, 2);
 	
-					// Unlike the amended path, this line reads Row_S010001 without a null check. A
-					// missing row throws, and the empty catch then quits the rest of this person's
-					// calculation silently.
-					Row_S085001.C301 = Row_S010001.C311 + Row_S010001.C501 - Row_S010001.C301;
+					// As in the amended path, a missing Row_S010001 gives 0 here.
+					Row_S085001.C301 = Row_S010001 != null?Row_S010001.C311 + Row_S010001.C501 - Row_S010001.C301:decimal.Zero;
 					// This person's share of the total tax is C201 × C111 / (C111 + C121), rounded
 					// down to a whole number. For example, 1000 × 300/500 gives 600. A zero total
 					// gives 0.
