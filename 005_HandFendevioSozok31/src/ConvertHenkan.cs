@@ -120,9 +120,8 @@ namespace Hand.Fendevio.Sozok31
                 }
 
                 foreach (DB.S130001Row dr in (D.T as DB).S130001.Select(string.Empty, sVIEWIDX)) {
-                    // C33 is 平成 for any nonzero C17, with no Reiwa range, unlike C35 on the next
-                    // line.
-                    dr.C33 = dr.C17 != 0     ? "平成" : string.Empty;
+                    // C33 uses the same year-to-era mapping as C35 on the next line.
+                    dr.C33 = dr.C17 > 0 && dr.C17 <= 5 ? "令和" : dr.C17 > 5 ? "平成" : string.Empty;
                     dr.C35 = dr.C20 > 0 && dr.C20 <= 5 ? "令和" : dr.C20 > 5 ? "平成" : string.Empty;
                 }
 
