@@ -1609,7 +1609,7 @@ namespace Hand.Fendevio.Sozok31
 
         /// <summary>
         /// Copies the gift entry keyed by C2_ as a new final entry. The new key comes back through
-        /// Key_. The catch is empty, so any exception ends the copy silently. Rows already added
+        /// Key_. Any exception ends the copy and is passed on to the caller. Rows already added
         /// stay in the tables, and Key_ keeps whatever value it had before the failing step.
         /// D.InvokeEvent is set to false here and this method never sets it back.
         /// </summary>
@@ -1624,7 +1624,7 @@ namespace Hand.Fendevio.Sozok31
                 // and KZTPZ21 columns keep the values from the source entry.
                 KZYUZO1Row = MAKE_KZYUZO1(D, C2_, "確定", 0);
                 // MAKE_KZYUZO1 returns null when no KZYUZO1 row has C2 equal to C2_. Reading C2 on
-                // null then throws, and the empty catch swallows it, so nothing further is copied.
+                // null then throws, and the exception is passed on, so nothing further is copied.
                 Key_ = KZYUZO1Row.C2;
                 // This must run before MAKE_KSA0201 and MAKE_KSB0101. Both look up the copied
                 // recipients by the new key and C4, and rows without a matching copied recipient
@@ -1647,6 +1647,7 @@ namespace Hand.Fendevio.Sozok31
             }
             catch
             {
+                throw;
             }
             finally
             {
@@ -1655,8 +1656,8 @@ namespace Hand.Fendevio.Sozok31
 
         /// <summary>
         /// Copies the gift entry keyed by C2_ as a new amended entry. The entry is marked "修正" and
-        /// Hantei_ is always 1, so the filing columns and flags are reset on every copy. The empty
-        /// catch leaves partial copies in place on failure.
+        /// Hantei_ is always 1, so the filing columns and flags are reset on every copy. Any failure
+        /// is passed on to the caller, and partial copies stay in place.
         /// </summary>
         public static void Execute_Kakutei_To_Syusei_Zouyo(DataManager D, int C2_, string X_Ban_, ref int Key_)
         {
@@ -1691,6 +1692,7 @@ namespace Hand.Fendevio.Sozok31
             }
             catch
             {
+                throw;
             }
             finally
             {
@@ -1700,7 +1702,7 @@ namespace Hand.Fendevio.Sozok31
         /// <summary>
         /// Copies an amended gift entry as another amended entry. Hantei_ decides whether filing
         /// values and flags are reset (1) or kept (any other value). Only the value 1 is tested
-        /// anywhere below. The empty catch leaves partial copies in place on failure.
+        /// anywhere below. Any failure is passed on to the caller, and partial copies stay in place.
         /// </summary>
         public static void Execute_Syusei_To_Syusei_Zouyo(DataManager D, int C2_, string X_Ban_, byte Hantei_, ref int Key_)
         {
@@ -1731,6 +1733,7 @@ namespace Hand.Fendevio.Sozok31
             }
             catch
             {
+                throw;
             }
             finally
             {
