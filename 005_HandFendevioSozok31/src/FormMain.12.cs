@@ -491,12 +491,14 @@ namespace Hand.Fendevio.Sozok31
                         }                        
                     }                    
                 }
-                catch
+                catch (Exception ex)
                 {
+                    IsFormDebug.EventLogAdd(ex.ToString());
+                    return;
                 }
             }
-            // This runs whether or not the calculation ran or threw. It hides the button, clears
-            // the pending group and clears the edit/delete flag.
+            // This runs whether or not the calculation ran, but not when it threw. It hides the
+            // button, clears the pending group and clears the edit/delete flag.
             Is再計算ボタンVisible = false;
             CalculateMain.IsCalculateGroup = 0;
             CalculateMain.IsEditDeleteHantei = false;
