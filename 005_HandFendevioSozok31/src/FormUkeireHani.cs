@@ -464,9 +464,8 @@ namespace Hand.Fendevio.Sozok31
 
 		private void btnOk_Click(object sender, EventArgs e)
 		{
-			// The result is set before the writes, so the caller sees OK even if a HaniChange call
-			// throws. The finally block always closes the form.
-			this.DialogResult = DialogResult.OK;
+			// The result is set to OK only after every HaniChange call succeeds. The finally block
+			// always closes the form.
 			try
 			{
 				// Only visible tabs are written back, and they are the only tabs DataSetting
@@ -515,8 +514,13 @@ namespace Hand.Fendevio.Sozok31
 				{
 					ConvertUkeire.HaniChange(D, 11, ultraDataSource11);
 				}
+				this.DialogResult = DialogResult.OK;
 			}
-			catch { }
+			catch (Exception ex)
+			{
+				this.DialogResult = DialogResult.Cancel;
+				MessageBox.Show(ex.Message);
+			}
 			finally
 			{
 				this.Close();
