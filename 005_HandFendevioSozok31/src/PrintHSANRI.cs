@@ -55,7 +55,7 @@ namespace Hand.Fendevio.Sozok31
 					// becomes a one-based page, e.g. row 20 is page 2.
 					if ((int)rows[j][sCol] == iValue)
 					{
-						if (pageList.IndexOf(j) >= 0) break;
+						if (pageList.IndexOf(j / ROWNUM_PERPAGE + 1) >= 0) break;
 						pageList.Add(j / ROWNUM_PERPAGE + 1);
 						break;
 					}
