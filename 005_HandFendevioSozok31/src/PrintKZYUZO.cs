@@ -164,7 +164,7 @@ namespace Hand.Fendevio.Sozok31
                 {
                     // 要素１ selects slot 2 to 5, so the index is 1 to 4. C19 is hidden when that
                     // slot's C11 is empty, which includes the blank filler row.
-                    if ((string)DataRows[Int32.Parse(outrec_.FieldName.要素１) - 1][recno_]["C11"] == string.Empty)
+                    if (DataRows[0].Length <= recno_ || (string)DataRows[Int32.Parse(outrec_.FieldName.要素１) - 1][recno_]["C11"] == string.Empty)
                     {
                         outrec_.IsPrint = false;
                     }
