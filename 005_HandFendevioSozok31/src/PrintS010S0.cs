@@ -459,9 +459,12 @@ namespace Hand.Fendevio.Sozok31
                         }
                         break;
                     case "KSOZK1_D_2_C23":
-                        // This always reads row 0 of DataRows[1]. When that array is empty, the
-                        // index throws.
-                        outrec_.Text[0] += (String)DataRows[1][0]["C24"];
+                        // This always reads row 0 of DataRows[1]. When that array is empty,
+                        // nothing is added.
+                        if (DataRows[1].Length > 0)
+                        {
+                            outrec_.Text[0] += (String)DataRows[1][0]["C24"];
+                        }
                         break;
                 }
 
@@ -480,8 +483,8 @@ namespace Hand.Fendevio.Sozok31
                 if (((String)fieldname_) == "KSOZK1_D_2_C25")
                 {
                     // C25 is handed to the shared age check with the KSOZK11 row for this record.
-                    // That row may be null when DataRows[1] holds null for it.
-                    return PrintSozokuCommonCls.IsValidKSOZKAgeData((DB.KSOZK11Row)DataRows[1][recno_], dm_);
+                    // That row may be null when DataRows[1] holds null or no entry for it.
+                    return PrintSozokuCommonCls.IsValidKSOZKAgeData(DataRows[1].Length > recno_ ? (DB.KSOZK11Row)DataRows[1][recno_] : null, dm_);
                 }
 
                 Object hozon = null;

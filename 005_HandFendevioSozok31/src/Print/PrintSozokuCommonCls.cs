@@ -74,11 +74,11 @@ namespace Hand.Fendevio.Sozok31
 
 		/// <summary>
 		/// 相続人の年齢（C25）が 0 でも生年月日（C12～C15）と相続開始日から求めたものか。
-		/// どれかが欠けていれば 0 は「不明」なので false
+		/// どれかが欠けていれば 0 は「不明」なので false。相続人の行が無ければ（null）false
 		/// </summary>
 		public static bool IsValidKSOZKAgeData(DB.KSOZK11Row row_, DataManager dm_)
 		{
-			return row_.C12 != string.Empty && row_.C13 != 0 && row_.C14 != 0 && row_.C15 != 0
+			return row_ != null && row_.C12 != string.Empty && row_.C13 != 0 && row_.C14 != 0 && row_.C15 != 0
 				&& dm_["X_SOZOKUDAYera"].S != string.Empty && dm_["X_SOZOKUDAYyy"].I != 0
 				&& dm_["X_SOZOKUDAYmm"].I != 0 && dm_["X_SOZOKUDAYdd"].I != 0;
 		}
