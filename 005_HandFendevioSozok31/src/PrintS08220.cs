@@ -205,6 +205,7 @@ namespace Hand.Fendevio.Sozok31
                     // Every page row carries C12 so each page can show it, even pages without the
                     // full copy.
                     dc_.DataRows[DBID_][i]["C12"] = S082201Row_.C12;
+                    dc_.DataRows[DBID_][i]["C1"] = 0;
                 }
                 // S082201レコードをコピー
                 // 特別受益
