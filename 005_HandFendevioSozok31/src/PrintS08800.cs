@@ -38,7 +38,7 @@ namespace Hand.Fendevio.Sozok31 {
                     if (this._j1.IndexOf(_index) >= 0) {
                         // Example: field 2105 shows zero when C1105 on the current page's row is
                         // not zero.
-                        if ((decimal)base.DataRows[0][this.CurPageNo - 1]["C" + (_index - 1000).ToString()] != 0)
+                        if ((decimal)base.DataRows[0][(this.CurPageNo - 1) * (ROWNUM_PERPAGE / 2)]["C" + (_index - 1000).ToString()] != 0)
                             return true;
                     }
                 } catch {
