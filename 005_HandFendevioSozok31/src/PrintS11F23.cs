@@ -145,9 +145,12 @@ namespace Hand.Fendevio.Sozok31
                         }
                     }
 
-                    // Detail slots are reserved even when no header row exists for this heir. In
-                    // that case rows[1] gets pages that rows[0] does not, and the two arrays stop
-                    // lining up page for page.
+                    // Detail slots are reserved only when a header row exists for this heir, so
+                    // rows[0] and rows[1] keep lining up page for page.
+                    if (dataRowS11F231 == null)
+                    {
+                        continue;
+                    }
                     if (rows[1] == null)
                     {
                         rows[1] = new DataRow[page * PAGE_S11F232];
