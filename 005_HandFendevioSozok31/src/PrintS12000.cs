@@ -245,8 +245,8 @@ namespace Hand.Fendevio.Sozok31
             {
                 for (int i = 0; i < value_.Count; i++)
                 {
-                    // A key with no S120001 row adds no pages here. Its slots are then filled by
-                    // the next key or stay null at the end.
+                    // A key with no S120001 row still takes up its pages here, and those slots
+                    // stay null.
                     S120001DRow = CalculateCommon.IsS120001Row(this.DataManager, value_[i]);
                     if (S120001DRow != null)
                     {
@@ -280,6 +280,10 @@ namespace Hand.Fendevio.Sozok31
                             // 次へ
                             j++;
                         }
+                    }
+                    else
+                    {
+                        j += Page_[i];
                     }
                 }
             }
