@@ -89,6 +89,7 @@ namespace Hand.Fendevio.Sozok31
             {
                 // 財産の明細ページ位置辞書を作成する
                 Dictionary<string, int> pageDictionary = pc.PageDictionary;
+                pageDictionary.Clear();
                 // Page numbers are counted over every row with C101<>0, not only the selected
                 // ones, so a printed page shows its position in the full statement.
                 List<DB.SZAKYO1Row> sz_k1List = new List<DB.SZAKYO1Row>((DB.SZAKYO1Row[])(DataManager.T as DB).SZAKYO1.Select("C101<>0", "C101,C3,C4"));
