@@ -116,7 +116,7 @@ namespace Hand.Fendevio.Sozok31
                                 Application.DoEvents();
                                 // A cancel in the progress dialog sets IsAbort; the current page
                                 // still finishes.
-                                if (PrintingDlg.IsCancel)
+                                if (PrintingDlg != null && PrintingDlg.IsCancel)
                                 {
                                     base.IsAbort = true;
                                 }
