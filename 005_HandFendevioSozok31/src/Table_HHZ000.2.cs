@@ -282,8 +282,8 @@ namespace Hand.Fendevio.Sozok31
                                 {
                                     rowList10.footer.MoveFieldNo("HHZ050_T_2_1_3");
                                 }
-                                else if ((!e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Return) ||
-                                    (!e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Tab))
+                                else if (this.GetIsFinalRow() && ((!e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Return) ||
+                                    (!e_.KeyEventArgs.Shift && e_.KeyEventArgs.KeyCode == Keys.Tab)))
                                 {
                                     rowList10.footer.MoveFieldNo("HHZ050_T_2_1_1");
                                 }
@@ -576,6 +576,10 @@ namespace Hand.Fendevio.Sozok31
                         laRadioGroup3.Visible = false;
                     }
                 }
+                else
+                {
+                    laRadioGroup3.Visible = true;
+                }
                 // 遺言書の存否(家裁)
                 if ((byte)rowList4.DataRows[0]["A_C303"] == 5)
                 {
@@ -584,6 +588,10 @@ namespace Hand.Fendevio.Sozok31
                         laRadioGroup4.Visible = false;
                     }
                 }
+                else
+                {
+                    laRadioGroup4.Visible = true;
+                }
                 // 遺言書の存否(その他)
                 if ((byte)rowList4.DataRows[0]["A_C304"] == 5)
                 {
@@ -591,6 +599,10 @@ namespace Hand.Fendevio.Sozok31
                     {
                         laRadioGroup5.Visible = false;
                     }
+                }
+                else
+                {
+                    laRadioGroup5.Visible = true;
                 }
             }
             catch
