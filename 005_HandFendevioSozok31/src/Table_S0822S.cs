@@ -274,8 +274,8 @@ namespace Hand.Fendevio.Sozok31
                         }
                         break;
                     case "S0822S_D_2_C1101":
-                        // The first-row test runs first, so a row that counts as both first and
-                        // final only gets the first-row moves.
+                        // Both tests run, so a row that counts as both first and final gets the
+                        // first-row and the final-row moves.
                         if (GetIsFirstRow())
                         {
                             if ((e_.KeyEventArgs.Shift &&
@@ -292,7 +292,7 @@ namespace Hand.Fendevio.Sozok31
                                 e_.Handled = true;
                             }
                         }
-                        else if (GetIsFinalRow())
+                        if (GetIsFinalRow())
                         {
                             if (e_.KeyEventArgs.KeyCode == Keys.Down)
                             {
@@ -310,7 +310,7 @@ namespace Hand.Fendevio.Sozok31
                                 e_.Handled = true;
                             }
                         }
-                        else if (GetIsFinalRow())
+                        if (GetIsFinalRow())
                         {
                             if ((!e_.KeyEventArgs.Shift &&
                                 e_.KeyEventArgs.KeyCode == Keys.Tab) ||
