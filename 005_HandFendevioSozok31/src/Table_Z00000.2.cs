@@ -53,6 +53,7 @@ namespace Hand.Fendevio.Sozok31
 				}
 				catch
 				{
+					this.camelIsShowForm3 = false;
 				}
 				finally
 				{
