@@ -199,7 +199,7 @@ namespace Hand.Fendevio.Sozok31
                                 // row with A_C105 equal to 2 therefore leaves for D_1 and does not
                                 // stay in the row.
                                 if (this.GetIsFinalRow()) this.rowList1.meisai.MoveFieldNo("KSA010_D_1_C111");
-                                else if ((byte)rowList10.DataRows[this.GetActiveRowIndex()]["A_C105"] == 2) this.rowList10.meisai.MoveFieldNo("KSA010_D_3_C105", this.GetActiveRowIndex());
+                                else if ((byte)rowList10.DataRows[this.GetActiveRowIndex()]["A_C105"] == 2) this.rowList10.meisai.MoveFieldNo("KSA010_D_3_C101", this.GetActiveRowIndex() + 1);
                                 else this.rowList10.meisai.MoveFieldNo("KSA010_D_3_C129", this.GetActiveRowIndex() + 1);
                                 e_.Handled = true;
                             } break;
