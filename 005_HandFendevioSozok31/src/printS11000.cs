@@ -373,11 +373,11 @@ namespace Hand.Fendevio.Sozok31
 							// 共有の登記簿が登場したら、計算する
                             if (dictionary.TryGetValue((int)DataRowTemp["C102"], out DataRowTemp2))
                             {
-								// The numerator is written back before the denominator is
-								// computed. The second Lcm call therefore reads the updated C112,
-								// so line 322 does not see the same inputs as line 321.
-								DataRowTemp2["C112"] = SozokuUtility.Lcm(new int[] { (int)DataRowTemp["C112"], (int)DataRowTemp2["C112"] }, new int[] { (int)DataRowTemp["C113"], (int)DataRowTemp2["C113"] })[0];
-                                DataRowTemp2["C113"] = SozokuUtility.Lcm(new int[] { (int)DataRowTemp["C112"], (int)DataRowTemp2["C112"] }, new int[] { (int)DataRowTemp["C113"], (int)DataRowTemp2["C113"] })[1];
+								// Lcm is called once, so the numerator and the denominator are
+								// both computed from the same inputs.
+								int[] lcm_ = SozokuUtility.Lcm(new int[] { (int)DataRowTemp["C112"], (int)DataRowTemp2["C112"] }, new int[] { (int)DataRowTemp["C113"], (int)DataRowTemp2["C113"] });
+								DataRowTemp2["C112"] = lcm_[0];
+                                DataRowTemp2["C113"] = lcm_[1];
 								DataRowTemp2["C219"] = (decimal)DataRowTemp2["C219"] + (decimal)DataRowTemp["C219"];
 							}
 						}
@@ -803,9 +803,9 @@ namespace Hand.Fendevio.Sozok31
                             this.camelIsPrintMotibun = false;
                         }
 
-                        // The schedule text is chosen only when C219 is not 0. If both C201 and
-                        // C401 are 0, camelMongon keeps the value left by an earlier record.
-                        if ((decimal)base.DataRows[0][recno_]["C219"] != 0m)
+                        // The schedule text is chosen only when C219 is not 0 and C201 or C401
+                        // is set. Otherwise the text is cleared.
+                        if ((decimal)base.DataRows[0][recno_]["C219"] != 0m && ((byte)base.DataRows[0][recno_]["C201"] == 1 || (byte)base.DataRows[0][recno_]["C401"] == 1))
                         {
                             if ((byte)base.DataRows[0][recno_]["C201"] == 1)
                             {
