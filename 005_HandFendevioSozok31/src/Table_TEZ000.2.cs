@@ -272,7 +272,8 @@ namespace Hand.Fendevio.Sozok31
                                 MoveFieldNo(rowList4, "TEZ028_D_1_C1341", false);
                                 e_.Handled = true;
                             }
-                        } else if (GetIsFinalRow()) {
+                        }
+                        if (GetIsFinalRow()) {
                             if (e_.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.Down) {
                                 MoveFieldNo(rowList4, "TEZ028_D_1_C1351", false);
                                 e_.Handled = true;
@@ -288,7 +289,8 @@ namespace Hand.Fendevio.Sozok31
                                 MoveFieldNo(rowList4, "TEZ028_D_1_C341", false);
                                 e_.Handled = true;
                             }
-                        } else if (GetIsFinalRow()) {
+                        }
+                        if (GetIsFinalRow()) {
                             if (e_.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.Down) {
                                 MoveFieldNo(rowList4, "TEZ028_D_1_C351", false);
                                 e_.Handled = true;
@@ -423,7 +425,8 @@ namespace Hand.Fendevio.Sozok31
                                     e_.Handled = true;
                                 }
                             }
-                        } else if (GetIsFinalRow()) {
+                        }
+                        if (GetIsFinalRow()) {
                             if (e_.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.Down) {
                                 MoveFieldNo(rowList12, "TEZ092_D_1_C1351", false);
                                 e_.Handled = true;
@@ -451,7 +454,8 @@ namespace Hand.Fendevio.Sozok31
                                 MoveFieldNo(rowList12, "TEZ092_D_1_C341", false);
                                 e_.Handled = true;
                             }
-                        } else if (GetIsFinalRow()) {
+                        }
+                        if (GetIsFinalRow()) {
                             if (e_.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.Down) {
                                 MoveFieldNo(rowList12, "TEZ092_D_1_C351", false);
                                 e_.Handled = true;
@@ -619,7 +623,8 @@ namespace Hand.Fendevio.Sozok31
                                 MoveFieldNo(rowList9, "TEZ091_D_1_C1341", false);
                                 e_.Handled = true;
                             }
-                        } else if (GetIsFinalRow()) {
+                        }
+                        if (GetIsFinalRow()) {
                             if (e_.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.Down) {
                                 MoveFieldNo(rowList9, "TEZ091_D_1_C1350", false);
                                 e_.Handled = true;
@@ -641,7 +646,8 @@ namespace Hand.Fendevio.Sozok31
                                 MoveFieldNo(rowList9, "TEZ091_D_1_C341", false);
                                 e_.Handled = true;
                             }
-                        } else if (GetIsFinalRow()) {
+                        }
+                        if (GetIsFinalRow()) {
                             if (e_.KeyEventArgs.KeyCode == System.Windows.Forms.Keys.Down) {
                                 MoveFieldNo(rowList9, "TEZ091_D_1_C350", false);
                                 e_.Handled = true;
