@@ -94,6 +94,18 @@ namespace Sozok31.Tests
 			Assert.Equal("4/麹町税務署長", t.KZTPZ11[0].C1 + "/" + t.KZTPZ11[0].C27);
 		}
 
+		// 基本情報の「利用する」（KKIHON_T_1_1_9）を入れた計算で、相続人の誰もが C91「利用する」になり C92 が入力できる
+		[Fact]
+		public void TheUseOptionOpensC92ForEveryHeirInTheSameCalculation()
+		{
+			var d = Case(null);
+			d["KKIHON_T_1_1_9"].I = 1;
+			CalculateMain.IsCalculateGroup = 10;
+			CalculateMain.AllExecute(d, EventArgs.Empty);
+			var t = (DB)d.DataSet;
+			Assert.Equal("利用する/2,利用する/2", string.Join(",", t.KSOZK11.Select("C1<>0", "C1").Select(r => r["C91"] + "/" + r["A_C92"])));
+		}
+
 		[Fact]
 		public void RetirementAllowancesAreSharedByTheAmountsReceived()
 		{
