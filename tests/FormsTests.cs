@@ -195,7 +195,7 @@ namespace Sozok31.Tests
 			}
 		}
 
-		// 評価明細書（サブ画面を作る FormMain.5）：選んだ明細書の画面が開き、打った受遺者の番号から計算が受遺者のキーを出す
+		// 評価明細書（サブ画面を作る FormMain.FormLinkage）：選んだ明細書の画面が開き、打った受遺者の番号から計算が受遺者のキーを出す
 		[Fact]
 		public void AValuationSheetOpensOnTheChosenRecordAndRecalculates()
 		{

@@ -94,7 +94,7 @@ namespace Hand.Fendevio.Lambda
 		#region 初期化
 
 		/// <summary>
-		/// 画面の作成（FormMainBase.2.cs）で MDI の表示領域ができたとき、残りのツール・ツールバー・メッセージを足す。
+		/// 画面の作成（FormMainBase.Controls.cs）で MDI の表示領域ができたとき、残りのツール・ツールバー・メッセージを足す。
 		/// 製品の設計コードはコンストラクタの後にこれらを設定する。
 		/// </summary>
 		protected override void OnControlAdded(ControlEventArgs e)
@@ -150,7 +150,7 @@ namespace Hand.Fendevio.Lambda
 			this.AddMessage("M239", "会計データ連動", "読み取り専用のデータでは会計データ連動を使えません。", string.Empty, new string[] { "OK" });
 			this.messageManagerKobetu.IsDetailMessageDisp = true;
 
-			// ツール（FormMainBase.2.cs に無いもの）
+			// ツール（FormMainBase.Controls.cs に無いもの）
 			foreach (string key in new string[] { "新規作成", "開く", "閉じる", "データ変換", "修正申告データ作成", "バックアップ", "リストア",
 				"削除", "ステータス変更", "税理士基本情報一括変更", "OCR印刷", "OCR印刷（相続税）", "OCR印刷（贈与税）", "遺産分割協議書印刷",
 				"あて名印刷", "テキストファイルの出力", "印字設定", "設定", "バージョン情報", "目次", "Logout",
