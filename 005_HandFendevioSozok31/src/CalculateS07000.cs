@@ -135,8 +135,8 @@ namespace Hand.Fendevio.Sozok31
           // 700,000.
           if (D[string.Format("S07000_T_{0}_1_2", 3 + (100 * li))].C > D[string.Format("S07000_T_{0}_1_3", 3 + (100 * li))].C)
           {
-            // A value the user typed (FieldAttribute.Input) is left untouched in this branch only;
-            // the other branch always overwrites.
+            // A value the user typed (FieldAttribute.Input) is left untouched; in the other branch
+            // the item's setter keeps it as well.
             if (D[string.Format("S07000_T_{0}_1_5", 3 + (100 * li))].A != FieldAttribute.Input)
             {
               D[string.Format("S07000_T_{0}_1_5", 3 + (100 * li))].C = Utility.RoundDown(D[string.Format("S07000_T_{0}_1_1", 3 + (100 * li))].C * D[string.Format("S07000_T_{0}_1_4", 3 + (100 * li))].C / 10, 0);

@@ -449,7 +449,7 @@ namespace Hand.Fendevio.Sozok31
             // C220 is the asset amount left after the summed co-owner reductions.
             SZAIRI1Row_.C220 = SZAIRI1Row_.C124 - SZAIRI1Row_.C219;
             // C212 subtracts the summed co-owner values (slot 0) from C173. Rounding with digits
-            // -12 only reaches values of a trillion or more.
+            // -12 keeps twelve decimal places, as many as the format shows.
             SZAIRI1Row_.C212 = Utility.RoundDown(SozokuUtility.StringToDecimal(SZAIRI1Row_.C173) - FixKojinWariai, -12).ToString("#,###,###,##0.00##########");
             SZAIRI1Row_.C213 = SZAIRI1Row_.C124 - FixKojinWariaiPer;
             SZAIRI1Row_.C214 = SZAIRI1Row_.C213;

@@ -83,8 +83,8 @@ namespace Hand.Fendevio.Sozok31
                             buff1Row.C11 += r2.C219;
                     if (szasumDictionaryforC11.TryGetValue(r2.C3 + "," + r2.C102 + ",全　　　　て", out buff1Row))
                         buff1Row.C11 += r2.C219;
-                    // When r2.C102 is 1, these two lookups hit the same rows as the two above, so
-                    // that company's amount is added twice.
+                    // Key 1 is the total row (KSOZK11.C2 = 1), which is no acquirer's C102, so these
+                    // two lookups never hit the rows of the two above.
                     if (szasumDictionaryforC11.TryGetValue(r2.C3 + ",1," + ChangeKubunName(r2.C3, r2.C6), out buff1Row))
                         buff1Row.C11 += r2.C219;
                     if (szasumDictionaryforC11.TryGetValue(r2.C3 + ",1,全　　　　て", out buff1Row))
