@@ -24,6 +24,22 @@ namespace Sozok31.Tests
 		}
 
 		[Fact]
+		public void CorporateCoverLetterIsSelectedWhenAddressedToTheTaxOfficeHead()
+		{
+			var ds = new DataSet("DB");
+			DataTable menu = ds.Tables.Add("MainMenu");
+			menu.Columns.Add("ID", typeof(string));
+			menu.Columns.Add("KUBUN", typeof(string));
+			menu.Columns.Add("VISIBLE", typeof(bool));
+			var dm = new DataManager();
+			dm.DataSet = ds;
+			dm.Product = ProductType.Hojin;
+			dm["DSOUFU_T_1_1_5"].SS = "税務署長";
+			dm["DSOUFU_T_1_1_1"].SS = "麹町";
+			Assert.True(MahoujinShared.IsSelect(dm, "DSOUFU"));
+		}
+
+		[Fact]
 		public void RecordCountStopsAtTheLastFilledRow()
 		{
 			var t = new DataTable("SZAIRI1");

@@ -185,5 +185,29 @@ namespace Sozok31.Tests
 				MainWindow.Open(main, "MPASSO_MYNUM", "サインアウト");
 			}
 		}
+
+		[Fact]
+		public void TheNumberTableIsLookedUpByLocalKeyWithNameAndByCloudIdWhenCloudIdsAreCleared()
+		{
+			var d = new DataManager();
+			var db = new DB();
+			d.DataSet = db;
+			DB.KSOZK11Row heir = db.KSOZK11.NewKSOZK11Row();
+			heir.C1 = 1; heir.C100 = "K1"; heir.C200 = "CLOUD-NOT-HERE";
+			db.KSOZK11.AddKSOZK11Row(heir);
+			DB.KZYUZO1Row donee = db.KZYUZO1.NewKZYUZO1Row();
+			donee.C1 = 1; donee.C100 = "K2"; donee.C200 = "CLOUD-2";
+			db.KZYUZO1.AddKZYUZO1Row(donee);
+			d.CipherD.SetNewPassword("pw");
+			d.CipherD.T.Tables["NUMBER1"].Rows.Add(1, "K2", "CLOUD-2", "", "山田花子", NUMBER, "");
+			Assert.Equal(1, SozokMyNumberCls.IsNUMBEREnableNameNumberId("山田花子", "K2", d));
+			Assert.Equal(2, SozokMyNumberCls.IsNUMBEREnableNameNumberId("山田太郎", "K2", d));
+
+			SozokMyNumberCls.DeleteMyNumberIDFromLambda(d, true);
+
+			Assert.Equal("K1", heir.C100);
+			Assert.Equal(string.Empty, donee.C100);
+			Assert.Equal(string.Empty, heir.C200 + donee.C200);
+		}
 	}
 }

@@ -709,9 +709,7 @@ namespace Hand.Fendevio.MahoujinShared31
                         break;
 
                     case "DSOUFU":
-                        // The key here has no "_T_" segment, unlike the DSOUFU key in the
-                        // consumption-tax check.
-                        criList.Add("DSOUFU_1_1_5", "税務署長");
+                        criList.Add("DSOUFU_T_1_1_5", "税務署長");
                         IsSelected = dm_.IsExistHashData(ID_, criList);
                         break;
 

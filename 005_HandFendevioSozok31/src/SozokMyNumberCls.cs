@@ -401,11 +401,11 @@ namespace Hand.Fendevio.Sozok31
                     kr = obj as DB.KSOZK11Row;
                     if (IsLocalDel)
                     {
-                        if (kr.C200 != string.Empty && GetMyNumberDataRow(D, kr.C200, string.Empty) == null)
+                        if (kr.C200 != string.Empty && GetMyNumberDataRow(D, kr.C200, string.Empty) != null)
                         {
                             kr.C100 = string.Empty;
                         }
-                        if (kr.C1200 != string.Empty && GetMyNumberDataRow(D, kr.C1200, string.Empty) == null)
+                        if (kr.C1200 != string.Empty && GetMyNumberDataRow(D, kr.C1200, string.Empty) != null)
                         {
                             kr.C1100 = string.Empty;
                         }
@@ -1968,7 +1968,7 @@ namespace Hand.Fendevio.Sozok31
                     where = string.Format("mynumber_id='{0}' AND name='{1}'"
                                         , (MyNumberId_ ?? string.Empty).Replace("'", "''"), (Name_ ?? string.Empty).Replace("'", "''")
                                         );
-                    o = D.CipherD.T.Tables["NUMBER1"].Compute("COUNT(*)", where);
+                    o = D.CipherD.T.Tables["NUMBER1"].Compute("COUNT(mynumber_id)", where);
                     if (!(o is DBNull) && ((int)o < 1 ? 0 : 1) > 0)
                     {
                         return 1;
@@ -1976,7 +1976,7 @@ namespace Hand.Fendevio.Sozok31
                     where = string.Format("mynumber_id='{0}'"
                                         , (MyNumberId_ ?? string.Empty).Replace("'", "''")
                                         );
-                    o = D.CipherD.T.Tables["NUMBER1"].Compute("COUNT(*)", where);
+                    o = D.CipherD.T.Tables["NUMBER1"].Compute("COUNT(mynumber_id)", where);
                     if (!(o is DBNull) && ((int)o < 1 ? 0 : 1) > 0)
                     {
                         return 2;
@@ -2129,7 +2129,7 @@ namespace Hand.Fendevio.Sozok31
             {
                 if (cloudid_ != string.Empty && IsNUMBER1Table(D))
                 {
-                    where = string.Format("mynumber_id_cloud = '{0}'", id_);
+                    where = string.Format("mynumber_id_cloud = '{0}'", cloudid_);
                     DataRow[] drs = D.CipherD.T.Tables["NUMBER1"].Select(where, string.Empty);
                     if (drs.Length > 0)
                     {
